@@ -1,0 +1,47 @@
+namespace IXVEVO.CUE.Imaging
+{
+	public enum SmartTagID
+	{
+		//c2_1
+		HPDSD_VERSION_IDENTIFIER    = 0x00,
+		/// <summary>
+		/// Values after an explicit assignment count up by one. For example, HPDSD_AWB_LEVEL is
+		/// 0x32 and HPDSD_FLASH_OUT_OF_RANGE is 0x64.
+		/// </summary>
+		HPDSD_IQ_FACTOR=0x11,       //2.1.4b
+		HPDSD_IMG_STAT=0x21,        //2.1.5b
+		HPDSD_AE_LEVEL=0x31,        //2.1.6b
+		HPDSD_AWB_LEVEL,
+		HPDSD_MT_NOISE_LEVEL=0x41,  //2.1.8b
+		HPDSD_SH_NOISE_LEVEL,
+		HPDSD_PATTERN_NOISE_LEVEL,
+		HPDSD_CHROM_NOISE_LEVEL,
+		HPDSD_FOCUS_LEVEL=0x51,     //2.1.9b
+		HPDSD_LC_ENHANCE_LEVEL=0x61,//2.1.10b
+		HPDSD_SPATIAL_ARTIFACTS_LVL,//2.1.11b
+		HPDSD_STROBE_LIGHTING_RATIO,//2.1.12b
+
+		/// <summary>
+		/// Implicitly 0x64, one after HPDSD_STROBE_LIGHTING_RATIO at 0x63. Adding a member above it
+		/// would shift this value.
+		/// </summary>
+		HPDSD_FLASH_OUT_OF_RANGE,
+		HPDSD_REDEYE_REMOVAL_LEVEL=0x71, //2.1.14b
+
+		HPDSD_PAN_EVENT=0x81,       //2.1.15b
+		HPDSD_PAN_ORIENTATION,
+		HPDSD_PAN_SEQUENCE,
+		HPDSD_PAN_OVERLAP,          //2.1.18b
+
+		HPDSD_STEREO_EVENT=0x91,	//2.1.20b
+		HPDSD_STEREO_PAIR,			//2.1.21b
+
+		HPDSD_CAPTURE_3D_DIST=0x95, //2.1.22b
+		HPDSD_CAPTURE_3D_LONGIT,    //2.1.23b
+		HPDSD_CAPTURE_3D_LATIT,     //2.1.24b
+
+		HPDSD_PASSPORT_PHOTO_EVENT=0xA1, //2.2.2
+		HPDSD_TOP_LEFT_CROP_MARK,//2.2.3
+		HPDSD_BOTTOM_RIGHT_CROP_MARK //2.2.4
+	}
+}
