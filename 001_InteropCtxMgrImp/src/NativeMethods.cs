@@ -24,7 +24,8 @@ namespace Interop.CtxMgrImp {
 		/// Each subscription gets its own sink and its own Advise cookie, so one handler added
 		/// twice is connected twice and needs two removals.
 		/// </summary>
-		public void add_ContextRemoved(_DIHPCUECtxMgrEvents_ContextRemovedEventHandler handler) {
+		public event _DIHPCUECtxMgrEvents_ContextRemovedEventHandler ContextRemoved {
+		add {
 			Monitor.Enter(this);
 			try {
 				if (this.m_ConnectionPoint == null) {
@@ -36,7 +37,7 @@ namespace Interop.CtxMgrImp {
 				// disconnect this listener.
 				this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
 				sinkHelper.m_dwCookie = dwCookie;
-				sinkHelper.m_ContextRemovedDelegate = handler;
+				sinkHelper.m_ContextRemovedDelegate = value;
 				// The sink is added to the list only after Advise returns, so a failed Advise
 				// leaves nothing in the list.
 				this.m_aEventSinkHelpers.Add(sinkHelper);
@@ -49,13 +50,13 @@ namespace Interop.CtxMgrImp {
 		/// Removes the first sink whose ContextRemoved handler equals the given one. An unknown
 		/// handler changes nothing.
 		/// </summary>
-		public void remove_ContextRemoved(_DIHPCUECtxMgrEvents_ContextRemovedEventHandler handler) {
+		remove {
 			Monitor.Enter(this);
 			try {
 				int count = this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++) {
 					_DIHPCUECtxMgrEvents_SinkHelper sinkHelper = (_DIHPCUECtxMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-					if (sinkHelper.m_ContextRemovedDelegate != null && sinkHelper.m_ContextRemovedDelegate.Equals(handler)) {
+					if (sinkHelper.m_ContextRemovedDelegate != null && sinkHelper.m_ContextRemovedDelegate.Equals(value)) {
 						// The sink leaves the list before Unadvise, so the list no longer holds it
 						// even if Unadvise throws.
 						this.m_aEventSinkHelpers.RemoveAt(i);
@@ -77,8 +78,10 @@ namespace Interop.CtxMgrImp {
 				Monitor.Exit(this);
 			}
 		}
+		}
 
-		public void add_ContextAdded(_DIHPCUECtxMgrEvents_ContextAddedEventHandler handler) {
+		public event _DIHPCUECtxMgrEvents_ContextAddedEventHandler ContextAdded {
+		add {
 			Monitor.Enter(this);
 			try {
 				if (this.m_ConnectionPoint == null) {
@@ -88,7 +91,7 @@ namespace Interop.CtxMgrImp {
 				int dwCookie;
 				this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
 				sinkHelper.m_dwCookie = dwCookie;
-				sinkHelper.m_ContextAddedDelegate = handler;
+				sinkHelper.m_ContextAddedDelegate = value;
 				this.m_aEventSinkHelpers.Add(sinkHelper);
 			} finally {
 				Monitor.Exit(this);
@@ -98,13 +101,13 @@ namespace Interop.CtxMgrImp {
 		/// <summary>
 		/// Same rules as remove_ContextRemoved, but matching on the ContextAdded handler.
 		/// </summary>
-		public void remove_ContextAdded(_DIHPCUECtxMgrEvents_ContextAddedEventHandler handler) {
+		remove {
 			Monitor.Enter(this);
 			try {
 				int count = this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++) {
 					_DIHPCUECtxMgrEvents_SinkHelper sinkHelper = (_DIHPCUECtxMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
-					if (sinkHelper.m_ContextAddedDelegate != null && sinkHelper.m_ContextAddedDelegate.Equals(handler)) {
+					if (sinkHelper.m_ContextAddedDelegate != null && sinkHelper.m_ContextAddedDelegate.Equals(value)) {
 						this.m_aEventSinkHelpers.RemoveAt(i);
 						this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 						if (count <= 1) {
@@ -119,6 +122,7 @@ namespace Interop.CtxMgrImp {
 				Monitor.Exit(this);
 			}
 		}
+		}
 
 		/// <summary>
 		/// The container must implement UCOMIConnectionPointContainer, or the cast throws here
@@ -129,7 +133,7 @@ namespace Interop.CtxMgrImp {
 		}
 
 		public void Dispose() {
-			this.Finalize();
+			this.DisconnectSinks();
 			GC.SuppressFinalize(this);
 		}
 
@@ -154,7 +158,7 @@ namespace Interop.CtxMgrImp {
 		}
 
 		public void Dispose() {
-			this.Finalize();
+			this.DisconnectSinks();
 			GC.SuppressFinalize(this);
 		}
 
@@ -179,7 +183,7 @@ namespace Interop.CtxMgrImp {
 		}
 
 		public void Dispose() {
-			this.Finalize();
+			this.DisconnectSinks();
 			GC.SuppressFinalize(this);
 		}
 

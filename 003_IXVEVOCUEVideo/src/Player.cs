@@ -22,7 +22,7 @@ namespace IXVEVO.CUE.Video
     {
         // Fields and data
 
-        private Interop.torrorel.PlayerClass _Player;           // playback utility 
+        private Interop.torrorel.Player _Player;                // playback utility 
         private Interop.torrorel.VideoUtililtyClass _VidUtil;    // processing utility
 
         private Panel _ViewingPanel;                            // Panel for the player's window to display on 
@@ -148,7 +148,7 @@ namespace IXVEVO.CUE.Video
                         // throws, and the broad catch below reports that as an
                         // UnsupportedAssetException.
                         _Player.PlaybackWindow = (Int32)_ViewingPanel.Handle;
-                        _Player.PlaybackWindowSize = PLAYBACK_SIZE.PLAYBACK_SIZE_TIMES_TWO;
+                        _Player.PlaybackWindowSize = PLAYBACK_SIZE.PLAYBACK_SIZE_MAX;
 
                         _Player.IsSeekable(out _IsSeekableByPosition, out _IsSeekableByFrame, out _IsSeekableByTime);
                         // Must follow OpenVideoFile, because both queries read the clip that is
@@ -426,22 +426,22 @@ namespace IXVEVO.CUE.Video
                 {
                     case RotateFlipType.Rotate90FlipNone:
                     {
-                        _Player.Rotate = ROTATE_TYPE.ROTATE_TYPE_90;
+                        _Player.Rotate = ROTATE_TYPE.Rotate90FlipNone;
                         break;
                     }
                     case RotateFlipType.Rotate180FlipNone:
                     {
-                        _Player.Rotate = ROTATE_TYPE.ROTATE_TYPE_180;
+                        _Player.Rotate = ROTATE_TYPE.Rotate180FlipNone;
                         break;
                     }
                     case RotateFlipType.Rotate270FlipNone:
                     {
-                        _Player.Rotate = ROTATE_TYPE.ROTATE_TYPE_270;
+                        _Player.Rotate = ROTATE_TYPE.Rotate270FlipNone;
                         break;
                     }
                     default:
                     {
-                        _Player.Rotate = ROTATE_TYPE.ROTATE_TYPE_0;
+                        _Player.Rotate = ROTATE_TYPE.RotateNoneFlipNone;
                         break;
                     }
                 }
@@ -527,7 +527,7 @@ namespace IXVEVO.CUE.Video
             {
                 // The returned pointer is memory the caller owns. CreateBitmap copies the pixels
                 // and then frees it with FreeCoTaskMem.
-                bitmapData = (IntPtr)_VidUtil.GetFrameData(TIME_FORMAT_TYPE.TIME_FORMAT_FRAME, frameNumber, qualityFactor, out width, out height, out bitCount, out _, out _, out _);
+                bitmapData = (IntPtr)_VidUtil.GetFrameData(TIME_FORMAT_TYPE.TIME_FORMAT_TYPE_FRAMESEEKABLE, frameNumber, qualityFactor, out width, out height, out bitCount, out _, out _, out _);
             }
             catch(Exception exc)
             {
@@ -577,7 +577,7 @@ namespace IXVEVO.CUE.Video
             {
                 // The time is given in milliseconds and converted to 100 ns units. For example,
                 // 1,500 ms becomes 15,000,000.
-                bitmapData = (IntPtr)_VidUtil.GetFrameData(TIME_FORMAT_TYPE.TIME_FORMAT_TIME, (long)(durationMilliSecond * 10000.0), qualityFactor, out width, out height, out bitCount, out _, out _, out _);
+                bitmapData = (IntPtr)_VidUtil.GetFrameData(TIME_FORMAT_TYPE.TIME_FORMAT_TYPE_TIMESEEKABLE, (long)(durationMilliSecond * 10000.0), qualityFactor, out width, out height, out bitCount, out _, out _, out _);
             }
             catch(Exception exc)
             {
@@ -843,7 +843,7 @@ AppPathUtilities.AddAppPathToEnvironment();     // so we find the DLLs we need t
             {
                 case(SaveType.MPEG1):
                     {
-                        saveType = SAVE_TYPE.SAVE_TYPE_MPEG;
+                        saveType = SAVE_TYPE.SAVE_TYPE_MPEG1;
                         break;
                     }
                 case(SaveType.WMV):
@@ -858,7 +858,7 @@ AppPathUtilities.AddAppPathToEnvironment();     // so we find the DLLs we need t
                     }
                 default:
                     {
-                        saveType = SAVE_TYPE.SAVE_TYPE_MPEG;
+                        saveType = SAVE_TYPE.SAVE_TYPE_MPEG1;
                         break;
                     }
             }
@@ -973,7 +973,7 @@ AppPathUtilities.AddAppPathToEnvironment();     // so we find the DLLs we need t
             string formatText;
             // Each format is reported only when its flag bit is set in the engine's mask. WMV is
             // never offered here, even though SaveVideo accepts it.
-            if ((supportedFormats & (Int32)SAVE_TYPE.SAVE_TYPE_MPEG) == (Int32)SAVE_TYPE.SAVE_TYPE_MPEG)
+            if ((supportedFormats & (Int32)SAVE_TYPE.SAVE_TYPE_MPEG1) == (Int32)SAVE_TYPE.SAVE_TYPE_MPEG1)
             {
                 formatText = (string) resources.StringResourceManager.GetString ("FormatTypeMPG1");
                 supportedFormatsList.Add(new SaveFormat(SaveType.MPEG1, formatText, ".mpg"));

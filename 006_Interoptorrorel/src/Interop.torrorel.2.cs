@@ -59,6 +59,10 @@ namespace Interop.torrorel {
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern bool SaveVideoDone();
 
+        public virtual extern event _IVideoUtilityEvent_SaveProgressEventHandler SaveProgress;
+
+        public virtual extern event _IVideoUtilityEvent_SaveCompleteEventHandler SaveComplete;
+
         /// <summary>
         /// These explicit implementations reach the same native object through IVideoUtililty, so
         /// their signatures must stay identical to that interface's declaration.
@@ -102,12 +106,33 @@ namespace Interop.torrorel {
     /// fails.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IVideoUtilityEvent_SaveCompleteEventHandler();
 
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void _IVideoUtilityEvent_SaveProgressEventHandler([In] double dPercentComplete, [In] int lFrameCount);
+
+    /// <summary>
+    /// The .NET side of the event source: its events are wired to _IVideoUtilityEvent through
+    /// the event provider.
+    /// </summary>
+    [ComEventInterface(typeof(_IVideoUtilityEvent), typeof(_IVideoUtilityEvent_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface _IVideoUtilityEvent_Event {
+        event _IVideoUtilityEvent_SaveProgressEventHandler SaveProgress;
+
+        event _IVideoUtilityEvent_SaveCompleteEventHandler SaveComplete;
+    }
+
+    /// <summary>
+    /// The coclass interface: it carries the default interface's IID, and "new" on it creates
+    /// VideoUtililtyClass.
+    /// </summary>
+    [ComImport()]
+    [Guid("C27DEB0F-D17F-4EBB-A5D2-F2C63A1A5DDB")]
+    [CoClass(typeof(VideoUtililtyClass))]
+    public interface VideoUtililty : IVideoUtility2, _IVideoUtilityEvent_Event {
+    }
 
     public enum tagPLAYBACK_SIZE {
         PLAYBACK_SIZE_ORIGINAL = 1,

@@ -72,61 +72,6 @@ namespace Interop.torrorel
         private ArrayList m_aEventSinkHelpers;
         private UCOMIConnectionPoint m_ConnectionPoint;
 
-        public void add_SaveComplete(_IVideoUtilityEvent_SaveCompleteEventHandler handler)
-        {
-            // Locking on the provider serializes add and remove. Without the lock, two first
-            // subscriptions could both run Init, and the list could change while remove scans it.
-            Monitor.Enter(this);
-            try
-            {
-                // The connection point is looked up lazily. Init also runs again after the last
-                // remove has released and cleared the point.
-                if (this.m_ConnectionPoint == null)
-                {
-                    this.Init();
-                }
-                _IVideoUtilityEvent_SinkHelper helper = new _IVideoUtilityEvent_SinkHelper();
-                int pdwCookie = 0;
-                // Advise runs before the helper is stored. If Advise throws, the helper never
-                // reaches the list, so no stale cookie is ever unadvised later.
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
-                helper.m_SaveCompleteDelegate = handler;
-                // Adding the same handler twice creates two helpers and two advises. That handler
-                // is then invoked twice for each event.
-                this.m_aEventSinkHelpers.Add(helper);
-            }
-            finally
-            {
-                Monitor.Exit(this);
-            }
-        }
-
-        public void add_SaveProgress(_IVideoUtilityEvent_SaveProgressEventHandler handler)
-        {
-            // This method follows the same locking and lazy-init rules as add_SaveComplete.
-            Monitor.Enter(this);
-            try
-            {
-                if (this.m_ConnectionPoint == null)
-                {
-                    this.Init();
-                }
-                _IVideoUtilityEvent_SinkHelper helper = new _IVideoUtilityEvent_SinkHelper();
-                int pdwCookie = 0;
-                // Each progress subscription gets its own advise and cookie, separate from any
-                // completion subscription of the same caller.
-                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
-                helper.m_dwCookie = pdwCookie;
-                helper.m_SaveProgressDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper);
-            }
-            finally
-            {
-                Monitor.Exit(this);
-            }
-        }
-
         /// <summary>
         /// The constructor only casts the container. An object that is not a connection point
         /// container fails here with InvalidCastException, before any event is wired.
@@ -140,8 +85,42 @@ namespace Interop.torrorel
         {
             // Dispose runs the same cleanup as the finalizer and then suppresses finalization, so
             // that cleanup does not run a second time on the finalizer thread.
-            this.Finalize();
+            this.Cleanup();
             GC.SuppressFinalize(this);
+        }
+
+        ~_IVideoUtilityEvent_EventProvider()
+        {
+            this.Cleanup();
+        }
+
+        /// <summary>
+        /// Unadvises every helper still registered and releases the connection point. Nothing may
+        /// escape from here, since it also runs on the finalizer thread.
+        /// </summary>
+        private void Cleanup()
+        {
+            Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    int num = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < num; i++)
+                    {
+                        _IVideoUtilityEvent_SinkHelper helper = (_IVideoUtilityEvent_SinkHelper) this.m_aEventSinkHelpers[i];
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
         }
 
         private void Init()
@@ -157,72 +136,131 @@ namespace Interop.torrorel
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public void remove_SaveComplete(_IVideoUtilityEvent_SaveCompleteEventHandler handler)
+        public event _IVideoUtilityEvent_SaveCompleteEventHandler SaveComplete
         {
-            Monitor.Enter(this);
-            try
+            add
             {
-                // The count is taken before the scan. Because of this, the num check below tells
-                // whether this was the only subscription left.
-                int num = this.m_aEventSinkHelpers.Count;
-                for (int i = 0; i < num; i++)
+                // Locking on the provider serializes add and remove. Without the lock, two first
+                // subscriptions could both run Init, and the list could change while remove scans it.
+                Monitor.Enter(this);
+                try
                 {
-                    _IVideoUtilityEvent_SinkHelper helper = (_IVideoUtilityEvent_SinkHelper) this.m_aEventSinkHelpers[i];
-                    // Delegate equality compares target and method. Only the first matching helper
-                    // is removed, so a handler added twice needs two removes.
-                    if ((helper.m_SaveCompleteDelegate != null) && helper.m_SaveCompleteDelegate.Equals(handler))
+                    // The connection point is looked up lazily. Init also runs again after the last
+                    // remove has released and cleared the point.
+                    if (this.m_ConnectionPoint == null)
                     {
-                        // The helper leaves the list before Unadvise is called. If Unadvise
-                        // throws, the list no longer references that helper.
-                        this.m_aEventSinkHelpers.RemoveAt(i);
-                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                        // The num value was 1 before this removal, so no subscriptions remain. The
-                        // connection point is then released and cleared, and the next add calls
-                        // Init again.
-                        if (num <= 1)
-                        {
-                            Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                            this.m_ConnectionPoint = null;
-                            this.m_aEventSinkHelpers = null;
-                        }
-                        break;
+                        this.Init();
                     }
+                    _IVideoUtilityEvent_SinkHelper helper = new _IVideoUtilityEvent_SinkHelper();
+                    int pdwCookie = 0;
+                    // Advise runs before the helper is stored. If Advise throws, the helper never
+                    // reaches the list, so no stale cookie is ever unadvised later.
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_SaveCompleteDelegate = value;
+                    // Adding the same handler twice creates two helpers and two advises. That handler
+                    // is then invoked twice for each event.
+                    this.m_aEventSinkHelpers.Add(helper);
+                }
+                finally
+                {
+                    Monitor.Exit(this);
                 }
             }
-            finally
+            remove
             {
-                Monitor.Exit(this);
+                Monitor.Enter(this);
+                try
+                {
+                    // The count is taken before the scan. Because of this, the num check below tells
+                    // whether this was the only subscription left.
+                    int num = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < num; i++)
+                    {
+                        _IVideoUtilityEvent_SinkHelper helper = (_IVideoUtilityEvent_SinkHelper) this.m_aEventSinkHelpers[i];
+                        // Delegate equality compares target and method. Only the first matching helper
+                        // is removed, so a handler added twice needs two removes.
+                        if ((helper.m_SaveCompleteDelegate != null) && helper.m_SaveCompleteDelegate.Equals(value))
+                        {
+                            // The helper leaves the list before Unadvise is called. If Unadvise
+                            // throws, the list no longer references that helper.
+                            this.m_aEventSinkHelpers.RemoveAt(i);
+                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                            // The num value was 1 before this removal, so no subscriptions remain. The
+                            // connection point is then released and cleared, and the next add calls
+                            // Init again.
+                            if (num <= 1)
+                            {
+                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
+                                this.m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
         }
 
-        public void remove_SaveProgress(_IVideoUtilityEvent_SaveProgressEventHandler handler)
+        public event _IVideoUtilityEvent_SaveProgressEventHandler SaveProgress
         {
-            Monitor.Enter(this);
-            try
+            add
             {
-                // This method follows the same matching and release rules as remove_SaveComplete,
-                // but compares only the progress delegates.
-                int num = this.m_aEventSinkHelpers.Count;
-                for (int i = 0; i < num; i++)
+                // This accessor follows the same locking and lazy-init rules as the SaveComplete add.
+                Monitor.Enter(this);
+                try
                 {
-                    _IVideoUtilityEvent_SinkHelper helper = (_IVideoUtilityEvent_SinkHelper) this.m_aEventSinkHelpers[i];
-                    if ((helper.m_SaveProgressDelegate != null) && helper.m_SaveProgressDelegate.Equals(handler))
+                    if (this.m_ConnectionPoint == null)
                     {
-                        this.m_aEventSinkHelpers.RemoveAt(i);
-                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                        if (num <= 1)
-                        {
-                            Marshal.ReleaseComObject(this.m_ConnectionPoint);
-                            this.m_ConnectionPoint = null;
-                            this.m_aEventSinkHelpers = null;
-                        }
-                        break;
+                        this.Init();
                     }
+                    _IVideoUtilityEvent_SinkHelper helper = new _IVideoUtilityEvent_SinkHelper();
+                    int pdwCookie = 0;
+                    // Each progress subscription gets its own advise and cookie, separate from any
+                    // completion subscription of the same caller.
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_SaveProgressDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
+                }
+                finally
+                {
+                    Monitor.Exit(this);
                 }
             }
-            finally
+            remove
             {
-                Monitor.Exit(this);
+                Monitor.Enter(this);
+                try
+                {
+                    // This accessor follows the same matching and release rules as the SaveComplete
+                    // remove, but compares only the progress delegates.
+                    int num = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < num; i++)
+                    {
+                        _IVideoUtilityEvent_SinkHelper helper = (_IVideoUtilityEvent_SinkHelper) this.m_aEventSinkHelpers[i];
+                        if ((helper.m_SaveProgressDelegate != null) && helper.m_SaveProgressDelegate.Equals(value))
+                        {
+                            this.m_aEventSinkHelpers.RemoveAt(i);
+                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                            if (num <= 1)
+                            {
+                                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
+                                this.m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                    }
+                }
+                finally
+                {
+                    Monitor.Exit(this);
+                }
             }
         }
     }
@@ -311,6 +349,20 @@ namespace Interop.torrorel
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         double SetPlaybackZoomFactor([In] double lDesireDisplayZoomFactor, out double plActualDisplayZoomFactor);
+        /// <summary>
+        /// Turns the displayed video by the given quarter turns.
+        /// </summary>
+        [ComAliasName("Interop.torrorel.ROTATE_TYPE")]
+        Interop.torrorel.ROTATE_TYPE Rotate { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, ComAliasName("Interop.torrorel.ROTATE_TYPE")] set; }
+    }
+
+    /// <summary>
+    /// The coclass interface: it carries the default interface's IID, and "new" on it creates
+    /// PlayerClass.
+    /// </summary>
+    [ComImport, Guid("E046F787-7870-41BC-96DB-B1F733D1359E"), CoClass(typeof(PlayerClass))]
+    public interface Player : IPlayer2
+    {
     }
 
     [ComImport, Guid("9C8B6E2C-5430-40F6-998B-CCFC891AFDB5"), TypeLibType(TypeLibTypeFlags.FOleAutomation | TypeLibTypeFlags.FNonExtensible), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -399,6 +451,8 @@ namespace Interop.torrorel
         public virtual extern void SetPlayPositions([In] long llStartPosition, [In] long llStopPosition);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern double SetPlaybackZoomFactor([In] double lDesireDisplayZoomFactor, out double plActualDisplayZoomFactor);
+        [ComAliasName("Interop.torrorel.ROTATE_TYPE")]
+        public virtual extern Interop.torrorel.ROTATE_TYPE Rotate { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, ComAliasName("Interop.torrorel.ROTATE_TYPE")] set; }
         /// <summary>
         /// The explicit IPlayer members let a reference typed as IPlayer reach the same native
         /// methods through the base interface's vtable.

@@ -8,6 +8,7 @@ using IXVEVO.CUE.Utilities.WorldPhoto;
 using IXVEVO.CUE.Utilities.InteropServices.Win32;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
 using IXVEVO.CUE.Printing.PageLayoutModel;
+using Rectangle = System.Drawing.Rectangle;
 
 namespace IXVEVO.CUE.Printing.Subsystem
 {

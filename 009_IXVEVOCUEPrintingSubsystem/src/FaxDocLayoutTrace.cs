@@ -10,7 +10,6 @@ namespace IXVEVO.CUE.Printing.Subsystem//IXVEVO CUE Print Services Namespace
   // +==========================================================================
   // | N A M E S P A C E   U S E R   C U S T O M   U S I N G   D I R E C T I V E
   // +==========================================================================
-  using IXVEVO.UTIL.Utilities;
   #endregion
   // +==========================================================================
   public class FaxDocLayoutTrace
@@ -67,7 +66,7 @@ namespace IXVEVO.CUE.Printing.Subsystem//IXVEVO CUE Print Services Namespace
       // like "01/02/2024 10:00:00 --- [FaxDocLayout.CreateDocument()] S T A R T
       // CreateDocument()." DateTime.Now is local time, but the invariant culture keeps the date
       // format the same on every machine.
-      Trace.WriteLineIf(Tracing.GetTrace().Info, strMsg);
+      Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info, strMsg);
       return;
     }   // END Static TraceMsg ( strClass, strMethod, msg) Method.
     #endregion	// END TRACE METHODS SECTION.

@@ -404,7 +404,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
                     {
                         // The exception is traced before it is rethrown. The slot stays empty,
                         // with rank 0 and no name.
-                        Trace.WriteLineIf(Tracing.GetTrace().Exception,
+                        Trace.WriteLineIf(PrintCoreTracing.GetTrace().Exception,
                                           "ImageCache - fatal error, will not be able to load file");
                         throw fileImageException;
                     }
@@ -427,13 +427,13 @@ namespace IXVEVO.CUE.Printing.Subsystem
             //
             else
             {
-                Trace.WriteLineIf(Tracing.GetTrace().Warning,
+                Trace.WriteLineIf(PrintCoreTracing.GetTrace().Warning,
                                   "File: " + uniqueName + " not found");
                 // A missing file never occupies a slot. The slot emptied above stays free for the
                 // next add.
                 throw new System.IO.FileNotFoundException("Image not found at that file location");
             }
-            Trace.WriteLineIf(Tracing.GetTrace().Info,
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info,
                                 "Image Cache - Just added memorystream: " + replaceIndex + " name:" + uniqueName);
             //
             // set the ID and return the index	replaced out
@@ -531,7 +531,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 throw new System.NullReferenceException("img is null");
             }
 
-            Trace.WriteLineIf(Tracing.GetTrace().Info,
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info,
                                 "Image Cache - Just added memorystream: " + replaceIndex + " name:" + uniqueName);
             //
             // set the ID and return the index	replaced out
@@ -622,7 +622,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             }
 
 
-            Trace.WriteLineIf(Tracing.GetTrace().Info,
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info,
                                 "Image Cache - Just added memorystream: " + replaceIndex + " name:" + uniqueName);
             //
             // set the ID and return the index	replaced out
@@ -731,7 +731,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             // before reusing that thing, re-establish the position of the stream
             //
             _ImgStreams[i].Position = 0;
-            Trace.WriteLineIf(Tracing.GetTrace().Info,
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info,
                               "ImageCache - About to return image at: " + i + " name: " + _ImgStrings[i]);
             return _ImgStreams[i];
         }
@@ -756,7 +756,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 // reads will fail.
                 _ImgStreams[i].Close();
             }
-            Trace.WriteLineIf(Tracing.GetTrace().Info, "Image Cache - Disposing memorystream: " + i + " name:" + _ImgStrings[i]);
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info, "Image Cache - Disposing memorystream: " + i + " name:" + _ImgStrings[i]);
             //
             // null, but it's important to set this to 0 so that things get flushed out
             // without this bit of code, one can have a very crazy IndexOutOfRange error

@@ -12,10 +12,6 @@ using IXVEVO.CUE.Utilities;
 using IXVEVO.CUE.Utilities.InteropServices;
 using IXVEVO.CUE.Utilities.InteropServices.CUE;
 using IXVEVO.CUE.Utilities.LeadTools;
-using IXVEVO.CUE.Utilities.LeadTools.DocumentsDisplay;
-using IXVEVO.CUE.Utilities.LeadTools.DocumentsDisplay.Transform;
-using IXVEVO.CUE.Utilities.LeadTools.DocumentsDisplay.Structures;
-using IXVEVO.CUE.Utilities.LeadTools.DocumentsDisplay.StreamUtilities;
 using IXVEVO.CUE.Utilities.InteropServices.Win32;
 using IXVEVO.CUE.IO.PathUtilities;
 using System.Drawing.Drawing2D;
@@ -61,7 +57,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		#region Public Fields
 		public LayoutDrawPrintExecution ()
 		{
-			Trace.WriteLineIf( Tracing.GetTrace().Enter,
+			Trace.WriteLineIf( PrintCoreTracing.GetTrace().Enter,
 			                   "LayoutDrawPrintExecution object created - Default constructor" );
 
 			_PrintDoc = null;
@@ -126,7 +122,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				{
 					_PrintLayoutData = null;
 					_PrintLayoutDataString = "";
-					Trace.WriteLineIf( Tracing.GetTrace().Exception,
+					Trace.WriteLineIf( PrintCoreTracing.GetTrace().Exception,
 					                   "Bad PageLayoutData model given to Property" );
 					// The message includes the whole rejected XML, and the fields have already
 					// been cleared, so the previous layout is not kept.
@@ -157,7 +153,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				{
 					if ( value == null )
 					{
-						Trace.WriteLineIf( Tracing.GetTrace().Warning,
+						Trace.WriteLineIf( PrintCoreTracing.GetTrace().Warning,
 						                   "LayoutDrawPrintExecution.PrintDocument - Set called with null value" );
 					}
 					else
@@ -190,7 +186,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			}
 			catch ( Exception ex )
 			{
-				Trace.WriteLineIf( Tracing.GetTrace().Exception,
+				Trace.WriteLineIf( PrintCoreTracing.GetTrace().Exception,
 				                   "LayoutDrawPrintExecution - Exception encountered...exiting gracefully!\n\n" + ex.ToString() );
 				return;
 			}
@@ -198,7 +194,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			// page.
 			ControlWord = CRTWrapper.GetFPUExceptionControlWord();
 
-			Trace.WriteLineIf( Tracing.GetTrace().Enter,
+			Trace.WriteLineIf( PrintCoreTracing.GetTrace().Enter,
 			                   "---------------------------\nPRINT EXECUTION\n--------------------------\nPrint called - showProgress: "
 			                   + doShowProgress.ToString() );
 			_ShowProgress = doShowProgress;
@@ -226,12 +222,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				}
 				catch ( Exception ex )
 				{
-					Trace.WriteLineIf( Tracing.GetTrace().Exception,
+					Trace.WriteLineIf( PrintCoreTracing.GetTrace().Exception,
 					                   "LayoutDrawPrintExecution - Some abnormal termination of print job...exiting gracefully!\n\n" + ex.ToString() );
 				}
 				catch
 				{
-					Trace.WriteLineIf( Tracing.GetTrace().Exception,
+					Trace.WriteLineIf( PrintCoreTracing.GetTrace().Exception,
 					                   "LayoutDrawPrintExecution - Some abnormal termination of print job...exiting gracefully!\n\n" );					
 				}
 				finally
@@ -253,10 +249,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				{
 					_ProgressBar.CloseMe();
 				} else {
-					Trace.WriteLineIf( Tracing.GetTrace().Warning,
+					Trace.WriteLineIf( PrintCoreTracing.GetTrace().Warning,
 					                   "Warning: Tried to access progress bar but object was null" );
 				}
-				Trace.WriteLineIf( Tracing.GetTrace().Info,
+				Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info,
 				                   "Closing progress bar - Finished Printing." );
 			}
 			Trace.WriteLine( "PrintExecution - Finished Printing: " + DateTime.Now.ToString() );
@@ -264,7 +260,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 		public override void Preview ()
 		{
-			Trace.WriteLineIf( Tracing.GetTrace().Enter,
+			Trace.WriteLineIf( PrintCoreTracing.GetTrace().Enter,
 			                   "---------------------------\nPRINT EXECUTION\n--------------------------\nPreview called" );
 			SetupHandlersBeforePrint();
 			ReInitPrinterStateVars();
@@ -275,7 +271,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			}
 			catch ( Exception ex )
 			{
-				Trace.WriteLineIf( Tracing.GetTrace().Exception,
+				Trace.WriteLineIf( PrintCoreTracing.GetTrace().Exception,
 				                   "LayoutDrawPrintExecution - Exception encountered...exiting gracefully!\n\n" + ex.ToString() );
 				return;
 			}
@@ -292,12 +288,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
 					PrintPreviewDialog ppd = new PrintPreviewDialog();
 					ppd.Document = _PrintDoc;
 					DialogResult dr = ppd.ShowDialog();
-					Trace.WriteLineIf( Tracing.GetTrace().Info,
+					Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info,
 					                   "Preview Dialog Result: " + dr.ToString() );
 				}
 				catch ( Exception ex )
 				{
-					Trace.WriteLineIf( Tracing.GetTrace().Exception,
+					Trace.WriteLineIf( PrintCoreTracing.GetTrace().Exception,
 					                   "LayoutDrawPrintExecution - Some abnormal termination of preview job...exiting gracefully!\n\n" + ex.ToString() );
 				}
 				finally
@@ -325,7 +321,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				// job starts cleanly.
 				if ( _Pages <= 0 )
 				{
-					Trace.WriteLineIf( Tracing.GetTrace().Info,
+					Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info,
 					                   "No pages to print. Stopping here" );
 					ev.HasMorePages = false;
 					ev.Cancel = true;
@@ -347,7 +343,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 						{
 							_ProgressBar.ShowProgress( _PagesToPrint, _CurrentIndex + 1, out bWasCancelled );
 						} else {
-							Trace.WriteLineIf( Tracing.GetTrace().Warning,
+							Trace.WriteLineIf( PrintCoreTracing.GetTrace().Warning,
 							                   "Warning: Tried to access progress bar but object was null" );
 						}
 					}
@@ -358,7 +354,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 					if ( bWasCancelled )
 					{
-						Trace.WriteLineIf( Tracing.GetTrace().Info,
+						Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info,
 						                   "Progress Bar Cancel button hit detected in NonClientPrintPage()" );
 						ev.HasMorePages = false;
 						ev.Cancel = true;
@@ -373,7 +369,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 						{
 							_ProgressBar.CloseMe();
 						} else {
-							Trace.WriteLineIf( Tracing.GetTrace().Warning,
+							Trace.WriteLineIf( PrintCoreTracing.GetTrace().Warning,
 							                   "Warning: Tried to access progress bar but object was null" );
 						}
 						return;
@@ -383,7 +379,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				//if this is a new print job.
 				if ( ( _NewPrintJob ) && ( _CurrentIndex != _FirstValidIndex ) )
 				{
-					Trace.WriteLineIf( Tracing.GetTrace().Warning,
+					Trace.WriteLineIf( PrintCoreTracing.GetTrace().Warning,
 					                   "WARNING: Safety toggled, find out why PrintExecution was flagged for new print job but page counter was not reset." );
 					_CurrentIndex = _FirstValidIndex;
 				}
@@ -473,7 +469,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 						// and the job continues to the next page.
 						string addData = "CurrentIndex: " + _CurrentIndex + "\nCurrentPage: " + (CurrentPage + 1) +
 							"\nTotal Pages: " + _PrintLayoutData.Pages.Count + "\nShowProgress: " + _ShowProgress.ToString();
-						Trace.WriteLineIf( Tracing.GetTrace().Exception,
+						Trace.WriteLineIf( PrintCoreTracing.GetTrace().Exception,
 						                   "PrintExecution - Print State Data:\n" + addData + "\nException on print: " + ex.ToString() ); 
 					}
 				}
@@ -485,7 +481,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				nextValidIndex = GetNextValidIndex();
 				if ( nextValidIndex < 0  )
 				{
-					Trace.WriteLineIf( Tracing.GetTrace().Info,
+					Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info,
 					               "We have just printed the last page. Stop now and reset print job state" );
 					ev.HasMorePages = false;
 					_NewPrintJob = true;
@@ -494,7 +490,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				}
 				else
 				{
-					Trace.WriteLineIf( Tracing.GetTrace().Info,
+					Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info,
 					               "More pages,keep on printing" );
 					// HasMorePages tells the print system to raise PrintPage again; _CurrentIndex
 					// already points at the next valid position when it does.
@@ -507,11 +503,11 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 			} catch ( Exception ex )
 			{
-				Trace.WriteLineIf( Tracing.GetTrace().Exception,
+				Trace.WriteLineIf( PrintCoreTracing.GetTrace().Exception,
 				                   "Print Execution -- Bad stuff, something caused an exception: " + ex.ToString() );
 			} catch
 			{
-				Trace.WriteLineIf( Tracing.GetTrace().Exception,
+				Trace.WriteLineIf( PrintCoreTracing.GetTrace().Exception,
 				                   "Print Execution - Some ungodliness crashed this thing" );
 			}
 		}
@@ -656,7 +652,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		private void DrawPage ( PageLayoutModel.DrawingObjectCollection objects,
 		                        Graphics gfx )
 		{
-			Trace.WriteLineIf( Tracing.GetTrace().Info,
+			Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info,
 			                   "System wants me to print Page: " + (CurrentPage+1) );
 			// Units are hundredths of an inch, so layout coordinates such as MediaSizeWidth are
 			// read in 1/100 inch.
@@ -672,14 +668,14 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				{
 					_ProgressBar.ShowProgress( _PagesToPrint, _CurrentIndex+1, out bCancel );
 				} else {
-					Trace.WriteLineIf( Tracing.GetTrace().Warning,
+					Trace.WriteLineIf( PrintCoreTracing.GetTrace().Warning,
 					                   "Warning: Tried to access progress bar but object was null" );
 				}
 			}
 
 			if ( objects.Count == 0 )
 			{
-				Trace.WriteLineIf( Tracing.GetTrace().Info,
+				Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info,
 				                   "No objects found to draw, returning" );
 				return;
 			}
@@ -753,15 +749,15 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 		private void SetupHandlersBeforePrint ()
 		{
-			Trace.WriteLineIf( Tracing.GetTrace().Info,
+			Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info,
 			                   "Setting up Event\tHandlers before\tprinting" );
 			if ( !OkayToPrint() )
 			{
-				Trace.WriteLineIf( Tracing.GetTrace().Exception,
+				Trace.WriteLineIf( PrintCoreTracing.GetTrace().Exception,
 				                   "PageLayout data\tmodel null or print\tDocument null");
 				throw new NullReferenceException ( "Pagelayout data model\tor print document properties not set" );
 			}
-			Trace.WriteLineIf( Tracing.GetTrace().Info,
+			Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info,
 			                   "We're okay to print" );
 
 			if ( !_SystemEventHandlersSet )
@@ -779,14 +775,14 @@ namespace IXVEVO.CUE.Printing.Subsystem
 					CRTWrapper.SetFPUExceptionControlWord( cw );
 				}
 				_SystemEventHandlersSet = true;
-				Trace.WriteLineIf( Tracing.GetTrace().Info,
+				Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info,
 				                   "Registered for System Printing events - PageLayoutDataModel Mode" );
 			}
 		}
 
 		private void RemoveHandlersAfterPrint ()
 		{
-			Trace.WriteLineIf( Tracing.GetTrace().Info,
+			Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info,
 			                   "Removing\tEvent Handlers after printing" );
 			if ( _SystemEventHandlersSet ) 
 			{
@@ -803,7 +799,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 					CRTWrapper.SetFPUExceptionControlWord( cw );
 				}
 				_SystemEventHandlersSet = false;
-				Trace.WriteLineIf( Tracing.GetTrace().Info,
+				Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info,
 				                   "Unregistered\tfor\tSystem Printing\tevents - PageLayoutDataModel Mode" );
 			}
 		}

@@ -210,7 +210,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             _PrintingMessageLabel.Visible = false;
             _AbortPrintLabel.Visible = true;
 
-            Trace.WriteLineIf(Tracing.GetTrace().Info, "Progress Bar cancel button clicked");
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info, "Progress Bar cancel button clicked");
             
         }
 
@@ -262,7 +262,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			_PrintingMessageLabel.Text = string.Format(_StringPrtMessageLabel.Text, digitsSoFar, totalDigits);
 
 			cancel = _JobCanceled;
-			Trace.WriteLineIf(Tracing.GetTrace().Info, "ProgressUI - Updating progress bar: page " + digitsSoFar +" of "
+			Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info, "ProgressUI - Updating progress bar: page " + digitsSoFar +" of "
 				+ totalDigits + " -- cancel: " + cancel.ToString());
 		}
 
@@ -278,7 +278,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 return;
             }
 
-            Trace.WriteLineIf(Tracing.GetTrace().Info, "Progress UI - Close Me called");
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info, "Progress UI - Close Me called");
             this.Close();
         }
 

@@ -7,14 +7,9 @@ namespace IXVEVO.CUE.Printing.Subsystem
     using System.Resources;
     using System.IO;
     using System.Drawing;
-    using IXVEVO.CUE.View;
     using IXVEVO.CUE.Printing;
-    using IXVEVO.CUE.Gallery.Templates;
     using IXVEVO.CUE.Utilities.Drawing;
-    using IXVEVO.CUE.Utilities.Error;
-    using IXVEVO.CUE.Utilities.File;
     using HPQLEAD = LEAD.Drawing;
-    using HPQCC2 = IXVEVO.CUE.Clipart;
 
 
 	/// <summary>
@@ -36,7 +31,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		private IXVEVO.CUE.Printing.PageLayoutModel.Page ConvertPhysicalPage(IXVEVO.CUE.Gallery.Projects.PhysicalPage page)
         {
 			IXVEVO.CUE.Printing.PageLayoutModel.Page printLayoutPage = new IXVEVO.CUE.Printing.PageLayoutModel.Page();
-			Trace.WriteLineIf( Tracing.GetTrace().Info, "PTLS - Converting a physical page - Orientation:" + printLayoutPage.Orientation.ToString().ToString() );
+			Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info, "PTLS - Converting a physical page - Orientation:" + printLayoutPage.Orientation.ToString().ToString() );
 			printLayoutPage.Orientation = IXVEVO.CUE.Printing.PageLayoutModel.PageOrientation.Portrait;
 			if ( page.HPPageOrientation == IXVEVO.CUE.Gallery.Projects.HPPageOrientation.Landscape )
 			{
@@ -97,7 +92,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			try
 			{
 				debugMessage = string.Format( "{0} entered", nameof( AddLogicalPageToPrintLayoutPage ) );
-				Trace.WriteLineIf( Tracing.GetTrace().Enter, debugMessage );
+				Trace.WriteLineIf( PrintCoreTracing.GetTrace().Enter, debugMessage );
 
 				// Convert the logical page size from css values to hundredths of an inch
 				int logicalPageWidth = Convert.ToInt32 ( ConvertToHundrethsOfInch( logicPage.Width.Value, logicPage.Width.Unit, 0 ), CultureInfo.InvariantCulture );
@@ -169,12 +164,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				// Any exception stops conversion of the rest of this logical page. Objects added
 				// before the failure stay on the print page, and the index in the message shows
 				// where conversion stopped.
-				Trace.WriteLineIf( Tracing.GetTrace().Exception, debugMessage );
+				Trace.WriteLineIf( PrintCoreTracing.GetTrace().Exception, debugMessage );
 			}
 			finally
 			{
 				debugMessage = string.Format( "{0} exited", nameof( AddLogicalPageToPrintLayoutPage ) );
-				Trace.WriteLineIf( Tracing.GetTrace().Exit, debugMessage );
+				Trace.WriteLineIf( PrintCoreTracing.GetTrace().Exit, debugMessage );
 			}
 		}
 
@@ -189,8 +184,8 @@ namespace IXVEVO.CUE.Printing.Subsystem
         /// <returns>True if we successfully added the image, false if we didn't</returns>
         private bool AddImageToPage( IXVEVO.CUE.Printing.PageLayoutModel.Page printLayoutPage, IXVEVO.CUE.Gallery.Projects.DrawingObject imageObject, Rectangle parentRect, IXVEVO.CUE.Printing.PageLayoutModel.Rotation parentRotation, Rectangle rotatedLogicalPage )
         {
-            Trace.WriteLineIf(Tracing.GetTrace().Info, "PTLS - Image ------------------------------------");
-            Trace.WriteLineIf(Tracing.GetTrace().Info, "     -        Type: " + imageObject.HPPageType.ToString());
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info, "PTLS - Image ------------------------------------");
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info, "     -        Type: " + imageObject.HPPageType.ToString());
 
             // if this is a seperator, don't add the image
             if (IXVEVO.CUE.Gallery.Projects.HPType.Seperator == imageObject.HPPageType)
@@ -220,7 +215,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             Rectangle imageRect = new Rectangle(0, 0, 0, 0);
             imageRect = new Rectangle(imageLeft, imageTop, imageWidth, imageHeight);
             imageRect = RotateItemOnLogicalPage(rotatedLogicalPage, imageRect, parentRotation);
-            Trace.WriteLineIf(Tracing.GetTrace().DetailedData, "     -        Image rectangle (" + imageObject.PositionType.ToString() + "):" + imageRect.ToString());
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().DetailedData, "     -        Image rectangle (" + imageObject.PositionType.ToString() + "):" + imageRect.ToString());
 
             Rectangle cropRect = new Rectangle(0, 0, 0, 0);
 
@@ -240,12 +235,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 }
                 catch
                 {
-                    Trace.WriteLineIf(Tracing.GetTrace().Warning, "     -        Invalid crop rectangle specified, using no crop on this image");
+                    Trace.WriteLineIf(PrintCoreTracing.GetTrace().Warning, "     -        Invalid crop rectangle specified, using no crop on this image");
                     cropRect = new Rectangle(0, 0, 0, 0);
                 }
             }
             IXVEVO.CUE.Printing.PageLayoutModel.CropUnit imageCropUnit = new IXVEVO.CUE.Printing.PageLayoutModel.CropUnit();	// only valid value right now
-            Trace.WriteLineIf(Tracing.GetTrace().DetailedData, "     -        Crop rectangle: " + cropRect.ToString());
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().DetailedData, "     -        Crop rectangle: " + cropRect.ToString());
             // Add border rectangle
             IXVEVO.CUE.Printing.PageLayoutModel.Rectangle borderRect = new IXVEVO.CUE.Printing.PageLayoutModel.Rectangle();
             if (imageObject.HPPageType != IXVEVO.CUE.Gallery.Projects.HPType.Background)
@@ -306,7 +301,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 {
                 }
             }
-            Trace.WriteLineIf(Tracing.GetTrace().DetailedData, "     -        Border rect: " + borderRect.ToString());
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().DetailedData, "     -        Border rect: " + borderRect.ToString());
             IXVEVO.CUE.Printing.PageLayoutModel.Rotation imageRotation = new IXVEVO.CUE.Printing.PageLayoutModel.Rotation();
             // AutoRotate overrides both the image's own rotation and the parent's rotation.
             if (imageObject.AutoRotate)
@@ -405,8 +400,8 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         private bool AddTextToPage(IXVEVO.CUE.Printing.PageLayoutModel.Page printLayoutPage, IXVEVO.CUE.Gallery.Projects.DrawingObject textObject, Rectangle parentRect, IXVEVO.CUE.Printing.PageLayoutModel.Rotation parentRotation, Rectangle rotatedLogicalPage)
         {
-            Trace.WriteLineIf(Tracing.GetTrace().Info, "PTLS - Text -------------------------------------");
-            Trace.WriteLineIf(Tracing.GetTrace().Info, "Type: " + textObject.HPPageType.ToString(CultureInfo.InvariantCulture));
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info, "PTLS - Text -------------------------------------");
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info, "Type: " + textObject.HPPageType.ToString(CultureInfo.InvariantCulture));
             // Add a border
             if (textObject.BorderLeftStyle != BorderStyle.None)
             {
@@ -456,7 +451,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 }
                 catch
                 {
-                    Trace.WriteLineIf(Tracing.GetTrace().Warning, "ProjectTemplateLayoutServices - Can't draw border only object - id: " + textObject.Id);
+                    Trace.WriteLineIf(PrintCoreTracing.GetTrace().Warning, "ProjectTemplateLayoutServices - Can't draw border only object - id: " + textObject.Id);
                 }
             }
 
@@ -511,21 +506,21 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			// A null first line prints as an empty string rather than rejecting the object.
 			if ( textObject.TextFirstLine == null )
 			{
-				Trace.WriteLineIf( Tracing.GetTrace().Warning, "ProjectTemplateLayout Services - DrawingObject.TextFirstLine value is null" );
+				Trace.WriteLineIf( PrintCoreTracing.GetTrace().Warning, "ProjectTemplateLayout Services - DrawingObject.TextFirstLine value is null" );
 			}
 			else
 			{
 				val = textObject.TextFirstLine;
 			}
 
-			Trace.WriteLineIf(Tracing.GetTrace().Info, @"" + "PTLS - Converting text object:" + @val + @" | Xval:" + textObject.Left.Value +  textObject.Left.Unit.ToString (CultureInfo.InvariantCulture) + @" | Yval:" + textObject.Top.Value +  textObject.Top.Unit.ToString (CultureInfo.InvariantCulture) + @" | Width:" + textObject.Width.Value +  textObject.Width.Unit.ToString(CultureInfo.InvariantCulture) + @" | Height:" +textObject.Height.Value + textObject.Height.Unit.ToString (CultureInfo.InvariantCulture));
+			Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info, @"" + "PTLS - Converting text object:" + @val + @" | Xval:" + textObject.Left.Value +  textObject.Left.Unit.ToString (CultureInfo.InvariantCulture) + @" | Yval:" + textObject.Top.Value +  textObject.Top.Unit.ToString (CultureInfo.InvariantCulture) + @" | Width:" + textObject.Width.Value +  textObject.Width.Unit.ToString(CultureInfo.InvariantCulture) + @" | Height:" +textObject.Height.Value + textObject.Height.Unit.ToString (CultureInfo.InvariantCulture));
 
 			FontFamily fontFamily = null;
             System.Drawing.Text.InstalledFontCollection fonts = new System.Drawing.Text.InstalledFontCollection();            
             FontFamily[] retrievedFonts = fonts.Families;
 			if ( textObject.TextFontFamily == null )
 			{
-				Trace.WriteLineIf( Tracing.GetTrace().Error, "ProjectTemplateLayoutServices - font family not specified for text, can't add to print job" );
+				Trace.WriteLineIf( PrintCoreTracing.GetTrace().Error, "ProjectTemplateLayoutServices - font family not specified for text, can't add to print job" );
 				return false;
 			}
 
@@ -544,7 +539,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 						if ( foundFonts )
 						{
 							fontFamily = new FontFamily( retrievedFonts[j].Name );
-							Trace.WriteLineIf( Tracing.GetTrace().Info, "ProjectTemplateLayoutServices - Font found installed: " + retrievedFonts[j].Name );
+							Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info, "ProjectTemplateLayoutServices - Font found installed: " + retrievedFonts[j].Name );
 							foundFonts = false;
 						}
 					}
@@ -563,7 +558,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			// truncates, so 10.9 points becomes 10.
 			if ( textObject.TextFontSize.Unit != UnitType.Point || textObject.TextFontSize.Value < 0 )
 			{
-				Trace.WriteLineIf(Tracing.GetTrace().Warning, "ProjectTemplateLayoutServices error - Font_Size.Unit: " + textObject.Font_Size.Unit.ToString (CultureInfo.InvariantCulture) + " text size: " + textObject.Font_Size.Value);
+				Trace.WriteLineIf(PrintCoreTracing.GetTrace().Warning, "ProjectTemplateLayoutServices error - Font_Size.Unit: " + textObject.Font_Size.Unit.ToString (CultureInfo.InvariantCulture) + " text size: " + textObject.Font_Size.Value);
 				return false;
 			}
 			int fontPointSize = (int)textObject.TextFontSize.Value;

@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 using IXVEVO.CUE.Printing;
 using IXVEVO.CUE.Printing.PageLayoutModel;
 using IXVEVO.CUE.Gallery.Projects;
-using IXVEVO.CUE.Gallery.Thumbnail;
 
 namespace IXVEVO.CUE.Printing.Subsystem
 {
@@ -97,7 +96,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
                                     // last file read is passed to the converter.
                                     basepath=xmlLocation.Remove(i,xmlLocation.Length-i);
                                     basepath += '\\';
-                                    Trace.WriteLineIf(Tracing.GetTrace().Info,"PTLS - Found XML file to parse: " + xmlLocation);
+                                    Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info,"PTLS - Found XML file to parse: " + xmlLocation);
                                 }
                             }
                         }
@@ -165,7 +164,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 // Calls ToString only so the variable counts as used; the message is included in
                 // the rethrown exception.
                 e.ToString();
-                Trace.WriteLineIf(Tracing.GetTrace().Exception, 
+                Trace.WriteLineIf(PrintCoreTracing.GetTrace().Exception, 
                     "ProjectTemplateLayoutServices - cannot deserialize projects xml string");
                 // Any parse or project-building failure is reported as an ArgumentException that
                 // carries the inner exception text.
@@ -181,7 +180,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             // allow printing of the project
             _PageLayoutModel = _ProjectConverter.ToPrintLayout(_ProjectDataModel,printDocument,basepath);
 
-            Trace.WriteLineIf(Tracing.GetTrace().Info, 
+            Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info, 
                 "PTLS - Finished converting projects data -> page layout data");
             // now make a serialized version of the layout
             try
@@ -203,7 +202,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             catch (Exception e)
             {
                 e.ToString();  // to avoid FxCop
-                Trace.WriteLineIf(Tracing.GetTrace().Exception, "ProjectTemplateLayoutServices - cannot serialize print layout object to string");
+                Trace.WriteLineIf(PrintCoreTracing.GetTrace().Exception, "ProjectTemplateLayoutServices - cannot serialize print layout object to string");
                 // Unlike the parse failure, this message does not include the inner exception
                 // text.
                 throw new System.ArgumentException("ProjectTemplateLayoutServices - cannot serialize print layout object to string");

@@ -5,9 +5,9 @@ namespace IXVEVO.CUE.Printing.Subsystem
     /// <summary>
     /// Summary description for Tracing.
     /// </summary>
-    internal class Tracing
+    internal class PrintCoreTracing
     {
-        private Tracing()
+        private PrintCoreTracing()
         {
 
         }

@@ -5,8 +5,6 @@ using System.Collections;
 using System.Drawing;
 using System.Diagnostics;
 using System.Globalization;
-using IXVEVO.CUE.Windows.FormHelpers;
-using IXVEVO.CUE.Windows.Controls.PropertyGridTuner;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;

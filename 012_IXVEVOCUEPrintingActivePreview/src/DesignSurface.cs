@@ -7,11 +7,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview {
     using System.Resources;
     using Forms = System.Windows.Forms;
     using IXVEVO.CUE.Windows.Controls.LimitedL10N;
-    using IXVEVO.CUE.UnmanagedImageEditorControl;
     using IXVEVO.CUE.Utilities.Drawing;
-    using IXVEVO.CUE.Utilities.Xml;
-    using IXVEVO.CUE.Utilities.StringUtils;
-    using IXVEVO.CUE.Utilities.ColorUtils;
     using IXVEVO.CUE.Utilities.UndoRedoUtilities;
     using IXVEVO.CUE.Utilities.InteropServices.CUE;
     using IXVEVO.CUE.Utilities.Win32;

@@ -3,9 +3,6 @@ using System.Drawing.Drawing2D;
 using System.Web.UI.WebControls;
 using System.IO;
 
-using LEAD.Imaging;
-using LEAD.Imaging.Codecs;
-using LEAD.Imaging.ImageProcessing; 
 
 namespace IXVEVO.CUE.Printing.ActivePreview
 {

@@ -10,7 +10,6 @@ using LEAD.Drawing.Imaging.Codecs;
 using Image = System.Drawing.Image;
 
 using IXVEVO.CUE.Utilities.Drawing;
-using IXVEVO.CUE.LeadUtilities;
 
  
 namespace IXVEVO.CUE.Printing.ActivePreview

@@ -12,6 +12,7 @@ using Panel = IXVEVO.CUE.Windows.Controls.LimitedL10N.Panel;
 using Label = IXVEVO.CUE.Windows.Controls.LimitedL10N.Label;
 using LinkLabel = IXVEVO.CUE.Windows.Controls.LimitedL10N.LinkLabel;
 using PictureBox = IXVEVO.CUE.Windows.Controls.LimitedL10N.PictureBox;
+using Control = System.Windows.Forms.Control;
 
 namespace IXVEVO.CUE.Windows.Controls.OneVoice
 {

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using IXVEVO.CUE.Windows.Controls;
-using IXVEVO.CUE.Interfaces;
+using OneVoiceSkin = IXVEVO.CUE.Skinning.OneVoiceSkin;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
 
 #endregion imports
@@ -177,7 +177,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 			PaintParentsBackColor (e);	
 			// flat border
 			Paint3DBorder (e, null, penBottomRight, brushBack, 
-				CommandButtonTopLeftBorder, Button3DBottomRightBorder);
+				CommandButtonTopLeftBorder, ControlAreaButton.Button3DBottomRightBorder);
 		} 
 
 		protected override void 
@@ -191,9 +191,9 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 			get
 			{
 				return new Rectangle(CommandButtonTopLeftBorder, 
-					FocusRectBuffer, 
-					ClientRectangle.Width - FocusRectBuffer - Button3DBottomRightBorder,
-					ClientRectangle.Height - FocusRectBuffer - Button3DBottomRightBorder);
+					ControlAreaButton.FocusRectBuffer, 
+					ClientRectangle.Width - ControlAreaButton.FocusRectBuffer - ControlAreaButton.Button3DBottomRightBorder,
+					ClientRectangle.Height - ControlAreaButton.FocusRectBuffer - ControlAreaButton.Button3DBottomRightBorder);
 			}
 		}
 
@@ -203,7 +203,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 			{
 				// Inset 4 pixels on the left; the width removes 8 and 5 and adds back 2 pixels.
 				// For a 100-pixel client area that is 89 pixels.
-				return new Rectangle(4, 0, ClientSize.Width - 8 - 5 + 2, ClientRectangle.Bottom - Button3DBottomRightBorder);
+				return new Rectangle(4, 0, ClientSize.Width - 8 - 5 + 2, ClientRectangle.Bottom - ControlAreaButton.Button3DBottomRightBorder);
 			}
 		}
 

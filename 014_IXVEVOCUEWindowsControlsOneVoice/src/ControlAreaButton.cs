@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using IXVEVO.CUE.Windows.Controls;
-using IXVEVO.CUE.Interfaces;
+using OneVoiceSkin = IXVEVO.CUE.Skinning.OneVoiceSkin;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
 
 #endregion
@@ -22,7 +22,9 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 		// This control needs to appear 3D when not pressed - so sizes have a set.
 		// Drop the default size since we are making a transparent 3D control (very small)
 		protected const int Button3DTopLeftBorder = 1;
-		protected const int Button3DBottomRightBorder = 4;
+		protected internal const int Button3DBottomRightBorder = 4;
+		// inset of the focus rectangle from the top and left edges
+		protected internal const int FocusRectBuffer = 2;
 		private const int Button3DGraphicLeft = 5;
 		private const int Button3DTextLeft = 42;
 		private const int ButtonHeight = 43;

@@ -10,7 +10,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.ComponentModel.Design;
 
-using IXVEVO.CUE.Utility;
 using IXVEVO.CUE.Windows;
 using IXVEVO.CUE.Windows.Controls;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;

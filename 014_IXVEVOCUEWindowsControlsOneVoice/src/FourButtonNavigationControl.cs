@@ -264,7 +264,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
 			// Mirroring applies only when the control allows it and the UI culture is
 			// right-to-left. Either lookup may return null; that button then shows no image.
-			if(MirrorRTLInBidiLanguages && RTLSupport.IsRTLUICulture)
+			if(MirrorRTLInBidiLanguages && RTLHelpers.IsRTLUICulture)
 			{
 				// Mirror both bitmaps horizontaly
 				if (firstImage != null)
@@ -308,7 +308,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 			// CurrentIndex is set before the event is raised, so NavigationRequested handlers
 			// receive, and can read, the new position.
 			CurrentIndex = 0; 
-			OnNavigationRequested( NavigationRequest.FirstPage, CurrentIndex );
+			OnNavigationRequested( NavigationRequest.First, CurrentIndex );
 		}
 
 		/// <summary>
@@ -321,7 +321,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 			// This relies on Total > 0. Last() checks that, and UpdateNavigationStatus disables
 			// the button otherwise.
 			CurrentIndex = Total - 1;
-			OnNavigationRequested( NavigationRequest.LastPage, CurrentIndex );
+			OnNavigationRequested( NavigationRequest.Last, CurrentIndex );
 		}
 
 		/// <summary>

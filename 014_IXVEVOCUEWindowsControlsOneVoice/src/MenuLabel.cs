@@ -6,8 +6,8 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using IXVEVO.CUE.Interfaces;
 using IXVEVO.CUE.Windows.Controls;
+using OneVoiceSkin = IXVEVO.CUE.Skinning.OneVoiceSkin;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
 
 #endregion imports

@@ -16,7 +16,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(IWin32Window owner, string text)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(owner, text, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }
@@ -25,7 +25,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(IWin32Window owner, string text, string caption)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(owner, text, caption, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }
@@ -34,7 +34,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(owner, text, caption, buttons, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }
@@ -43,7 +43,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(owner, text, caption, buttons, icon, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }
@@ -52,7 +52,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(owner, text, caption, buttons, icon, defaultButton, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }
@@ -61,7 +61,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(string text)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(text, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }
@@ -70,7 +70,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(string text, string caption)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }
@@ -79,7 +79,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(text, caption, buttons, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }
@@ -88,7 +88,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(text, caption, buttons, icon, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }
@@ -97,7 +97,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(text, caption, buttons, icon, defaultButton, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }
@@ -106,7 +106,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(IntPtr owner, string text)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(Control.FromHandle(owner), text, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }
@@ -115,7 +115,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(IntPtr owner, string text, string caption)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(Control.FromHandle(owner), text, caption, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }
@@ -124,7 +124,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(IntPtr owner, string text, string caption, MessageBoxButtons buttons)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(Control.FromHandle(owner), text, caption, buttons, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }
@@ -133,7 +133,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(IntPtr owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(Control.FromHandle(owner), text, caption, buttons, icon, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }
@@ -142,7 +142,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         public static DialogResult Show(IntPtr owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
-            if (CultureUtilities.RTLSupport.IsRTLUICulture)
+            if (RTLHelpers.IsRTLUICulture)
             {
                 return MessageBox.Show(Control.FromHandle(owner), text, caption, buttons, icon, defaultButton, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
             }

@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Text;
 using System.Windows.Forms;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
-using IXVEVO.CUE.Utilities.ErrorUtilities;
 using IXVEVO.CUE.Windows.Controls;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 

@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
-using IXVEVO.CUE.Utilities.ErrorUtilities;
 
 namespace IXVEVO.CUE.Windows.Controls.OneVoice
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using IXVEVO.CUE.Utilities;
 using IXVEVO.CUE.Utilities.Drawing;
-using IXVEVO.CUE.Utilities.Strings;
 using IXVEVO.CUE.Utilities.InteropServices.Win32;
 using IXVEVO.CUE.Utilities.Win32;
 using IXVEVO.CUE.Windows.Controls.OneVoice;

@@ -1,3 +1,4 @@
+using OneVoiceSkin = IXVEVO.CUE.Skinning.OneVoiceSkin;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
 using System.Diagnostics;
 using IXVEVO.CUE.Utilities.Drawing;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Globalization;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
+using Control = System.Windows.Forms.Control;
 
 using IXVEVO.CUE.Utilities.Diagnostics;
 using IXVEVO.CUE.Utilities.InteropServices;

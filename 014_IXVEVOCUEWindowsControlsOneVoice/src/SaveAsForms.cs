@@ -463,7 +463,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 			// _NoButton
 			// 
 			this._NoButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this._NoButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.LimitedL10N.CommandButtonStyleEnum.StdCommandButton;
+			this._NoButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
 			this._NoButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this._NoButton.Font = ((System.Drawing.Font)(resources.GetObject("_NoButton.Font")));
 			this._NoButton.Image = null;
@@ -508,7 +508,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 			// _YesButton
 			// 
 			this._YesButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this._YesButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.LimitedL10N.CommandButtonStyleEnum.StdCommandButton;
+			this._YesButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
 			this._YesButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this._YesButton.Font = ((System.Drawing.Font)(resources.GetObject("_YesButton.Font")));
 			this._YesButton.Image = null;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using IXVEVO.CUE.Windows.DataBinding.Design;
 using IXVEVO.CUE.Windows.Controls;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
 
@@ -66,17 +65,17 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
     private void InitializeComponent()
     {
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(SavePathNotFoundDialog));
-			this._NoButton = new IXVEVO.CUE.Windows.Controls.CommandButton();
+			this._NoButton = new IXVEVO.CUE.Windows.Controls.OneVoice.CommandButton();
 			this._Par1Label = new IXVEVO.CUE.Windows.Controls.LimitedL10N.Label();
 			this._Par2Label = new IXVEVO.CUE.Windows.Controls.LimitedL10N.Label();
 			this._TitleLabel = new IXVEVO.CUE.Windows.Controls.LimitedL10N.Label();
-			this._YesButton = new IXVEVO.CUE.Windows.Controls.CommandButton();
+			this._YesButton = new IXVEVO.CUE.Windows.Controls.OneVoice.CommandButton();
 			this.SuspendLayout();
 			// 
 			// _NoButton
 			// 
 			this._NoButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this._NoButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.CommandButtonStyleEnum.StdCommandButton;
+			this._NoButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
 			this._NoButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this._NoButton.Font = ((System.Drawing.Font)(resources.GetObject("_NoButton.Font")));
 			this._NoButton.Image = null;
@@ -121,7 +120,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 			// _YesButton
 			// 
 			this._YesButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this._YesButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.CommandButtonStyleEnum.StdCommandButton;
+			this._YesButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
 			this._YesButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this._YesButton.Font = ((System.Drawing.Font)(resources.GetObject("_YesButton.Font")));
 			this._YesButton.Image = null;

@@ -257,7 +257,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                 // culture, and only while mirroring is enabled.
                 if (DesignMode == false &&
                     this._MirrorRTLInBidiLanguages == true &&
-                    CultureUtilities.RTLSupport.IsRTLUICulture
+                    RTLHelpers.IsRTLUICulture
                     )
                 {
                     return RightToLeft.Yes;
@@ -718,20 +718,20 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
             switch (this._TickStyle)
             {
-                case Windows.Controls.TickStyles.Above:
-                case Windows.Controls.TickStyles.Below:
+                case Windows.Controls.OneVoice.TickStyles.Above:
+                case Windows.Controls.OneVoice.TickStyles.Below:
                     {
                         h += Slider._TickLength + Slider._TickToKnobGap;
                         break;
                     }
 
-                case Windows.Controls.TickStyles.Both:
+                case Windows.Controls.OneVoice.TickStyles.Both:
                     {
                         h += 2 * (Slider._TickLength + Slider._TickToKnobGap);
                         break;
                     }
 
-                case Windows.Controls.TickStyles.None:
+                case Windows.Controls.OneVoice.TickStyles.None:
                     {
                         break;
                     }
@@ -796,8 +796,8 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
             switch (this._TickStyle)
             {
                 // The knob sits below the upper ticks only when ticks are drawn above it.
-                case Windows.Controls.TickStyles.Above:
-                case Windows.Controls.TickStyles.Both:
+                case Windows.Controls.OneVoice.TickStyles.Above:
+                case Windows.Controls.OneVoice.TickStyles.Both:
                     {
                         yp += Slider._TickLength + Slider._TickToKnobGap;
                         break;

@@ -3,6 +3,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using OneVoiceSkin = IXVEVO.CUE.Skinning.OneVoiceSkin;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
 
 #endregion imports

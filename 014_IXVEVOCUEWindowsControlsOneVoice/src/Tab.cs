@@ -112,6 +112,16 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
         #endregion              
 
+        public Tab()
+        {
+            // This call is required by the Windows.Forms Designer.
+            InitializeComponent();
+
+            _Tooltip = new ToolTip(this.components);
+            // The label covers most of the tab, so a click on it is a click on the tab.
+            _TabLabel.Click += new System.EventHandler(BtnLabel_Click);
+        }
+
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
@@ -974,7 +984,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                     // Listeners are told Deselecting when leaving the Selected state and Selecting
                     // for any other change. A cancel returns before the state changes and without
                     // a refresh.
-                    myEvent.newState = ((_TabState == TabStateEnum.Selected) ? TabEventStateEnum.Deselecting : TabEventStateEnum.Selecting);
+                    myEvent.newState = ((_TabState == TabStateEnum.Selected) ? TabEventStateEnum.Unselecting : TabEventStateEnum.Selecting);
                     OnTabStateToggling(myEvent);
                     if (myEvent.Cancel)
                     {
@@ -995,7 +1005,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                     OnRightLocationChanged(myEvent);
                     
                     TabStateToggledEventArgs te = new TabStateToggledEventArgs();
-                    te.newState = ((_TabState == TabStateEnum.Selected) ? TabEventStateEnum.Selected : TabEventStateEnum.Deselected);
+                    te.newState = ((_TabState == TabStateEnum.Selected) ? TabEventStateEnum.Selected : TabEventStateEnum.Unselected);
                     OnTabStateToggled(te);
                 }
                 this.Refresh();
@@ -1208,7 +1218,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
             {
                 case TabButtonStyleEnum.PrimaryTab:
                     {
-                        Skin.GetPrimaryTabColors(OVTabStates.Normal, out this._PrimaryTabBackColor, out this._PrimaryTabFontForeColor, out this._PrimaryTabBorderColor);
+                        Skin.GetPrimaryTabColors(OVTabStates.UnSelected, out this._PrimaryTabBackColor, out this._PrimaryTabFontForeColor, out this._PrimaryTabBorderColor);
                         this._PrimaryTabBottomLineColor = Color.White;
 
                         Skin.GetPrimaryTabColors(OVTabStates.Selected, out this._PrimaryTabSelectedBackColor, out this._PrimaryTabSelectedFontForeColor, out this._PrimaryTabSelectedBorderColor);
@@ -1218,7 +1228,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                     }
                 case TabButtonStyleEnum.SecondaryTab:
                     {
-                        Skin.GetSecondaryTabColors(OVTabStates.Normal, out this._SecondaryTabBackColor, out this._SecondaryTabFontForeColor, out this._SecondaryTabBorderColor);
+                        Skin.GetSecondaryTabColors(OVTabStates.UnSelected, out this._SecondaryTabBackColor, out this._SecondaryTabFontForeColor, out this._SecondaryTabBorderColor);
                         this._SecondaryTabBottomLineColor = Color.White;
 
                         Skin.GetSecondaryTabColors(OVTabStates.Selected, out this._SecondaryTabSelectedBackColor, out this._SecondaryTabSelectedFontForeColor, out this._SecondaryTabSelectedBorderColor);
@@ -1228,7 +1238,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                     }
                 case TabButtonStyleEnum.NestedTab:
                     {
-                        Skin.GetNestedTabColors(OVTabStates.Normal, out this._NestedTabBackColor, out this._NestedTabFontForeColor, out this._NestedTabBorderColor);
+                        Skin.GetNestedTabColors(OVTabStates.UnSelected, out this._NestedTabBackColor, out this._NestedTabFontForeColor, out this._NestedTabBorderColor);
                         this._NestedTabBottomLineColor = Skin.GetColor("Grey1");
 
                         Skin.GetNestedTabColors(OVTabStates.Selected, out this._NestedTabSelectedBackColor, out this._NestedTabSelectedFontForeColor, out this._NestedTabSelectedBorderColor);

@@ -275,7 +275,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 			Bitmap nextButton = Skin.GetBitmapByID("fw\\fw-next-16.png");
 
 			// check flip image horizontal
-			if ( MirrorRTLInBidiLanguages && RTLSupport.IsRTLUICulture )
+			if ( MirrorRTLInBidiLanguages && RTLHelpers.IsRTLUICulture )
 			{
 				if ( previousButton != null )
 					previousButton.RotateFlip( RotateFlipType.RotateNoneFlipX);

@@ -3,10 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
-using IXVEVO.CUE.Utilities.GraphicsUtilities;
+using Control = System.Windows.Forms.Control;
 using System.Drawing.Drawing2D;
-using IXVEVO.CUE.Windows.GraphicsUtils;
-using IXVEVO.CUE.Windows.Diagnostics;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
 
 namespace IXVEVO.CUE.Windows.Controls.OneVoice
@@ -864,7 +862,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
 			// For right-to-left UI cultures the arrow images are mirrored horizontally so they
 			// point the right way. A missing bitmap is left as null.
-			if( MirrorRTLInBidiLanguages && IXVEVO.CUE.Utilities.CultureUtilities.RTLSupport.IsRTLUICulture )
+			if( MirrorRTLInBidiLanguages && RTLHelpers.IsRTLUICulture )
 			{
 				if( undoBitmap != null )
 					undoBitmap.RotateFlip(RotateFlipType.RotateNoneFlipX);

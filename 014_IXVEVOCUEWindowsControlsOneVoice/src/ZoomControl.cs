@@ -595,7 +595,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice {
 
             // In right-to-left UI cultures the icons are flipped horizontally so their arrows
             // point the same way as the mirrored layout.
-            if (this.MirrorRTLInBidiLanguages && IXVEVO.CUE.Utilities.CultureUtilities.RTLSupport.IsRTLUICulture) {
+            if (this.MirrorRTLInBidiLanguages && RTLHelpers.IsRTLUICulture) {
 
                 if (zoomToFitBitmap != null) {
                     zoomToFitBitmap.RotateFlip(RotateFlipType.RotateNoneFlipX);

@@ -625,5 +625,20 @@ namespace Interop.DeviceIOImp
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void GetBinaryRecord(out int plBytes, [System.Runtime.InteropServices.Out()] System.IntPtr ppRec);
+
+        /// <summary>
+        /// The events of _DIHPAiODeviceIOEvents; the runtime connects a handler added here through
+        /// _DIHPAiODeviceIOEvents_EventProvider.
+        /// </summary>
+        public virtual extern event _DIHPAiODeviceIOEvents_DebugStatusEventHandler DebugStatus;
+        public virtual extern event _DIHPAiODeviceIOEvents_NetworkPortRediscoveredEventHandler NetworkPortRediscovered;
+        public virtual extern event _DIHPAiODeviceIOEvents_oidBinObjectTrappedEventHandler oidBinObjectTrapped;
+        public virtual extern event _DIHPAiODeviceIOEvents_oidStrObjectTrappedEventHandler oidStrObjectTrapped;
+        public virtual extern event _DIHPAiODeviceIOEvents_oidIntObjectTrappedEventHandler oidIntObjectTrapped;
+        public virtual extern event _DIHPAiODeviceIOEvents_ioMessageReceivedEventHandler ioMessageReceived;
+        public virtual extern event _DIHPAiODeviceIOEvents_ioWriteSpaceAvailableEventHandler ioWriteSpaceAvailable;
+        public virtual extern event _DIHPAiODeviceIOEvents_ioReadDataAvailableEventHandler ioReadDataAvailable;
+        public virtual extern event _DIHPAiODeviceIOEvents_ioDisconnectEventHandler ioDisconnect;
+        public virtual extern event _DIHPAiODeviceIOEvents_ioConnectEventHandler ioConnect;
     }
 }

@@ -284,6 +284,11 @@ namespace Interop.DeviceIOImp
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void CUEComWndProc([In] int lWnd, [In] uint Msg, [In] uint wParam, [In] int lParam, out int lRetVal);
+		/// <summary>
+		/// The events of _DIHPAiOScanToDestEvents; the runtime connects a handler added here through
+		/// _DIHPAiOScanToDestEvents_EventProvider.
+		/// </summary>
+		public virtual extern event _DIHPAiOScanToDestEvents_ScanToButtonPressedEventHandler ScanToButtonPressed;
 	}
 	/// <summary>
 	/// The CoClass ObmeLiaSpeedDialClass.
@@ -381,5 +386,10 @@ namespace Interop.DeviceIOImp
 		[DispId(7)]
 		[return: MarshalAs(UnmanagedType.IDispatch)]
 		public virtual extern object Add([In, MarshalAs(UnmanagedType.BStr)] string bstrName, [In, ComAliasName("Interop.DeviceIOImp.ObmeLia_SpeedDialTypeEnum")] ObmeLia_SpeedDialTypeEnum eType, [In, MarshalAs(UnmanagedType.BStr)] string bstrDialString);
+		/// <summary>
+		/// The events of _DIHPAiOSpeedDialsEvents; the runtime connects a handler added here through
+		/// _DIHPAiOSpeedDialsEvents_EventProvider.
+		/// </summary>
+		public virtual extern event _DIHPAiOSpeedDialsEvents_TransferProgressEventHandler TransferProgress;
 	}
 }

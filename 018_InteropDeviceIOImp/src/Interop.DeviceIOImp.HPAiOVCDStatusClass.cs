@@ -60,5 +60,14 @@ namespace Interop.DeviceIOImp
 		/// </summary>
 		[DispId(16), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		public virtual extern int get_InkSupplyTriggerLevel([In, ComAliasName("Interop.DeviceIOImp.ObmeLia_VCDPSColorEnum")] ObmeLia_VCDPSColorEnum eInkSupplyColor);
+		/// <summary>
+		/// The events of _DIHPAiOVCDStatusEvents; the runtime connects a handler added here through
+		/// _DIHPAiOVCDStatusEvents_EventProvider.
+		/// </summary>
+		public virtual extern event _DIHPAiOVCDStatusEvents_VCDStatusChangeNotificationEventHandler VCDStatusChangeNotification;
+		public virtual extern event _DIHPAiOVCDStatusEvents_PrinterStateChangeNotificationEventHandler PrinterStateChangeNotification;
+		public virtual extern event _DIHPAiOVCDStatusEvents_PenHealthNotificationEventHandler PenHealthNotification;
+		public virtual extern event _DIHPAiOVCDStatusEvents_InkSupplyHealthNotificationEventHandler InkSupplyHealthNotification;
+		public virtual extern event _DIHPAiOVCDStatusEvents_InkSupplyNotificationEventHandler InkSupplyNotification;
 	}
 }

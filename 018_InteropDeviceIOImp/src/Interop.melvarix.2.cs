@@ -6,7 +6,7 @@ namespace Interop.DeviceIOImp {
     /// device I/O source. It keeps one sink helper per subscribed handler, and it keeps the
     /// connection point open while at least one helper is advised.
     /// </summary>
-    internal sealed class _DIHPAiODeviceIOEvents_EventProvider : _DIHPAiODeviceIOEvents_Event, System.IDisposable {
+    internal sealed partial class _DIHPAiODeviceIOEvents_EventProvider : _DIHPAiODeviceIOEvents_Event, System.IDisposable {
         
         /// <summary>
         /// Set once by the constructor. Init asks it for the connection point.
@@ -47,7 +47,8 @@ namespace Interop.DeviceIOImp {
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
-        public void add_DebugStatus(_DIHPAiODeviceIOEvents_DebugStatusEventHandler eventHandler) {
+        public event _DIHPAiODeviceIOEvents_DebugStatusEventHandler DebugStatus {
+        add {
             // Adding and removing lock on the provider, so Init, Advise and changes to the list
             // are serialised across all the events of this provider.
             lock(this) {
@@ -67,12 +68,12 @@ namespace Interop.DeviceIOImp {
                 helper.m_dwCookie = cookie;
                 // The delegate is set after Advise. If Advise throws, no helper is added to the
                 // list.
-                helper.m_DebugStatusDelegate = eventHandler;
+                helper.m_DebugStatusDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_DebugStatus(_DIHPAiODeviceIOEvents_DebugStatusEventHandler eventHandler) {
+        remove {
             lock(this) {
                 // The count is captured once. The loop stops at the first match, so the changed
                 // list is never walked further.
@@ -87,7 +88,7 @@ namespace Interop.DeviceIOImp {
                         // event's delegate, and an equal one, is a match. Helpers for other events
                         // on the same connection point are skipped.
                         if (((helper.m_DebugStatusDelegate != null) 
-                                    && ((helper.m_DebugStatusDelegate.Equals(eventHandler) != false) 
+                                    && ((helper.m_DebugStatusDelegate.Equals(value) != false) 
                                     && true))) {
                             // The helper leaves the list before Unadvise, so the list never holds
                             // a helper whose cookie has already been given back.
@@ -118,13 +119,15 @@ namespace Interop.DeviceIOImp {
                 }
             }
         }
+        }
         
         
         /// <summary>
         /// Follows the same pattern as add_DebugStatus, but stores the handler in the slot for port
         /// rediscovery.
         /// </summary>
-        public void add_NetworkPortRediscovered(_DIHPAiODeviceIOEvents_NetworkPortRediscoveredEventHandler eventHandler) {
+        public event _DIHPAiODeviceIOEvents_NetworkPortRediscoveredEventHandler NetworkPortRediscovered {
+        add {
             lock(this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -133,12 +136,12 @@ namespace Interop.DeviceIOImp {
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_NetworkPortRediscoveredDelegate = eventHandler;
+                helper.m_NetworkPortRediscoveredDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_NetworkPortRediscovered(_DIHPAiODeviceIOEvents_NetworkPortRediscoveredEventHandler eventHandler) {
+        remove {
             lock(this) {
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
@@ -146,7 +149,7 @@ namespace Interop.DeviceIOImp {
                     do {
                         _DIHPAiODeviceIOEvents_SinkHelper helper = ((_DIHPAiODeviceIOEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((helper.m_NetworkPortRediscoveredDelegate != null) 
-                                    && ((helper.m_NetworkPortRediscoveredDelegate.Equals(eventHandler) != false) 
+                                    && ((helper.m_NetworkPortRediscoveredDelegate.Equals(value) != false) 
                                     && true))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -164,12 +167,14 @@ namespace Interop.DeviceIOImp {
                 }
             }
         }
+        }
         
         
         /// <summary>
         /// Follows the same pattern as add_DebugStatus, but for trapped binary object values.
         /// </summary>
-        public void add_oidBinObjectTrapped(_DIHPAiODeviceIOEvents_oidBinObjectTrappedEventHandler eventHandler) {
+        public event _DIHPAiODeviceIOEvents_oidBinObjectTrappedEventHandler oidBinObjectTrapped {
+        add {
             lock(this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -178,12 +183,12 @@ namespace Interop.DeviceIOImp {
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_oidBinObjectTrappedDelegate = eventHandler;
+                helper.m_oidBinObjectTrappedDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_oidBinObjectTrapped(_DIHPAiODeviceIOEvents_oidBinObjectTrappedEventHandler eventHandler) {
+        remove {
             lock(this) {
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
@@ -191,7 +196,7 @@ namespace Interop.DeviceIOImp {
                     do {
                         _DIHPAiODeviceIOEvents_SinkHelper helper = ((_DIHPAiODeviceIOEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((helper.m_oidBinObjectTrappedDelegate != null) 
-                                    && ((helper.m_oidBinObjectTrappedDelegate.Equals(eventHandler) != false) 
+                                    && ((helper.m_oidBinObjectTrappedDelegate.Equals(value) != false) 
                                     && true))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -209,12 +214,14 @@ namespace Interop.DeviceIOImp {
                 }
             }
         }
+        }
         
         
         /// <summary>
         /// Follows the same pattern as add_DebugStatus, but for trapped string object values.
         /// </summary>
-        public void add_oidStrObjectTrapped(_DIHPAiODeviceIOEvents_oidStrObjectTrappedEventHandler eventHandler) {
+        public event _DIHPAiODeviceIOEvents_oidStrObjectTrappedEventHandler oidStrObjectTrapped {
+        add {
             lock(this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -223,12 +230,12 @@ namespace Interop.DeviceIOImp {
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_oidStrObjectTrappedDelegate = eventHandler;
+                helper.m_oidStrObjectTrappedDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_oidStrObjectTrapped(_DIHPAiODeviceIOEvents_oidStrObjectTrappedEventHandler eventHandler) {
+        remove {
             lock(this) {
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
@@ -236,7 +243,7 @@ namespace Interop.DeviceIOImp {
                     do {
                         _DIHPAiODeviceIOEvents_SinkHelper helper = ((_DIHPAiODeviceIOEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((helper.m_oidStrObjectTrappedDelegate != null) 
-                                    && ((helper.m_oidStrObjectTrappedDelegate.Equals(eventHandler) != false) 
+                                    && ((helper.m_oidStrObjectTrappedDelegate.Equals(value) != false) 
                                     && true))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -254,12 +261,14 @@ namespace Interop.DeviceIOImp {
                 }
             }
         }
+        }
         
         
         /// <summary>
         /// Follows the same pattern as add_DebugStatus, but for trapped integer object values.
         /// </summary>
-        public void add_oidIntObjectTrapped(_DIHPAiODeviceIOEvents_oidIntObjectTrappedEventHandler eventHandler) {
+        public event _DIHPAiODeviceIOEvents_oidIntObjectTrappedEventHandler oidIntObjectTrapped {
+        add {
             lock(this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -268,12 +277,12 @@ namespace Interop.DeviceIOImp {
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_oidIntObjectTrappedDelegate = eventHandler;
+                helper.m_oidIntObjectTrappedDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_oidIntObjectTrapped(_DIHPAiODeviceIOEvents_oidIntObjectTrappedEventHandler eventHandler) {
+        remove {
             lock(this) {
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
@@ -281,7 +290,7 @@ namespace Interop.DeviceIOImp {
                     do {
                         _DIHPAiODeviceIOEvents_SinkHelper helper = ((_DIHPAiODeviceIOEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((helper.m_oidIntObjectTrappedDelegate != null) 
-                                    && ((helper.m_oidIntObjectTrappedDelegate.Equals(eventHandler) != false) 
+                                    && ((helper.m_oidIntObjectTrappedDelegate.Equals(value) != false) 
                                     && true))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -299,12 +308,14 @@ namespace Interop.DeviceIOImp {
                 }
             }
         }
+        }
         
         
         /// <summary>
         /// Follows the same pattern as add_DebugStatus, but for received I/O messages.
         /// </summary>
-        public void add_ioMessageReceived(_DIHPAiODeviceIOEvents_ioMessageReceivedEventHandler eventHandler) {
+        public event _DIHPAiODeviceIOEvents_ioMessageReceivedEventHandler ioMessageReceived {
+        add {
             lock(this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -313,12 +324,12 @@ namespace Interop.DeviceIOImp {
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_ioMessageReceivedDelegate = eventHandler;
+                helper.m_ioMessageReceivedDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_ioMessageReceived(_DIHPAiODeviceIOEvents_ioMessageReceivedEventHandler eventHandler) {
+        remove {
             lock(this) {
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
@@ -326,7 +337,7 @@ namespace Interop.DeviceIOImp {
                     do {
                         _DIHPAiODeviceIOEvents_SinkHelper helper = ((_DIHPAiODeviceIOEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((helper.m_ioMessageReceivedDelegate != null) 
-                                    && ((helper.m_ioMessageReceivedDelegate.Equals(eventHandler) != false) 
+                                    && ((helper.m_ioMessageReceivedDelegate.Equals(value) != false) 
                                     && true))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -344,12 +355,14 @@ namespace Interop.DeviceIOImp {
                 }
             }
         }
+        }
         
         
         /// <summary>
         /// Follows the same pattern as add_DebugStatus, but for write space becoming available.
         /// </summary>
-        public void add_ioWriteSpaceAvailable(_DIHPAiODeviceIOEvents_ioWriteSpaceAvailableEventHandler eventHandler) {
+        public event _DIHPAiODeviceIOEvents_ioWriteSpaceAvailableEventHandler ioWriteSpaceAvailable {
+        add {
             lock(this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -358,12 +371,12 @@ namespace Interop.DeviceIOImp {
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_ioWriteSpaceAvailableDelegate = eventHandler;
+                helper.m_ioWriteSpaceAvailableDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_ioWriteSpaceAvailable(_DIHPAiODeviceIOEvents_ioWriteSpaceAvailableEventHandler eventHandler) {
+        remove {
             lock(this) {
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
@@ -371,7 +384,7 @@ namespace Interop.DeviceIOImp {
                     do {
                         _DIHPAiODeviceIOEvents_SinkHelper helper = ((_DIHPAiODeviceIOEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((helper.m_ioWriteSpaceAvailableDelegate != null) 
-                                    && ((helper.m_ioWriteSpaceAvailableDelegate.Equals(eventHandler) != false) 
+                                    && ((helper.m_ioWriteSpaceAvailableDelegate.Equals(value) != false) 
                                     && true))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -389,12 +402,14 @@ namespace Interop.DeviceIOImp {
                 }
             }
         }
+        }
         
         
         /// <summary>
         /// Follows the same pattern as add_DebugStatus, but for read data becoming available.
         /// </summary>
-        public void add_ioReadDataAvailable(_DIHPAiODeviceIOEvents_ioReadDataAvailableEventHandler eventHandler) {
+        public event _DIHPAiODeviceIOEvents_ioReadDataAvailableEventHandler ioReadDataAvailable {
+        add {
             lock(this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -403,12 +418,12 @@ namespace Interop.DeviceIOImp {
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_ioReadDataAvailableDelegate = eventHandler;
+                helper.m_ioReadDataAvailableDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_ioReadDataAvailable(_DIHPAiODeviceIOEvents_ioReadDataAvailableEventHandler eventHandler) {
+        remove {
             lock(this) {
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
@@ -416,7 +431,7 @@ namespace Interop.DeviceIOImp {
                     do {
                         _DIHPAiODeviceIOEvents_SinkHelper helper = ((_DIHPAiODeviceIOEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((helper.m_ioReadDataAvailableDelegate != null) 
-                                    && ((helper.m_ioReadDataAvailableDelegate.Equals(eventHandler) != false) 
+                                    && ((helper.m_ioReadDataAvailableDelegate.Equals(value) != false) 
                                     && true))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -434,12 +449,14 @@ namespace Interop.DeviceIOImp {
                 }
             }
         }
+        }
         
         
         /// <summary>
         /// Follows the same pattern as add_DebugStatus, but for disconnect notifications.
         /// </summary>
-        public void add_ioDisconnect(_DIHPAiODeviceIOEvents_ioDisconnectEventHandler eventHandler) {
+        public event _DIHPAiODeviceIOEvents_ioDisconnectEventHandler ioDisconnect {
+        add {
             lock(this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -448,12 +465,12 @@ namespace Interop.DeviceIOImp {
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_ioDisconnectDelegate = eventHandler;
+                helper.m_ioDisconnectDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_ioDisconnect(_DIHPAiODeviceIOEvents_ioDisconnectEventHandler eventHandler) {
+        remove {
             lock(this) {
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
@@ -461,7 +478,7 @@ namespace Interop.DeviceIOImp {
                     do {
                         _DIHPAiODeviceIOEvents_SinkHelper helper = ((_DIHPAiODeviceIOEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((helper.m_ioDisconnectDelegate != null) 
-                                    && ((helper.m_ioDisconnectDelegate.Equals(eventHandler) != false) 
+                                    && ((helper.m_ioDisconnectDelegate.Equals(value) != false) 
                                     && true))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -479,12 +496,14 @@ namespace Interop.DeviceIOImp {
                 }
             }
         }
+        }
         
         
         /// <summary>
         /// Follows the same pattern as add_DebugStatus, but for connect notifications.
         /// </summary>
-        public void add_ioConnect(_DIHPAiODeviceIOEvents_ioConnectEventHandler eventHandler) {
+        public event _DIHPAiODeviceIOEvents_ioConnectEventHandler ioConnect {
+        add {
             lock(this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -493,12 +512,12 @@ namespace Interop.DeviceIOImp {
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_ioConnectDelegate = eventHandler;
+                helper.m_ioConnectDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_ioConnect(_DIHPAiODeviceIOEvents_ioConnectEventHandler eventHandler) {
+        remove {
             lock(this) {
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
@@ -506,7 +525,7 @@ namespace Interop.DeviceIOImp {
                     do {
                         _DIHPAiODeviceIOEvents_SinkHelper helper = ((_DIHPAiODeviceIOEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((helper.m_ioConnectDelegate != null) 
-                                    && ((helper.m_ioConnectDelegate.Equals(eventHandler) != false) 
+                                    && ((helper.m_ioConnectDelegate.Equals(value) != false) 
                                     && true))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -523,6 +542,7 @@ namespace Interop.DeviceIOImp {
                     while ((index < count));
                 }
             }
+        }
         }
         
         
@@ -541,7 +561,7 @@ namespace Interop.DeviceIOImp {
         /// the finalizer thread.
         /// </summary>
         public void Dispose() {
-            this.Finalize();
+            this.DisconnectSinks();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -572,7 +592,7 @@ namespace Interop.DeviceIOImp {
     /// This provider has no event accessors. It only holds the container and can look up its
     /// connection point.
     /// </summary>
-    internal sealed class _DIHPAiOJunkFaxesEvents_EventProvider : _DIHPAiOJunkFaxesEvents_Event, System.IDisposable {
+    internal sealed partial class _DIHPAiOJunkFaxesEvents_EventProvider : _DIHPAiOJunkFaxesEvents_Event, System.IDisposable {
         
         private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer;
         
@@ -601,7 +621,7 @@ namespace Interop.DeviceIOImp {
         
 
         public void Dispose() {
-            this.Finalize();
+            this.DisconnectSinks();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -625,7 +645,7 @@ namespace Interop.DeviceIOImp {
     /// This provider has the same structure as the junk fax provider, but uses its own interface
     /// identifier.
     /// </summary>
-    internal sealed class _DIHPAiODevFaxLogEvents_EventProvider : _DIHPAiODevFaxLogEvents_Event, System.IDisposable {
+    internal sealed partial class _DIHPAiODevFaxLogEvents_EventProvider : _DIHPAiODevFaxLogEvents_Event, System.IDisposable {
         
         private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer;
         
@@ -652,7 +672,7 @@ namespace Interop.DeviceIOImp {
         
 
         public void Dispose() {
-            this.Finalize();
+            this.DisconnectSinks();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -692,7 +712,7 @@ namespace Interop.DeviceIOImp {
     /// <summary>
     /// Follows the device I/O provider pattern, but has the single TransferProgress event.
     /// </summary>
-    internal sealed class _DIHPAiOScanToDestsEvents_EventProvider : _DIHPAiOScanToDestsEvents_Event, System.IDisposable {
+    internal sealed partial class _DIHPAiOScanToDestsEvents_EventProvider : _DIHPAiOScanToDestsEvents_Event, System.IDisposable {
         
         private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer;
         
@@ -716,7 +736,8 @@ namespace Interop.DeviceIOImp {
         /// Each handler gets its own helper and cookie, so removing one handler leaves the others
         /// running.
         /// </summary>
-        public void add_TransferProgress(_DIHPAiOScanToDestsEvents_TransferProgressEventHandler eventHandler) {
+        public event _DIHPAiOScanToDestsEvents_TransferProgressEventHandler TransferProgress {
+        add {
             lock(this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -725,12 +746,12 @@ namespace Interop.DeviceIOImp {
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
-                helper.m_TransferProgressDelegate = eventHandler;
+                helper.m_TransferProgressDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
-        public void remove_TransferProgress(_DIHPAiOScanToDestsEvents_TransferProgressEventHandler eventHandler) {
+        remove {
             lock(this) {
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
@@ -740,7 +761,7 @@ namespace Interop.DeviceIOImp {
                     do {
                         _DIHPAiOScanToDestsEvents_SinkHelper helper = ((_DIHPAiOScanToDestsEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if (((helper.m_TransferProgressDelegate != null) 
-                                    && ((helper.m_TransferProgressDelegate.Equals(eventHandler) != false) 
+                                    && ((helper.m_TransferProgressDelegate.Equals(value) != false) 
                                     && true))) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -762,6 +783,7 @@ namespace Interop.DeviceIOImp {
                 }
             }
         }
+        }
 
         public _DIHPAiOScanToDestsEvents_EventProvider(object ConnectionPointContainer_Renamed) {
             this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.UCOMIConnectionPointContainer)(ConnectionPointContainer_Renamed));
@@ -769,7 +791,7 @@ namespace Interop.DeviceIOImp {
         
 
         public void Dispose() {
-            this.Finalize();
+            this.DisconnectSinks();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -52,7 +52,9 @@ namespace Interop.DeviceIOImp
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
-		public void add_DeviceStatusByteChanged(_DIHPAiOIOPollEvents_DeviceStatusByteChangedEventHandler handler)
+		public event _DIHPAiOIOPollEvents_DeviceStatusByteChangedEventHandler DeviceStatusByteChanged
+		{
+		add
 		{
 			// Both events share one connection point and one sink list, so all add and remove
 			// calls lock the same object. Without the lock, two first subscribers could both run
@@ -73,7 +75,7 @@ namespace Interop.DeviceIOImp
 				// Only this cookie can end the subscription later through Unadvise, so it is kept
 				// on the sink.
 				sinkHelper.m_dwCookie = cookie;
-				sinkHelper.m_DeviceStatusByteChangedDelegate = handler;
+				sinkHelper.m_DeviceStatusByteChangedDelegate = value;
 				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally
@@ -82,7 +84,7 @@ namespace Interop.DeviceIOImp
 			}
 		}
 
-		public void remove_DeviceStatusByteChanged(_DIHPAiOIOPollEvents_DeviceStatusByteChangedEventHandler handler)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -96,7 +98,7 @@ namespace Interop.DeviceIOImp
 					// Only the first sink whose delegate equals the handler is removed. A handler
 					// added twice needs two removals, and a handler that was never added changes
 					// nothing.
-					if (sinkHelper.m_DeviceStatusByteChangedDelegate != null && sinkHelper.m_DeviceStatusByteChangedDelegate.Equals(handler))
+					if (sinkHelper.m_DeviceStatusByteChangedDelegate != null && sinkHelper.m_DeviceStatusByteChangedDelegate.Equals(value))
 					{
 						this.m_aEventSinkHelpers.RemoveAt(index);
 						this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -120,8 +122,11 @@ namespace Interop.DeviceIOImp
 				Monitor.Exit(this);
 			}
 		}
+		}
 
-		public void add_DeviceStateChange(_DIHPAiOIOPollEvents_DeviceStateChangeEventHandler handler)
+		public event _DIHPAiOIOPollEvents_DeviceStateChangeEventHandler DeviceStateChange
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -134,7 +139,7 @@ namespace Interop.DeviceIOImp
 				int cookie = 0;
 				this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
 				sinkHelper.m_dwCookie = cookie;
-				sinkHelper.m_DeviceStateChangeDelegate = handler;
+				sinkHelper.m_DeviceStateChangeDelegate = value;
 				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally
@@ -143,7 +148,7 @@ namespace Interop.DeviceIOImp
 			}
 		}
 
-		public void remove_DeviceStateChange(_DIHPAiOIOPollEvents_DeviceStateChangeEventHandler handler)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -154,7 +159,7 @@ namespace Interop.DeviceIOImp
 				for (int index = 0; index < count; index++)
 				{
 					_DIHPAiOIOPollEvents_SinkHelper sinkHelper = (_DIHPAiOIOPollEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-					if (sinkHelper.m_DeviceStateChangeDelegate != null && sinkHelper.m_DeviceStateChangeDelegate.Equals(handler))
+					if (sinkHelper.m_DeviceStateChangeDelegate != null && sinkHelper.m_DeviceStateChangeDelegate.Equals(value))
 					{
 						this.m_aEventSinkHelpers.RemoveAt(index);
 						this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -173,6 +178,7 @@ namespace Interop.DeviceIOImp
 				Monitor.Exit(this);
 			}
 		}
+		}
 
 		public _DIHPAiOIOPollEvents_EventProvider(object pContainer)
 		{
@@ -184,7 +190,7 @@ namespace Interop.DeviceIOImp
 			// The object passed in must implement the connection point container interface; the
 			// cast throws InvalidCastException otherwise, and that happens here rather than at the
 			// first subscription.
-			this.Finalize();
+			this.DisconnectSinks();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -248,7 +254,7 @@ namespace Interop.DeviceIOImp
 
 		public void Dispose()
 		{
-			this.Finalize();
+			this.DisconnectSinks();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -306,7 +312,7 @@ namespace Interop.DeviceIOImp
 
 		public void Dispose()
 		{
-			this.Finalize();
+			this.DisconnectSinks();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -377,7 +383,9 @@ namespace Interop.DeviceIOImp
 		/// Same lifecycle as the status-byte subscription: lazy Init, one sink and one cookie per
 		/// handler, under the same lock.
 		/// </summary>
-		public void add_TransferProgress(_DIHPAiOSpeedDialsEvents_TransferProgressEventHandler handler)
+		public event _DIHPAiOSpeedDialsEvents_TransferProgressEventHandler TransferProgress
+		{
+		add
 		{
 			Monitor.Enter(this);
 			try
@@ -390,7 +398,7 @@ namespace Interop.DeviceIOImp
 				int cookie = 0;
 				this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
 				sinkHelper.m_dwCookie = cookie;
-				sinkHelper.m_TransferProgressDelegate = handler;
+				sinkHelper.m_TransferProgressDelegate = value;
 				this.m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally
@@ -399,7 +407,7 @@ namespace Interop.DeviceIOImp
 			}
 		}
 
-		public void remove_TransferProgress(_DIHPAiOSpeedDialsEvents_TransferProgressEventHandler handler)
+		remove
 		{
 			Monitor.Enter(this);
 			try
@@ -410,7 +418,7 @@ namespace Interop.DeviceIOImp
 				for (int index = 0; index < count; index++)
 				{
 					_DIHPAiOSpeedDialsEvents_SinkHelper sinkHelper = (_DIHPAiOSpeedDialsEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-					if (sinkHelper.m_TransferProgressDelegate != null && sinkHelper.m_TransferProgressDelegate.Equals(handler))
+					if (sinkHelper.m_TransferProgressDelegate != null && sinkHelper.m_TransferProgressDelegate.Equals(value))
 					{
 						this.m_aEventSinkHelpers.RemoveAt(index);
 						this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -429,6 +437,7 @@ namespace Interop.DeviceIOImp
 				Monitor.Exit(this);
 			}
 		}
+		}
 
 		public _DIHPAiOSpeedDialsEvents_EventProvider(object pContainer)
 		{
@@ -437,7 +446,7 @@ namespace Interop.DeviceIOImp
 
 		public void Dispose()
 		{
-			this.Finalize();
+			this.DisconnectSinks();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -495,7 +504,7 @@ namespace Interop.DeviceIOImp
 
 		public void Dispose()
 		{
-			this.Finalize();
+			this.DisconnectSinks();
 			GC.SuppressFinalize(this);
 		}
 	}

@@ -47,5 +47,11 @@ namespace Interop.DeviceIOImp
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(8)]
         public virtual extern void Save([MarshalAs(UnmanagedType.BStr), In()] string bstrFileName, [In()] int lFormat);
+
+        /// <summary>
+        /// The events of _DIHPAiODevFileNamesEvents; the runtime connects a handler added here through
+        /// _DIHPAiODevFileNamesEvents_EventProvider.
+        /// </summary>
+        public virtual extern event _DIHPAiODevFileNamesEvents_TransferProgressEventHandler TransferProgress;
     }
 }

@@ -28,5 +28,13 @@ namespace Interop.DeviceIOImp
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(4)]
         public virtual extern void AbortInitialization();
+
+        /// <summary>
+        /// The events of _DIHPAiODevInitEvents; the runtime connects a handler added here through
+        /// _DIHPAiODevInitEvents_EventProvider.
+        /// </summary>
+        public virtual extern event _DIHPAiODevInitEvents_InitializationAbortedEventHandler InitializationAborted;
+        public virtual extern event _DIHPAiODevInitEvents_InitializationCompletedEventHandler InitializationCompleted;
+        public virtual extern event _DIHPAiODevInitEvents_InitializationStartedEventHandler InitializationStarted;
     }
 }

@@ -38,5 +38,11 @@ namespace Interop.DeviceIOImp
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void PutName([MarshalAs(UnmanagedType.BStr), In()] string newVal);
+
+        /// <summary>
+        /// The events of _DIHPAiODevTextEvents; the runtime connects a handler added here through
+        /// _DIHPAiODevTextEvents_EventProvider.
+        /// </summary>
+        public virtual extern event _DIHPAiODevTextEvents_TransferProgressEventHandler TransferProgress;
     }
 }

@@ -35,7 +35,9 @@ namespace Interop.DeviceIOImp
 
 		}
 
-		public void add_TransferProgress(_DIHPAiODevFileNamesEvents_TransferProgressEventHandler  TransferProgressDelegate )
+		public event _DIHPAiODevFileNamesEvents_TransferProgressEventHandler TransferProgress
+		{
+		add
 		{ 
 			System.Threading.Monitor.Enter(this); 
 			try 
@@ -52,7 +54,7 @@ namespace Interop.DeviceIOImp
 				m_ConnectionPoint.Advise(oSink, out dwCookie); 
 
 				oSink.m_dwCookie = dwCookie ; 
-				oSink.m_TransferProgressDelegate = TransferProgressDelegate; 
+				oSink.m_TransferProgressDelegate = value; 
 				m_aEventSinkHelpers.Add(oSink); 
 			} 
 			finally 
@@ -64,7 +66,7 @@ namespace Interop.DeviceIOImp
 		/// Removes only the first sink whose delegate equals the argument; if the same handler was
 		/// added twice, one call drops one registration.
 		/// </summary>
-		public void remove_TransferProgress(_DIHPAiODevFileNamesEvents_TransferProgressEventHandler  TransferProgressDelegate )
+		remove
 		{ 
 			System.Threading.Monitor.Enter(this); 
 			try 
@@ -74,7 +76,7 @@ namespace Interop.DeviceIOImp
 				{ 
 					_DIHPAiODevFileNamesEvents_SinkHelper oSink = (_DIHPAiODevFileNamesEvents_SinkHelper)m_aEventSinkHelpers[i]; 
 
-					if (null != oSink.m_TransferProgressDelegate && true == oSink.m_TransferProgressDelegate.Equals(TransferProgressDelegate)) 
+					if (null != oSink.m_TransferProgressDelegate && true == oSink.m_TransferProgressDelegate.Equals(value)) 
 					{
 						// The sink is removed from the list before Unadvise, so the list no longer
 						// holds it even if Unadvise throws.
@@ -98,13 +100,14 @@ namespace Interop.DeviceIOImp
 				System.Threading.Monitor.Exit(this); 
 			} 
 		} 
+		}
 		public _DIHPAiODevFileNamesEvents_EventProvider(object obj)
 		{ 
 			 m_ConnectionPointContainer = (UCOMIConnectionPointContainer)obj; 
 		} 
 		public void Dispose()
 		{ 
-			Finalize(); 
+			DisconnectSinks(); 
 			GC.SuppressFinalize(this);			
 		} 
 

@@ -120,7 +120,9 @@ namespace Interop.DeviceIOImp
 		/// Every add call creates a new sink with its own Advise cookie, even when the same
 		/// delegate is added again.
 		/// </summary>
-		public void add_VCDStatusChangeNotification(_DIHPAiOVCDStatusEvents_VCDStatusChangeNotificationEventHandler  VCDStatusChangeNotificationDelegate )
+		public event _DIHPAiOVCDStatusEvents_VCDStatusChangeNotificationEventHandler VCDStatusChangeNotification
+		{
+		add
 		{ 
 			System.Threading.Monitor.Enter(this); 
 			try 
@@ -135,7 +137,7 @@ namespace Interop.DeviceIOImp
 				m_ConnectionPoint.Advise(oSink, out dwCookie); 
 
 				oSink.m_dwCookie = dwCookie ; 
-				oSink.m_VCDStatusChangeNotificationDelegate = VCDStatusChangeNotificationDelegate; 
+				oSink.m_VCDStatusChangeNotificationDelegate = value; 
 				m_aEventSinkHelpers.Add(oSink); 
 			} 
 			finally 
@@ -146,7 +148,7 @@ namespace Interop.DeviceIOImp
 		/// <summary>
 		/// If no handler was ever added, the sink list is still null and reading Count throws.
 		/// </summary>
-		public void remove_VCDStatusChangeNotification(_DIHPAiOVCDStatusEvents_VCDStatusChangeNotificationEventHandler  VCDStatusChangeNotificationDelegate )
+		remove
 		{ 
 			System.Threading.Monitor.Enter(this); 
 			try 
@@ -158,7 +160,7 @@ namespace Interop.DeviceIOImp
 				{ 
 					_DIHPAiOVCDStatusEvents_SinkHelper oSink = (_DIHPAiOVCDStatusEvents_SinkHelper)m_aEventSinkHelpers[i]; 
 
-					if (null != oSink.m_VCDStatusChangeNotificationDelegate && true == oSink.m_VCDStatusChangeNotificationDelegate.Equals(VCDStatusChangeNotificationDelegate)) 
+					if (null != oSink.m_VCDStatusChangeNotificationDelegate && true == oSink.m_VCDStatusChangeNotificationDelegate.Equals(value)) 
 					{
 						m_aEventSinkHelpers.RemoveAt(i); 
 						
@@ -182,7 +184,10 @@ namespace Interop.DeviceIOImp
 				System.Threading.Monitor.Exit(this); 
 			} 
 		} 
-		public void add_PrinterStateChangeNotification(_DIHPAiOVCDStatusEvents_PrinterStateChangeNotificationEventHandler  PrinterStateChangeNotificationDelegate )
+		}
+		public event _DIHPAiOVCDStatusEvents_PrinterStateChangeNotificationEventHandler PrinterStateChangeNotification
+		{
+		add
 		{ 
 			System.Threading.Monitor.Enter(this); 
 			try 
@@ -197,7 +202,7 @@ namespace Interop.DeviceIOImp
 				m_ConnectionPoint.Advise(oSink, out dwCookie); 
 
 				oSink.m_dwCookie = dwCookie ; 
-				oSink.m_PrinterStateChangeNotificationDelegate = PrinterStateChangeNotificationDelegate; 
+				oSink.m_PrinterStateChangeNotificationDelegate = value; 
 				m_aEventSinkHelpers.Add(oSink); 
 			} 
 			finally 
@@ -209,7 +214,7 @@ namespace Interop.DeviceIOImp
 		/// Searches only the PrinterStateChangeNotification delegates; a sink added for another
 		/// event is never matched here.
 		/// </summary>
-		public void remove_PrinterStateChangeNotification(_DIHPAiOVCDStatusEvents_PrinterStateChangeNotificationEventHandler  PrinterStateChangeNotificationDelegate )
+		remove
 		{ 
 			System.Threading.Monitor.Enter(this); 
 			try 
@@ -219,7 +224,7 @@ namespace Interop.DeviceIOImp
 				{ 
 					_DIHPAiOVCDStatusEvents_SinkHelper oSink = (_DIHPAiOVCDStatusEvents_SinkHelper)m_aEventSinkHelpers[i]; 
 
-					if (null != oSink.m_PrinterStateChangeNotificationDelegate && true == oSink.m_PrinterStateChangeNotificationDelegate.Equals(PrinterStateChangeNotificationDelegate)) 
+					if (null != oSink.m_PrinterStateChangeNotificationDelegate && true == oSink.m_PrinterStateChangeNotificationDelegate.Equals(value)) 
 					{
 						m_aEventSinkHelpers.RemoveAt(i); 
 						
@@ -239,7 +244,10 @@ namespace Interop.DeviceIOImp
 				System.Threading.Monitor.Exit(this); 
 			} 
 		} 
-		public void add_PenHealthNotification(_DIHPAiOVCDStatusEvents_PenHealthNotificationEventHandler  PenHealthNotificationDelegate )
+		}
+		public event _DIHPAiOVCDStatusEvents_PenHealthNotificationEventHandler PenHealthNotification
+		{
+		add
 		{ 
 			System.Threading.Monitor.Enter(this); 
 			try 
@@ -254,7 +262,7 @@ namespace Interop.DeviceIOImp
 				m_ConnectionPoint.Advise(oSink, out dwCookie); 
 
 				oSink.m_dwCookie = dwCookie ; 
-				oSink.m_PenHealthNotificationDelegate = PenHealthNotificationDelegate; 
+				oSink.m_PenHealthNotificationDelegate = value; 
 				m_aEventSinkHelpers.Add(oSink); 
 			} 
 			finally 
@@ -266,7 +274,7 @@ namespace Interop.DeviceIOImp
 		/// A delegate that was never added finds no match and leaves the list and the connection
 		/// point unchanged.
 		/// </summary>
-		public void remove_PenHealthNotification(_DIHPAiOVCDStatusEvents_PenHealthNotificationEventHandler  PenHealthNotificationDelegate )
+		remove
 		{ 
 			System.Threading.Monitor.Enter(this); 
 			try 
@@ -276,7 +284,7 @@ namespace Interop.DeviceIOImp
 				{ 
 					_DIHPAiOVCDStatusEvents_SinkHelper oSink = (_DIHPAiOVCDStatusEvents_SinkHelper)m_aEventSinkHelpers[i]; 
 
-					if (null != oSink.m_PenHealthNotificationDelegate && true == oSink.m_PenHealthNotificationDelegate.Equals(PenHealthNotificationDelegate)) 
+					if (null != oSink.m_PenHealthNotificationDelegate && true == oSink.m_PenHealthNotificationDelegate.Equals(value)) 
 					{
 						m_aEventSinkHelpers.RemoveAt(i); 
 						
@@ -296,7 +304,10 @@ namespace Interop.DeviceIOImp
 				System.Threading.Monitor.Exit(this); 
 			} 
 		} 
-		public void add_InkSupplyHealthNotification(_DIHPAiOVCDStatusEvents_InkSupplyHealthNotificationEventHandler  InkSupplyHealthNotificationDelegate )
+		}
+		public event _DIHPAiOVCDStatusEvents_InkSupplyHealthNotificationEventHandler InkSupplyHealthNotification
+		{
+		add
 		{ 
 			System.Threading.Monitor.Enter(this); 
 			try 
@@ -311,7 +322,7 @@ namespace Interop.DeviceIOImp
 				m_ConnectionPoint.Advise(oSink, out dwCookie); 
 
 				oSink.m_dwCookie = dwCookie ; 
-				oSink.m_InkSupplyHealthNotificationDelegate = InkSupplyHealthNotificationDelegate; 
+				oSink.m_InkSupplyHealthNotificationDelegate = value; 
 				m_aEventSinkHelpers.Add(oSink); 
 			} 
 			finally 
@@ -323,7 +334,7 @@ namespace Interop.DeviceIOImp
 		/// Delegate equality compares target and method, so an equal delegate built from the same
 		/// method removes the registration.
 		/// </summary>
-		public void remove_InkSupplyHealthNotification(_DIHPAiOVCDStatusEvents_InkSupplyHealthNotificationEventHandler  InkSupplyHealthNotificationDelegate )
+		remove
 		{ 
 			System.Threading.Monitor.Enter(this); 
 			try 
@@ -333,7 +344,7 @@ namespace Interop.DeviceIOImp
 				{ 
 					_DIHPAiOVCDStatusEvents_SinkHelper oSink = (_DIHPAiOVCDStatusEvents_SinkHelper)m_aEventSinkHelpers[i]; 
 
-					if (null != oSink.m_InkSupplyHealthNotificationDelegate && true == oSink.m_InkSupplyHealthNotificationDelegate.Equals(InkSupplyHealthNotificationDelegate)) 
+					if (null != oSink.m_InkSupplyHealthNotificationDelegate && true == oSink.m_InkSupplyHealthNotificationDelegate.Equals(value)) 
 					{
 						m_aEventSinkHelpers.RemoveAt(i); 
 						
@@ -353,7 +364,10 @@ namespace Interop.DeviceIOImp
 				System.Threading.Monitor.Exit(this); 
 			} 
 		} 
-		public void add_InkSupplyNotification(_DIHPAiOVCDStatusEvents_InkSupplyNotificationEventHandler  InkSupplyNotificationDelegate )
+		}
+		public event _DIHPAiOVCDStatusEvents_InkSupplyNotificationEventHandler InkSupplyNotification
+		{
+		add
 		{ 
 			System.Threading.Monitor.Enter(this); 
 			try 
@@ -368,7 +382,7 @@ namespace Interop.DeviceIOImp
 				m_ConnectionPoint.Advise(oSink, out dwCookie); 
 
 				oSink.m_dwCookie = dwCookie ; 
-				oSink.m_InkSupplyNotificationDelegate = InkSupplyNotificationDelegate; 
+				oSink.m_InkSupplyNotificationDelegate = value; 
 				m_aEventSinkHelpers.Add(oSink); 
 			} 
 			finally 
@@ -380,7 +394,7 @@ namespace Interop.DeviceIOImp
 		/// The same pattern applies here: remove the first matching sink, unadvise it, and release
 		/// the connection point after the last one.
 		/// </summary>
-		public void remove_InkSupplyNotification(_DIHPAiOVCDStatusEvents_InkSupplyNotificationEventHandler  InkSupplyNotificationDelegate )
+		remove
 		{ 
 			System.Threading.Monitor.Enter(this); 
 			try 
@@ -390,7 +404,7 @@ namespace Interop.DeviceIOImp
 				{ 
 					_DIHPAiOVCDStatusEvents_SinkHelper oSink = (_DIHPAiOVCDStatusEvents_SinkHelper)m_aEventSinkHelpers[i]; 
 
-					if (null != oSink.m_InkSupplyNotificationDelegate && true == oSink.m_InkSupplyNotificationDelegate.Equals(InkSupplyNotificationDelegate)) 
+					if (null != oSink.m_InkSupplyNotificationDelegate && true == oSink.m_InkSupplyNotificationDelegate.Equals(value)) 
 					{
 						m_aEventSinkHelpers.RemoveAt(i); 
 						
@@ -410,6 +424,7 @@ namespace Interop.DeviceIOImp
 				System.Threading.Monitor.Exit(this); 
 			} 
 		} 
+		}
 		/// <summary>
 		/// The object must implement the connection point container interface or the cast throws
 		/// InvalidCastException.
@@ -419,12 +434,12 @@ namespace Interop.DeviceIOImp
 			 m_ConnectionPointContainer = (UCOMIConnectionPointContainer)obj; 
 		} 
 		/// <summary>
-		/// Dispose calls Finalize directly, then suppresses the finalizer so that cleanup does not
-		/// run a second time.
+		/// Dispose runs the finalizer's cleanup itself, then suppresses the finalizer so that
+		/// cleanup does not run a second time.
 		/// </summary>
 		public void Dispose()
 		{ 
-			Finalize(); 
+			DisconnectSinks(); 
 			GC.SuppressFinalize(this);			
 		} 
 	} 

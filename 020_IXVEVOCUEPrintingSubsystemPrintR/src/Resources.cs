@@ -45,6 +45,8 @@ namespace IXVEVO.CUE.Printing.Subsystem.PrintResources
         public static readonly string PaperTypeUnknown  = "PaperTypeUnknown";
         public static readonly string QuickPrint        = "QuickPrint";
         public static readonly string BadFileType       = "BadFileType";
+        public static readonly string BadFileType_PhotoPrint = "BadFileType_PhotoPrint";
+        public static readonly string PhotoPrint        = "PhotoPrint";
         public static readonly string NoPrintersInstalled = "NoPrintersInstalled";
         public static readonly string NoImagesFound     = "NoImagesFound";
 

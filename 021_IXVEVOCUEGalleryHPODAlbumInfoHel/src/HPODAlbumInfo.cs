@@ -662,7 +662,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 							}
 						}
 						// Adding the assets up to the list to be inserted; see inner for loop above:
-						else if(index < cueAssetListRead.Count) 
+						if(index < cueAssetListRead.Count) 
 						{
 							// Only existing assets in the range 0 to Count-1 are copied; the extra
 							// pass at index Count adds nothing unless it is the insertion point.

@@ -139,8 +139,8 @@ namespace IXVEVO.CUE.Util
                 MpvAssetDataTrace.TraceMsg(mpvAssetDataClass, mctorMpvAssets, strMsg);
 
                 // The album info object is built here once. LoadFromMpv fills it from a manifest,
-                // and CreateMpvDocument appends to its foreground list, so both depend on this
-                // instance.
+                // and CreateMpvDocument gives it the foreground list it writes, so both depend on
+                // this instance.
                 AlbumInfo = new HPODAlbumInfoClass();
                 if (AlbumInfo == null)
                 { throw new NullReferenceException("Unable to Construct MPV Library Album Info Object."); }
@@ -2198,11 +2198,10 @@ namespace IXVEVO.CUE.Util
                 strMsg = "Create HPOD MPV Asset List.";
                 MpvAssetDataTrace.TraceMsg(mpvAssetDataClass, mtdCreateMpvDoc, strMsg);
 
-                // Object Already Instantiated From Constructor.
+                // A new Foreground Asset List: the album's own list still holds what LoadFromMpv read,
+                // and the URL lists below already hold those assets as edited.
 
-                // Get Foreground Asset List ...
-
-                mpvAssetList = AlbumInfo.ForegroundAssetList;
+                mpvAssetList = new HPODAIAssetListClass();
 
                 if (mpvAssetList == null)
                 { throw new ArgumentNullException("HPOD MPV Asset List is null."); }
@@ -2214,7 +2213,7 @@ namespace IXVEVO.CUE.Util
                 MpvAssetDataTrace.TraceMsg(mpvAssetDataClass, mtdCreateMpvDoc, strMsg);
 
                 // Audio, still and video items are added in that order, so the written foreground
-                // list keeps this ordering within the appended part.
+                // list keeps this ordering.
                 this.AddAssetToHPODAssetList(AssetType.Asset_Audio, this.MpvAudioAssets, ref mpvAssetList);
             
                 //*******************************
@@ -2240,7 +2239,7 @@ namespace IXVEVO.CUE.Util
                 MpvAssetDataTrace.TraceMsg(mpvAssetDataClass, mtdCreateMpvDoc, strMsg);
 
                 // The list is assigned back to the album info before saving, so the mapper writes
-                // the list that was just extended.
+                // the list that was just built.
                 AlbumInfo.ForegroundAssetList = (HPODAIAssetList)mpvAssetList;
                 // Writing goes to mpvDocLoc, not to MpvDocFile, so a loaded manifest can be
                 // written under a new name.

@@ -629,7 +629,7 @@ public class Skin
 		{
 			// Use a BinarySearch to find the real Skin defined Color
 			String s = name;// as String
-			IXVEVO.CUE.Skinning.OneVoiceSkin.SkinDefinitionPaletteColor sdpc = new SkinDefinitionPaletteColor();
+			SkinDefinitionPaletteColor sdpc = new SkinDefinitionPaletteColor();
 			sdpc.Name = s;
 			int iret = Array.BinarySearch(skinDef.PaletteColor, sdpc, _SortByName);
 			if(iret >= 0)
@@ -1088,7 +1088,7 @@ public class Skin
 
 		try
 		{
-			return Path.Combine(skinBitmapPath, path);
+			return Path.Combine(skinBitmapPath, path.Replace('\\', Path.DirectorySeparatorChar));
 		}
 		catch
 		{
@@ -1195,7 +1195,7 @@ public class Skin
 		{
 			// The cache key is the combined path, so the same file reached through different
 			// relative spellings is loaded twice.
-			fullpath = Path.Combine(skinBitmapPath, path);
+			fullpath = Path.Combine(skinBitmapPath, path.Replace('\\', Path.DirectorySeparatorChar));
 			Bitmap bmp = null;
 			// since this is a shared bitmap we won't touch its transparency
 
@@ -1247,7 +1247,7 @@ public class Skin
 		string fullpath = String.Empty;
 		try
 		{
-			fullpath = Path.Combine(skinBitmapPath, path);
+			fullpath = Path.Combine(skinBitmapPath, path.Replace('\\', Path.DirectorySeparatorChar));
 			Icon bmp = null;
 			// since this is a shared bitmap we won't touch its transparency
 

@@ -66,7 +66,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // Exceptions are never passed on to the caller. They are only traced when the
                 // tracing Exception switch is on, so with the switch off a failure shows only as
                 // an empty result.
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, methodName, strToLog);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, methodName, strToLog);
                 // Callers must treat an empty string as failure, because no exception reaches
                 // them.
                 return pageLayout;
@@ -110,7 +110,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 // Trace Critical Exception message.
                 strToLog = string.Format(" *** Exception : {0}", e.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, methodName, strToLog);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, methodName, strToLog);
                 return strPassThruInputXml;
             }
         }
@@ -153,7 +153,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 strToLog = string.Format(" *** Exception : {0}", e.Message);
                 // On failure the result is empty. The caller's object may already carry the new
                 // plug-in name at this point.
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, methodName, strToLog);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, methodName, strToLog);
                 return strPassThruInputXml;
             }
         }
@@ -184,7 +184,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 // Trace Critical Exception message.
                 strToLog = string.Format(" *** Exception : {0}", e.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, methodName, strToLog);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, methodName, strToLog);
                 // A failed conversion gives back null, not an exception, so callers must check the
                 // result before using it.
                 return printLayout;

@@ -67,7 +67,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 msg = "S T A R T  CreatePageLayoutDoc().";
                 // Each public entry point traces Enter and, in its finally block, Exit. The Exit
                 // trace is emitted even when an exception is rethrown.
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, msg);
 
                 //check if Active Preview Control is Valid, then assign to member data object
                 if (activePreview == null)
@@ -83,7 +83,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 
                 //Create and populate the Print Layout
                 msg = "Create and Populate Print Layout Object.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, msg);
                 // This builds a fresh PrintLayout and stores it in PrintLayoutData before
                 // serialising. After a serialisation failure, PrintLayoutData still holds the new
                 // layout while PageLayoutDoc is empty.
@@ -93,19 +93,19 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 try
                 {
                     msg = "Clear Page Layout Document String.";
-                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, msg);
+                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, msg);
                     // The document is cleared before serialising so that a failure never leaves
                     // the previous run's XML in PageLayoutDoc.
                     _PageLayoutDoc = String.Empty;
 
                     msg = "Serialize Print Layout Data Object to Page Layout Doc XML String.";
-                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, msg);
+                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, msg);
                     _PageLayoutDoc = PrintLayout.Serialize(_PrintLayoutData);
                 }
                 catch (Exception Ex)
                 {
                     msg = String.Format(" *** Exception : Unable to Serialize Print Layout Data Object!\n{0}", Ex.Message);
-                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, msg);
+                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, msg);
                     // On failure PageLayoutDoc stays empty. The exception is rethrown as a plain
                     // Exception carrying only the message, so the original type is lost.
                     _PageLayoutDoc = String.Empty;
@@ -113,14 +113,14 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 }
 
                 msg = "Return Page Layout Doc.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, msg);
                 return _PageLayoutDoc;
             }
             catch (Exception Exc)
             {
                 //Pass exception to caller.
                 msg = String.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, msg);
                 // Using "throw Exc" resets the stack trace to this method. The caller sees only
                 // this frame, not where the failure actually occurred.
                 throw Exc;
@@ -128,7 +128,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             finally
             {
                 msg = "E N D  CreatePageLayout().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, msg);
             }
         }
 
@@ -146,7 +146,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 msg = "S T A R T  CreatePageLayoutDoc().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, msg);
 
                 //check if Active Preview Control is Valid, then assign to member data object
                 if (activePreview == null)
@@ -160,7 +160,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 
                 //Create and populate the Print Layout
                 msg = "Create and Populate Print Layout Object.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, msg);
                 // The page subset is passed through. Invalid page numbers are skipped rather than
                 // reported, so the document can have fewer pages than requested.
                 _PrintLayoutData = this.CreatePrintLayout(activePreview, customPages);
@@ -169,36 +169,36 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 try
                 {
                     msg = "Clear Page Layout Document String.";
-                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, msg);
+                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, msg);
                     _PageLayoutDoc = String.Empty;
 
                     msg = "Serialize Print Layout Data Object to Page Layout Doc XML String.";
-                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, msg);
+                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, msg);
                     _PageLayoutDoc = PrintLayout.Serialize(_PrintLayoutData);
                 }
                 catch (Exception Ex)
                 {
                     msg = String.Format(" *** Exception : Unable to Serialize Print Layout Data Object!\n{0}", Ex.Message);
-                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, msg);
+                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, msg);
                     _PageLayoutDoc = String.Empty;
                     throw new System.Exception(msg);
                 }
 
                 msg = "Return Page Layout Doc.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, msg);
                 return _PageLayoutDoc;
             }
             catch (Exception Exc)
             {
                 //Pass exception to caller.
                 msg = String.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, msg);
                 throw Exc;
             }
             finally
             {
                 msg = "E N D  CreatePageLayout().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, msg);
             }
         }
 
@@ -216,7 +216,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 msg = "S T A R T  CreatePrintLayout().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, msg);
 
                 //check if Active Preview Control is Valid, then assign to member data object
                 if (activePreview == null)
@@ -230,31 +230,31 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 
                 //Create the Print Layout object
                 msg = "Create Print Layout Object.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, msg);
                 // Each call replaces PrintLayoutData with a new object. Any PrintLayout returned
                 // earlier is not updated by later calls.
                 _PrintLayoutData = new PrintLayout();
 
                 //Load the Page Layout Object with Active Preview Objects
                 msg = "Transform Active Preview Control Object into Print Layout Object.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, msg);
                 // The page count returned by LoadPageLayout is discarded here.
                 this.LoadPageLayout(activePreview, _PrintLayoutData);
 
                 msg = "Return PrintLayout Object.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, msg);
                 return _PrintLayoutData;
             }
             catch (Exception Exc)
             {
                 msg = String.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, msg);
                 throw Exc;
             }
             finally
             {
                 msg = "E N D  CreatePrintLayout().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, msg);
             }
         }
 
@@ -273,7 +273,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 msg = "S T A R T  CreatePrintLayout().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, msg);
 
                 //check if Active Preview Control is Valid, then assign to member data object
                 if (activePreview == null)
@@ -287,30 +287,30 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 
                 //Create the Print Layout object
                 msg = "Create Print Layout Object.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, msg);
                 _PrintLayoutData = new PrintLayout();
 
                 //Load the Page Layout Object with Active Preview Objects
                 msg = "Transform Active Preview Control Object into Print Layout Object.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, msg);
                 // The returned count of pages actually added is ignored. Callers must inspect
                 // Pages to see how many survived the range check.
                 this.LoadPageLayout(activePreview, _PrintLayoutData, customPages);
 
                 msg = "Return PrintLayout Object.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, msg);
                 return _PrintLayoutData;
             }
             catch (Exception Exc)
             {
                 msg = String.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, msg);
                 throw Exc;
             }
             finally
             {
                 msg = "E N D  CreatePrintLayout().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, msg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, msg);
             }
         }
         #endregion
@@ -336,7 +336,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 errMsg = "S T A R T  LoadPageLayout().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 //check if active preview surfaces are valid
                 if (activePreviewData == null)
@@ -346,23 +346,23 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 
                 //determine how many surfaces to populate into page layout model
                 errMsg = "Determine Number Of Surfaces.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, errMsg);
                 numSurface = activePreviewData.DesignSurfaces.Count;
 
                 //Clear the collection, before re-populating.
                 errMsg = "Clear Page Layout Page Collection.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, errMsg);
                 // The pages are cleared before filling so the collection holds exactly one page
                 // per surface, in surface order.
                 printLayoutData.Pages.Clear();
 
                 //go through all active preview surfaces
                 errMsg = "Loop Through All Surfaces.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, errMsg);
                 for (int surfaceIdx = 0; surfaceIdx < numSurface; surfaceIdx++)
                 {
                     errMsg = string.Format("   ... <<< Surface #{0} of {1} >>>", surfaceIdx + 1, numSurface);
-                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, errMsg);
+                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, errMsg);
 
                     //get the specific surface, and instantiate a page
                     surface = activePreviewData.DesignSurfaces[surfaceIdx];
@@ -380,13 +380,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch (Exception Exc)
             {
                 errMsg = String.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 throw Exc;
             }
             finally
             {
                 errMsg = "E N D  LoadPageLayout().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, errMsg);
             }
         }
 
@@ -409,7 +409,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 errMsg = "S T A R T  LoadPageLayout().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 //check if active preview surfaces, and custom pages array are valid
                 if (activePreviewData == null)
@@ -424,28 +424,28 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 
                 //determine how many surfaces to populate into page layout model, and number of custom pages to process
                 errMsg = "Determine Number Of Surfaces and Custom Pages.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, errMsg);
                 numSurfaces = activePreviewData.DesignSurfaces.Count;
                 numCustomPages = customPages.Length;
                 errMsg = String.Format(" ... Number Of Design Surfaces = {0}", numSurfaces.ToString(CultureInfo.InvariantCulture));
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, errMsg);
                 errMsg = String.Format(" ... Number Of Custom Pages    = {0}", numCustomPages.ToString(CultureInfo.InvariantCulture));
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, errMsg);
 
                 //Clear the collection, before re-populating.
                 errMsg = "Clear Page Layout Page Collection.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, errMsg);
                 // The pages are cleared first so that calling this again on the same PrintLayout
                 // does not append to the pages from an earlier run.
                 printLayoutData.Pages.Clear();
 
                 //go through all active preview surfaces
                 errMsg = "Loop Through All Surfaces In Custom Pages Array.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, errMsg);
                 for (int cpIdx = 0; cpIdx < numCustomPages; cpIdx++)
                 {
                     errMsg = string.Format("   ... <<< Custom Page #{0} of {1} >>>", cpIdx + 1, numCustomPages);
-                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, errMsg);
+                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, errMsg);
                     //get the current desired page number out of the custom pages array
                     currentPageNumber = customPages[cpIdx];
                     // Custom page numbers are one-based. Values below 1 or above the surface count
@@ -454,9 +454,9 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                     if (currentPageNumber > numSurfaces || currentPageNumber < 1)         //Page number out of range
                     {
                         errMsg = String.Format("   ... <<< Invalid Page Number Encountered {0} At Custom Page Index {1}>>>", currentPageNumber, cpIdx);
-                        ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, errMsg);
+                        ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, errMsg);
                         errMsg = "  ... Skipping Page (Surface).";
-                        ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, errMsg);
+                        ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, errMsg);
                     }
                     else
                     {
@@ -479,13 +479,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch (Exception Exc)
             {
                 errMsg = String.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 throw Exc;
             }
             finally
             {
                 errMsg = "E N D  LoadPageLayout().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, errMsg);
             }
         }
 
@@ -509,7 +509,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 errMsg = "S T A R T  PopulatePage().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 //set page id, and page sizes
                 page.MediaSizeHeight = surface.PageSizeInHundredthsInch.Height;
@@ -519,11 +519,11 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 
                 //go through all of the Drawing Objects
                 errMsg = "Loop Through All Drawing Objects.";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, errMsg);
                 for (int objIdx = 0; objIdx < numObjects; objIdx++)
                 {
                     errMsg = string.Format("   ... <<< Object #{0} of {1} >>>", objIdx + 1, numObjects);
-                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Info, _ClassName, objName, errMsg);
+                    ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Info, _ClassName, objName, errMsg);
 
                     //get the object, and its type
                     activePreviewObj = surface.DrawingObjects[objIdx];
@@ -636,13 +636,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch(Exception Exc)
             {
                 errMsg = string.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 throw Exc;
             }
             finally
             {
                 errMsg = "E N D  PopulatePage().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, errMsg);
             }
         }
 
@@ -662,7 +662,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 errMsg = "S T A R T  PopulateLineObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 //populate line object with ActivePreview object data
                 pageLayoutObj.LineColor = activePreviewObj.LineStyle.Color;
@@ -690,13 +690,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch (Exception Exc)
             {
                 errMsg = string.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 throw Exc;
             }
             finally
             {
                 errMsg = "E N D  PopulateLineObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, errMsg);
             }
         }
 
@@ -714,7 +714,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 errMsg = "S T A R T  PopulateRectangleObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 //use appropriate fill element, depending on "FILL" flag
                 if (activePreviewObj.Fill)
@@ -747,13 +747,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch (Exception Exc)
             {
                 errMsg = string.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 throw Exc;
             }
             finally
             {
                 errMsg = "E N D  PopulateRectangleObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, errMsg);
             }
         }
 
@@ -771,7 +771,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 errMsg = "S T A R T  PopulateTextObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 //populate data column object in place of the textgraphics object
                 pageLayoutObj.FontInformation = new FontInfo();
@@ -800,13 +800,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch (Exception Exc)
             {
                 errMsg = string.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 throw Exc;
             }
             finally
             {
                 errMsg = "E N D  PopulateTextObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, errMsg);
             }
         }
 
@@ -824,7 +824,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 errMsg = "S T A R T  PopulateTextObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 //populate data column object in place of the textgraphics object
                 pageLayoutObj.FontInformation = new FontInfo();
@@ -851,13 +851,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch (Exception Exc)
             {
                 errMsg = string.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 throw Exc;
             }
             finally
             {
                 errMsg = "E N D  PopulateTextObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, errMsg);
             }
         }
 
@@ -875,7 +875,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 errMsg = "S T A R T  PopulateImageObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 // An image decoration is stretched to fill its box, unlike photos and linked
                 // images, which keep their aspect ratio.
@@ -895,13 +895,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch (Exception Exc)
             {
                 errMsg = string.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 throw Exc;
             }
             finally
             {
                 errMsg = "E N D  PopulateImageObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, errMsg);
             }
         }
 
@@ -919,7 +919,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 errMsg = "S T A R T  PopulateImageObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 pageLayoutObj.PreserveAspectRatio = true;
                 pageLayoutObj.CropUnits = CropUnit.Hundredths;
@@ -942,13 +942,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch (Exception Exc)
             {
                 errMsg = string.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 throw Exc;
             }
             finally
             {
                 errMsg = "E N D  PopulateImageObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, errMsg);
             }
         }
 
@@ -966,7 +966,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 errMsg = "S T A R T  PopulateImageObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 pageLayoutObj.PreserveAspectRatio = true;
                 pageLayoutObj.CropUnits = CropUnit.Hundredths;
@@ -1028,13 +1028,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch (Exception Exc)
             {
                 errMsg = string.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 throw Exc;
             }
             finally
             {
                 errMsg = "E N D  PopulateImageObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, errMsg);
             }
         }
 
@@ -1052,7 +1052,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 errMsg = "S T A R T  PopulateImageObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Enter, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 // Document graphics draw at actual size. Neither the aspect-ratio setting nor the
                 // crop units are set here, unlike the other image types.
@@ -1072,13 +1072,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch (Exception Exc)
             {
                 errMsg = string.Format(" *** Exception : {0}", Exc.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 throw Exc;
             }
             finally
             {
                 errMsg = "E N D  PopulateImageObject().";
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exit, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exit, _ClassName, objName, errMsg);
             }
         }
         #endregion
@@ -1118,7 +1118,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch (System.Exception ex)
             {
                 errMsg = String.Format(" *** Exception : {0}\nSetting Alignment Value to {1}!", ex.Message, finalAlignment.ToString());
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 // The catch returns the default Near alignment instead of rethrowing.
                 return finalAlignment;
             }
@@ -1163,7 +1163,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch(System.Exception ex)
             {
                 errMsg = String.Format(" *** Exception : {0}\nSetting Rotation Value to Auto!", ex.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 // This catch returns Auto, whereas the default case above returns NoRotation.
                 return Rotation.Auto;
             }
@@ -1211,7 +1211,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch (System.Exception ex)
             {
                 errMsg = String.Format(" *** Exception : {0}\nSetting Rotation Value to Auto!", ex.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 // In the catch, the fallback is Auto, matching the behaviour for angles of 360 and
                 // above.
                 return Rotation.Auto;
@@ -1265,7 +1265,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 LineStyle _defaultLineStyle = LineStyle.None;
                 errMsg = String.Format(" *** Exception : {0}\nSetting Dash Style Value to {1}!", ex.Message, _defaultLineStyle.ToString());
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 return _defaultLineStyle;
             }
         }
@@ -1299,7 +1299,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             catch (System.Exception ex)
             {
                 errMsg = String.Format(" *** Exception : {0}\nUnable to Convert to Length... Returning Length as 0.0!", ex.Message);
-                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.Tracing.GetTrace().Exception, _ClassName, objName, errMsg);
+                ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 // A failed calculation is logged and yields a zero length instead of stopping the
                 // page conversion.
                 return 0.0;

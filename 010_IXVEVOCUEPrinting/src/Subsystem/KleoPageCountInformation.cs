@@ -1,7 +1,5 @@
 using System.Runtime.InteropServices;
-using IXVEVO.CUE.Logging;
 using IXVEVO.CUE.Utilities;
-using IXVEVO.CUE.PrintDeviceModel;
 
 namespace IXVEVO.CUE.Printing.Subsystem
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using IXVEVO.CUE.Logging;
 using IXVEVO.CUE.Utilities;
 using IXVEVO.CUE.Utilities.EventHelper;
 

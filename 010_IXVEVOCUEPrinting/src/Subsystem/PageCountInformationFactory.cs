@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using IXVEVO.CUE.Logging;
 
 namespace IXVEVO.CUE.Printing.Subsystem
 {

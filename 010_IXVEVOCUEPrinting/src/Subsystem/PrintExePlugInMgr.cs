@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Runtime.InteropServices;
-using evribex;
 using IXVEVO.CUE.Utilities.Data;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using evribex;
 using System.Globalization;
 using System.Runtime.InteropServices;
 
@@ -35,7 +34,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			traceString = String.Format(CultureInfo.InvariantCulture, "{0} --- [{1}.{2}] {3}", (DateTime.Now).ToString(CultureInfo.InvariantCulture), strClass, strMethod, msg);
 
 			// Send Trace Message to Output Device (Debug or ETW)
-			Trace.WriteLineIf(Tracing.GetTrace().Info, traceString);
+			Trace.WriteLineIf(PrintServiceTracing.GetTrace().Info, traceString);
 		}
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Drawing.Printing;
-using evribex;
 
 namespace IXVEVO.CUE.Printing.Subsystem
 {
@@ -56,15 +55,15 @@ namespace IXVEVO.CUE.Printing.Subsystem
             try
             {
                 msg = "S T A R T  Initialize() Method.";
-                PrintServiceTrace.TraceMsg(Tracing.GetTrace().Enter, strClass, strMethod, msg);
+                PrintServiceTrace.TraceMsg(PrintServiceTracing.GetTrace().Enter, strClass, strMethod, msg);
 				
                 msg = "Clear Members and Event Registrations.";
-                PrintServiceTrace.TraceMsg(Tracing.GetTrace().Info, strClass, strMethod, msg);
+                PrintServiceTrace.TraceMsg(PrintServiceTracing.GetTrace().Info, strClass, strMethod, msg);
                 // Must run before the assignments, since it also clears the members assigned here.
                 ClearMembers();
 				
                 msg = "Assign Members.";
-                PrintServiceTrace.TraceMsg(Tracing.GetTrace().Info, strClass, strMethod, msg);
+                PrintServiceTrace.TraceMsg(PrintServiceTracing.GetTrace().Info, strClass, strMethod, msg);
                 InputXmlDoc = inputXmlDoc;
                 PrintDoc = printDoc;
                 DocName = docName;
@@ -81,7 +80,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             catch (InvalidInputXmlDocException ex)
             {
                 msg = string.Format("*** Invalid Input Xml Doc Exception : {0}", ex.Message);
-                PrintServiceTrace.TraceMsg(Tracing.GetTrace().Exception, strClass, strMethod, msg);
+                PrintServiceTrace.TraceMsg(PrintServiceTracing.GetTrace().Exception, strClass, strMethod, msg);
                 // Rethrown with throw ex, which restarts the stack trace at this method. The
                 // members stay assigned even though the call fails.
                 throw ex;
@@ -89,7 +88,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             finally
             {
                 msg = "E N D  Initialize() Method.";
-                PrintServiceTrace.TraceMsg(Tracing.GetTrace().Exit, strClass, strMethod, msg);
+                PrintServiceTrace.TraceMsg(PrintServiceTracing.GetTrace().Exit, strClass, strMethod, msg);
             }
         }
         #endregion
@@ -263,7 +262,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             try
             {
                 msg = "S T A R T  ClearMembers() Method.";
-                PrintServiceTrace.TraceMsg(Tracing.GetTrace().Enter, strClass, strMethod, msg);
+                PrintServiceTrace.TraceMsg(PrintServiceTracing.GetTrace().Enter, strClass, strMethod, msg);
 				
                 InputXmlDoc = null;
                 PrintDoc = null;
@@ -279,7 +278,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             finally
             {
                 msg = "E N D  ClearMembers() Method.";
-                PrintServiceTrace.TraceMsg(Tracing.GetTrace().Exit, strClass, strMethod, msg);
+                PrintServiceTrace.TraceMsg(PrintServiceTracing.GetTrace().Exit, strClass, strMethod, msg);
             }
         }
         #endregion

@@ -213,12 +213,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
         // Set Resource Assembly ...
         Msg = "S T A R T  Default Constructor.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         Msg = "Assign Print Resource Manager.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // Must be set before any job name is generated; without it GetDefaultPrintJobName returns
@@ -228,7 +228,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         // Construct Print Exe and Layout Manager PlugIn Objects ...
         Msg = "Construct PlugIn Manager Objects.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         PrintExeMgr = new PrintExePlugInMgr();
@@ -237,7 +237,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         // PrintExe and Layout Manager PlugIn Objects Initialize ...
         Msg = "Initialize PlugIn Manager Objects.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // Initialize must run before DefaultPlugInName is read at the end of the constructor.
@@ -247,7 +247,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         // Construct Print Job Data Object ...
         Msg = "Construct PrintJobDataObj Object.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         PrintJobDataObj = new PrintJobData();
@@ -263,7 +263,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  Default Constructor.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -295,7 +295,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrepareImagesDocument() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Invoke Helper Method ...
@@ -312,7 +312,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrepareImagesDocument() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -334,7 +334,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrepareImagesDocument() Method 1.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Special Case ...
@@ -355,7 +355,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrepareImagesDocument() Method 1.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -375,7 +375,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrepareImagesDocument() Method 2.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Special Case ...
@@ -395,7 +395,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrepareImagesDocument() Method 2.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -415,7 +415,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrepareImagesDocument() Method 3.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Special Case ...
@@ -436,7 +436,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrepareImagesDocument() Method 3.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -461,20 +461,20 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrepareImagesDocument() Method 4.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Construct Printer Settings ...
         Msg = "Create PrinterSettings Object.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         PrinterSettings printerSettings = new PrinterSettings();
 
         Msg = string.Format("Assign PrinterName in PrinterSettings Object ... [printerName = {0}]", printerName);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         printerSettings.PrinterName = printerName;
@@ -482,7 +482,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         // Check Printer Name ...
         Msg = "Check PrinterName Input.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // A null name throws ArgumentNullException, which is traced and rethrown below. An unknown
@@ -503,14 +503,14 @@ namespace IXVEVO.CUE.Printing.Subsystem
         // Construct Print Document ...
         Msg = "Create PrintDocument Object.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         PrintDocument printDoc = new PrintDocument();
         
         Msg = "PrinterSettings in PrintDocument Object.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         printDoc.PrinterSettings = printerSettings;
@@ -528,7 +528,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format(" *** Argument Null Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -537,7 +537,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrepareImagesDocument() Method 4.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -567,7 +567,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrepareImagesDocumentShowUI() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Invoke Helper Method ...
@@ -586,7 +586,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrepareImagesDocumentShowUI() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -610,7 +610,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrepareImagesDocumentShowUI() Method 1.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Special Case ...
@@ -633,7 +633,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrepareImagesDocumentShowUI() Method 1.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -653,7 +653,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrepareImagesDocumentShowUI() Method 2.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Special Case ...
@@ -679,7 +679,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrepareImagesDocumentShowUI() Method 2.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -703,7 +703,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrepareImagesDocumentShowUI() Method 3.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Invoke Helper Method ...
@@ -722,7 +722,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrepareImagesDocumentShowUI() Method 3.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -743,7 +743,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrepareImagesDocumentShowUI() Method 4.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Special Case ...
@@ -766,7 +766,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrepareImagesDocumentShowUI() Method 4.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -789,7 +789,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  ValidateDocument() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Invoke Helper Method ...
@@ -805,7 +805,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  ValidateDocument() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -837,7 +837,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  ActivePreviewImagesDocument() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         //
@@ -888,7 +888,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format(" *** Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         // Every exception, including one raised while printing, is traced here and rethrown.
@@ -898,7 +898,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  ActivePreviewImagesDocument() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -920,7 +920,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  ActivePreviewImagesDocument() Method 1.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         //
@@ -969,7 +969,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format(" *** Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -978,7 +978,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  ActivePreviewImagesDocument() Method 1.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -1001,7 +1001,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PreviewImagesDocument() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // No Custom Pages ... Print All ..
@@ -1015,7 +1015,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PreviewImagesDocument() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -1032,7 +1032,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PreviewImagesDocument() Method 1.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Invoke Helper Method ...
@@ -1042,7 +1042,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PreviewImagesDocument() Method 1.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -1065,7 +1065,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrintImagesDocument() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // No Custom Pages ... Print All ..
@@ -1080,7 +1080,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrintImagesDocument() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -1098,7 +1098,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrintImagesDocument() Method 1.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Set Default Value for Show Progress ...
@@ -1115,7 +1115,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrintImagesDocument() Method 1.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -1133,7 +1133,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrintImagesDocument() Method 2.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
         bool enablePngTranspanency = false;
 
@@ -1145,7 +1145,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrintImagesDocument() Method 2.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -1162,7 +1162,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrintImagesDocument() Method 3.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Set Default Value for Show Progress ...
@@ -1177,7 +1177,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrintImagesDocument() Method 3.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -1204,7 +1204,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrintImagesDocument() Method 4.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         //
@@ -1236,7 +1236,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrintImagesDocument() Method 4.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -1257,7 +1257,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrintImagesDocument() Method 5.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         //
@@ -1286,7 +1286,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrintImagesDocument() Method 5.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -1306,7 +1306,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrintImagesDocument() Method 6.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         //
@@ -1336,7 +1336,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrintImagesDocument() Method 6.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -1357,7 +1357,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrintImagesDocument() Method 7.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         //
@@ -1384,7 +1384,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrintImagesDocument() Method 7.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -1406,7 +1406,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrintImagesDocument() Method 8.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
        
@@ -1419,7 +1419,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrintImagesDocument() Method 8.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -1450,7 +1450,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrepareImagesDocumentLogic() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // 
@@ -1468,7 +1468,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         {
           Msg = "Create New Default Print Document.";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
 
           // If not, create and assign default PrintDoc ...
@@ -1485,7 +1485,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Assign Document Name.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         printDoc.DocumentName = docName;
@@ -1496,7 +1496,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Initialize PrintJobDataObj.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // This path records no printer name and no UI. The PrintDocument already carries its own
@@ -1519,7 +1519,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Parse Input XML Document To Retrieve Layout PlugIn Name (Unique ID).";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // A null result covers an absent element, empty input and unparsable XML alike.
@@ -1533,7 +1533,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = string.Format("   ... Layout PlugIn Name = {0}",pageLayoutPlugInName);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         //
@@ -1544,7 +1544,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Retrieve Layout PlugIn Object.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // A name that the manager cannot resolve to an object is treated the same as a missing
@@ -1564,7 +1564,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Invoke LayoutServices CreateDocument() Method to Create Page Layout XML Document of Print Job Data Object.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // The layout is built against PrintJobDataObj.PrintDoc, the same document that later Print
@@ -1583,7 +1583,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = string.Format("Assign Number Of Pages   ... [{0}]", numOfPageLayoutPages);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         PrintJobDataObj.NumOfPages = numOfPageLayoutPages;
@@ -1594,7 +1594,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         {
           Msg = string.Format("***** W A R N I N G  ***** Number Of Pages   ... [{0}]", numOfPageLayoutPages);
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Warning,
+            PrintServiceTracing.GetTrace().Warning,
             ThisClass, ThisMethod, Msg);
         }
 
@@ -1604,7 +1604,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Return Number Of Pages";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         return numOfPageLayoutPages;
@@ -1613,7 +1613,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Invalid Input XmlDoc Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -1622,7 +1622,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format(" *** Invalid Layout PlugIn Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -1631,7 +1631,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format(" *** Invalid XML Page Layout Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -1640,7 +1640,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrepareImagesDocumentLogic() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -1670,7 +1670,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrepareImagesDocumentLogic() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // 
@@ -1690,7 +1690,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Create PrintUI Form.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // The dialog object stays local here, unlike the client-drawn path, which keeps it in
@@ -1801,7 +1801,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Assign Document Name.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // Set on the dialog's document, which becomes PrintJobDataObj.PrintDoc below.
@@ -1813,7 +1813,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Initialize PrintJobDataObj.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // The job data records showUI true and the dialog type; the non-UI path records false for
@@ -1834,7 +1834,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Parse Input XML Document To Retrieve Layout PlugIn Name (Unique ID).";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         pageLayoutPlugInName = GetLayoutPlugInName(PrintJobDataObj.InputXmlDoc);
@@ -1853,7 +1853,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Retrieve Layout PlugIn Object.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         pageLayoutPlugInObj = LayoutMgr.GetPlugInObject(pageLayoutPlugInName);
@@ -1872,7 +1872,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         Msg = "Invoke LayoutServices CreateDocument() Method to Create Page Layout " + 
           "XML Document of Print Job Data Object.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // Built against the dialog's document, with its settings as the dialog left them. Unlike
@@ -1903,7 +1903,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format(" *** Null Reference Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -1912,7 +1912,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Invalid Input XmlDoc Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -1921,7 +1921,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format(" *** Invalid Printer Name Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -1930,7 +1930,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format(" *** Invalid Layout PlugIn Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -1939,7 +1939,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format(" *** Invalid XML Page Layout Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -1948,7 +1948,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  PrepareImagesDocumentLogic() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -1974,7 +1974,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  ValidateDocumentLogic() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // 
@@ -2000,7 +2000,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Parse Input XML Document To Retrieve Layout PlugIn Name (Unique ID).";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // Reads the name from the raw input, since no job data is initialized on this path.
@@ -2019,7 +2019,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Retrieve Layout PlugIn Object.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         pageLayoutPlugInObj = LayoutMgr.GetPlugInObject(pageLayoutPlugInName);
@@ -2037,7 +2037,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Invoke LayoutServices ValidateDocument() Method to Validate XML Document Using PrintDocument Settings.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         validateIsSuccessful =
@@ -2051,7 +2051,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Invalid Input XmlDoc Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         return false;
@@ -2060,7 +2060,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Invalid PrintDocument Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         return false;
@@ -2069,7 +2069,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format(" *** Invalid Layout PlugIn Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         return false;
@@ -2078,7 +2078,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  ValidateDocumentLogic() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -2101,7 +2101,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PreviewImagesDocumentLogic() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // 
@@ -2110,7 +2110,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Check Input Parameters";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // Ensure PrintExe Plug-In Name is Valid ...
@@ -2125,7 +2125,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Check PrintJobData Object Fields";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // Ensure Xml Page Layout Has Contents ...
@@ -2155,7 +2155,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Retrieve Print Execution PlugIn Object";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         printExePlugInObj = PrintExeMgr.GetPlugInObject(printExePlugInName);
@@ -2172,7 +2172,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Assign New PrintDocument and XMLLayout Properties of Print Exeuction PlugIn Object";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // The PrintDocument, the layout and the page list are pushed on every call.
@@ -2189,14 +2189,14 @@ namespace IXVEVO.CUE.Printing.Subsystem
         {
           Msg = "CustomPages == NULL! ... Print All Pages!";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
         }
         else
         {
           Msg = "CustomPages != NULL! ... Print Custom Pages!";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
         }
 
@@ -2206,7 +2206,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Register For Layout Print Execution Events";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         RegisterLayoutPrintExecutionEvents(printExePlugInObj, true);
@@ -2217,7 +2217,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Invoke PrintExecutionBase Preview() Method";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         printExePlugInObj.Preview();
@@ -2227,7 +2227,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Null Reference Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -2236,7 +2236,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Invalid Input XmlDoc Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -2245,7 +2245,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Invalid XML Page Layout Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -2254,7 +2254,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Invalid XML Page Layout Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -2263,7 +2263,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Invalid PrintExe PlugIn Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -2276,7 +2276,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "UnRegister For Layout Print Execution Events";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // The plug-in object is still null when the name check or the lookup failed. Nothing was
@@ -2288,7 +2288,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "E N D  PreviewImagesDocumentLogic() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -2312,7 +2312,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  PrintImagesDocumentLogic() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // 
@@ -2321,7 +2321,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Check Input Parameters";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // Ensure PrintExe Plug-In Name is Valid ...
@@ -2336,7 +2336,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Check PrintJobData Object Fields";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // Ensure Xml Page Layout Has Contents ...
@@ -2366,7 +2366,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = string.Format("Retrieve Print Execution PlugIn Object ... PlugInName = {0}", printExePlugInName);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         printExePlugInObj = PrintExeMgr.GetPlugInObject(printExePlugInName);
@@ -2383,7 +2383,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Assign New PrintDocument and XMLLayout Properties of Print Exeuction PlugIn Object";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         printExePlugInObj.PrintDocument = PrintJobDataObj.PrintDoc;
@@ -2398,14 +2398,14 @@ namespace IXVEVO.CUE.Printing.Subsystem
         {
           Msg = "CustomPages == NULL! ... Print All Pages!";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
         }
         else
         {
           Msg = "CustomPages != NULL! ... Print Custom Pages!";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
         }
 
@@ -2415,7 +2415,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Register For Layout Print Execution Events";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         RegisterLayoutPrintExecutionEvents(printExePlugInObj, true);
@@ -2426,7 +2426,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Invoke PrintExecutionBase Print() Method";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // Events reach this service's subscribers only while registered, that is, between the
@@ -2437,7 +2437,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Invalid Input XmlDoc Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -2446,7 +2446,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Invalid XML Page Layout Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -2455,7 +2455,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Invalid XML Page Layout Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -2464,7 +2464,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Null Invalid PrintExe PlugIn Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -2477,7 +2477,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "UnRegister For Layout Print Execution Events";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         if (printExePlugInObj != null)
@@ -2489,7 +2489,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "E N D  PrintImagesDocumentLogic() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -2513,7 +2513,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  ClientDrawPreview() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Invoke Helper Method ...
@@ -2528,7 +2528,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  ClientDrawPreview() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -2545,7 +2545,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  ClientDrawPreview() Method 1.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Invoke Helper Method ...
@@ -2562,7 +2562,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  ClientDrawPreview() Method 1.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -2579,7 +2579,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  ClientDrawPreview() Method 2.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Invoke Helper Method ...
@@ -2596,7 +2596,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  ClientDrawPreview() Method 2.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -2612,7 +2612,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  ClientDrawPreview() Method 3.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Invoke Helper Method ...
@@ -2630,7 +2630,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  ClientDrawPreview() Method 3.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -2651,7 +2651,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  ClientDrawPrint() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Invoke Helper Method ...
@@ -2666,7 +2666,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  ClientDrawPrint() Method 0.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -2684,7 +2684,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  ClientDrawPrint() Method 1.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Invoke Helper Method ...
@@ -2701,7 +2701,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  ClientDrawPrint() Method 1.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -2719,7 +2719,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  ClientDrawPrint() Method 2.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Invoke Helper Method ...
@@ -2736,7 +2736,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  ClientDrawPrint() Method 2.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -2753,7 +2753,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  ClientDrawPrint() Method 3.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // Invoke Helper Method ...
@@ -2771,7 +2771,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  ClientDrawPrint() Method 3.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -2797,7 +2797,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  ClientDrawPrintPreviewLogic() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // 
@@ -2806,7 +2806,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Invoke GetPrintDocument() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // printDoc is passed by ref and comes back null when the user cancels the dialog. The
@@ -2832,7 +2832,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Get PrintExePlugIn Object.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         printExePlugInObj = PrintExeMgr.GetPlugInObject(printExePlugInName);
@@ -2850,7 +2850,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Assign PrintDocument Of PrintExePlugIn Object.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         printExePlugInObj.PrintDocument = printDoc;
@@ -2861,7 +2861,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Register For All PrintExection Event Handlers.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // All five events are forwarded here, including QueryPageSettings and PrintPage, which the
@@ -2874,7 +2874,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Start Print/Preview Sequence.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // showProgress matters only on the Print branch; Preview takes no such argument.
@@ -2896,7 +2896,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         Msg = string.Format(
           "*** Invalid PrintExe PlugIn Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -2905,7 +2905,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Null Reference Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -2918,7 +2918,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "UnRegister For All PrintExection Event Handlers.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // Removing the handlers in finally, even when Print or Preview throws, means that if the
@@ -2931,7 +2931,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "E N D  ClientDrawPrintPreviewLogic() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -2951,7 +2951,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  OnBeginPrint() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // With no subscriber nothing is raised, and the plug-in's own event still completes.
@@ -2959,7 +2959,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         {
           Msg = "Raise Print Service Begin Print Event.";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
 
           BeginPrintEvent(this, pea);
@@ -2969,7 +2969,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  OnBeginPrint() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -2988,14 +2988,14 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  OnEndPrint() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         if (EndPrintEvent != null)
         {
           Msg = "Raise Print Service End Print Event.";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
 
           EndPrintEvent(this, pea);
@@ -3005,7 +3005,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  OnEndPrint() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -3024,14 +3024,14 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  OnPagePrinted() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         if (PagePrintedEvent != null)
         {
           Msg = "Raise Print Service Page Printed Event.";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
 
           PagePrintedEvent(this, pea);
@@ -3041,7 +3041,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  OnPagePrinted() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -3061,14 +3061,14 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  OnQueryPageSettings() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         if (QueryPageSettingsEvent != null)
         {
           Msg = "Raise Print Service Query Page Settings Event.";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
 
           QueryPageSettingsEvent(this, qpsea);
@@ -3078,7 +3078,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  OnQueryPageSettings() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -3098,14 +3098,14 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  OnPrintPage() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         if (PrintPageEvent != null)
         {
           Msg = "Raise Print Service Print Page Event.";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
 
           PrintPageEvent(this, ppea);
@@ -3115,7 +3115,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  OnPrintPage() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -3138,7 +3138,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  GetPrintDocument() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         //
@@ -3149,7 +3149,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         {
           Msg = "Assign new PrintDocument and Display PrintDialog.";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
 
           // Assign New Print Dialog Client Object ...
@@ -3182,7 +3182,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
           {
             Msg = "User Canceled Dialog ... set printDoc to null and return.";
             PrintServiceTrace.TraceMsg(
-              Tracing.GetTrace().Info,
+              PrintServiceTracing.GetTrace().Info,
               ThisClass, ThisMethod, Msg);
 
             // Set PrintDoc to null so everybody can get correct result ...
@@ -3193,7 +3193,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
           // Assign new PrintDocument as Basis for Requested Print Job ...
           Msg = "Assign printDoc.";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
 
           printDoc = printDlgInterface.PrintDocument;
@@ -3208,7 +3208,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
           // Assign Document Name based on Time and Date ...
           Msg = "Construct Document Name.";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
 
           // The invariant "G" format gives MM/dd/yyyy HH:mm:ss. This differs from the
@@ -3218,7 +3218,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Assign PrintDocument Name.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
         
         // Any name already on a supplied document is overwritten, either by docName or by the
@@ -3235,7 +3235,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format(" *** Null Reference Exception : {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         throw ex;
@@ -3244,7 +3244,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  GetPrintDocument() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -3272,7 +3272,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  GetLayoutPlugInName() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         // 
@@ -3292,14 +3292,14 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Create String Reader.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         xmlStrReader = new StringReader(xmlDoc);
 
         Msg = "Create XML Reader.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         xmlTxtReader = new XmlTextReader(xmlStrReader);
@@ -3315,7 +3315,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Parse XML.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // MoveToContent puts the reader on the root element, and the first Read moves past it. The
@@ -3346,7 +3346,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Ensure XML Config Elements Are Valid.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // A missing element is reported as ArgumentException so that it shares the null return
@@ -3361,7 +3361,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Xml Exception: {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         return null;
@@ -3370,7 +3370,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = string.Format("*** Argument Exception: {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
 
         return null;
@@ -3379,7 +3379,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "Close XML Text Reader and Memory Stream.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // Both readers are closed in finally on every path, including the two null returns.
@@ -3394,7 +3394,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "E N D  GetLayoutPlugInName() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
 
@@ -3419,12 +3419,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  GetDefaultPrintJobName() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         Msg = "Check Input.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // A missing resource object is caught below and the method returns null. Callers then
@@ -3436,7 +3436,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = "Get Default String From Resource.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
 
         // GetString without a culture argument looks the text up for the current UI culture of the
@@ -3450,21 +3450,21 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
         Msg = string.Format("   ... Default Print Job Name String = [\"{0}\"]", defaultPrintJobName);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Info,
+          PrintServiceTracing.GetTrace().Info,
           ThisClass, ThisMethod, Msg);
       }
       catch (NullReferenceException ex)
       {
         Msg = string.Format("*** Null Reference Exception: {0}", ex.Message);
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exception,
+          PrintServiceTracing.GetTrace().Exception,
           ThisClass, ThisMethod, Msg);
       }
       finally
       {
         Msg = "E N D  GetDefaultPrintJobName() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
       // Null only when the resource object was missing.
@@ -3487,7 +3487,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  RegisterAllPrintExecutionEvents() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         //
@@ -3502,7 +3502,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
           Msg = "Register Event Handlers for All PrintExe PlugIn Obj Events.";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
 
           // The handlers are built from the virtual On* methods, so an override in a subclass is
@@ -3526,7 +3526,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
           Msg = "UnRegister Event Handlers for All PrintExe PlugIn Obj Events.";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
 
           // Removal with a newly built delegate works because delegates compare equal by target
@@ -3547,7 +3547,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  RegisterAllPrintExecutionEvents() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }
@@ -3568,7 +3568,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "S T A R T  RegisterLayoutPrintExecutionEvents() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Enter,
+          PrintServiceTracing.GetTrace().Enter,
           ThisClass, ThisMethod, Msg);
 
         //
@@ -3583,7 +3583,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
           Msg = "Register Event Handlers for Layout PrintExe PlugIn Obj Events.";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
 
           printExePlugInObj.BeginPrint +=
@@ -3601,7 +3601,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
           Msg = "UnRegister Event Handlers for Layout PrintExe PlugIn Obj Events.";
           PrintServiceTrace.TraceMsg(
-            Tracing.GetTrace().Info,
+            PrintServiceTracing.GetTrace().Info,
             ThisClass, ThisMethod, Msg);
 
           printExePlugInObj.BeginPrint -=
@@ -3616,7 +3616,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       {
         Msg = "E N D  RegisterLayoutPrintExecutionEvents() Method.";
         PrintServiceTrace.TraceMsg(
-          Tracing.GetTrace().Exit,
+          PrintServiceTracing.GetTrace().Exit,
           ThisClass, ThisMethod, Msg);
       }
     }

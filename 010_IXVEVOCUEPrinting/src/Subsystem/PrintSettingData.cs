@@ -18,7 +18,7 @@ using IXVEVO.CUE.Utilities.InteropServices.CUE;
 using IXVEVO.CUE.Utilities.InteropServices.Win32;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
 using IXVEVO.CUE.Utilities.Diagnostics;
-using IXVEVO.CUE.Utilities.Resources;
+using ResourceFactory = IXVEVO.CUE.Printing.Subsystem.PrintResources.ResourcesFactory;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
 
 namespace IXVEVO.CUE.Printing.Subsystem
@@ -153,7 +153,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         public PrintSettingData(bool getBorderlessInfo)
         {
             _PrintDocument = new PrintDocument();
-            _TraceSwitch = Tracing.GetTrace();
+            _TraceSwitch = PrintServiceTracing.GetTrace();
 
             if (Win32Print.IsPrinterSettingsValid(_PrintDocument.PrinterSettings))
             {
@@ -518,9 +518,9 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				{
 					mediaList = new MediaTypeCollection();
 					mediaList.Add(new MediaTypeWrapper(ResourceFactory.Resources.StringResourceManager.GetString(PrintResources.Resources._PhotoPaper), 
-																				Win32GDI.DMMEDIA_GLOSSY));
+																				(uint)Win32GDI.DMMEDIA.GLOSSY));
 					mediaList.Add(new MediaTypeWrapper(ResourceFactory.Resources.StringResourceManager.GetString(PrintResources.Resources._PlainPaper), 
-																				Win32GDI.DMMEDIA_STANDARD));
+																				(uint)Win32GDI.DMMEDIA.STANDARD));
 				}
 
 				return mediaList;
@@ -631,10 +631,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
 					}
 					else
 					{
-						SelectedMediaType = Win32GDI.DMMEDIA_GLOSSY;
+						SelectedMediaType = (uint)Win32GDI.DMMEDIA.GLOSSY;
 					}
 				} else {
-					SelectedMediaType = Win32GDI.DMMEDIA_GLOSSY;
+					SelectedMediaType = (uint)Win32GDI.DMMEDIA.GLOSSY;
 				}
 			}
         }
@@ -643,7 +643,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         {
             // These three DMMEDIA values are standard GDI media codes, so they mean the same thing
             // on any driver.
-            if ((mediaCode == Win32GDI.DMMEDIA_GLOSSY) || (mediaCode == Win32GDI.DMMEDIA_STANDARD) || (mediaCode == Win32GDI.DMMEDIA_TRANSPARENCY))
+            if ((mediaCode == (uint)Win32GDI.DMMEDIA.GLOSSY) || (mediaCode == (uint)Win32GDI.DMMEDIA.STANDARD) || (mediaCode == (uint)Win32GDI.DMMEDIA.TRANSPARENCY))
             {
                 return true;
             }

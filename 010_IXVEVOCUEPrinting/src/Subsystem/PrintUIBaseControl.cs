@@ -19,7 +19,7 @@ using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
-using ValidatingNumericUpDown = IXVEVO.CUE.Printing.Subsystem.ValidatingNumericUpDown;
+using ValidatingNumericUpDown = IXVEVO.CUE.Printing.Apps.BasePrintComponent.ValidatingNumericUpDown;
 
 
 namespace IXVEVO.CUE.Printing.Subsystem
@@ -980,7 +980,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 					// we are starting to initialize...
 					_IsInitializing = true;
 
-					_TraceOptionSwitch = Tracing.GetTrace();
+					_TraceOptionSwitch = PrintServiceTracing.GetTrace();
 					_PrintSettingData = psData;
 
 					_Initialized = true;

@@ -5,12 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using IXVEVO.CUE.Windows;
-using ResourceFactory = IXVEVO.CUE.Resources.ResourceFactory;
+using ResourceFactory = IXVEVO.CUE.Printing.Subsystem.PrintResources.ResourcesFactory;
 
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
 using IXVEVO.CUE.Utilities.InteropServices.Win32;
 
-using IXVEVO.CUE.Diagnostics;
 using System.Drawing.Printing;
 
 using IXVEVO.CUE.Skinning;

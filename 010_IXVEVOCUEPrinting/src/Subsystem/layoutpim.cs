@@ -223,9 +223,9 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 strMethod,
                 msg);
 
-            // Calls Tracing.GetTrace rather than CancelPrintJobMgrTracing. Messages are written
+            // Calls PrintServiceTracing.GetTrace rather than CancelPrintJobMgrTracing. Messages are written
             // only when that switch's Info level is on.
-            Trace.WriteLineIf(Tracing.GetTrace().Info, strMsg);
+            Trace.WriteLineIf(PrintServiceTracing.GetTrace().Info, strMsg);
         }
         #endregion
     }

@@ -484,9 +484,9 @@ namespace IXVEVO.CUE.Printing.Subsystem
         }
     }
 	
-    internal class Tracing
+    internal class PrintServiceTracing
     {
-        private Tracing()
+        private PrintServiceTracing()
         {
         }
 

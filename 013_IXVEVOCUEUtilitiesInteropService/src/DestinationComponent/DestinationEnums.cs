@@ -21,7 +21,8 @@ namespace IXVEVO.CUE.Utilities.InteropServices.DestinationComponent
 		Clipboard             = 1 << 9,
 		WebUpload             = 1 << 10,
 		WebApp				  = 1 << 11,
-		EMailPortal			  = 1 << 12
+		EMailPortal			  = 1 << 12,
+		DPC_SERVICES          = 1 << 13
 								 
 	}
 

@@ -318,6 +318,10 @@ namespace IXVEVO.CUE.Utilities.InteropServices.FliteRecorder {
         public static readonly string ObmeLia_SWCStrQuickPrintLaunches = "Quick Print Launches";
         #endregion
 
+        #region OrderPrintLaunches
+        public static readonly string OrderPrintLaunches = "Order Print Launches";
+        #endregion
+
         #region CUE Icon and  MagicDisk
         #region ObmeLia_SWCStrMagicDiskLaunches
         public static readonly string ObmeLia_SWCStrMagicDiskLaunches = "Magic Disk Launches";

@@ -2,10 +2,7 @@ using System;
 using System.Runtime.Remoting.Messaging;
 using Interop.hprblog;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
-using Interop.hpqusg;
 using IXVEVO.CUE.Utilities.InteropServices.DestinationComponent;
-using Interop.hpqdstcp;
-using Interop.hpqcxm08;
 using System.Runtime.InteropServices;
 using IXVEVO.CUE.Utilities.InteropServices.FliteRecorder;
 

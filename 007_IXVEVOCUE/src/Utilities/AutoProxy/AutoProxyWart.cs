@@ -115,13 +115,13 @@ namespace IXVEVO.CUE.Utilities.AutoProxy
       if(strAutoConfigUrl != null && strAutoConfigUrl.Length > 0)
       {
         autoProxyOptions.lpszAutoConfigUrl = strAutoConfigUrl;
-        autoProxyOptions.dwFlags = (int) WinHttp.WINHTTP_AUTOPROXY_FLAGS.WINHTTP_AUTOPROXY_CONFIG_URL;
+        autoProxyOptions.dwFlags = (int) WinHttp.WINHTTP_AUTOPROXY_CONFIG_URL;
       }
       else
       {
         // With no config URL, WinHTTP must discover the PAC file itself using the DHCP and DNS
         // flags set below.
-        autoProxyOptions.dwFlags = (int) WinHttp.WINHTTP_AUTOPROXY_FLAGS.WINHTTP_AUTOPROXY_AUTO_DETECT;
+        autoProxyOptions.dwFlags = (int) WinHttp.WINHTTP_AUTOPROXY_AUTO_DETECT;
       }
 
       //WINHTTP_AUTO_DETECT_TYPE_DHCP - Use DHCP to locate the proxy auto-configuration file.

@@ -9,7 +9,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using IXVEVO.CUE.Utilities.Containers;
 using IXVEVO.CUE.Utilities.Layout;
 using IXVEVO.CUE.Utilities.InteropServices.CUE;
 

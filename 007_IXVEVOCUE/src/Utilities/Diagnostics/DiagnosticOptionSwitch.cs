@@ -708,37 +708,37 @@ namespace IXVEVO.CUE.Utilities.Diagnostics
         default:
           return false;
 
-        case (int)FormatFlags.DisplayAssembly:
+        case (int)FormatOptions.DisplayAssembly:
           return DisplayAssembly;
 
-        case (int)FormatFlags.DisplayClass:
+        case (int)FormatOptions.DisplayClass:
           return DisplayClass;
 
-        case (int)FormatFlags.DisplayMethod:
+        case (int)FormatOptions.DisplayMethod:
           return DisplayMethod;
 
-        case (int)FormatFlags.DisplaySourceName:
+        case (int)FormatOptions.DisplaySourceName:
           return DisplaySourceName;
 
-        case (int)FormatFlags.DisplaySwitchName:
+        case (int)FormatOptions.DisplaySwitchName:
           return DisplaySwitchName;
 
-        case (int)FormatFlags.DisplayTime:
+        case (int)FormatOptions.DisplayTime:
           return DisplayTime;
 
-        case (int)FormatFlags.DisplayThread:
+        case (int)FormatOptions.DisplayThread:
           return DisplayThread;
 
-        case (int)FormatFlags.IndentBlocks:
+        case (int)FormatOptions.IndentBlocks:
           return IndentBlocks;
 
-        case (int)FormatFlags.DisplayBlockMethod:
+        case (int)FormatOptions.DisplayBlockMethod:
           return DisplayBlockMethod;
 
-        case (int)FormatFlags.TruncateMethodLeft:
+        case (int)FormatOptions.TruncateMethodLeft:
           return TruncateMethodLeft;
 
-        case (int)FormatFlags.DisplaySourcePath:
+        case (int)FormatOptions.DisplaySourcePath:
           return DisplaySourcePath;
       }
     }

@@ -12,6 +12,7 @@ namespace IXVEVO.CUE.Utilities.InteropServices
         /// field.
         /// </summary>
         None=0,
+        TC_None=None, // the name the dialogs use for None
         /*********** Device Related Error/Warning codes *****/
 		//All values here are TAPAS error/warning codes
 		/*
@@ -597,6 +598,10 @@ namespace IXVEVO.CUE.Utilities.InteropServices
 		TAPAS_UT_UNLOAD_ADD_KEYWORDS_DIALOG=8002,
 		// new View tool for visual perception of picture collection in latest UM 8.5
 		TAPAS_VIEW_IMAGES_TAB=10596,
+		// Help topics opened from the print tab, its tips and the document print page
+		Help_Tapas_GHO_PRINTS_1_UP=10644,
+		TAPAS_Q_QUALITY=10646,
+		PageContentHelpEvent=10648,
 
         #endregion
 	}

@@ -527,7 +527,7 @@ namespace IXVEVO.CUE.Utilities.PrintAppLaunchUtils
 					proc   = Process.GetCurrentProcess();
 					procID = proc.Id.ToString( CultureInfo.InvariantCulture );
 
-					ImageFolderLocation = ImageFolderLocation + @"\" + procID;
+					ImageFolderLocation = Path.Combine( ImageFolderLocation, procID );
 
 					if( Directory.Exists( ImageFolderLocation ) )
 					{

@@ -13,7 +13,7 @@ namespace IXVEVO.CUE.Utilities.WorldPhoto
         cm21x29p7, 
         cm3p5x4p5, cm6x8, cm7x10, cm9x13, cm10x15, cm13x18, cm15x21, cm18x24, cm20x25 , 
         Card, ESize, LSize, L2Size, Mutsugiri, Hagaki,
-        Decal, FullPage, Custom, Unused }
+        Decal, FullPage, Custom, PhotoSizeNone, Unused }
 
     /// <summary>
     /// Locale values count from zero in order, so insert new ones only at the end.

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using IXVEVO.CUE.Utilities.Win32;
@@ -19,6 +20,7 @@ namespace IXVEVO.CUE.Windows.Forms
 
 		static private IntPtr        _MainWindowHandle      = (IntPtr) 0;
 		static private Mutex         _SingletonMutex        = null;
+		static private FileStream    _SingletonLock         = null;
 		static private bool          _EndLoop               = false;
 
 
@@ -154,7 +156,14 @@ namespace IXVEVO.CUE.Windows.Forms
 			_SingletonMutex = new Mutex(false, _UniqueName);
 			// A zero timeout tries to acquire the mutex without waiting. The mutex stays in a
 			// static field, so its handle remains open until OnExit.
-			return _SingletonMutex.WaitOne(TimeSpan.Zero, false);
+			if (!_SingletonMutex.WaitOne(TimeSpan.Zero, false))
+				return false;
+			// Not every runtime shares a named mutex between processes; a lock on a file in the
+			// temp folder is, and it is held until the process ends.
+			_SingletonLock = new FileStream(Path.Combine(Path.GetTempPath(), _UniqueName + ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+			try { _SingletonLock.Lock(0, 1); }
+			catch (IOException) { return false; }
+			return true;
 		}
 
 		static private void OnExit(object sender, EventArgs args)

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 
-using IXVEVO.CUE.Utilities.Attributes;
 
 
 

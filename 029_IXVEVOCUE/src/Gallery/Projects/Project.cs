@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Text;
 
-using IXVEVO.CUE.Utilities.Attributes;
 using IXVEVO.CUE.Utilities.InteropServices.Win32;
 
 

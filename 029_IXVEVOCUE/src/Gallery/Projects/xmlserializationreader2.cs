@@ -548,7 +548,7 @@ namespace IXVEVO.CUE.Gallery.Projects
                 {
                     // With no xsi:type, the element is read as xsd:anyType, so its value comes
                     // back as a primitive rather than as an object of one of the classes here.
-                    return Reader.ReadTypedPrimitive(new XmlQualifiedName("anyType", "http://www.w3.org/2001/XMLSchema"));
+                    return base.ReadTypedPrimitive(new XmlQualifiedName("anyType", "http://www.w3.org/2001/XMLSchema"));
                 }
                 if ((xsiType.Name == this.id1_Project) && (xsiType.Namespace == this.id2_Item))
                 {
@@ -792,7 +792,7 @@ namespace IXVEVO.CUE.Gallery.Projects
                 }
                 // Any other xsi:type is passed to the built-in primitive reader, which raises an
                 // exception for type names it does not know.
-                return Reader.ReadTypedPrimitive(xsiType);
+                return base.ReadTypedPrimitive(xsiType);
             }
             // This is the checkType=false path. Nothing is mapped, and a bare object is returned
             // after every attribute and child has been reported through UnknownNode.
@@ -1064,15 +1064,15 @@ namespace IXVEVO.CUE.Gallery.Projects
                 default:
                     if (s == "STANDARD")
                     {
-                        return Win32GDI.DMMEDIA.DMMEDIA_STANDARD;
+                        return Win32GDI.DMMEDIA.STANDARD;
                     }
                     if (s == "TRANSPARENCY")
                     {
-                        return Win32GDI.DMMEDIA.DMMEDIA_TRANSPARENCY;
+                        return Win32GDI.DMMEDIA.TRANSPARENCY;
                     }
                     if (s == "GLOSSY")
                     {
-                        return Win32GDI.DMMEDIA.DMMEDIA_GLOSSY;
+                        return Win32GDI.DMMEDIA.GLOSSY;
                     }
                     break;
             }

@@ -978,7 +978,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 (CultureInfo.InvariantCulture), StandardSize.ToString ());
 
             // Custom dimensions are shown only for custom sizes, matching what Equals compares.
-            if (_StandardSize == PhotoSizeEnum.PhotoSizeCustom)
+            if (_StandardSize == PhotoSizeEnum.Custom)
             {
                 strTmp = strTmp + " " + _CustomSize.ToString();
             }
@@ -1006,7 +1006,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             }
             // The custom size is compared only when the size is custom. For a standard size, two
             // instances whose CustomSize values differ still compare equal.
-            if (that._StandardSize == PhotoSizeEnum.PhotoSizeCustom
+            if (that._StandardSize == PhotoSizeEnum.Custom
                 && that._CustomSize != this._CustomSize)
             {
                 return false;

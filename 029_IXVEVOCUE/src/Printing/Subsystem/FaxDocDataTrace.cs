@@ -42,18 +42,18 @@ namespace IXVEVO.CUE.Printing.Subsystem
 	                      msg);
 	    
 	    // Emit the string.
-			System.Diagnostics.Trace.WriteLineIf(Tracing.GetTrace().Info, s);
+			System.Diagnostics.Trace.WriteLineIf(FaxDocDataTracing.GetTrace().Info, s);
 		} // End of TraceMsg.
 	} // End of Class.
 
 
 //=============================================================================
-  internal class Tracing
+  internal class FaxDocDataTracing
   {
     /// <summary>
     /// A private constructor means only the static members are used.
     /// </summary>
-    private Tracing()
+    private FaxDocDataTracing()
     {
     }
 

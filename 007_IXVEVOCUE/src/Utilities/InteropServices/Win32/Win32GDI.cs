@@ -37,6 +37,12 @@ namespace IXVEVO.CUE.Utilities.InteropServices.Win32
     /// it cannot collide with those ids.
     /// </summary>
     public const int HPDJ_PDMID_MEDIA_TYPE = 0x10000;
+    /// <summary>
+    /// GetWindowLong index of the extended window style, and the style bit of a mirrored
+    /// (right-to-left) window.
+    /// </summary>
+    public const int GWL_EXSTYLE = -20;
+    public const int WS_EX_LAYOUTRTL = 0x00400000;
 
     // Constructors
     private Win32GDI ()
@@ -527,6 +533,8 @@ namespace IXVEVO.CUE.Utilities.InteropServices.Win32
       /// </summary>
       Left = 0,
       Right = 2,
+      TA_LEFT = Left,
+      TA_RIGHT = Right,
       /// <summary>
       /// Center includes the Right bit (6 = 2 | 4), so test alignment by comparing against the
       /// value, not by a single bit.
@@ -599,7 +607,9 @@ namespace IXVEVO.CUE.Utilities.InteropServices.Win32
     public enum dmOrient : uint
     {
       Portrait = 1,
-      Landscape = 2
+      Landscape = 2,
+      DMORIENT_PORTRAIT = Portrait,
+      DMORIENT_LANDSCAPE = Landscape
     }
 
   }

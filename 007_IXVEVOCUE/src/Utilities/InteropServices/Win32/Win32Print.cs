@@ -78,10 +78,10 @@ namespace IXVEVO.CUE.Utilities.InteropServices.Win32
             try
             {
                 hdc                    = pageGraphics.GetHdc();
-                physicalOffsetX        = Convert.ToDouble( Win32GDI.GetDeviceCaps( hdc, (int) Win32GDI.DeviceCap.PHYSICALOFFSETX ));
-                physicalOffsetY        = Convert.ToDouble( Win32GDI.GetDeviceCaps( hdc, (int) Win32GDI.DeviceCap.PHYSICALOFFSETY ));
-                xDPI                   = Convert.ToDouble( Win32GDI.GetDeviceCaps( hdc, (int) Win32GDI.DeviceCap.LOGPIXELSX ));
-                yDPI                   = Convert.ToDouble( Win32GDI.GetDeviceCaps( hdc, (int) Win32GDI.DeviceCap.LOGPIXELSY ));
+                physicalOffsetX        = Convert.ToDouble( Win32GDI.GetDeviceCaps( hdc, (int) Win32GDI.DevCaps.PHYSICALOFFSETX ));
+                physicalOffsetY        = Convert.ToDouble( Win32GDI.GetDeviceCaps( hdc, (int) Win32GDI.DevCaps.PHYSICALOFFSETY ));
+                xDPI                   = Convert.ToDouble( Win32GDI.GetDeviceCaps( hdc, (int) Win32GDI.DevCaps.LOGPIXELSX ));
+                yDPI                   = Convert.ToDouble( Win32GDI.GetDeviceCaps( hdc, (int) Win32GDI.DevCaps.LOGPIXELSY ));
                 // Checked before dividing, because a zero DPI would otherwise give infinity or NaN
                 // rather than an exception.
                 if( xDPI == 0 || yDPI == 0 )
@@ -313,7 +313,7 @@ namespace IXVEVO.CUE.Utilities.InteropServices.Win32
         {
             // The same buffer is both input and output, so the user's edits in the driver dialog
             // overwrite the caller's DEVMODE in place.
-            return DocumentProperties( parentWindow, printerName, pDevMode, pDevMode, (int)(Win32GDI.DM.IN_BUFFER | Win32GDI.DM.IN_PROMPT | Win32GDI.DM.OUT_BUFFER ));
+            return DocumentProperties( parentWindow, printerName, pDevMode, pDevMode, (int)(Win32GDI.dmFlags.DM_IN_BUFFER | Win32GDI.dmFlags.DM_IN_PROMPT | Win32GDI.dmFlags.DM_OUT_BUFFER ));
         }
 
 
@@ -414,7 +414,7 @@ namespace IXVEVO.CUE.Utilities.InteropServices.Win32
 
             int             statusDid;
 
-            statusDid = DocumentProperties( printerName, pDevMode, pDevMode, (int)(Win32GDI.DM.IN_BUFFER | Win32GDI.DM.OUT_BUFFER ));
+            statusDid = DocumentProperties( printerName, pDevMode, pDevMode, (int)(Win32GDI.dmFlags.DM_IN_BUFFER | Win32GDI.dmFlags.DM_OUT_BUFFER ));
             if( statusDid >= 0)
             {
                 return true;
@@ -439,7 +439,7 @@ namespace IXVEVO.CUE.Utilities.InteropServices.Win32
             pDevMode        = Win32GDI.GlobalLock( hDevMode );
             devModeStructure = (Win32GDI.DevModeStructure)Marshal.PtrToStructure( pDevMode, typeof( Win32GDI.DevModeStructure ));
             cbHeaderAndPrivateData = (devModeStructure.dmSize + devModeStructure.dmDriverExtra);
-            hNewDevMode     = Win32GDI.GlobalAlloc( (uint)Win32GDI.AllocFlags.GHND, cbHeaderAndPrivateData );
+            hNewDevMode     = Win32GDI.GlobalAlloc( (uint)Win32GDI.GMem.GHnd, cbHeaderAndPrivateData );
             IntPtr pNewDevMode = Win32GDI.GlobalLock( hNewDevMode );
             Win32GDI.CopyMemory( pNewDevMode, pDevMode, cbHeaderAndPrivateData );
             Win32GDI.GlobalUnlock( hDevMode );

@@ -1,0 +1,184 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using IXVEVO.CUE.Gallery.FrameworkResources;
+using IXVEVO.CUE.Gallery.Interfaces;
+
+namespace IXVEVO.CUE.Gallery.Framework
+{
+	/// <summary>
+	/// The gallery's main window: title bar, tab strip, control area and work area divided by a
+	/// splitter, and the status bar. The tabs are gallery components driven through
+	/// IGalleryComponent2; this window is the IGalleryFramework2 they talk back to.
+	/// </summary>
+	public partial class GalleryFramework : Form, IGalleryFramework2
+	{
+		private string[] _CommandLineArgs;
+		private MainMenu _MainMenu;
+		private MenuItem _ToolsMenu;
+		private StatusBar _StatusBar;
+		private Panel _TabStrip;
+		private Panel _ControlArea;
+		private Splitter _MainSplitter;
+		private Panel _WorkArea;
+
+		public GalleryFramework() : this(new string[0]) { }
+
+		public GalleryFramework(string[] args)
+		{
+			_CommandLineArgs = args;
+			InitializeComponent();
+			SetTitleBar(null);
+			CreateTabs();
+		}
+
+		private void InitializeComponent()
+		{
+			_StatusBar = new StatusBar();
+			_TabStrip = new Panel();
+			_ControlArea = new Panel();
+			_MainSplitter = new Splitter();
+			_WorkArea = new Panel();
+			SuspendLayout();
+
+			_TabStrip.Name = "_TabStrip";
+			_TabStrip.Dock = DockStyle.Top;
+			_TabStrip.Height = 34;
+
+			_ControlArea.Name = "_ControlArea";
+			_ControlArea.Dock = DockStyle.Left;
+			_ControlArea.Width = 240;
+
+			_MainSplitter.Name = "_MainSplitter";
+			_MainSplitter.Dock = DockStyle.Left;
+			_MainSplitter.MinSize = 150;
+			_MainSplitter.MinExtra = 300;
+
+			_WorkArea.Name = "_WorkArea";
+			_WorkArea.Dock = DockStyle.Fill;
+
+			_StatusBar.Name = "_StatusBar";
+
+			_MainMenu = new MainMenu();
+			_ToolsMenu = _MainMenu.MenuItems.Add("&Tools");
+			MenuItem help = _MainMenu.MenuItems.Add("&Help");
+			help.MenuItems.Add("&About", new EventHandler(OnAboutClick));
+			Menu = _MainMenu;
+
+			// Docking is laid out from the last control added to the first.
+			Controls.Add(_WorkArea);
+			Controls.Add(_MainSplitter);
+			Controls.Add(_ControlArea);
+			Controls.Add(_TabStrip);
+			Controls.Add(_StatusBar);
+			Name = "GalleryFramework";
+			ClientSize = new Size(1000, 700);
+			StartPosition = FormStartPosition.CenterScreen;
+			ResumeLayout(false);
+		}
+
+		/// <summary>The gallery's name as the resources give it.</summary>
+		public static string GalleryTitle
+		{
+			get { return FrameworkResourcesFactory.Resources.StringResourceManager.GetString(Resources.TitleBar); }
+		}
+
+		public string[] CommandLineArgs { get { return _CommandLineArgs; } }
+
+		public Control ControlArea { get { return _ControlArea; } }
+
+		public Control WorkArea { get { return _WorkArea; } }
+
+		private void OnAboutClick(object sender, EventArgs e)
+		{
+			LaunchAboutBox();
+		}
+
+		#region IGalleryFramework
+		public void SetTitleBar(string title)
+		{
+			Text = (title == null || title.Length == 0) ? GalleryTitle : GalleryTitle + " - " + title;
+		}
+
+		public StatusBar GalleryStatusBar()
+		{
+			return _StatusBar;
+		}
+
+		public void LaunchAboutBox()
+		{
+			MessageBox.Show(this, GalleryTitle + "\n" + Assembly.GetExecutingAssembly().GetName().Version, GalleryTitle);
+		}
+
+		public IntPtr GetMainWindowHandle()
+		{
+			return Handle;
+		}
+		#endregion
+
+		#region IGalleryFramework2
+		public bool MainSplitterEnabled
+		{
+			get { return _MainSplitter.Enabled; }
+			set { _MainSplitter.Enabled = value; }
+		}
+
+		public int MainSplitterMinSize
+		{
+			get { return _MainSplitter.MinSize; }
+			set { _MainSplitter.MinSize = value; }
+		}
+
+		public int MainSplitterMinExtra
+		{
+			get { return _MainSplitter.MinExtra; }
+			set { _MainSplitter.MinExtra = value; }
+		}
+
+		public Point MainSplitterLocation
+		{
+			get { return _MainSplitter.Location; }
+			// The splitter sits right of the control area, so moving it sizes that area.
+			set { _ControlArea.Width = value.X - _ControlArea.Left; }
+		}
+
+		public bool IsTabAvailable(string wellKnownTabName)
+		{
+			return _TabNames.Contains(wellKnownTabName);
+		}
+
+		/// <summary>
+		/// Takes "/activate tab [/param text]" (or the "-" forms) and brings that tab forward,
+		/// handing it the text after /param.
+		/// </summary>
+		public bool SwitchToTab(string[] commandLineArgs, string[] returnCommandLineArgs)
+		{
+			string tab = null;
+			string param = null;
+			for (int i = 0; commandLineArgs != null && i < commandLineArgs.Length - 1; i++)
+			{
+				string arg = commandLineArgs[i].ToLower();
+				if (arg == FrameworkArguments.Activate || arg == FrameworkArguments.ActivateAlternate)
+					tab = commandLineArgs[++i];
+				else if (arg == FrameworkArguments.Param || arg == FrameworkArguments.ParamAlternate)
+				{
+					param = string.Join(" ", commandLineArgs, i + 1, commandLineArgs.Length - i - 1);
+					break;
+				}
+			}
+			if (tab == null || !IsTabAvailable(tab))
+				return false;
+			bool activated = false;
+			ActivateTab(tab, param, ref activated);
+			return activated;
+		}
+		#endregion
+
+		private readonly System.Collections.ArrayList _TabNames = new System.Collections.ArrayList();
+
+		partial void CreateTabs();
+
+		partial void ActivateTab(string wellKnownTabName, string arguments, ref bool activated);
+	}
+}
