@@ -7,10 +7,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using IXVEVO.CUE.ImageManager.ClientData.Interop;
+using IXVEVO.CUE.hpodai.interop;
 
 namespace IXVEVO.CUE.ImageManager.Interop
 {
@@ -293,12 +293,12 @@ namespace IXVEVO.CUE.ImageManager.Interop
 				_Temp.Clear();
 				_TempFolder = null;
 				_Selection.Clear();
-				foreach (object asset in Assets(assetList))
+				foreach (IHPODAIBase asset in Assets(assetList))
 				{
 					string path = AssetSource(asset);
 					if (path == null)
 						continue;
-					if ("TEMP".Equals(AssetProperty(asset, "AssetDescription")))
+					if (asset.AssetDescription == "TEMP")
 						_TempFolder = path;
 					else
 						UpdateCollection(OperationMerge, asset, path);
@@ -319,7 +319,7 @@ namespace IXVEVO.CUE.ImageManager.Interop
 				return;
 			}
 			lock (this)
-				foreach (object asset in Assets(assetList))
+				foreach (IHPODAIBase asset in Assets(assetList))
 				{
 					string path = AssetSource(asset);
 					if (path != null)
@@ -332,11 +332,11 @@ namespace IXVEVO.CUE.ImageManager.Interop
 		{
 			if (operation < OperationAdd || operation > OperationMerge)
 				throw new ArgumentException("Unknown catalog operation " + operation + ".");
-			List<object> assets = new List<object>(Assets(assetList));
+			List<IHPODAIBase> assets = new List<IHPODAIBase>(Assets(assetList));
 			CatalogStore store = Store;
 			store.Change(delegate
 			{
-				foreach (object asset in assets)
+				foreach (IHPODAIBase asset in assets)
 				{
 					string path = AssetSource(asset);
 					if (path != null)
@@ -345,9 +345,9 @@ namespace IXVEVO.CUE.ImageManager.Interop
 			});
 		}
 
-		static void UpdateCatalogAsset(CatalogStore store, short operation, object asset, string path)
+		static void UpdateCatalogAsset(CatalogStore store, short operation, IHPODAIBase asset, string path)
 		{
-			IClientData clientData = AssetProperty(asset, "ClientData") as IClientData;
+			IClientData clientData = asset.ClientData as IClientData;
 			CatalogImage image = null;
 			if (clientData != null && clientData.ImageID != 0)
 				image = store.Find(clientData.ImageID);
@@ -373,9 +373,9 @@ namespace IXVEVO.CUE.ImageManager.Interop
 		}
 
 		/// <summary>The same for the temporary collection (called under the instance lock).</summary>
-		void UpdateCollection(short operation, object asset, string path)
+		void UpdateCollection(short operation, IHPODAIBase asset, string path)
 		{
-			IClientData clientData = AssetProperty(asset, "ClientData") as IClientData;
+			IClientData clientData = asset.ClientData as IClientData;
 			CatalogImage image = FindTemp(path);
 			switch (operation)
 			{
@@ -1736,59 +1736,33 @@ namespace IXVEVO.CUE.ImageManager.Interop
 
 		#region Asset lists
 
-		/// <summary>
-		/// The assets of an asset list (the album-info server's list, reached late-bound as a COM
-		/// server reaches a client's object): enumerated, else by its 1-based Count/Item.
-		/// </summary>
-		static IEnumerable<object> Assets(object assetList)
+		/// <summary>The assets of an album-info asset list (positions 1 to Count).</summary>
+		static IEnumerable<IHPODAIBase> Assets(object assetList)
 		{
 			if (assetList == null)
 				yield break;
-			IEnumerable enumerable = assetList as IEnumerable;
-			if (enumerable != null && !(assetList is string))
+			IHPODAIAssetList list = assetList as IHPODAIAssetList;
+			if (list == null)
+				throw new ArgumentException("The collection must be an asset list.");
+			for (int i = 1; i <= list.Count; i++)
 			{
-				foreach (object asset in enumerable)
+				IHPODAIBase asset = list[i] as IHPODAIBase;
+				if (asset != null)
 					yield return asset;
-				yield break;
 			}
-			int count = Convert.ToInt32(Member(assetList, "Count", null));
-			for (int i = 1; i <= count; i++)
-				yield return Member(assetList, "Item", new object[] { i });
 		}
 
 		/// <summary>The source file of an asset: its still, visual or audio source.</summary>
-		static string AssetSource(object asset)
+		static string AssetSource(IHPODAIBase asset)
 		{
-			foreach (string name in new string[] { "StillSourceFile", "VisualSourceFile", "AudioSourceFile" })
-			{
-				string file = AssetProperty(asset, name) as string;
-				if (!string.IsNullOrEmpty(file))
-					return file;
-			}
-			return null;
-		}
-
-		static object AssetProperty(object asset, string name)
-		{
-			try { return Member(asset, name, null); }
-			catch (MissingMemberException) { return null; }
-		}
-
-		static object Member(object target, string name, object[] args)
-		{
-			if (target == null)
-				throw new MissingMemberException(name);
-			List<Type> types = new List<Type>();
-			types.Add(target.GetType());
-			types.AddRange(target.GetType().GetInterfaces());
-			foreach (Type type in types)
-			{
-				PropertyInfo property = args == null ? type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance)
-					: type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance, null, null, new Type[] { typeof(int) }, null);
-				if (property != null)
-					return property.GetValue(target, args);
-			}
-			throw new MissingMemberException(target.GetType().FullName, name);
+			string file = null;
+			if (asset is IHPODAIStillAudio)
+				file = ((IHPODAIStillAudio)asset).StillSourceFile;
+			else if (asset is IHPODAIVideoAudio)
+				file = ((IHPODAIVideoAudio)asset).VisualSourceFile;
+			else if (asset is IHPODAIAudio)
+				file = ((IHPODAIAudio)asset).AudioSourceFile;
+			return string.IsNullOrEmpty(file) ? null : file;
 		}
 
 		#endregion

@@ -70,7 +70,10 @@ namespace Stubs.PrintHost
 			}
 			else
 			{
-				record.Append(" " + string.Join(" ", args));
+				foreach (string arg in args)
+				{
+					record.Append(arg.IndexOf(' ') < 0 ? " " + arg : " \"" + arg + "\"");
+				}
 			}
 			record.Append(Environment.NewLine);
 

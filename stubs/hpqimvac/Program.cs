@@ -40,7 +40,16 @@ namespace IXVEVO.CUE.ImageManager.Vacuum
 				return 1;
 			}
 
-			CatalogStore store = CatalogStore.Open(CatalogStore.DefaultDirectory);
+			CatalogStore store;
+			try
+			{
+				store = CatalogStore.Open(CatalogStore.DefaultDirectory);
+			}
+			catch (Exception e)
+			{
+				Console.Error.WriteLine("hpqimvac: cannot find the image catalog: " + e.Message);
+				return 1;
+			}
 			string[] excluded = store.Read(delegate { return store.FolderList(CatalogStore.ExcludedFolder).ToArray(); });
 			string[] unmanaged = store.Read(delegate { return store.FolderList(CatalogStore.UnManagedFolder).ToArray(); });
 

@@ -5,8 +5,7 @@
  * so a path's short and long forms are the path itself; the drive type is told from the file system
  * that holds the path.
  *
- * Built into libkernel32.so together with kernel32_sync.c:
- * gcc -shared -fPIC -O2 -o libkernel32.so kernel32_paths.c kernel32_sync.c
+ * Built with the other native/kernel32*.c files into the kernel32 stand-in library (Stubs.csproj).
  */
 #define _GNU_SOURCE
 #include <errno.h>

@@ -1,12 +1,12 @@
 /*
- * Stand-in for the Windows kernel library (kernel32.dll) under Mono on Linux: the named events
- * and the named mutex 007 SingletonApplication keeps one instance with, and GetCurrentThreadId.
- * A named event is a POSIX named semaphore that holds at most one signal (auto-reset); a named
- * mutex is an exclusive lock (flock) on a file in $XDG_RUNTIME_DIR (or /tmp), which the system
- * lets go of when the process ends. Names are kept per user, as Windows keeps them per session.
+ * Stand-in for the Windows kernel library (kernel32.dll) under Mono on Linux: the named event a
+ * second start of 007 SingletonApplication signals the first one with (CreateEvent, OpenEvent,
+ * SetEvent, WaitForSingleObject, CloseHandle), and GetCurrentThreadId. A named event is a POSIX
+ * named semaphore that holds at most one signal (auto-reset). Names are kept per user, as Windows
+ * keeps them per session.
  *
- * As on Windows, CreateEvent and CreateMutex on a name that already exists return a handle to it
- * and leave ERROR_ALREADY_EXISTS (183) as the last error, which Mono reads from errno.
+ * As on Windows, CreateEvent on a name that already exists returns a handle to it and leaves
+ * ERROR_ALREADY_EXISTS (183) as the last error, which Mono reads from errno.
  */
 #define _GNU_SOURCE
 #include <errno.h>
@@ -16,7 +16,6 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
-#include <sys/file.h>
 #include <sys/syscall.h>
 #include <time.h>
 #include <unistd.h>
@@ -29,16 +28,12 @@ typedef int BOOL;
 #define WAIT_FAILED 0xFFFFFFFFu
 #define INFINITE 0xFFFFFFFFu
 
-enum kind { EVENT, MUTEX };
-
 typedef struct {
-    enum kind kind;
-    sem_t *sem;          /* event */
+    sem_t *sem;
     sem_t own;           /* an event without a name */
     int named;
     int creator;         /* this handle made the named event: its close removes the name */
     char sem_name[256];
-    int lock_fd;         /* mutex with a name, -1 without */
 } handle_t;
 
 /* "/<name>.<uid>" with '/' in the name replaced; kernel names are limited to NAME_MAX - 4. */
@@ -56,8 +51,6 @@ void *CreateEvent(void *attributes, BOOL manualReset, BOOL initialState, const c
     (void)manualReset; /* every event here is released by one wait */
     handle_t *h = calloc(1, sizeof *h);
     int existed = 0;
-    h->kind = EVENT;
-    h->lock_fd = -1;
     if (name == NULL || *name == 0) {
         if (sem_init(&h->own, 0, initialState ? 1 : 0) != 0) {
             int e = errno;
@@ -95,8 +88,6 @@ void *OpenEvent(uint32_t desiredAccess, BOOL inheritHandle, const char *name)
     if (name == NULL)
         return NULL;
     handle_t *h = calloc(1, sizeof *h);
-    h->kind = EVENT;
-    h->lock_fd = -1;
     h->named = 1;
     sem_name_of(name, h->sem_name, sizeof h->sem_name);
     h->sem = sem_open(h->sem_name, 0);
@@ -114,7 +105,7 @@ BOOL SetEvent(void *handle)
 {
     handle_t *h = handle;
     int value = 0;
-    if (h == NULL || h->kind != EVENT)
+    if (h == NULL)
         return 0;
     /* An event is signalled or not: a second SetEvent before a wait adds nothing. */
     if (sem_getvalue(h->sem, &value) == 0 && value > 0)
@@ -127,8 +118,6 @@ uint32_t WaitForSingleObject(void *handle, uint32_t milliseconds)
     handle_t *h = handle;
     if (h == NULL)
         return WAIT_FAILED;
-    if (h->kind == MUTEX)
-        return (h->lock_fd < 0 || flock(h->lock_fd, LOCK_EX) == 0) ? WAIT_OBJECT_0 : WAIT_FAILED;
     int rc;
     if (milliseconds == INFINITE) {
         while ((rc = sem_wait(h->sem)) != 0 && errno == EINTR)
@@ -150,58 +139,17 @@ uint32_t WaitForSingleObject(void *handle, uint32_t milliseconds)
     return errno == ETIMEDOUT ? WAIT_TIMEOUT : WAIT_FAILED;
 }
 
-void *CreateMutex(void *attributes, BOOL initialOwner, const char *name)
-{
-    (void)attributes;
-    handle_t *h = calloc(1, sizeof *h);
-    h->kind = MUTEX;
-    h->lock_fd = -1;
-    if (name == NULL || *name == 0) {
-        errno = 0;
-        return h;
-    }
-    const char *dir = getenv("XDG_RUNTIME_DIR");
-    char path[512], safe[256];
-    sem_name_of(name, safe, sizeof safe);
-    snprintf(path, sizeof path, "%s/%s.lock", dir && *dir ? dir : "/tmp", safe + 1);
-    h->lock_fd = open(path, O_RDWR | O_CREAT | O_CLOEXEC, 0600);
-    if (h->lock_fd < 0) {
-        int e = errno;
-        free(h);
-        errno = e;
-        return NULL;
-    }
-    /* The name exists while some process holds the lock. */
-    int existed = flock(h->lock_fd, LOCK_EX | LOCK_NB) != 0;
-    if (!existed && !initialOwner)
-        flock(h->lock_fd, LOCK_UN);
-    errno = existed ? ERROR_ALREADY_EXISTS : 0;
-    return h;
-}
-
-BOOL ReleaseMutex(void *handle)
-{
-    handle_t *h = handle;
-    if (h == NULL || h->kind != MUTEX)
-        return 0;
-    return h->lock_fd < 0 || flock(h->lock_fd, LOCK_UN) == 0;
-}
-
 BOOL CloseHandle(void *handle)
 {
     handle_t *h = handle;
     if (h == NULL)
         return 0;
-    if (h->kind == EVENT) {
-        if (h->named) {
-            sem_close(h->sem);
-            if (h->creator)
-                sem_unlink(h->sem_name);
-        } else {
-            sem_destroy(&h->own);
-        }
-    } else if (h->lock_fd >= 0) {
-        close(h->lock_fd);
+    if (h->named) {
+        sem_close(h->sem);
+        if (h->creator)
+            sem_unlink(h->sem_name);
+    } else {
+        sem_destroy(&h->own);
     }
     free(h);
     return 1;

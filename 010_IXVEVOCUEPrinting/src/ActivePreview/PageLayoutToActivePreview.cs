@@ -50,12 +50,12 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  Default CTOR PageLayoutToActivePreview().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 // Initialize Members
                 strMessage = "Initialize Members.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 // Until one of the populate methods runs, PrintLayoutData stays null, and so do
                 // PageLayoutDoc and ActivePreviewData.
                 _PrintLayoutData = null;
@@ -64,7 +64,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "E N D  Default CTOR PageLayoutToActivePreview().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -82,24 +82,24 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  CreateAndPopulateActivePreview().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 // Create ActivePreviewControl
                 strMessage = "Create ActivePreviewControl Object.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 activePreview = new ActivePreviewControl();
 
                 // Invoke PopulateActivePreview()
                 strMessage = "Invoke PopulateActivePreview Method.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 this.PopulateActivePreview(pageLayoutDoc, activePreview);
 
                 // Return ActivePreviewControl
                 strMessage = "Return Populated ActivePrevewControl Object.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 return activePreview;
             }
             catch (Exception exc)
@@ -107,7 +107,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 strMessage = string.Format(
                     " *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
 
                 // Cannot Throw Exception as VBA App Will Incur Access Violation
                 return null;
@@ -116,7 +116,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "E N D  CreateAndPopulateActivePreview().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -134,31 +134,31 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  CreateAndPopulateActivePreview().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 // Create ActivePreviewControl
                 strMessage = "Create ActivePreviewControl Object.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 activePreview = new ActivePreviewControl();
 
                 // Invoke PopulateActivePreview()
                 strMessage = "Invoke PopulateActivePreview Method.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 this.PopulateActivePreview(pageLayoutDoc, activePreview, customPages);
 
                 // Return ActivePreviewControl
                 strMessage = "Return Populated ActivePrevewControl Object.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 return activePreview;
             }
             catch (Exception exc)
             {
                 strMessage = string.Format(" *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
 
                 // Cannot Throw Exception as VBA App Will Incur Access Violation
                 return null;
@@ -167,7 +167,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "E N D  CreateAndPopulateActivePreview().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -186,7 +186,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  PopulateActivePreview().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 // A null string fails here with a NullReferenceException from Length, not with the
                 // ArgumentException. That is still caught and rethrown below.
@@ -209,7 +209,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // De-Serialize Page Layout XML String
                 strMessage = "De-Serialize PageLayoutDoc XML String.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 try
                 {
                     _PrintLayoutData = IXVEVO.CUE.Printing.PageLayoutModel.PrintLayout.DeSerialize(pageLayoutDoc);
@@ -219,7 +219,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                     strMessage = string.Format(
                         " *** Exception : Unable to De-Serialize PageLayoutDoc XML String!\n{0}", exc.Message);
                     ActivePreviewDataConversionTracing.TraceMsg(
-                        PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                        Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
 
                     // Cleared so that a failed load never leaves the previous document's layout
                     // behind for LoadActivePreview or for the PrintLayoutData property.
@@ -232,7 +232,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // Translate Page Layout Objects into ActivePreviewControl Objects
                 strMessage = "Transform PrintLayout Objects into ActivePreviewControl Objects.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 // Fills the control passed in, so on failure the control may keep the pages that
                 // were added before the error.
                 iReturn = LoadActivePreview(_PrintLayoutData, activePreview);
@@ -244,7 +244,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = string.Format(" *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
 
                 throw exc;
             }
@@ -252,7 +252,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "E N D  PopulateActivePreview().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -271,7 +271,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  PopulateActivePreview().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 // Same checks and order as the full-document overload. Only the loader call below
                 // differs, since it takes the custom page list.
@@ -294,7 +294,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // De-Serialize Page Layout XML String
                 strMessage = "De-Serialize PageLayoutDoc XML String.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 try
                 {
                     _PrintLayoutData = IXVEVO.CUE.Printing.PageLayoutModel.PrintLayout.DeSerialize(pageLayoutDoc);
@@ -304,7 +304,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                     strMessage = string.Format(
                         " *** Exception : Unable to De-Serialize PageLayoutDoc XML String!\n{0}", exc.Message);
                     ActivePreviewDataConversionTracing.TraceMsg(
-                        PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                        Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
 
                     _PrintLayoutData = null;        // Reset
                     throw new Exception(strMessage);
@@ -313,7 +313,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // Translate Page Layout Objects into ActivePreviewControl Objects
                 strMessage = "Transform PrintLayout Objects into ActivePreviewControl Objects.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 // Only the page numbers in customPages are loaded. See the custom-page
                 // LoadActivePreview for how out-of-range and repeated numbers are handled.
                 iReturn = LoadActivePreview(_PrintLayoutData, activePreview, customPages);
@@ -325,7 +325,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = string.Format(" *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
 
                 throw exc;
             }
@@ -333,7 +333,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "E N D  PopulateActivePreview().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -355,7 +355,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  LoadActivePreview().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 // Checks the field set by PopulateActivePreview rather than the printLayoutData
                 // argument. Both overloads of this method are only called right after that field
@@ -368,13 +368,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // Determine # of Pages
                 strMessage = "Determine Number Of Pages.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 iPageCount = _PrintLayoutData.Pages.Count;
 
                 // Clear ActivePreview DesignSurfaces
                 strMessage = "Clear Active Preview Design Surface Collection.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 // Clears previously loaded surfaces, so one preview control can be reloaded with a
                 // new layout without pages piling up.
                 activePreview.RemoveAllDesignSurfaces();
@@ -382,7 +382,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // Loop Through All Pages
                 strMessage = "Loop Through All Pages.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 // Pages are added in document order, one surface per layout page. A layout with no
                 // pages leaves the preview empty and returns 0.
                 for (int iPageCnt = 0; iPageCnt < iPageCount; iPageCnt++)
@@ -390,7 +390,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                     strMessage = string.Format("   ... <<< Page #{0} of {1} >>>",
                         (iPageCnt + 1), iPageCount);
                     ActivePreviewDataConversionTracing.TraceMsg(
-                        PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                        Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
 
                     printPage = _PrintLayoutData.Pages[iPageCnt];
                     designSurface = new DesignSurface();
@@ -407,7 +407,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = string.Format(" *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
 
                 throw exc;
             }
@@ -415,7 +415,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "E N D  LoadActivePreview().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -440,7 +440,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  LoadActivePreview().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 if (_PrintLayoutData == null)
                 {
@@ -457,24 +457,24 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // Determine # of Pages
                 strMessage = "Determine Number Of Document and Custom Pages.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 iDocPageCount = _PrintLayoutData.Pages.Count;
                 iCustomPageCount = customPages.Length;
 
                 strMessage = string.Format(" ... Number Of Document Pages = {0}",
                     (iDocPageCount.ToString(CultureInfo.InvariantCulture)));
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
 
                 strMessage = string.Format(" ... Number Of Custom Pages   = {0}",
                     (iCustomPageCount.ToString(CultureInfo.InvariantCulture)));
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
 
                 // Clear ActivePreview DesignSurfaces
                 strMessage = "Clear Active Preview Design Surface Collection.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 // Existing surfaces are cleared here through the collection itself. The
                 // full-document load clears them through RemoveAllDesignSurfaces.
                 activePreview.DesignSurfaces.Clear();
@@ -482,7 +482,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // Loop Through All Pages
                 strMessage = "Loop Through All Pages In Custom Pages Array.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 // Walks the requested page numbers in the order given, not in document order. A
                 // page number that appears twice is loaded twice. An empty array loads nothing and
                 // returns 0.
@@ -491,7 +491,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                     strMessage = string.Format("   ... <<< Custom Page #{0} of {1} >>>",
                         (iCustomIdx + 1), iCustomPageCount);
                     ActivePreviewDataConversionTracing.TraceMsg(
-                        PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                        Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
 
                     iCustomPage = customPages[iCustomIdx];
 
@@ -501,10 +501,10 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                         strMessage = string.Format(
                             "   ... <<< Invalid Page Number Encountered {0} At Custom Page Index {1}>>>", iCustomPage, iCustomIdx);
                         ActivePreviewDataConversionTracing.TraceMsg(
-                            PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                            Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                         strMessage = "  ... Skipping Page.";
                         ActivePreviewDataConversionTracing.TraceMsg(
-                            PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                            Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                         continue;    // Invalid Page - Continue to Next Page
                     }
                     // Converts the 1-based page number to the 0-based index of the page
@@ -524,7 +524,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = string.Format(" *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
 
                 throw exc;
             }
@@ -532,7 +532,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "E N D  LoadActivePreview().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -554,7 +554,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  PopulateDesignSurface().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 // Set Size And Id
                 SizeF surfaceSize = new SizeF(
@@ -572,13 +572,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // Loop Through DrawingObjects
                 strMessage = "Loop Through All Drawing Objects.";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
                 for (int iObjCnt = 0; iObjCnt < iDrawingObjCnt; iObjCnt++)
                 {
                     strMessage = string.Format("   ... <<< Object #{0} of {1} >>>",
                         (iObjCnt + 1), iDrawingObjCnt);
                     ActivePreviewDataConversionTracing.TraceMsg(
-                        PrintServiceTracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
+                        Tracing.GetTrace().Info, _ClassName, strClassMethod, strMessage);
 
                     printDrawObj = page.DrawingObjects[iObjCnt];
                     thisObjectType = printDrawObj.GetType();
@@ -668,14 +668,14 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = string.Format(" *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
                 throw exc;
             }
             finally
             {
                 strMessage = "E N D  PopulateDesignSurface().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -694,7 +694,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  PopulateImageDecorationObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 imageObj = (IXVEVO.CUE.Printing.PageLayoutModel.Image)pageLayoutObj;
 
@@ -712,14 +712,14 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = string.Format(" *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
                 throw exc;
             }
             finally
             {
                 strMessage = "E N D  PopulateImageDecorationObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -738,7 +738,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  PopulateDocumentGraphicObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 imageObj = (IXVEVO.CUE.Printing.PageLayoutModel.Image)pageLayoutObj;
 
@@ -752,14 +752,14 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = string.Format(" *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
                 throw exc;
             }
             finally
             {
                 strMessage = "E N D  PopulateDocumentGraphicObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -778,7 +778,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  PopulateLabelTextGraphicObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 textObj = (IXVEVO.CUE.Printing.PageLayoutModel.Text)pageLayoutObj;
 
@@ -804,14 +804,14 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = string.Format(" *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
                 throw exc;
             }
             finally
             {
                 strMessage = "E N D  PopulateLabelTextGraphicObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -830,7 +830,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  PopulateLineGraphicsObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 lineObj = (IXVEVO.CUE.Printing.PageLayoutModel.Line)pageLayoutObj;
 
@@ -859,14 +859,14 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = string.Format(" *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
                 throw exc;
             }
             finally
             {
                 strMessage = "E N D  PopulateLineGraphicsObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -885,7 +885,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  PopulateLinkedImageGraphicObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 imageObj = (IXVEVO.CUE.Printing.PageLayoutModel.Image)pageLayoutObj;
 
@@ -961,14 +961,14 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = string.Format(" *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
                 throw exc;
             }
             finally
             {
                 strMessage = "E N D  PopulateLinkedImageGraphicObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -987,7 +987,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  PopulatePhotoImageGraphicObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 imageObj = (IXVEVO.CUE.Printing.PageLayoutModel.Image)pageLayoutObj;
 
@@ -1022,14 +1022,14 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = string.Format(" *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
                 throw exc;
             }
             finally
             {
                 strMessage = "E N D  PopulatePhotoImageGraphicObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -1048,7 +1048,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  PopulateRectangleGraphicObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 rectangleObj = (IXVEVO.CUE.Printing.PageLayoutModel.Rectangle)pageLayoutObj;
 
@@ -1085,14 +1085,14 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = string.Format(" *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
                 throw exc;
             }
             finally
             {
                 strMessage = "E N D  PopulateRectangleGraphicObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -1111,7 +1111,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = "S T A R T  PopulateTextGraphicsObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Enter, _ClassName, strClassMethod, strMessage);
 
                 textObj = (IXVEVO.CUE.Printing.PageLayoutModel.Text)pageLayoutObj;
 
@@ -1135,14 +1135,14 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = string.Format(" *** Exception : {0}", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
                 throw exc;
             }
             finally
             {
                 strMessage = "E N D  PopulateTextGraphicsObject().";
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exit, _ClassName, strClassMethod, strMessage);
             }
         }
         /// <summary>
@@ -1185,7 +1185,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                     " *** Exception : {0}\nSetting Alignment Value to {1}!",
                     exc.Message, horzAlign.ToString());
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
                 return horzAlign;
             }
         }
@@ -1230,7 +1230,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                     " *** Exception : {0}\nSetting Rotation Value to {1}!",
                     exc.Message, RotateType.Rotate0.ToString());
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
                 return RotateType.Rotate0;
             }
         }
@@ -1275,7 +1275,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 strMessage = string.Format(
                     " *** Exception : {0}\nSetting Rotation Value to 0!", exc.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
                 return 0;
             }
         }
@@ -1323,7 +1323,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                     " *** Exception : {0}\nSetting Dash Style Value to {1}!",
                     exc.Message, System.Drawing.Drawing2D.DashStyle.Solid.ToString());
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
                 return System.Drawing.Drawing2D.DashStyle.Solid;
             }
         }
@@ -1385,7 +1385,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                     " *** Exception : {0}\nUnable to Convert to End Position... Returning End Position as Start Position!\n X = {1}, Y = {2}",
                     exc.Message, startPos.X.ToString(CultureInfo.InvariantCulture), startPos.Y.ToString(CultureInfo.InvariantCulture));
                 ActivePreviewDataConversionTracing.TraceMsg(
-                    PrintServiceTracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
+                    Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
                 return startPos;
             }
         }

@@ -17,6 +17,11 @@ namespace IXVEVO.CUE.Utilities.Win32
         public const uint EVENT_ALL_ACCESS = 0x001F0003;
 
         /// <summary>
+        /// WaitForSingleObject's result when the object was signalled (WAIT_TIMEOUT is 0x102).
+        /// </summary>
+        public const uint WAIT_OBJECT_0 = 0;
+
+        /// <summary>
         /// These values follow international dialing codes. Several of them share a value: 1 covers
         /// the US and other countries, 33 covers France and Monaco, and 41 covers Switzerland and
         /// Liechtenstein. Because of this, a code cannot be mapped back to a single country, and a
@@ -162,6 +167,15 @@ namespace IXVEVO.CUE.Utilities.Win32
         
         [DllImport("kernel32.DLL", CharSet=CharSet.Auto, SetLastError=true, CallingConvention=CallingConvention.StdCall)]
         public static extern bool CloseHandle(IntPtr hObject);
+
+        [DllImport("kernel32.DLL", SetLastError=true)]
+        public static extern bool SetEvent(IntPtr hEvent);
+
+        /// <summary>
+        /// Waits up to dwMilliseconds for the object; WAIT_OBJECT_0 when it was signalled.
+        /// </summary>
+        [DllImport("kernel32.DLL", SetLastError=true)]
+        public static extern uint WaitForSingleObject(IntPtr hHandle, uint dwMilliseconds);
         
         [DllImport("kernel32.DLL", CharSet=CharSet.Auto, SetLastError=true)]
         public static extern uint GetCurrentThreadId();

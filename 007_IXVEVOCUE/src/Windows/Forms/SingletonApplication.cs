@@ -14,7 +14,6 @@ namespace IXVEVO.CUE.Windows.Forms
 		static private Thread        _ShowWindowThread      = null;
 		static private Mutex         _EndLoopMutex          = null;
 		static private string        _UniqueName            = null;
-		static private AutoResetEvent _SecondInstanceEvent  = null;
 
 		static private IntPtr        _SecondInstanceRunEventHandle = (IntPtr) 0;
 
@@ -102,7 +101,6 @@ namespace IXVEVO.CUE.Windows.Forms
 				{
 					// Create a thread to handle waiting for the Event to
 					// signal that a second instance is trying to run.
-					_SecondInstanceEvent = new AutoResetEvent(false);
 					_ShowWindowThread = new Thread(new ThreadStart(SetForegroundWindowThread));
 					// A background thread does not keep the process alive after the message loop
 					// ends.
@@ -122,9 +120,8 @@ namespace IXVEVO.CUE.Windows.Forms
 				// instance then exits without signalling.
 				if (setEventHandle != (IntPtr) 0)
 				{
-					_SecondInstanceEvent = new AutoResetEvent(false);
-					_SecondInstanceEvent.Handle = setEventHandle;
-					_SecondInstanceEvent.Set();
+					NativeKernel32.SetEvent(setEventHandle);
+					NativeKernel32.CloseHandle(setEventHandle);
 				}
 			}
 		}
@@ -179,7 +176,7 @@ namespace IXVEVO.CUE.Windows.Forms
 				_ShowWindowThread.Join();
 			}
 			if (_EndLoopMutex != null) _EndLoopMutex.Close();
-			if (_SecondInstanceEvent != null) _SecondInstanceEvent.Close();
+			if (_SecondInstanceRunEventHandle != (IntPtr) 0) NativeKernel32.CloseHandle(_SecondInstanceRunEventHandle);
 		}
 
 		static private void SetForegroundWindowThread()
@@ -188,10 +185,8 @@ namespace IXVEVO.CUE.Windows.Forms
 			EndLoop = false;
 			while (!EndLoop)
 			{
-				// Points the managed wrapper at the native event created in Run.
-				_SecondInstanceEvent.Handle = _SecondInstanceRunEventHandle;
 				// The timeout lets the loop notice EndLoop even when no signal arrives.
-				bool signaled = _SecondInstanceEvent.WaitOne(500, false);
+				bool signaled = NativeKernel32.WaitForSingleObject(_SecondInstanceRunEventHandle, 500) == NativeKernel32.WAIT_OBJECT_0;
 				if (signaled)
 				{
 					uint foregroundProcessID;
