@@ -1227,8 +1227,8 @@ namespace IXVEVO.CUE.ImageManager.Interop
 		{
 			if (tag < CatalogStore.ManagedFolder || tag > CatalogStore.ExcludedFolder)
 				throw new ArgumentException("Unknown folder list " + tag + ".");
-			if (folder == null)
-				throw new ArgumentNullException("folder");
+			if (string.IsNullOrEmpty(folder))
+				throw new ArgumentException("A folder list entry must name a folder.");
 			bool changed = Store.Read(delegate
 			{
 				bool present = Store.FolderList(tag).Exists(delegate(string f) { return CatalogStore.SameFolder(f, folder); });
@@ -1275,7 +1275,7 @@ namespace IXVEVO.CUE.ImageManager.Interop
 			Store.FolderList(tag).Clear();
 			if (folders != null)
 				foreach (object folder in (IEnumerable)folders)
-					if (folder != null)
+					if (folder != null && folder.ToString().Length > 0)
 						ChangeFolderList(Store, tag, OperationAdd, folder.ToString());
 		}
 
