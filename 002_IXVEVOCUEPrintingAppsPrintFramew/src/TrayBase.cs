@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Collections;
 using System.Windows.Forms;
 using System.Globalization;
-using IXVEVO.CUE.Skinning;
+using OneVoiceSkin = IXVEVO.CUE.Skinning.OneVoiceSkin;
 using IXVEVO.CUE.Gallery.Asset;
 using IXVEVO.CUE.Gallery.Thumbnails;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
@@ -13,6 +13,7 @@ using IXVEVO.CUE.Windows.Controls.OneVoice;
 using LEAD.Windows.Forms;
 
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
+using Control = System.Windows.Forms.Control;
 
 namespace IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces
 {

@@ -59,8 +59,10 @@ namespace Interop.torrorel {
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern bool SaveVideoDone();
 
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern event _IVideoUtilityEvent_SaveProgressEventHandler SaveProgress;
 
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern event _IVideoUtilityEvent_SaveCompleteEventHandler SaveComplete;
 
         /// <summary>
@@ -113,10 +115,12 @@ namespace Interop.torrorel {
 
     /// <summary>
     /// The .NET side of the event source: its events are wired to _IVideoUtilityEvent through
-    /// the event provider.
+    /// the event provider. Mono does not use the provider: it calls these accessors on the object
+    /// as an interface of its own, which the Guid names.
     /// </summary>
     [ComEventInterface(typeof(_IVideoUtilityEvent), typeof(_IVideoUtilityEvent_EventProvider))]
     [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [Guid("0A4E5484-9DA1-4883-B140-38515DCB9DEC")]
     [ComVisible(false)]
     public interface _IVideoUtilityEvent_Event {
         event _IVideoUtilityEvent_SaveProgressEventHandler SaveProgress;

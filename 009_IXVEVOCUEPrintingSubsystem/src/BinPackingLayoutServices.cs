@@ -274,7 +274,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 						// below for every branch.
 						szAndQty.DimPlusWhite = size.CustomSize.Standardize();
 					}
-					else if (size.StandardSize == PhotoSizeEnum.OptimalPack) 
+					else if (size.StandardSize == PhotoSizeEnum.FullPage) 
 					{
 						// Just an empty marker nothing to really be packed
 						szAndQty.DimPlusWhite = new Size(0,0);
@@ -292,7 +292,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 					// This comes after the border step, so a fill-the-page entry is exactly the
 					// placement size, with no extra border.
-					if (size.StandardSize == PhotoSizeEnum.OptimalPack)
+					if (size.StandardSize == PhotoSizeEnum.FullPage)
 					{
 						// This is a special cse - "I want to fill the paper with this"
 						szAndQty.DimPlusWhite = _PlacementRect.Size;
@@ -822,7 +822,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 					// no match.
 					ComponentSpace dsTextSpec = req.ds;
 					IXVEVO.CUE.Printing.PageLayoutModel.Image cImage = new IXVEVO.CUE.Printing.PageLayoutModel.Image(req.Path, srcRect,
-						Rotation.None90, true, 0);
+						Rotation.CCW0, true, 0);
 					
 					// Add in the date just after the image so that subsequent images - we don't want
 					// to write over them

@@ -533,7 +533,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 					case PageLayoutModel.PageOrientation.Portrait:
 						e.PageSettings.Landscape = false;
 						break;
-					case PageLayoutModel.PageOrientation.Any:
+					case PageLayoutModel.PageOrientation.Document:
 						//We don't worry about either property - we print whatever comes out.
 						break;
 				}

@@ -37,9 +37,9 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			{
 				printLayoutPage.Orientation = IXVEVO.CUE.Printing.PageLayoutModel.PageOrientation.Portrait;
 			}
-			else if ( page.HPPageOrientation == IXVEVO.CUE.Gallery.Projects.HPPageOrientation.LandscapeFlipped )
+			else if ( page.HPPageOrientation == IXVEVO.CUE.Gallery.Projects.HPPageOrientation.Landscape )
 			{						
-				printLayoutPage.Orientation = IXVEVO.CUE.Printing.PageLayoutModel.PageOrientation.LandscapeFlipped;
+				printLayoutPage.Orientation = IXVEVO.CUE.Printing.PageLayoutModel.PageOrientation.Document;
 			}
 			else if ( page.HPPageOrientation == IXVEVO.CUE.Gallery.Projects.HPPageOrientation.Portrait )
 			{						
@@ -109,16 +109,16 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				// leaves the rotation at the enum's default value.
 				switch ( logicPage.Orientation ) {
 					case 0:
-						logicalPageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.None;
+						logicalPageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW0;
                         break;
 					case 90:
-						logicalPageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate270;
+						logicalPageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW270;
                         break;
 					case 180:
-						logicalPageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate180;
+						logicalPageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW180;
                         break;
 					case 270:
-						logicalPageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate90;
+						logicalPageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW90;
                         break;
 					default:
 						break;
@@ -188,7 +188,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info, "     -        Type: " + imageObject.HPPageType.ToString());
 
             // if this is a seperator, don't add the image
-            if (IXVEVO.CUE.Gallery.Projects.HPType.Seperator == imageObject.HPPageType)
+            if (IXVEVO.CUE.Gallery.Projects.HPType.BorderOnly == imageObject.HPPageType)
             {
                 return false;
             }
@@ -196,7 +196,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             bool generate = false;
             // OHPMask images are flagged so that the print engine builds them through its
             // thumbnail generator.
-            if (IXVEVO.CUE.Gallery.Projects.HPType.OHPMask == imageObject.HPPageType )
+            if (IXVEVO.CUE.Gallery.Projects.HPType.PhotoThumbnail == imageObject.HPPageType )
             {
                     generate = true;
             }
@@ -220,7 +220,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             Rectangle cropRect = new Rectangle(0, 0, 0, 0);
 
             // Background images always get an empty crop rectangle and no border.
-            if (imageObject.HPPageType != IXVEVO.CUE.Gallery.Projects.HPType.Background)
+            if (imageObject.HPPageType != IXVEVO.CUE.Gallery.Projects.HPType.PhotoDecoration)
             {
                 try
                 {
@@ -243,7 +243,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             Trace.WriteLineIf(PrintCoreTracing.GetTrace().DetailedData, "     -        Crop rectangle: " + cropRect.ToString());
             // Add border rectangle
             IXVEVO.CUE.Printing.PageLayoutModel.Rectangle borderRect = new IXVEVO.CUE.Printing.PageLayoutModel.Rectangle();
-            if (imageObject.HPPageType != IXVEVO.CUE.Gallery.Projects.HPType.Background)
+            if (imageObject.HPPageType != IXVEVO.CUE.Gallery.Projects.HPType.PhotoDecoration)
             {
                 try
                 {
@@ -251,8 +251,8 @@ namespace IXVEVO.CUE.Printing.Subsystem
                     // because the box has already been rotated into page coordinates.
                     int zValue = imageObject.Z_index;
 
-                    IXVEVO.CUE.Printing.PageLayoutModel.Rotation rotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.None;
-                    IXVEVO.CUE.Printing.PageLayoutModel.LineStyle lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.None;
+                    IXVEVO.CUE.Printing.PageLayoutModel.Rotation rotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW0;
+                    IXVEVO.CUE.Printing.PageLayoutModel.LineStyle lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.SingleLine;
 
                     Color borderColor = Color.Black;
                     int borderWidth = 0;
@@ -264,19 +264,19 @@ namespace IXVEVO.CUE.Printing.Subsystem
                     {
                         // dashed
                         case BorderStyle.Dashed:
-                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.Dash;
+                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.DashLine;
                             break;
                         // dotted
                         case BorderStyle.Dotted:
-                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.Dot;
+                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.DotLine;
                             break;
                         case BorderStyle.Solid:
-                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.None;
+                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.SingleLine;
                             break;
                         // none and not set
                         case BorderStyle.None:
                         default:
-                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.None;
+                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.SingleLine;
                             break;
                     }
                     // The border box is rebuilt from the same Left, Top, Width and Height as the
@@ -317,16 +317,16 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 int finalRotate = 0;
                 switch (parentRotation)
                 {
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.None:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW0:
                         parentRectOffset = 0;
                         break;
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate270:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW270:
                         parentRectOffset = 90;
                         break;
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate180:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW180:
                         parentRectOffset = 180;
                         break;
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate90:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW90:
                         parentRectOffset = 270;
                         break;
                 }
@@ -336,16 +336,16 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 switch (finalRotate % 360)
                 {
                     case 0:
-                        imageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.None;
+                        imageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW0;
                         break;
                     case 90:
-                        imageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate270;
+                        imageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW270;
                         break;
                     case 180:
-                        imageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate180;
+                        imageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW180;
                         break;
                     case 270:
-                        imageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate90;
+                        imageRotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW90;
                         break;
                 }
             }
@@ -366,7 +366,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             bool isBackground = false;
             // Backgrounds are neither best-fitted nor scaled up, so they are placed at their
             // rectangle as given.
-            if ( imageObject.HPPageType == IXVEVO.CUE.Gallery.Projects.HPType.Background )
+            if ( imageObject.HPPageType == IXVEVO.CUE.Gallery.Projects.HPType.PhotoDecoration )
             {
                 useBestFit = false;
                 scaleUp = false;
@@ -380,7 +380,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
             if ( isBackground )
             {
-                pageLayoutImageObject.SubType = IXVEVO.CUE.Printing.PageLayoutModel.ImageSubType.Default;
+                pageLayoutImageObject.SubType = IXVEVO.CUE.Printing.PageLayoutModel.ImageSubType.ImageDecoration;
             }
 
             printLayoutPage.AddDrawingObject(pageLayoutImageObject);
@@ -408,8 +408,8 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 try
                 {
                     int zValue = textObject.Z_index;
-                    IXVEVO.CUE.Printing.PageLayoutModel.Rotation rotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.None;
-                    IXVEVO.CUE.Printing.PageLayoutModel.LineStyle lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.None;
+                    IXVEVO.CUE.Printing.PageLayoutModel.Rotation rotation = IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW0;
+                    IXVEVO.CUE.Printing.PageLayoutModel.LineStyle lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.SingleLine;
 
                     Color borderColor = Color.Black;
                     int borderWidth = 0;
@@ -419,19 +419,19 @@ namespace IXVEVO.CUE.Printing.Subsystem
                     {
                         // dashed
                         case BorderStyle.Dashed:
-                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.Dash;
+                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.DashLine;
                             break;
                         // dotted
                         case BorderStyle.Dotted:
-                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.Dot;
+                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.DotLine;
                             break;
                         case BorderStyle.Solid:
-                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.None;
+                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.SingleLine;
                             break;
                         // none and not set
                         case BorderStyle.None:
                         default:
-                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.None;
+                            lineStyle = IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.SingleLine;
                             break;
                     }
 
@@ -456,7 +456,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             }
 
 			// Check to make sure it's a type of textbox we can do something withing IXVEVO Layout...
-			if(textObject.HPPageType == IXVEVO.CUE.Gallery.Projects.HPType.ReplacementPhoto)
+			if(textObject.HPPageType == IXVEVO.CUE.Gallery.Projects.HPType.PhotoInsertable)
 			{
 				return false; // can't do anything with this text type at this time
 			}
@@ -480,19 +480,19 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 // from.
                 switch (parentRotation)
                 {
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.None:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW0:
                         textRect.X = textBoxRect.Left;
                         textRect.Y = textBoxRect.Top;
                         break;
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate90:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW90:
                         textRect.X = textBoxRect.Left;
                         textRect.Y = textBoxRect.Bottom;
                         break;
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate180:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW180:
                         textRect.X = textBoxRect.Right;
                         textRect.Y = textBoxRect.Bottom;
                         break;
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate270:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW270:
                         textRect.X = textBoxRect.Right;
                         textRect.Y = textBoxRect.Top;
                         break;
@@ -602,13 +602,13 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			IXVEVO.CUE.Printing.PageLayoutModel.Text text = new IXVEVO.CUE.Printing.PageLayoutModel.Text( val, fontInfo, textRect, backColor, justification, zIndex, textRotation );
 			// BackgroundText is marked KeepInBackground, and every other text type uses the
 			// default subtype.
-			if(textObject.HPPageType == IXVEVO.CUE.Gallery.Projects.HPType.BackgroundText)
+			if(textObject.HPPageType == IXVEVO.CUE.Gallery.Projects.HPType.TextStatic)
 			{
-				text.SubType = IXVEVO.CUE.Printing.PageLayoutModel.TextSubType.KeepInBackground;
+				text.SubType = IXVEVO.CUE.Printing.PageLayoutModel.TextSubType.LabelTextObj;
 			}
 			else
 			{
-				text.SubType = IXVEVO.CUE.Printing.PageLayoutModel.TextSubType.Default;
+				text.SubType = IXVEVO.CUE.Printing.PageLayoutModel.TextSubType.TextObj;
 			}
 			printLayoutPage.AddDrawingObject(text);
 
@@ -692,18 +692,18 @@ namespace IXVEVO.CUE.Printing.Subsystem
             RotateFlipType rotateflip = RotateFlipType.RotateNoneFlipNone;
             switch (angle)
             {
-                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.None:
+                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW0:
                     rotateflip = RotateFlipType.RotateNoneFlipNone;
                     break;
-                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate90:
+                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW90:
                     // Quarter turns use the FlipXY variants, which DrawingUtil.RotateImageCropRect
                     // is given as the rotation for the crop rectangle.
                     rotateflip = RotateFlipType.Rotate90FlipXY;
                     break;
-                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate180:
+                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW180:
                     rotateflip = RotateFlipType.Rotate180FlipNone;
                     break;
-                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate270:
+                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW270:
                     rotateflip = RotateFlipType.Rotate270FlipXY;
                     break;
             }
@@ -767,7 +767,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
                     height = _PaperSize.Height;
                 }
             }
-            else if (orientation == IXVEVO.CUE.Printing.PageLayoutModel.PageOrientation.LandscapeFlipped)
+            else if (orientation == IXVEVO.CUE.Printing.PageLayoutModel.PageOrientation.Document)
             {
                 width = _PaperSize.Height;
                 height = _PaperSize.Width;
@@ -810,22 +810,22 @@ namespace IXVEVO.CUE.Printing.Subsystem
             Rectangle rotatedLogicalPage = new Rectangle();
             switch (angle)
             {
-                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.None:
+                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW0:
                     rotatedLogicalPage = logicalPage;
                     break;
-                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate90:
+                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW90:
                     // For a quarter turn the origin stays where it is and only width and height
                     // swap. For example, 0,0,400,600 becomes 0,0,600,400.
                     rotatedLogicalPage.Location = logicalPage.Location; // possibly change this to account for a translation here
                     rotatedLogicalPage.Width = logicalPage.Height;
                     rotatedLogicalPage.Height = logicalPage.Width;
                     break;
-                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate180:
+                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW180:
                     // A half turn or AutoRotate keeps the rectangle's shape, so it is returned
                     // unchanged.
                     rotatedLogicalPage = logicalPage;
                     break;
-                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate270:
+                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW270:
                     rotatedLogicalPage.Location = logicalPage.Location; // possibly change this to account for a translation here
                     rotatedLogicalPage.Width = logicalPage.Height;
                     rotatedLogicalPage.Height = logicalPage.Width;
@@ -854,10 +854,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
                     Trace.WriteLine("PTLS - I don't how to rotate item with rotation value of Autorotate");
                     rotatedItemOnLogicalPage = unRotatedItem;
                     break;
-                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.None:
+                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW0:
                     rotatedItemOnLogicalPage = unRotatedItem;
                     break;
-                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate90:
+                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW90:
                     // On a Rotate90 page, the item's top becomes X, and its distance from the
                     // right edge, measured from the page height, becomes Y. On page 0,0,600,400,
                     // item 10,20,100,50 becomes 20,290,50,100.
@@ -866,7 +866,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
                     rotatedItemOnLogicalPage.Width = unRotatedItem.Height;
                     rotatedItemOnLogicalPage.Height = unRotatedItem.Width;
                     break;
-                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate180:
+                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW180:
                     // A half turn mirrors the item in both axes within the page. On page
                     // 0,0,400,600, item 10,20,100,50 becomes 290,530,100,50.
                     rotatedItemOnLogicalPage.X = rotatedLogicalPage.Left + (rotatedLogicalPage.Right - unRotatedItem.Right);
@@ -874,7 +874,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
                     rotatedItemOnLogicalPage.Width = unRotatedItem.Width;
                     rotatedItemOnLogicalPage.Height = unRotatedItem.Height;
                     break;
-                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Rotate270:
+                case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW270:
                     // For Rotate270, X is measured back from the page's right edge using the
                     // item's bottom, and Y takes the item's left. Width and height swap as they do
                     // for Rotate90.

@@ -1115,9 +1115,9 @@ namespace IXVEVO.CUE.Printing.ActivePreview {
 									     pig.ImageRotation,
 									     // clear
 									     (pig.DoAutoRotateOnDragDrop ? 
-									      RotateType.SetImageRotationToIndeterminate
+									      RotateType.RotateAuto
 									      : 
-									      RotateType.DoNothing),
+									      RotateType.RotateNone),
 										pig.IsDirty
 										);
 

@@ -114,7 +114,6 @@ namespace IXVEVO.CUE.ImageManager.Interop
 
 		CatalogStore _OwnStore;
 		bool _TempActive;
-		string _TempFolder;
 		readonly List<CatalogImage> _Temp = new List<CatalogImage>();
 
 		List<int> _Display;
@@ -268,7 +267,6 @@ namespace IXVEVO.CUE.ImageManager.Interop
 			{
 				_TempActive = false;
 				_Temp.Clear();
-				_TempFolder = null;
 				_Selection.Clear();
 				RebuildDisplay();
 			}
@@ -283,7 +281,7 @@ namespace IXVEVO.CUE.ImageManager.Interop
 
 		/// <summary>
 		/// Makes a temporary collection of the given assets active. An asset described "TEMP" names
-		/// the folder the collection is for, not an image.
+		/// the folder the collection is made for, not an image, and is not added.
 		/// </summary>
 		public void SetCollectionActive(object assetList)
 		{
@@ -291,16 +289,13 @@ namespace IXVEVO.CUE.ImageManager.Interop
 			{
 				_TempActive = true;
 				_Temp.Clear();
-				_TempFolder = null;
 				_Selection.Clear();
 				foreach (IHPODAIBase asset in Assets(assetList))
 				{
 					string path = AssetSource(asset);
 					if (path == null)
 						continue;
-					if (asset.AssetDescription == "TEMP")
-						_TempFolder = path;
-					else
+					if (asset.AssetDescription != "TEMP")
 						UpdateCollection(OperationMerge, asset, path);
 				}
 				RebuildDisplay();

@@ -880,7 +880,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // An image decoration is stretched to fill its box, unlike photos and linked
                 // images, which keep their aspect ratio.
                 pageLayoutObj.PreserveAspectRatio = false;
-                pageLayoutObj.CropUnits = CropUnit.Hundredths;
+                pageLayoutObj.CropUnits = CropUnit.CentiInch;
                 pageLayoutObj.ImageURL = activePreviewObj.ImagePath;
 
                 //populate the parent object members
@@ -922,7 +922,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 pageLayoutObj.PreserveAspectRatio = true;
-                pageLayoutObj.CropUnits = CropUnit.Hundredths;
+                pageLayoutObj.CropUnits = CropUnit.CentiInch;
                 pageLayoutObj.ImageURL = activePreviewObj.ImagePath;
 
                 //populate the parent object members
@@ -969,7 +969,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 pageLayoutObj.PreserveAspectRatio = true;
-                pageLayoutObj.CropUnits = CropUnit.Hundredths;
+                pageLayoutObj.CropUnits = CropUnit.CentiInch;
                 // A linked image keeps its aspect ratio, carries an optional crop rectangle and
                 // can have a date stamp attached as a child text object.
                 pageLayoutObj.ImageURL = activePreviewObj.ImagePath;
@@ -1021,7 +1021,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                         activePreviewObj.DateStamp.ToString(),
                         fontInfo,
                         new System.Drawing.Point((int)(pageLayoutObj.SizeAndLocation.Width * 0.1f), (int)(pageLayoutObj.SizeAndLocation.Height * 0.87f)),
-                        10, Rotation.NoRotation, TextSubType.Standard));
+                        10, Rotation.CCW0, TextSubType.TextObj));
                 }
 
             }
@@ -1139,25 +1139,25 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 switch (graphicObjectRotation)
                 {
-                    case RotateType.None:
-                        return Rotation.NoRotation;
+                    case RotateType.RotateNone:
+                        return Rotation.CCW0;
 
-                    case RotateType.Clockwise270:
-                        return Rotation.Clockwise270;
+                    case RotateType.Rotate270:
+                        return Rotation.CCW270;
 
-                    case RotateType.Clockwise180:
-                        return Rotation.Clockwise180;
+                    case RotateType.Rotate180:
+                        return Rotation.CCW180;
 
-                    case RotateType.Clockwise90:
-                        return Rotation.Clockwise90;
+                    case RotateType.Rotate90:
+                        return Rotation.CCW90;
 
-                    case RotateType.Automatic:
-                        return Rotation.Auto;
+                    case RotateType.RotateAuto:
+                        return Rotation.AutoRotate;
 
                     default:
                             // Unlisted RotateType values fall back to NoRotation, while the catch
                             // returns Auto; the two fallbacks differ.
-                            return Rotation.NoRotation;                        
+                            return Rotation.CCW0;                        
                 }
             }
             catch(System.Exception ex)
@@ -1165,7 +1165,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 errMsg = String.Format(" *** Exception : {0}\nSetting Rotation Value to Auto!", ex.Message);
                 ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 // This catch returns Auto, whereas the default case above returns NoRotation.
-                return Rotation.Auto;
+                return Rotation.AutoRotate;
             }
         }
 
@@ -1187,25 +1187,25 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // NoRotation.
                 if (graphicObjectRotation < 90)
                 {
-                    return Rotation.NoRotation;
+                    return Rotation.CCW0;
                 }
                 else if (graphicObjectRotation < 180)
                 {
-                    return Rotation.Clockwise90;
+                    return Rotation.CCW90;
                 }
                 else if (graphicObjectRotation < 270)
                 {
-                    return Rotation.Clockwise180;
+                    return Rotation.CCW180;
                 }
                 else if (graphicObjectRotation < 360)
                 {
-                    return Rotation.Clockwise270;
+                    return Rotation.CCW270;
                 }
                 else
                 {
                     // Any angle of 360 or more maps to Auto rather than wrapping, so 360 gives
                     // Auto and 450 does not become Clockwise90.
-                    return Rotation.Auto;
+                    return Rotation.AutoRotate;
                 }
             }
             catch (System.Exception ex)
@@ -1214,7 +1214,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 // In the catch, the fallback is Auto, matching the behaviour for angles of 360 and
                 // above.
-                return Rotation.Auto;
+                return Rotation.AutoRotate;
             }
         }
         
@@ -1234,26 +1234,26 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 switch (dashStyle)
                 {
                     case DashStyle.Solid:
-                        return LineStyle.Solid;
+                        return LineStyle.SingleLine;
 
                     case DashStyle.Dot:
-                        return LineStyle.Dotted;
+                        return LineStyle.DotLine;
 
                     // DashDotDot is mapped to Dotted while DashDot is mapped to Dashed, so the
                     // page layout keeps only the dominant pattern.
                     case DashStyle.DashDotDot:
-                        return LineStyle.Dotted;
+                        return LineStyle.DotLine;
 
                     case DashStyle.DashDot:
-                        return LineStyle.Dashed;
+                        return LineStyle.DashLine;
 
                     case DashStyle.Dash:
-                        return LineStyle.Dashed;
+                        return LineStyle.DashLine;
 
                     case DashStyle.Custom:
                         // A custom dash pattern cannot be expressed in LineStyle and is printed as
                         // solid.
-                        return LineStyle.Solid;
+                        return LineStyle.SingleLine;
 
                     default:
                         // Any other value is caught below and becomes LineStyle.None, so the line
@@ -1263,7 +1263,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             }
             catch (System.Exception ex)
             {
-                LineStyle _defaultLineStyle = LineStyle.None;
+                LineStyle _defaultLineStyle = LineStyle.SingleLine;
                 errMsg = String.Format(" *** Exception : {0}\nSetting Dash Style Value to {1}!", ex.Message, _defaultLineStyle.ToString());
                 ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Exception, _ClassName, objName, errMsg);
                 return _defaultLineStyle;

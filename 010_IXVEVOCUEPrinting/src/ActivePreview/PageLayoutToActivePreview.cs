@@ -601,12 +601,12 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                                     this.PopulateImageDecorationObject(printDrawObj, imgDecorObj);
                                     activePreviewObject = imgDecorObj;
                                     break;
-                                case IXVEVO.CUE.Printing.PageLayoutModel.ImageSubType.Document:
+                                case IXVEVO.CUE.Printing.PageLayoutModel.ImageSubType.DocumentGraphic:
                                     DocumentGraphic docGraphObj = new DocumentGraphic();
                                     this.PopulateDocumentGraphicObject(printDrawObj, docGraphObj);
                                     activePreviewObject = docGraphObj;
                                     break;
-                                case IXVEVO.CUE.Printing.PageLayoutModel.ImageSubType.Photo:
+                                case IXVEVO.CUE.Printing.PageLayoutModel.ImageSubType.PhotoImage:
                                     PhotoImageGraphic photoGraphObj = new PhotoImageGraphic();
                                     this.PopulatePhotoImageGraphicObject(printDrawObj, photoGraphObj);
                                     activePreviewObject = photoGraphObj;
@@ -639,7 +639,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                             // other text sub-type becomes a plain TextGraphics.
                             switch (((IXVEVO.CUE.Printing.PageLayoutModel.Text)printDrawObj).SubType)
                             {
-                                case IXVEVO.CUE.Printing.PageLayoutModel.TextSubType.Label:
+                                case IXVEVO.CUE.Printing.PageLayoutModel.TextSubType.LabelTextObj:
                                     LabelTextGraphic labelTextGrap = new LabelTextGraphic();
                                     this.PopulateLabelTextGraphicObject(printDrawObj, labelTextGrap);
                                     activePreviewObject = labelTextGrap;
@@ -1204,20 +1204,20 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 switch (pageLayoutRotation)
                 {
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.RotateZero:
-                        return RotateType.Rotate0;
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW0:
+                        return RotateType.RotateNone;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.RotateNinety:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW90:
                         return RotateType.Rotate90;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.OneEighty:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW180:
                         return RotateType.Rotate180;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.TwoSeventy:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW270:
                         return RotateType.Rotate270;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Angle45:
-                        return RotateType.Rotate45;
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.AutoRotate:
+                        return RotateType.RotateAuto;
 
                     default:
                         throw new Exception(
@@ -1228,10 +1228,10 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 strMessage = string.Format(
                     " *** Exception : {0}\nSetting Rotation Value to {1}!",
-                    exc.Message, RotateType.Rotate0.ToString());
+                    exc.Message, RotateType.RotateNone.ToString());
                 ActivePreviewDataConversionTracing.TraceMsg(
                     Tracing.GetTrace().Exception, _ClassName, strClassMethod, strMessage);
-                return RotateType.Rotate0;
+                return RotateType.RotateNone;
             }
         }
         /// <summary>
@@ -1248,19 +1248,19 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 switch (pageLayoutRotation)
                 {
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.RotateZero:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW0:
                         return 0;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.RotateNinety:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW90:
                         return 90;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.OneEighty:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW180:
                         return 180;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.TwoSeventy:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW270:
                         return 270;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.Angle45:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.AutoRotate:
                         // This -1 is passed on unchanged as ObjectRotationAngle, and for lines it
                         // is used as a degree value.
                         return -1;
@@ -1294,22 +1294,22 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 switch (lineStyle)
                 {
-                    case IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.Solid:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.SingleLine:
                         return System.Drawing.Drawing2D.DashStyle.Solid;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.Dash:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.DashLine:
                         return System.Drawing.Drawing2D.DashStyle.Dash;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.Dot:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.DotLine:
                         return System.Drawing.Drawing2D.DashStyle.Dot;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.DashDot:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.DoubleLine:
                         return System.Drawing.Drawing2D.DashStyle.Solid;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.DashDotDot:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.BlankLine:
                         return System.Drawing.Drawing2D.DashStyle.Solid;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.Dithered:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.LineStyle.NoLine:
                         return System.Drawing.Drawing2D.DashStyle.Solid;
 
                     default:

@@ -86,7 +86,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			// _OK
 			// 
 			this._OK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this._OK.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Normal;
+			this._OK.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
 			this._OK.Font = ((System.Drawing.Font)(resources.GetObject("_OK.Font")));
 			this._OK.Image = null;
 			this._OK.ImeMode = System.Windows.Forms.ImeMode.NoControl;
@@ -99,7 +99,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			// _Cancel
 			// 
 			this._Cancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this._Cancel.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Normal;
+			this._Cancel.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
 			this._Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this._Cancel.Font = ((System.Drawing.Font)(resources.GetObject("_Cancel.Font")));
 			this._Cancel.Image = null;

@@ -258,7 +258,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				// edited memory is discarded and the current settings stay as they were.
 				Win32GDI.GlobalUnlock(hDevMode);
 
-				if (ret == Win32Print.IDOK)
+				if (ret == (int)Win32GDI.DialogCommandID.IDOK)
 				{
 					SethDevmode(hDevMode);
 

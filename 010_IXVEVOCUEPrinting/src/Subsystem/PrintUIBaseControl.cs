@@ -619,7 +619,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			// 
 			// _PropertiesButton
 			// 
-			this._PropertiesButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Wide;
+			this._PropertiesButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
 			this._PropertiesButton.Font = ((System.Drawing.Font)(resources.GetObject("_PropertiesButton.Font")));
 			this._PropertiesButton.Image = null;
 			this._PropertiesButton.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("_PropertiesButton.ImeMode")));

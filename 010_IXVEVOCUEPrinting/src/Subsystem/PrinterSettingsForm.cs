@@ -281,7 +281,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       //_CancelButton
       //
       this._CancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this._CancelButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Normal;
+      this._CancelButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
       this._CancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
       this._CancelButton.Font = ((System.Drawing.Font)(resources.GetObject("_CancelButton.Font")));
       this._CancelButton.Image = null;
@@ -295,7 +295,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
       //_OKButton
       //
       this._OKButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this._OKButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Normal;
+      this._OKButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
       this._OKButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
       this._OKButton.Font = ((System.Drawing.Font)(resources.GetObject("_OKButton.Font")));
       this._OKButton.Image = null;

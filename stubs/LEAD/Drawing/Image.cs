@@ -129,13 +129,13 @@ namespace LEAD.Drawing
 		public float HorizontalResolution
 		{
 			get { return Frames.Count == 0 ? 0f : ActiveFrame.HorizontalResolution; }
-			set { foreach (SDBitmap f in Frames) f.SetResolution(value, f.VerticalResolution); }
+			set { foreach (SDBitmap f in Frames) f.SetResolution(value, Dpi(f.VerticalResolution)); }
 		}
 
 		public float VerticalResolution
 		{
 			get { return Frames.Count == 0 ? 0f : ActiveFrame.VerticalResolution; }
-			set { foreach (SDBitmap f in Frames) f.SetResolution(f.HorizontalResolution, value); }
+			set { foreach (SDBitmap f in Frames) f.SetResolution(Dpi(f.HorizontalResolution), value); }
 		}
 
 		/// <summary>The file format the image was loaded from (Unknown for an image made in memory).</summary>
@@ -190,8 +190,17 @@ namespace LEAD.Drawing
 		/// <summary>Rotates or flips every page.</summary>
 		public void RotateFlip(RotateFlipType rotateFlipType)
 		{
-			foreach (SDBitmap frame in Frames)
-				frame.RotateFlip(rotateFlipType);
+			for (int i = 0; i < Frames.Count; i++)
+			{
+				SDBitmap turned = RotateFlipped(Frames[i], rotateFlipType);
+				if (Frames[i] == _Linked)
+				{
+					Frames[i] = turned;
+					continue;
+				}
+				Frames[i].Dispose();
+				Frames[i] = turned;
+			}
 		}
 
 		/// <summary>A new image of the current page scaled to width x height.</summary>
@@ -306,8 +315,7 @@ namespace LEAD.Drawing
 				format = System.Drawing.Image.IsAlphaPixelFormat(format) ? SDPixelFormat.Format32bppArgb : SDPixelFormat.Format24bppRgb;
 			}
 			SDBitmap copy = new SDBitmap(image.Width, image.Height, format);
-			copy.SetResolution(image.HorizontalResolution > 0 ? image.HorizontalResolution : 96f,
-				image.VerticalResolution > 0 ? image.VerticalResolution : 96f);
+			copy.SetResolution(Dpi(image.HorizontalResolution), Dpi(image.VerticalResolution));
 			using (Graphics g = Graphics.FromImage(copy))
 			{
 				g.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
@@ -320,7 +328,7 @@ namespace LEAD.Drawing
 		{
 			SDPixelFormat format = System.Drawing.Image.IsAlphaPixelFormat(source.PixelFormat) ? SDPixelFormat.Format32bppArgb : SDPixelFormat.Format24bppRgb;
 			SDBitmap result = new SDBitmap(width, height, format);
-			result.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+			result.SetResolution(Dpi(source.HorizontalResolution), Dpi(source.VerticalResolution));
 			using (Graphics g = Graphics.FromImage(result))
 			{
 				g.InterpolationMode = highQuality ? System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic : System.Drawing.Drawing2D.InterpolationMode.Bilinear;
@@ -334,6 +342,101 @@ namespace LEAD.Drawing
 			return result;
 		}
 
+		/// <summary>A rotated/flipped copy of a bitmap (pixel by pixel, 24 or 32 bits per pixel).</summary>
+		internal static SDBitmap RotateFlipped(SDBitmap source, RotateFlipType type)
+		{
+			int w = source.Width, h = source.Height;
+			int turns = 0;
+			bool flipX = false;
+			switch (type)
+			{
+				case RotateFlipType.RotateNoneFlipNone: break;
+				case RotateFlipType.Rotate90FlipNone: turns = 1; break;
+				case RotateFlipType.Rotate180FlipNone: turns = 2; break;
+				case RotateFlipType.Rotate270FlipNone: turns = 3; break;
+				case RotateFlipType.RotateNoneFlipX: flipX = true; break;
+				case RotateFlipType.Rotate90FlipX: turns = 1; flipX = true; break;
+				case RotateFlipType.Rotate180FlipX: turns = 2; flipX = true; break;
+				case RotateFlipType.Rotate270FlipX: turns = 3; flipX = true; break;
+			}
+			int[] pixels = ReadArgb(source);
+			int nw = (turns % 2 == 1) ? h : w, nh = (turns % 2 == 1) ? w : h;
+			int[] result = new int[pixels.Length];
+			for (int y = 0; y < h; y++)
+			{
+				for (int x = 0; x < w; x++)
+				{
+					int tx, ty;
+					switch (turns)
+					{
+						case 1: tx = h - 1 - y; ty = x; break;
+						case 2: tx = w - 1 - x; ty = h - 1 - y; break;
+						case 3: tx = y; ty = w - 1 - x; break;
+						default: tx = x; ty = y; break;
+					}
+					if (flipX)
+						tx = nw - 1 - tx;
+					result[ty * nw + tx] = pixels[y * w + x];
+				}
+			}
+			SDPixelFormat format = System.Drawing.Image.IsAlphaPixelFormat(source.PixelFormat) ? SDPixelFormat.Format32bppArgb : SDPixelFormat.Format24bppRgb;
+			SDBitmap turned = WriteArgb(result, nw, nh, format);
+			turned.SetResolution(Dpi(turns % 2 == 1 ? source.VerticalResolution : source.HorizontalResolution), Dpi(turns % 2 == 1 ? source.HorizontalResolution : source.VerticalResolution));
+			return turned;
+		}
+
+		/// <summary>The pixels of a bitmap as 32-bit ARGB values, row by row.</summary>
+		internal static int[] ReadArgb(System.Drawing.Image source)
+		{
+			int w = source.Width, h = source.Height;
+			int[] pixels = new int[w * h];
+			using (SDBitmap argb = new SDBitmap(w, h, SDPixelFormat.Format32bppArgb))
+			{
+				using (Graphics g = Graphics.FromImage(argb))
+				{
+					g.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
+					g.DrawImage(source, new Rectangle(0, 0, w, h), 0, 0, w, h, GraphicsUnit.Pixel);
+				}
+				System.Drawing.Imaging.BitmapData data = argb.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, SDPixelFormat.Format32bppArgb);
+				try
+				{
+					for (int y = 0; y < h; y++)
+						System.Runtime.InteropServices.Marshal.Copy(new IntPtr(data.Scan0.ToInt64() + (long) y * data.Stride), pixels, y * w, w);
+				}
+				finally
+				{
+					argb.UnlockBits(data);
+				}
+			}
+			return pixels;
+		}
+
+		/// <summary>A bitmap (24 or 32 bits per pixel) made from 32-bit ARGB values.</summary>
+		internal static SDBitmap WriteArgb(int[] pixels, int w, int h, SDPixelFormat format)
+		{
+			SDBitmap argb = new SDBitmap(w, h, SDPixelFormat.Format32bppArgb);
+			System.Drawing.Imaging.BitmapData data = argb.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.WriteOnly, SDPixelFormat.Format32bppArgb);
+			try
+			{
+				for (int y = 0; y < h; y++)
+					System.Runtime.InteropServices.Marshal.Copy(pixels, y * w, new IntPtr(data.Scan0.ToInt64() + (long) y * data.Stride), w);
+			}
+			finally
+			{
+				argb.UnlockBits(data);
+			}
+			if (format == SDPixelFormat.Format32bppArgb)
+				return argb;
+			SDBitmap result = new SDBitmap(w, h, format);
+			using (Graphics g = Graphics.FromImage(result))
+			{
+				g.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
+				g.DrawImage(argb, new Rectangle(0, 0, w, h), 0, 0, w, h, GraphicsUnit.Pixel);
+			}
+			argb.Dispose();
+			return result;
+		}
+
 		/// <summary>Copies the pixels of one bitmap into another of the same size.</summary>
 		internal static void CopyPixels(SDBitmap from, SDBitmap to)
 		{
@@ -342,6 +445,12 @@ namespace LEAD.Drawing
 				g.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
 				g.DrawImage(from, new Rectangle(0, 0, to.Width, to.Height), 0, 0, from.Width, from.Height, GraphicsUnit.Pixel);
 			}
+		}
+
+		/// <summary>A resolution GDI+ accepts (96 dpi where an image names none).</summary>
+		internal static float Dpi(float resolution)
+		{
+			return resolution > 0 ? resolution : 96f;
 		}
 
 		internal static SDPixelFormat ToSystem(LeadPixelFormat format)

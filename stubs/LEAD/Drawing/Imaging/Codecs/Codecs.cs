@@ -410,41 +410,82 @@ namespace LEAD.Drawing.Imaging.Codecs
 			}
 		}
 
+		/// <summary>A TIFF file: one page through the GDI+ encoder (with the compression asked for);
+		/// several pages (which GDI+ here cannot add to one file) as uncompressed RGB pages.</summary>
 		private static byte[] EncodeTiff(List<SDBitmap> pages, EncoderValue compression)
 		{
-			ImageCodecInfo codec = Encoder(SDImageFormat.Tiff);
-			using (MemoryStream ms = new MemoryStream())
+			if (pages.Count == 1)
 			{
-				if (pages.Count == 1)
+				using (MemoryStream ms = new MemoryStream())
+				using (EncoderParameters single = new EncoderParameters(1))
 				{
-					using (EncoderParameters single = new EncoderParameters(1))
-					{
-						single.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (long) compression);
-						pages[0].Save(ms, codec, single);
-					}
+					single.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (long) compression);
+					pages[0].Save(ms, Encoder(SDImageFormat.Tiff), single);
 					return ms.ToArray();
 				}
-				using (EncoderParameters first = new EncoderParameters(2))
-				{
-					first.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long) EncoderValue.MultiFrame);
-					first.Param[1] = new EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (long) compression);
-					pages[0].Save(ms, codec, first);
-				}
-				for (int i = 1; i < pages.Count; i++)
-				{
-					using (EncoderParameters next = new EncoderParameters(1))
-					{
-						next.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long) EncoderValue.FrameDimensionPage);
-						pages[0].SaveAdd(pages[i], next);
-					}
-				}
-				using (EncoderParameters flush = new EncoderParameters(1))
-				{
-					flush.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long) EncoderValue.Flush);
-					pages[0].SaveAdd(flush);
-				}
-				return ms.ToArray();
 			}
+			MemoryStream file = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(file);
+			w.Write((byte) 'I');
+			w.Write((byte) 'I');
+			w.Write((ushort) 42);
+			long link = file.Position;
+			w.Write((uint) 0);
+			foreach (SDBitmap page in pages)
+			{
+				int width = page.Width, height = page.Height;
+				int[] argb = Image.ReadArgb(page);
+				long pixelsAt = file.Position;
+				for (int i = 0; i < argb.Length; i++)
+				{
+					w.Write((byte) (argb[i] >> 16));
+					w.Write((byte) (argb[i] >> 8));
+					w.Write((byte) argb[i]);
+				}
+				if ((file.Position & 1) == 1)
+					w.Write((byte) 0);
+				long bitsAt = file.Position;
+				w.Write((ushort) 8); w.Write((ushort) 8); w.Write((ushort) 8);
+				long resolutionAt = file.Position;
+				w.Write((uint) Math.Round(Image.Dpi(page.HorizontalResolution))); w.Write((uint) 1);
+				w.Write((uint) Math.Round(Image.Dpi(page.VerticalResolution))); w.Write((uint) 1);
+				long directoryAt = file.Position;
+				long here = file.Position;
+				file.Position = link;
+				w.Write((uint) directoryAt);
+				file.Position = here;
+				ushort[][] tags = new ushort[][]
+				{
+					new ushort[] { 256, 4 }, new ushort[] { 257, 4 }, new ushort[] { 258, 3 }, new ushort[] { 259, 3 },
+					new ushort[] { 262, 3 }, new ushort[] { 273, 4 }, new ushort[] { 277, 3 }, new ushort[] { 278, 4 },
+					new ushort[] { 279, 4 }, new ushort[] { 282, 5 }, new ushort[] { 283, 5 }, new ushort[] { 284, 3 },
+					new ushort[] { 296, 3 }
+				};
+				uint[] values = new uint[]
+				{
+					(uint) width, (uint) height, (uint) bitsAt, 1, 2, (uint) pixelsAt, 3, (uint) height,
+					(uint) (width * height * 3), (uint) resolutionAt, (uint) resolutionAt + 8, 1, 2
+				};
+				uint[] counts = new uint[] { 1, 1, 3, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
+				w.Write((ushort) tags.Length);
+				for (int i = 0; i < tags.Length; i++)
+				{
+					w.Write(tags[i][0]);
+					w.Write(tags[i][1]);
+					w.Write(counts[i]);
+					if (tags[i][1] == 3 && counts[i] == 1)
+					{
+						w.Write((ushort) values[i]);
+						w.Write((ushort) 0);
+					}
+					else
+						w.Write(values[i]);
+				}
+				link = file.Position;
+				w.Write((uint) 0);
+			}
+			w.Flush();
+			return file.ToArray();
 		}
 
 		#endregion
@@ -475,9 +516,8 @@ namespace LEAD.Drawing.Imaging.Codecs
 			byte[] encoded;
 			using (MemoryStream ms = new MemoryStream(bytes))
 			using (System.Drawing.Image decoded = Decode(ms))
-			using (SDBitmap pixels = Image.CopyOf(decoded))
+			using (SDBitmap pixels = Image.RotateFlipped((SDBitmap) decoded, rotation))
 			{
-				pixels.RotateFlip(rotation);
 				encoded = EncodeJpegPixels(pixels, 100);
 			}
 			JpegFile result = JpegFile.Parse(encoded);
@@ -492,9 +532,8 @@ namespace LEAD.Drawing.Imaging.Codecs
 					{
 						using (MemoryStream ts = new MemoryStream(exif.Thumbnail))
 						using (System.Drawing.Image thumb = Decode(ts))
-						using (SDBitmap turned = Image.CopyOf(thumb))
+						using (SDBitmap turned = Image.RotateFlipped((SDBitmap) thumb, rotation))
 						{
-							turned.RotateFlip(rotation);
 							exif.Thumbnail = EncodeJpegPixels(turned, 85);
 						}
 					}
@@ -679,7 +718,7 @@ namespace LEAD.Drawing.Imaging.Codecs
 		private static SDBitmap Draw(System.Drawing.Image source, SDPixelFormat format)
 		{
 			SDBitmap result = new SDBitmap(source.Width, source.Height, format);
-			result.SetResolution(source.HorizontalResolution > 0 ? source.HorizontalResolution : 96f, source.VerticalResolution > 0 ? source.VerticalResolution : 96f);
+			result.SetResolution(LEAD.Drawing.Image.Dpi(source.HorizontalResolution), LEAD.Drawing.Image.Dpi(source.VerticalResolution));
 			using (Graphics g = Graphics.FromImage(result))
 			{
 				if (format == SDPixelFormat.Format24bppRgb)

@@ -238,7 +238,7 @@ namespace LEAD.Drawing.Imaging.ImageProcessing
 			if (r.Width <= 0 || r.Height <= 0)
 				throw new LEAD.Exception(LEAD.Exception.InvalidParameter, "The rectangle is outside the image.");
 			SDBitmap result = new SDBitmap(r.Width, r.Height, DrawableFormat(frame.PixelFormat));
-			result.SetResolution(frame.HorizontalResolution, frame.VerticalResolution);
+			result.SetResolution(LEAD.Drawing.Image.Dpi(frame.HorizontalResolution), LEAD.Drawing.Image.Dpi(frame.VerticalResolution));
 			using (Graphics g = Graphics.FromImage(result))
 			{
 				g.CompositingMode = CompositingMode.SourceCopy;
@@ -259,7 +259,7 @@ namespace LEAD.Drawing.Imaging.ImageProcessing
 				return;
 			}
 			SDBitmap result = new SDBitmap(size.Width, size.Height, DrawableFormat(frame.PixelFormat));
-			result.SetResolution(frame.HorizontalResolution, frame.VerticalResolution);
+			result.SetResolution(LEAD.Drawing.Image.Dpi(frame.HorizontalResolution), LEAD.Drawing.Image.Dpi(frame.VerticalResolution));
 			using (Graphics g = Graphics.FromImage(result))
 			{
 				g.InterpolationMode = InterpolationMode.NearestNeighbor;
@@ -284,7 +284,7 @@ namespace LEAD.Drawing.Imaging.ImageProcessing
 				height = (int) Math.Ceiling(frame.Width * s + frame.Height * c);
 			}
 			SDBitmap result = new SDBitmap(width, height, DrawableFormat(frame.PixelFormat));
-			result.SetResolution(frame.HorizontalResolution, frame.VerticalResolution);
+			result.SetResolution(LEAD.Drawing.Image.Dpi(frame.HorizontalResolution), LEAD.Drawing.Image.Dpi(frame.VerticalResolution));
 			using (Graphics g = Graphics.FromImage(result))
 			{
 				g.Clear(fillColor);
@@ -323,7 +323,7 @@ namespace LEAD.Drawing.Imaging.ImageProcessing
 		private static SDBitmap Redraw(SDBitmap frame, SDPixelFormat format)
 		{
 			SDBitmap result = new SDBitmap(frame.Width, frame.Height, format);
-			result.SetResolution(frame.HorizontalResolution, frame.VerticalResolution);
+			result.SetResolution(LEAD.Drawing.Image.Dpi(frame.HorizontalResolution), LEAD.Drawing.Image.Dpi(frame.VerticalResolution));
 			using (Graphics g = Graphics.FromImage(result))
 			{
 				if (format == SDPixelFormat.Format24bppRgb)
@@ -355,7 +355,7 @@ namespace LEAD.Drawing.Imaging.ImageProcessing
 		{
 			Pixels p = Pixels.FromBitmap(source);
 			SDBitmap gray = new SDBitmap(p.Width, p.Height, SDPixelFormat.Format8bppIndexed);
-			gray.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+			gray.SetResolution(LEAD.Drawing.Image.Dpi(source.HorizontalResolution), LEAD.Drawing.Image.Dpi(source.VerticalResolution));
 			ColorPalette palette = gray.Palette;
 			for (int i = 0; i < palette.Entries.Length; i++)
 				palette.Entries[i] = Color.FromArgb(i, i, i);
@@ -398,7 +398,7 @@ namespace LEAD.Drawing.Imaging.ImageProcessing
 				}
 			}
 			SDBitmap bilevel = new SDBitmap(p.Width, p.Height, SDPixelFormat.Format1bppIndexed);
-			bilevel.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+			bilevel.SetResolution(LEAD.Drawing.Image.Dpi(source.HorizontalResolution), LEAD.Drawing.Image.Dpi(source.VerticalResolution));
 			System.Drawing.Imaging.BitmapData data = bilevel.LockBits(new Rectangle(0, 0, p.Width, p.Height), ImageLockMode.WriteOnly, SDPixelFormat.Format1bppIndexed);
 			try
 			{
@@ -480,14 +480,14 @@ namespace LEAD.Drawing.Imaging.ImageProcessing
 				{
 					argb.UnlockBits(data);
 				}
-				argb.SetResolution(frame.HorizontalResolution, frame.VerticalResolution);
+				argb.SetResolution(LEAD.Drawing.Image.Dpi(frame.HorizontalResolution), LEAD.Drawing.Image.Dpi(frame.VerticalResolution));
 				if (_Format == SDPixelFormat.Format32bppArgb)
 				{
 					image.ReplaceActiveFrame(argb);
 					return;
 				}
 				SDBitmap result = new SDBitmap(Width, Height, _Format);
-				result.SetResolution(frame.HorizontalResolution, frame.VerticalResolution);
+				result.SetResolution(LEAD.Drawing.Image.Dpi(frame.HorizontalResolution), LEAD.Drawing.Image.Dpi(frame.VerticalResolution));
 				using (Graphics g = Graphics.FromImage(result))
 				{
 					g.CompositingMode = CompositingMode.SourceCopy;
