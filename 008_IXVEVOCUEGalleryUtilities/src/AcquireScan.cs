@@ -155,7 +155,7 @@ namespace IXVEVO.CUE.Gallery.Utilities
                                 // to the user by the catch below.
                                 RegistryKey hKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Velvito-Calmelix\\DigitalImaging");
 								string path = hKey.GetValue("ProgramDir").ToString();
-                                path += "\\hpqkygrp.exe";
+                                path = Path.Combine(path, "hpqkygrp.exe");
 
 								string parameters = "-n\"" +sbID + "\" -a\"SCAN\" -f\"SCAN_DOCUMENT\" -d\"0x00203530\" ";
 								Process ps = new Process();
@@ -218,7 +218,7 @@ namespace IXVEVO.CUE.Gallery.Utilities
 							try
 							{
 								Process appProcess	= Process.GetCurrentProcess();
-								string appName		= appProcess.MainModule.FileName;
+								string appName		= Application.ExecutablePath;
 								// The current executable is started again with arguments that make
 								// it open the scanned file.
 								string parameters	= "-activate hpqmydoc -param \"-scan " + scanAsset.PathName+ "\"";

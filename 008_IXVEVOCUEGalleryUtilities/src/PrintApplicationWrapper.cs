@@ -453,10 +453,12 @@ namespace IXVEVO.CUE.Gallery.Utilities
 			}
 			finally
 			{
-				// Runs even after a failure; if the writer was never created this throws instead
-				// of returning null.
-				writer.Flush();
-				writer.Close();
+				// Runs even after a failure; a writer that was never created has nothing to close.
+				if (writer != null)
+				{
+					writer.Flush();
+					writer.Close();
+				}
 			}
 
 			return xmlFileName;

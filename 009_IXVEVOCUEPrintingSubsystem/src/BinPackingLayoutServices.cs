@@ -820,7 +820,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 					// req is never null here, because FindRequestAndDecrement throws when it finds
 					// no match.
-					ComponentSpace dsTextSpec = req.ds;
+					IXVEVO.CUE.Utilities.DateStamp.DateStamp dsTextSpec = req.ds;
 					IXVEVO.CUE.Printing.PageLayoutModel.Image cImage = new IXVEVO.CUE.Printing.PageLayoutModel.Image(req.Path, srcRect,
 						Rotation.CCW0, true, 0);
 					

@@ -15,7 +15,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 	/// <summary>
 	/// Converts the pages of a gallery project into print layout pages.
 	/// </summary>
-    public class ProjectConverter
+    public partial class ProjectConverter
     {
 		private CultureInfo _InvariantCulture;
 		private IXVEVO.CUE.Printing.PageLayoutModel.PrintLayout _PrintLayout;
@@ -134,14 +134,14 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				for ( index = 0 ; index < logicPage.DrawingObjects.Count ; index++ )
 				{
 					// if the object is an image, add it
-                    if (logicPage.DrawingObjects[index].DrawingType == IXVEVO.CUE.Gallery.Projects.DrawingObjectType.Image)
+                    if (((IXVEVO.CUE.Gallery.Projects.DrawingObject)logicPage.DrawingObjects[index]).DrawingType == IXVEVO.CUE.Gallery.Projects.DrawingObjectType.Image)
 					{
-                        success = AddImageToPage(printLayoutPage, logicPage.DrawingObjects[index], logicalPageRect, logicalPageRotation, rotatedLogicalPage);
+                        success = AddImageToPage(printLayoutPage, ((IXVEVO.CUE.Gallery.Projects.DrawingObject)logicPage.DrawingObjects[index]), logicalPageRect, logicalPageRotation, rotatedLogicalPage);
 					}
 					// if the object is a text, add it; convert text back to textbox
-                    else if (logicPage.DrawingObjects[index].DrawingType == IXVEVO.CUE.Gallery.Projects.DrawingObjectType.Text)
+                    else if (((IXVEVO.CUE.Gallery.Projects.DrawingObject)logicPage.DrawingObjects[index]).DrawingType == IXVEVO.CUE.Gallery.Projects.DrawingObjectType.Text)
 					{
-                        success = AddTextToPage(printLayoutPage, logicPage.DrawingObjects[index], logicalPageRect, logicalPageRotation, rotatedLogicalPage);
+                        success = AddTextToPage(printLayoutPage, ((IXVEVO.CUE.Gallery.Projects.DrawingObject)logicPage.DrawingObjects[index]), logicalPageRect, logicalPageRotation, rotatedLogicalPage);
 					}
 
 					// If we were successful, we need to assign an object Id to the object so we can
@@ -151,7 +151,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 						// The new object's index is taken as the count of objects converted so far
 						// on this page. The project Id is copied on so that a failed print can be
 						// traced back to its source object.
-						printLayoutPage.DrawingObjects[numObjectsConverted].ObjectId = logicPage.DrawingObjects[index].Id;
+						printLayoutPage.DrawingObjects[numObjectsConverted].ObjectId = ((IXVEVO.CUE.Gallery.Projects.DrawingObject)logicPage.DrawingObjects[index]).Id;
 						// Increament number of object successfully added
 						numObjectsConverted++;
 					}

@@ -87,15 +87,15 @@ namespace IXVEVO.CUE.Printing.Subsystem
                                    
                                     xmlLocation = reader.ReadElementString(); //Reads the string;
                                     project.AddPages(xmlLocation);
-                                    // The base path is everything before the last backslash plus a
-                                    // trailing backslash, e.g. "C:\p\a.png" gives "C:\p\". A name
-                                    // with no backslash makes LastIndexOf return -1 and Remove
+                                    // The base path is everything before the last directory separator plus a
+                                    // trailing separator, e.g. "/p/a.png" gives "/p/". A name
+                                    // with no separator makes LastIndexOf return -1 and Remove
                                     // throw, which surfaces as the ArgumentException below.
-                                    int i = xmlLocation.LastIndexOf('\\');
+                                    int i = xmlLocation.LastIndexOf(Path.DirectorySeparatorChar);
                                     // Each Name overwrites basepath, so only the folder of the
                                     // last file read is passed to the converter.
                                     basepath=xmlLocation.Remove(i,xmlLocation.Length-i);
-                                    basepath += '\\';
+                                    basepath += Path.DirectorySeparatorChar;
                                     Trace.WriteLineIf(PrintCoreTracing.GetTrace().Info,"PTLS - Found XML file to parse: " + xmlLocation);
                                 }
                             }
@@ -137,9 +137,9 @@ namespace IXVEVO.CUE.Printing.Subsystem
                                 // element, so the Layout end-element check below can see that node
                                 // in the same iteration.
                                 xmlLocation = reader.ReadElementString(); //Reads the string;
-                                int i = xmlLocation.LastIndexOf('\\');
+                                int i = xmlLocation.LastIndexOf(Path.DirectorySeparatorChar);
                                 basepath=xmlLocation.Remove(i,xmlLocation.Length-i);
-                                basepath += '\\';   
+                                basepath += Path.DirectorySeparatorChar;   
                                 template.TemplateFileName = xmlLocation;
                                 layout.Add(template);
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Globalization;
+using IXVEVO.CUE.Utilities.WorldPhoto;
 
 namespace IXVEVO.CUE.Printing.Subsystem
 {

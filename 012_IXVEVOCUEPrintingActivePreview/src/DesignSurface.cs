@@ -7,6 +7,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview {
     using System.Resources;
     using Forms = System.Windows.Forms;
     using IXVEVO.CUE.Windows.Controls.LimitedL10N;
+    using Control = System.Windows.Forms.Control;
     using IXVEVO.CUE.Utilities.Drawing;
     using IXVEVO.CUE.Utilities.UndoRedoUtilities;
     using IXVEVO.CUE.Utilities.InteropServices.CUE;

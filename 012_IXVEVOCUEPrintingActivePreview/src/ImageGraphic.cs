@@ -10,6 +10,7 @@ using LEAD.Drawing.Imaging.Codecs;
 using Image = System.Drawing.Image;
 
 using IXVEVO.CUE.Utilities.Drawing;
+using IXVEVO.CUE.LeadUtilities;
 
  
 namespace IXVEVO.CUE.Printing.ActivePreview

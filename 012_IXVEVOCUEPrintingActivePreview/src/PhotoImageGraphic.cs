@@ -16,6 +16,8 @@ using IXVEVO.CUE.Utilities.UndoRedoUtilities;
 using IXVEVO.CUE.Gallery.Thumbnails;
 using DateStamp = IXVEVO.CUE.Utilities.DateStamp.DateStamp;
 using Image = System.Drawing.Image;
+using Bitmap = System.Drawing.Bitmap;
+using Exception = System.Exception;
 using BorderStyle = System.Web.UI.WebControls.BorderStyle;
 
 namespace IXVEVO.CUE.Printing.ActivePreview

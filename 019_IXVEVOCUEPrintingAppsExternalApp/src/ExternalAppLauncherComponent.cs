@@ -26,6 +26,7 @@ namespace IXVEVO.CUE.Printing.Apps.ExternalAppLauncherPlugin
         /// </summary>
         private IPrintFramework _IPrintFramework = null;
         private PrintTray _PrintTray;
+        private IPrintFxTray _PrintFxTray;
 
         string _PluginSpecificData;
 
@@ -51,6 +52,7 @@ namespace IXVEVO.CUE.Printing.Apps.ExternalAppLauncherPlugin
 
         public void SendTray(IPrintFxTray tray)
         {
+            _PrintFxTray = tray;
         }
 
         public void DeactivateWorkArea()
@@ -70,8 +72,8 @@ namespace IXVEVO.CUE.Printing.Apps.ExternalAppLauncherPlugin
         #endregion
 
         /// <summary>
-        /// Order of calls: SendTrayAssets and ActivateWorkArea must both run before Load. Otherwise
-        /// _PrintTray or _IPrintFramework is null and this throws.
+        /// Order of calls: SendTray (or SendTrayAssets) and ActivateWorkArea must both run before Load.
+        /// Otherwise there is no tray or _IPrintFramework is null and this throws.
         /// </summary>
         public void Load(string plugInData)
         {
@@ -92,7 +94,7 @@ namespace IXVEVO.CUE.Printing.Apps.ExternalAppLauncherPlugin
             printAppLaunchDataOptions.Add(exePathOption);
 
             // Determine the asset list to be printed
-            assetPrintOptions = PrintApplicationWrapper.CreateAssetPrintOptions(_PrintTray.AllItems());
+            assetPrintOptions = PrintApplicationWrapper.CreateAssetPrintOptions(_PrintTray != null ? _PrintTray.AllItems() : _PrintFxTray.GetAssets());
 
             // Start Print Application
             PrintApplicationWrapper.InvokePrintRequest(null, null, assetPrintOptions, printAppLaunchDataOptions);

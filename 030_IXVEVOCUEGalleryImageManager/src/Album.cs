@@ -6,7 +6,6 @@ using IXVEVO.CUE.Gallery.Asset;
 using IXVEVO.CUE.hpodai.interop;
 using IXVEVO.CUE.ImageManager.ClientData.Interop;
 using IXVEVO.CUE.Gallery.HPODAlbumInfoHelper;
-using IXVEVO.Shared;
 
 namespace IXVEVO.CUE.Gallery.ImageManager
 {
@@ -1244,7 +1243,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 			{
 				dbLastWriteTime = (DateTime)ImageManager.GetGroupInfo(
 					ImageManager.GroupTag.Album, albumID,
-					(int)AssetData.AlbumDataTag.ALBUM_MPVFILEMODDATE);
+					(int)ImageManager.GroupTag.AlbumMPVFileModDate);
 			}
 			catch (Exception ex)
 			{

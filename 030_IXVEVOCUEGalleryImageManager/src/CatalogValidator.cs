@@ -3,9 +3,7 @@ using System.IO;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Diagnostics;
-using IXVEVO.CUE.Utility;
 using IXVEVO.CUE.Gallery;
-using IXVEVO.CUE.Gallery.Domain;
 using IXVEVO.CUE.Gallery.HPODAlbumInfoHelper;
 using IXVEVO.CUE.hpodai.interop;
 using IXVEVO.CUE.ImageManager.ClientData.Interop;
@@ -1487,6 +1485,42 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 
             return hpodaiAssetListNew;
         }
+        // 3 - the assets of the files of a sorted list; a modified file's asset carries its catalog image ID
+        public IHPODAIAssetList CreateHpodaiAssetList(System.Collections.SortedList sortedFiles, FileInfo[] filesInFolder, int[] catalogImageIDs, CreateOperation operation)
+        {
+            HPODAlbumInfoClass albumInfo = new HPODAlbumInfoClass();
+            IHPODAIAssetList hpodaiAssetListNew = (IHPODAIAssetList)albumInfo.ForegroundAssetList;
+            for (int index = 0; index < sortedFiles.Count; index++)
+            {
+                if (_AbortRequested)
+                    return hpodaiAssetListNew;
+
+                try
+                {
+                    IndexStorage tempQueue = (IndexStorage)sortedFiles.GetByIndex(index);
+                    if (operation != CreateOperation.Mod)
+                    {
+                        if (_ErrorLog)
+                            Trace.WriteLine("CatalogValidator.CreateHpodaiAssetList: Passing in an operation other than CreateOperation.Mod - not supported.");
+                        continue;
+                    }
+                    ImageData imageData = new ImageData();
+                    imageData.fullName = filesInFolder[tempQueue.fileInfoIndex].FullName;
+                    imageData.imageID = catalogImageIDs[tempQueue.catalogListIndex];
+                    imageData.length = (int)filesInFolder[tempQueue.fileInfoIndex].Length;
+                    imageData.lastWriteTime = filesInFolder[tempQueue.fileInfoIndex].LastWriteTime;
+                    hpodaiAssetListNew.Add(CreateHpodaiAsset(imageData));
+                    GenerateValidateEvent(_ValidatedModified, imageData.fullName);
+                    AddToList(AddToListTypes.Modified, imageData.fullName);
+                }
+                catch (Exception ex)
+                {
+                    Trace.WriteLine("CreateHpodaiAssetList: hpodaiAssetListNew.Add fails - throws exception. Message: " + ex.Message);
+                }
+            }
+
+            return hpodaiAssetListNew;
+        }
         // 3
         private int SendImageAttributeLists(System.Collections.SortedList sortedFiles, FileInfo[] filesInFolder, CreateOperation operation)
         {
@@ -1995,7 +2029,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 				ImageManager.DeleteImage(coverIDPathname);
 
 			object tempObject;
-			tempObject = ImageManager.GetListFromGroup(ImageManager.ImageTagRead.ImageID, ImageManager.GroupTag.Album, (object)albumID);
+			tempObject = ImageManager.GetListFromGroup(ImageManager.ImageTagRead.ImageID, ImageManager.GroupTag.Album, (short)albumID);
 			if (tempObject == null)
 				return (int)0;
 
@@ -2007,7 +2041,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 			// An empty album gets cover 0 and returns 0.
 			if (imageIDs.Length == 0)
 			{
-				ImageManager.SetGroupInfo(ImageManager.GroupTag.Album, (object)albumID, ImageManager.GroupTag.AlbumCoverImageID, (object)0);
+				ImageManager.SetGroupInfo(ImageManager.GroupTag.Album, (short)albumID, ImageManager.GroupTag.AlbumCoverImageID, (object)0);
 				return (int)0;
 			}
 
@@ -2028,7 +2062,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 			{
 				// When the cover is not in the album, the first image in the album becomes the
 				// cover.
-				ImageManager.SetGroupInfo(ImageManager.GroupTag.Album, (object)albumID, ImageManager.GroupTag.AlbumCoverImageID, (object)imageIDs[0]);
+				ImageManager.SetGroupInfo(ImageManager.GroupTag.Album, (short)albumID, ImageManager.GroupTag.AlbumCoverImageID, (object)imageIDs[0]);
 				return (int)imageIDs[0];
 			}
 
@@ -2044,7 +2078,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 			// Validate MPV file
 			bool atLeastOneFileExists;
 			bool mpvFileExists;
-			string mpvFileName = (string)ImageManager.GetGroupInfo(ImageManager.GroupTag.Album, (short)albumID, ImageManager.GroupTag.AlbumMPVFile);
+			string mpvFileName = (string)ImageManager.GetGroupInfo(ImageManager.GroupTag.Album, (short)albumID, (short)ImageManager.GroupTag.AlbumMPVFile);
 
 			// A missing MPV file name is reported before any file checks.
 			if (mpvFileName == null || mpvFileName == string.Empty)
@@ -2112,7 +2146,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 		public static int ValidateAlbumContents(CatalogValidatorOperation operation, int albumID)
 		{
 			// Get list of image IDs from the album.
-			object tempObject = ImageManager.GetListFromGroup(ImageManager.ImageTagRead.Pathname, ImageManager.GroupTag.Album, (object)(short)albumID);
+			object tempObject = ImageManager.GetListFromGroup(ImageManager.ImageTagRead.Pathname, ImageManager.GroupTag.Album, (short)albumID);
 			if (tempObject == null)
 				return (int)0;
 			int imageID;
@@ -2180,7 +2214,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 				try
 				{
 					HPODAlbumInfo album = new HPODAlbumInfo();
-					string fileName = (string) ImageManager.GetGroupInfo(ImageManager.GroupTag.Album, (short)albumID, ImageManager.GroupTag.AlbumMPVFile);
+					string fileName = (string) ImageManager.GetGroupInfo(ImageManager.GroupTag.Album, (short)albumID, (short)ImageManager.GroupTag.AlbumMPVFile);
 					// The MPV file is rewritten with the surviving paths, and its new write time
 					// is stored so later checks compare against the current file.
 					album.WriteToMPVFile(vStringCollection, fileName);

@@ -10,6 +10,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 		/// </summary>
 		None,
 		Foreground,
-		Background
+		Background,
+		Add_Or_Update
 	}
 }

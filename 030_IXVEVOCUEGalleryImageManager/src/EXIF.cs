@@ -705,7 +705,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 				ulong GPSCombinedValue =
 					Util.CombineGPSValues( GPSLongitude, GPSLatitude );
 
-				ImageManager.SetImageData( ImageManager.ImageTagModify.GPSCombined,
+				ImageManager.SetImageData( ImageManager.ImageTagModify.GPS,
 					catalogID, GPSCombinedValue);
 			}catch ( System.Exception e)
 			{

@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.ImageManager.FileSystemWatcher98;
 
-using IXVEVO.CUE.ImageMgt.DAL;
 
 namespace IXVEVO.CUE.Gallery.ImageManager
 {

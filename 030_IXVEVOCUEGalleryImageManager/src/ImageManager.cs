@@ -14,14 +14,8 @@ using System.Windows.Forms;
 using IXVEVO.CUE.ImageManager.Interop;
 using IXVEVO.CUE.Utilities.InteropServices.RedboxEventLogger;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
-using IXVEVO.CUE.Dpm;
-using IXVEVO.CUE.Gallery.Common;
-using IXVEVO.CUE.Gallery.Import;
 using IXVEVO.CUE.Gallery.Asset;
-using IXVEVO.CUE.Gallery.Dpm;
-using IXVEVO.CUE.hpodai.common;
 using IXVEVO.CUE.hpodai.interop;
-using IXVEVO.CUE.hpqutil.common;
 
 namespace IXVEVO.CUE.Gallery.ImageManager
 {
@@ -1575,7 +1569,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 					// The short (8.3) form of the path is what is handed to the COM engine and
 					// used for the conversion file checks. The long form is kept only for tracing
 					// and for the older profile lookup in DBConversionNeeded.
-					_DatabaseDirectory = IXVEVO.CUE.Utilities.Util.GetShortPathName (_DatabaseDirectoryLong );
+					_DatabaseDirectory = Util.GetShortPathName (_DatabaseDirectoryLong );
 					if (DetailedLog)
 					{
 						Trace.WriteLine ("Imagemanager Constructor: the directory path (using short pathname format) is: "+_DatabaseDirectory );

@@ -330,7 +330,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
                         for(int i=0; i < _KeywordIDList.Count; i++)
                         {
                             //Convert.ToInt16 will parse the keyword ID into the index the keyword is stored at from the databaset
-                            string title = (string)ImageManager.GetGroupInfo(ImageManager.GroupTag.Keyword, Convert.ToInt16(_KeywordIDList[i]), ImageManager.GroupTag.KeywordTitle);
+                            string title = (string)ImageManager.GetGroupInfo(ImageManager.GroupTag.Keyword, Convert.ToInt16(_KeywordIDList[i]), (short)ImageManager.GroupTag.KeywordTitle);
                             // An ID with no title gets no _Keywords entry, though its ID stays in
                             // _KeywordIDList.
                             if (null!=title)
@@ -469,7 +469,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
         {
             // This reads straight from the database and does not consult the cache. The cast
             // throws if the stored value is not a string.
-            string keywordTitle = (string)ImageManager.GetGroupInfo(ImageManager.GroupTag.Keyword, keywordID, ImageManager.GroupTag.KeywordTitle);
+            string keywordTitle = (string)ImageManager.GetGroupInfo(ImageManager.GroupTag.Keyword, keywordID, (short)ImageManager.GroupTag.KeywordTitle);
             return keywordTitle;
         }
 
@@ -621,7 +621,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
                         // The ID comes from the database, and the title is stored under it before
                         // the cache entry is added. A failure in either call leaves the cache
                         // unchanged and returns 0.
-                        retVal = ImageManager.CreateGroup(ImageManager.GroupTag.Keyword);
+                        retVal = ImageManager.CreateGroup((short)ImageManager.GroupTag.Keyword);
                         string retKeywordID = retVal.ToString();
                         ImageManager.SetGroupInfo(ImageManager.GroupTag.Keyword, retVal, ImageManager.GroupTag.KeywordTitle, keyword);
 
@@ -860,7 +860,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
                     string[] KeywordStringArray = new string[keywordArray.Length];
                     for (int i = 0; i < keywordArray.Length; i++)
                     {
-                        object objKeywordInfo = ImageManager.GetGroupInfo(ImageManager.GroupTag.Keyword, keywordArray[i], ImageManager.GroupTag.KeywordTitle);
+                        object objKeywordInfo = ImageManager.GetGroupInfo(ImageManager.GroupTag.Keyword, keywordArray[i], (short)ImageManager.GroupTag.KeywordTitle);
                         // An entry whose title is missing or not a string is null in the result.
                         KeywordStringArray[i] = objKeywordInfo as string;
                     }

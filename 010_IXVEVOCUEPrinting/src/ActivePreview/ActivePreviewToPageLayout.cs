@@ -880,7 +880,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // An image decoration is stretched to fill its box, unlike photos and linked
                 // images, which keep their aspect ratio.
                 pageLayoutObj.PreserveAspectRatio = false;
-                pageLayoutObj.CropUnits = CropUnit.CentiInch;
+                pageLayoutObj.CropUnits = CropUnit.Pixels;
                 pageLayoutObj.ImageURL = activePreviewObj.ImagePath;
 
                 //populate the parent object members
@@ -922,7 +922,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 pageLayoutObj.PreserveAspectRatio = true;
-                pageLayoutObj.CropUnits = CropUnit.CentiInch;
+                pageLayoutObj.CropUnits = CropUnit.Pixels;
                 pageLayoutObj.ImageURL = activePreviewObj.ImagePath;
 
                 //populate the parent object members
@@ -969,7 +969,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 pageLayoutObj.PreserveAspectRatio = true;
-                pageLayoutObj.CropUnits = CropUnit.CentiInch;
+                pageLayoutObj.CropUnits = CropUnit.Pixels;
                 // A linked image keeps its aspect ratio, carries an optional crop rectangle and
                 // can have a date stamp attached as a child text object.
                 pageLayoutObj.ImageURL = activePreviewObj.ImagePath;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Threading;
 
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
+using Control = System.Windows.Forms.Control;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
 

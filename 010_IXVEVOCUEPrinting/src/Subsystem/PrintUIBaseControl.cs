@@ -20,6 +20,7 @@ using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
 using ValidatingNumericUpDown = IXVEVO.CUE.Printing.Apps.BasePrintComponent.ValidatingNumericUpDown;
+using ResourceFactory = IXVEVO.CUE.Printing.Subsystem.PrintResources.ResourcesFactory;
 
 
 namespace IXVEVO.CUE.Printing.Subsystem

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using IXVEVO.CUE.Utilities.InteropServices.Win32;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
+using ResourceFactory = IXVEVO.CUE.Printing.Subsystem.PrintResources.ResourcesFactory;
 
 namespace IXVEVO.CUE.Printing.Subsystem
 {

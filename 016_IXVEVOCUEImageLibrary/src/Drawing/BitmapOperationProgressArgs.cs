@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Win32;
 using IXVEVO.CUE.Utilities.Diagnostics;
-using IXVEVO.CUE.Utilities.Exceptions;
 
 namespace IXVEVO.CUE.ImageLibrary.Drawing
 {

@@ -1,6 +1,5 @@
 using System;
 using IXVEVO.CUE.Utilities.Diagnostics;
-using IXVEVO.CUE.Utilities.Exceptions;
 using IXVEVO.CUE.Imaging;
 using MetadataCollectionType = IXVEVO.CUE.Imaging.MetadataCollection;
 

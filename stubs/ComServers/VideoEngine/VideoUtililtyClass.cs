@@ -1,7 +1,7 @@
 // Stand-in for the native video engine's processing utility (006's
 // Interop.torrorel.VideoUtililtyClass, a COM server). It answers the properties of the opened file
 // (VideoFile: from an AVI file's header, else the stated defaults), hands back a frame for a time
-// or a frame number as a 24-bit bottom-up bitmap drawn with that frame's number and time (the
+// or a frame number as a 32-bit top-down bitmap drawn with that frame's number and time (the
 // enhancement factor changes nothing here), reports the formats it saves, and "saves" a video by
 // copying the input file unchanged (no trimming, rotation or conversion), raising SaveProgress and
 // SaveComplete as it goes.
@@ -78,19 +78,20 @@ namespace ComServers.VideoEngine
             frame = Math.Max(0, Math.Min(frame, Math.Max(0, file.TotalFrames - 1)));
 
             pWidth = file.Width;
-            pHeight = file.Height;
-            pBitCount = 24;
+            pHeight = -file.Height;            // rows top-down, as a negative DIB height says
+            pBitCount = 32;
             plFrameNumberRetrieved = (int)frame;
             pllFrameStartTime = frame * file.FrameLength;
             pllFrameStopTime = pllFrameStartTime + file.FrameLength;
             return (int)DrawFrame(file, frame, pllFrameStartTime);
         }
 
-        // Draws the frame and copies it, rows bottom-up with each row padded to 4 bytes as in a
-        // DIB, into memory an int can hold.
+        // Draws the frame and copies it, rows top-down, into memory an int can hold. 32 bits a pixel
+        // and top-down: Mono's System.Drawing reads 24-bit memory bitmaps wrongly, and its
+        // RotateFlip(RotateNoneFlipY), which turns bottom-up rows, may leave a bitmap unchanged.
         private static IntPtr DrawFrame(VideoFile file, long frame, long startTime)
         {
-            using (Bitmap bitmap = new Bitmap(file.Width, file.Height, PixelFormat.Format24bppRgb))
+            using (Bitmap bitmap = new Bitmap(file.Width, file.Height, PixelFormat.Format32bppArgb))
             {
                 using (Graphics graphics = Graphics.FromImage(bitmap))
                 using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(8, file.Height / 12), GraphicsUnit.Pixel))
@@ -103,20 +104,20 @@ namespace ComServers.VideoEngine
                     string text = string.Format("Frame {0}\n{1:hh\\:mm\\:ss\\.fff}", frame, time);
                     graphics.DrawString(text, font, Brushes.White, new RectangleF(0, 0, file.Width, file.Height), format);
                 }
-                int stride = (file.Width * 3 + 3) & ~3;
+                int stride = file.Width * 4;
                 IntPtr memory = CoTaskMemAlloc(new UIntPtr((uint)(stride * file.Height)));
                 if (memory == IntPtr.Zero || memory.ToInt64() > int.MaxValue)
                 {
                     throw new OutOfMemoryException("No frame memory below 2 GB.");
                 }
-                BitmapData data = bitmap.LockBits(new Rectangle(0, 0, file.Width, file.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+                BitmapData data = bitmap.LockBits(new Rectangle(0, 0, file.Width, file.Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
                 try
                 {
                     byte[] row = new byte[stride];
                     for (int y = 0; y < file.Height; y++)
                     {
                         Marshal.Copy(new IntPtr(data.Scan0.ToInt64() + (long)y * data.Stride), row, 0, Math.Min(stride, Math.Abs(data.Stride)));
-                        Marshal.Copy(row, 0, new IntPtr(memory.ToInt64() + (long)(file.Height - 1 - y) * stride), stride);
+                        Marshal.Copy(row, 0, new IntPtr(memory.ToInt64() + (long)y * stride), stride);
                     }
                 }
                 finally

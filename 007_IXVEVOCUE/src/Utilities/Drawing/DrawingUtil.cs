@@ -1,0 +1,283 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace IXVEVO.CUE.Utilities.Drawing
+{
+    /// <summary>
+    /// Geometry helpers for placing images in boxes: converting between a Graphics object's
+    /// coordinate spaces, scaling points and sizes, fitting a crop to a box's aspect ratio,
+    /// zooming a crop, and rotating a crop with its image.
+    /// The transforms take the destination space first and the source space second, as
+    /// Graphics.TransformPoints does.
+    /// </summary>
+    public sealed class DrawingUtil
+    {
+        private DrawingUtil() {}
+
+        #region Coordinate spaces
+        public static void TransformRectangle(Graphics g, CoordinateSpace destSpace, CoordinateSpace srcSpace, ref RectangleF rect)
+        {
+            PointF[] corners = new PointF[] { rect.Location, new PointF(rect.Right, rect.Bottom) };
+            g.TransformPoints(destSpace, srcSpace, corners);
+            rect = RectangleF.FromLTRB(Math.Min(corners[0].X, corners[1].X), Math.Min(corners[0].Y, corners[1].Y),
+                Math.Max(corners[0].X, corners[1].X), Math.Max(corners[0].Y, corners[1].Y));
+        }
+
+        public static void TransformRectangle(Graphics g, CoordinateSpace destSpace, CoordinateSpace srcSpace, ref Rectangle rect)
+        {
+            RectangleF rectF = rect;
+            TransformRectangle(g, destSpace, srcSpace, ref rectF);
+            rect = Rectangle.Round(rectF);
+        }
+
+        /// <summary>
+        /// A size is a distance, so only the scaling of the transform applies to it.
+        /// </summary>
+        public static void TransformSize(Graphics g, CoordinateSpace destSpace, CoordinateSpace srcSpace, ref SizeF size)
+        {
+            PointF[] points = new PointF[] { PointF.Empty, new PointF(size.Width, size.Height) };
+            g.TransformPoints(destSpace, srcSpace, points);
+            size = new SizeF(Math.Abs(points[1].X - points[0].X), Math.Abs(points[1].Y - points[0].Y));
+        }
+
+        public static void TransformSize(Graphics g, CoordinateSpace destSpace, CoordinateSpace srcSpace, ref Size size)
+        {
+            SizeF sizeF = size;
+            TransformSize(g, destSpace, srcSpace, ref sizeF);
+            size = Size.Round(sizeF);
+        }
+
+        /// <summary>
+        /// A single length (a line width, say), measured along the x axis.
+        /// </summary>
+        public static void TranformFloat(Graphics g, CoordinateSpace destSpace, CoordinateSpace srcSpace, ref float value)
+        {
+            SizeF size = new SizeF(value, 0);
+            TransformSize(g, destSpace, srcSpace, ref size);
+            value = size.Width;
+        }
+        #endregion
+
+        #region Scaling
+        public static Point MultiplyPoint(Point point, int factor)
+        {
+            return new Point(point.X * factor, point.Y * factor);
+        }
+
+        public static PointF MultiplyPoint(PointF point, float factor)
+        {
+            return new PointF(point.X * factor, point.Y * factor);
+        }
+
+        public static Point DividePoint(Point point, int divisor)
+        {
+            return new Point(point.X / divisor, point.Y / divisor);
+        }
+
+        public static PointF DividePoint(PointF point, float divisor)
+        {
+            return new PointF(point.X / divisor, point.Y / divisor);
+        }
+
+        public static SizeF MultiplySize(SizeF size, float factor)
+        {
+            return new SizeF(size.Width * factor, size.Height * factor);
+        }
+
+        public static SizeF DivideSize(SizeF size, float divisor)
+        {
+            return new SizeF(size.Width / divisor, size.Height / divisor);
+        }
+        #endregion
+
+        #region Fitting
+        /// <summary>
+        /// The largest rectangle inside source, centered in it, with the aspect ratio of
+        /// aspectSource: the part of an image that fills a box of that shape (crop to fill).
+        /// </summary>
+        public static Rectangle MatchAspectRatio(Rectangle source, Rectangle aspectSource)
+        {
+            if (aspectSource.Width <= 0 || aspectSource.Height <= 0 || source.Width <= 0 || source.Height <= 0)
+            {
+                return source;
+            }
+
+            double targetAspect = (double)aspectSource.Width / aspectSource.Height;
+            double sourceAspect = (double)source.Width / source.Height;
+            int width = source.Width;
+            int height = source.Height;
+            if (sourceAspect > targetAspect)
+            {
+                // source is wider than the box: keep its height, cut the sides
+                width = (int)Math.Round(source.Height * targetAspect);
+            }
+            else
+            {
+                // source is taller than the box: keep its width, cut top and bottom
+                height = (int)Math.Round(source.Width / targetAspect);
+            }
+            return new Rectangle(source.X + (source.Width - width) / 2, source.Y + (source.Height - height) / 2, width, height);
+        }
+
+        /// <summary>
+        /// Refits a crop of an image (infoWidth x infoHeight pixels) to a new box of width x height:
+        /// the largest rectangle of the box's shape (turned a quarter when the image is shown
+        /// rotated a quarter) inside the old crop, centered on it. An empty crop stands for the
+        /// whole image.
+        /// </summary>
+        public static Rectangle MatchAspectRatio(double width, double height, Rectangle cropRect, int infoWidth, int infoHeight, bool rotated)
+        {
+            Rectangle imageRect = new Rectangle(0, 0, infoWidth, infoHeight);
+            Rectangle crop = (cropRect == Rectangle.Empty) ? imageRect : Rectangle.Intersect(cropRect, imageRect);
+            Rectangle box = rotated
+                ? new Rectangle(0, 0, (int)Math.Round(height), (int)Math.Round(width))
+                : new Rectangle(0, 0, (int)Math.Round(width), (int)Math.Round(height));
+            return MatchAspectRatio(crop, box);
+        }
+
+        /// <summary>
+        /// How far inner can be scaled up and still lie inside outer.
+        /// </summary>
+        public static float GetFactorToEnclose(Size inner, Size outer)
+        {
+            if (inner.Width <= 0 || inner.Height <= 0)
+            {
+                return 1.0F;
+            }
+            return Math.Min((float)outer.Width / inner.Width, (float)outer.Height / inner.Height);
+        }
+
+        /// <summary>
+        /// How many times content is larger than container (the smaller of the two axes): 3 for
+        /// 3000 pixels shown in 1000.
+        /// </summary>
+        public static float GetSizeToFitRectangle(Rectangle container, Rectangle content)
+        {
+            if (container.Width <= 0 || container.Height <= 0)
+            {
+                return 1.0F;
+            }
+            return Math.Min((float)content.Width / container.Width, (float)content.Height / container.Height);
+        }
+
+        /// <summary>
+        /// The quarter turn that makes the image's orientation (landscape or portrait) match the
+        /// box's, or none when they already match or either is square.
+        /// </summary>
+        public static RotateFlipType FindBestRotation(Rectangle image, Rectangle box)
+        {
+            if (image.Width == image.Height || box.Width == box.Height)
+            {
+                return RotateFlipType.RotateNoneFlipNone;
+            }
+            bool imageIsLandscape = image.Width > image.Height;
+            bool boxIsLandscape = box.Width > box.Height;
+            return (imageIsLandscape == boxIsLandscape) ? RotateFlipType.RotateNoneFlipNone : RotateFlipType.Rotate90FlipNone;
+        }
+        #endregion
+
+        #region Zoom
+        /// <summary>
+        /// The part of the image shown in the box at a zoom factor, and where it is drawn. At 1.0
+        /// the image fills the box (crop to fill); a smaller factor shows a smaller part (zoomed
+        /// in). centeredRect is that part in image pixels, centered on the image; containerRect is
+        /// the part of the box the image covers (all of it unless the part reaches past the image).
+        /// </summary>
+        public static void CenteredRectangleWithAspectRatio(Rectangle image, Rectangle box, out Rectangle centeredRect, out Rectangle containerRect, float zoomFactor)
+        {
+            Rectangle fill = MatchAspectRatio(image, box);
+            int width = (int)Math.Round(fill.Width * zoomFactor);
+            int height = (int)Math.Round(fill.Height * zoomFactor);
+            centeredRect = new Rectangle(image.X + (image.Width - width) / 2, image.Y + (image.Height - height) / 2, width, height);
+            containerRect = ContainerOf(image, centeredRect, box);
+        }
+
+        /// <summary>
+        /// For a crop of the image (in image pixels) shown in the box: the zoom factor it stands for
+        /// (its size against the part that fills the box) and the part of the box the image covers.
+        /// </summary>
+        public static void ZoomFactorAndContainerCropFromCropRectangle(Rectangle image, Rectangle cropRect, Rectangle box, out Rectangle containerRect, out float zoomFactor)
+        {
+            Rectangle fill = MatchAspectRatio(image, box);
+            zoomFactor = (fill.Width > 0) ? (float)cropRect.Width / fill.Width : 1.0F;
+            containerRect = ContainerOf(image, cropRect, box);
+        }
+
+        /// <summary>
+        /// Maps the part of crop that lies on the image into box, which shows all of crop.
+        /// </summary>
+        private static Rectangle ContainerOf(Rectangle image, Rectangle crop, Rectangle box)
+        {
+            if (crop.Width <= 0 || crop.Height <= 0)
+            {
+                return box;
+            }
+            Rectangle visible = Rectangle.Intersect(crop, image);
+            double scaleX = (double)box.Width / crop.Width;
+            double scaleY = (double)box.Height / crop.Height;
+            return new Rectangle(
+                box.X + (int)Math.Round((visible.X - crop.X) * scaleX),
+                box.Y + (int)Math.Round((visible.Y - crop.Y) * scaleY),
+                (int)Math.Round(visible.Width * scaleX),
+                (int)Math.Round(visible.Height * scaleY));
+        }
+        #endregion
+
+        #region Rotation
+        /// <summary>
+        /// Where a crop of an image lies once the image is turned (and flipped) as rotateFlip
+        /// says, GDI+ style (turns are clockwise). The crop is given against image, whose corner
+        /// stays where it is; a quarter turn swaps the image's width and height.
+        /// </summary>
+        public static Rectangle RotateImageCropRect(Rectangle cropRect, Rectangle image, RotateFlipType rotateFlip)
+        {
+            if (cropRect == Rectangle.Empty)
+            {
+                return cropRect;
+            }
+
+            // crop relative to the image's corner
+            int x = cropRect.X - image.X;
+            int y = cropRect.Y - image.Y;
+            int w = cropRect.Width;
+            int h = cropRect.Height;
+            int imageWidth = image.Width;
+            int imageHeight = image.Height;
+
+            int angle;
+            bool flipX;
+            switch (rotateFlip)
+            {
+                case RotateFlipType.RotateNoneFlipNone: angle = 0; flipX = false; break;
+                case RotateFlipType.Rotate90FlipNone: angle = 90; flipX = false; break;
+                case RotateFlipType.Rotate180FlipNone: angle = 180; flipX = false; break;
+                case RotateFlipType.Rotate270FlipNone: angle = 270; flipX = false; break;
+                case RotateFlipType.RotateNoneFlipX: angle = 0; flipX = true; break;
+                case RotateFlipType.Rotate90FlipX: angle = 90; flipX = true; break;
+                case RotateFlipType.Rotate180FlipX: angle = 180; flipX = true; break;
+                default: angle = 270; flipX = true; break;    // Rotate270FlipX
+            }
+
+            int newX = x, newY = y, newW = w, newH = h, newImageWidth = imageWidth;
+            switch (angle)
+            {
+                case 90:
+                    newX = imageHeight - y - h; newY = x; newW = h; newH = w; newImageWidth = imageHeight;
+                    break;
+                case 180:
+                    newX = imageWidth - x - w; newY = imageHeight - y - h;
+                    break;
+                case 270:
+                    newX = y; newY = imageWidth - x - w; newW = h; newH = w; newImageWidth = imageHeight;
+                    break;
+            }
+            if (flipX)
+            {
+                newX = newImageWidth - newX - newW;
+            }
+            return new Rectangle(image.X + newX, image.Y + newY, newW, newH);
+        }
+        #endregion
+    }
+}

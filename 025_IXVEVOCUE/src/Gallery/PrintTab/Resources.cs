@@ -1,0 +1,33 @@
+using System.Resources;
+
+namespace IXVEVO.CUE.Gallery.PrintTab
+{
+	/// <summary>
+	/// The strings of the print tab; ResourcesFactory hands out the one instance.
+	/// </summary>
+	public class Resources
+	{
+		private ResourceManager _StringResourceManager = null;
+
+		public Resources()
+		{
+			// The base name is the namespace plus the embedded strings.resources file name.
+			_StringResourceManager = new ResourceManager("IXVEVO.CUE.Gallery.PrintTab.strings", GetType().Assembly);
+		}
+
+		public ResourceManager StringResourceManager
+		{
+			get
+			{
+				return _StringResourceManager;
+			}
+		}
+
+		// String Resources: lookup keys into the strings resources.
+		public static readonly string HPPrint = "HPPrint";
+		public static readonly string FailedHelp = "FailedHelp";
+		public static readonly string HelpButtonText = "HelpButtonText";
+		public static readonly string FileNotFound = "FileNotFound";
+		public static readonly string CannotClose = "CannotClose";
+	}
+}
