@@ -88,7 +88,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 			{
                 // Without a graphics context the stored page value is returned unconverted, so
                 // callers may get page units instead of device units.
-                Graphics g = this.DesignSurface.CreateGraphicsSafe();
+                Graphics g = DesignSurface.CreateGraphicsSafe();
                 if (g == null)
                     return _LineWidth;
                 lock (g)
@@ -107,7 +107,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             set
 			{
 				
-				Graphics g = this.DesignSurface.CreateGraphicsSafe();
+				Graphics g = DesignSurface.CreateGraphicsSafe();
                 // Without a graphics context the assignment is silently dropped.
                 if (g == null)
                     return;

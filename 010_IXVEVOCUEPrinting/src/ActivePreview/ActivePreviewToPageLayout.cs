@@ -774,7 +774,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 //populate data column object in place of the textgraphics object
-                pageLayoutObj.FontInformation = new FontInfo();
+                pageLayoutObj.FontInformation = new IXVEVO.CUE.Printing.PageLayoutModel.FontInfo();
                 pageLayoutObj.FontInformation.FontFamily = activePreviewObj.FontInfo.FontFamily;
                 pageLayoutObj.FontInformation.FontFamilyName = activePreviewObj.FontInfo.FontFamilyName;
                 pageLayoutObj.FontInformation.FontSize = activePreviewObj.FontInfo.FontSize;
@@ -827,7 +827,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 ActivePreviewDataConversionTracing.TraceMsg(Subsystem.PrintServiceTracing.GetTrace().Enter, _ClassName, objName, errMsg);
 
                 //populate data column object in place of the textgraphics object
-                pageLayoutObj.FontInformation = new FontInfo();
+                pageLayoutObj.FontInformation = new IXVEVO.CUE.Printing.PageLayoutModel.FontInfo();
                 pageLayoutObj.FontInformation.FontFamily = activePreviewObj.FontInfo.FontFamily;
                 pageLayoutObj.FontInformation.FontFamilyName = activePreviewObj.FontInfo.FontFamilyName;
                 pageLayoutObj.FontInformation.FontSize = activePreviewObj.FontInfo.FontSize;
@@ -1009,7 +1009,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 //Date Stamping is now part of the image drawing command. Display date stamp if enabled by setting the text element.
                 if (activePreviewObj.DateStamp.Enabled)
                 {
-                    IXVEVO.CUE.Printing.PageLayoutModel.FontInfo fontInfo = new FontInfo();
+                    IXVEVO.CUE.Printing.PageLayoutModel.FontInfo fontInfo = new IXVEVO.CUE.Printing.PageLayoutModel.FontInfo();
                     fontInfo.FontFamily = new System.Drawing.FontFamily(System.Drawing.Text.GenericFontFamilies.SansSerif);
                     // The stamp font is fixed: generic sans serif, size 12, in yellow. None of it
                     // is taken from the design.

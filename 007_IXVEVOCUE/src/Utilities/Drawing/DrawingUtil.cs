@@ -137,7 +137,8 @@ namespace IXVEVO.CUE.Utilities.Drawing
         }
 
         /// <summary>
-        /// How far inner can be scaled up and still lie inside outer.
+        /// How far inner must be scaled to enclose outer: for a crop of the image, the zoom factor
+        /// at which the whole image fits in the box.
         /// </summary>
         public static float GetFactorToEnclose(Size inner, Size outer)
         {
@@ -145,7 +146,7 @@ namespace IXVEVO.CUE.Utilities.Drawing
             {
                 return 1.0F;
             }
-            return Math.Min((float)outer.Width / inner.Width, (float)outer.Height / inner.Height);
+            return Math.Max((float)outer.Width / inner.Width, (float)outer.Height / inner.Height);
         }
 
         /// <summary>
@@ -181,46 +182,52 @@ namespace IXVEVO.CUE.Utilities.Drawing
         /// <summary>
         /// The part of the image shown in the box at a zoom factor, and where it is drawn. At 1.0
         /// the image fills the box (crop to fill); a smaller factor shows a smaller part (zoomed
-        /// in). centeredRect is that part in image pixels, centered on the image; containerRect is
-        /// the part of the box the image covers (all of it unless the part reaches past the image).
+        /// in), a larger one more of the image with empty bands beside it (zoomed out).
+        /// centeredRect is the part of the image shown, in image pixels, centered on the image;
+        /// containerRect is where it is drawn in the box.
         /// </summary>
         public static void CenteredRectangleWithAspectRatio(Rectangle image, Rectangle box, out Rectangle centeredRect, out Rectangle containerRect, float zoomFactor)
         {
             Rectangle fill = MatchAspectRatio(image, box);
             int width = (int)Math.Round(fill.Width * zoomFactor);
             int height = (int)Math.Round(fill.Height * zoomFactor);
-            centeredRect = new Rectangle(image.X + (image.Width - width) / 2, image.Y + (image.Height - height) / 2, width, height);
-            containerRect = ContainerOf(image, centeredRect, box);
+            Rectangle view = new Rectangle(image.X + (image.Width - width) / 2, image.Y + (image.Height - height) / 2, width, height);
+            containerRect = ContainerOf(image, view, box);
+            centeredRect = Rectangle.Intersect(view, image);
         }
 
         /// <summary>
         /// For a crop of the image (in image pixels) shown in the box: the zoom factor it stands for
-        /// (its size against the part that fills the box) and the part of the box the image covers.
+        /// (its size against the part that fills the box, on the axis where it is larger) and where
+        /// it is drawn in the box (fitted, centered, keeping its shape).
         /// </summary>
         public static void ZoomFactorAndContainerCropFromCropRectangle(Rectangle image, Rectangle cropRect, Rectangle box, out Rectangle containerRect, out float zoomFactor)
         {
             Rectangle fill = MatchAspectRatio(image, box);
-            zoomFactor = (fill.Width > 0) ? (float)cropRect.Width / fill.Width : 1.0F;
+            zoomFactor = (fill.Width > 0 && fill.Height > 0)
+                ? Math.Max((float)cropRect.Width / fill.Width, (float)cropRect.Height / fill.Height) : 1.0F;
             containerRect = ContainerOf(image, cropRect, box);
         }
 
         /// <summary>
-        /// Maps the part of crop that lies on the image into box, which shows all of crop.
+        /// Where the part of view that lies on the image is drawn when all of view is fitted in
+        /// box: scaled the same way on both axes and centered.
         /// </summary>
-        private static Rectangle ContainerOf(Rectangle image, Rectangle crop, Rectangle box)
+        private static Rectangle ContainerOf(Rectangle image, Rectangle view, Rectangle box)
         {
-            if (crop.Width <= 0 || crop.Height <= 0)
+            if (view.Width <= 0 || view.Height <= 0)
             {
                 return box;
             }
-            Rectangle visible = Rectangle.Intersect(crop, image);
-            double scaleX = (double)box.Width / crop.Width;
-            double scaleY = (double)box.Height / crop.Height;
+            Rectangle visible = Rectangle.Intersect(view, image);
+            double scale = Math.Min((double)box.Width / view.Width, (double)box.Height / view.Height);
+            double left = box.X + (box.Width - view.Width * scale) / 2;
+            double top = box.Y + (box.Height - view.Height * scale) / 2;
             return new Rectangle(
-                box.X + (int)Math.Round((visible.X - crop.X) * scaleX),
-                box.Y + (int)Math.Round((visible.Y - crop.Y) * scaleY),
-                (int)Math.Round(visible.Width * scaleX),
-                (int)Math.Round(visible.Height * scaleY));
+                (int)Math.Round(left + (visible.X - view.X) * scale),
+                (int)Math.Round(top + (visible.Y - view.Y) * scale),
+                (int)Math.Round(visible.Width * scale),
+                (int)Math.Round(visible.Height * scale));
         }
         #endregion
 
