@@ -34,10 +34,22 @@ namespace IXVEVO.CUE.Video
 		/// </summary>
 		private System.ComponentModel.IContainer components;
 
+		public SaveProgressDialog(VideoUtililty vidUtil)
+		{
+			InitializeComponent();
+
+			_VidUtil = vidUtil;
+			_VidUtil.SaveProgress += new _IVideoUtilityEvent_SaveProgressEventHandler(_OnSaveProgress);
+			_VidUtil.SaveComplete += new _IVideoUtilityEvent_SaveCompleteEventHandler(_OnSaveCompleted);
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )
 			{
+				_VidUtil.SaveProgress -= new _IVideoUtilityEvent_SaveProgressEventHandler(_OnSaveProgress);
+				_VidUtil.SaveComplete -= new _IVideoUtilityEvent_SaveCompleteEventHandler(_OnSaveCompleted);
+
 				if (components != null) 
 				{
 					components.Dispose();
@@ -65,7 +77,7 @@ namespace IXVEVO.CUE.Video
 			// 
 			this._CancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this._CancelButton.BackColor = System.Drawing.SystemColors.Control;
-			this._CancelButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.NoImage;
+			this._CancelButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
 			this._CancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this._CancelButton.Font = ((System.Drawing.Font)(resources.GetObject("_CancelButton.Font")));
 			this._CancelButton.Image = null;
@@ -208,7 +220,7 @@ namespace IXVEVO.CUE.Video
 			if(_CurrentPercentComplete <= _LastPercentComplete)
 			{
 				#if(DEBUG)
-					_HPDebug.Trace(this.GetType(), "Saving Timed out");
+					_HPDebug.Format("{0}: {1}", this.GetType(), "Saving Timed out");
 				#endif
 				_PollingTimer.Enabled = false;
 				DialogResult = DialogResult.Abort;

@@ -287,7 +287,7 @@ namespace IXVEVO.CUE.Video {
                   
                   // Draw Tick Marks
                   if (_TickFrequency > 0) {
-                    if ((_TickStyle == TickStyles.BottomRight) || (_TickStyle == TickStyles.Both) ) {
+                    if ((_TickStyle == TickStyles.Below) || (_TickStyle == TickStyles.Both) ) {
                       // Starting 3 pixels above the bottom, a tick of _TickLength ends at the
                       // bottom edge of the control.
                       int y = base.Height - 3;
@@ -298,7 +298,7 @@ namespace IXVEVO.CUE.Video {
                         hval += this._TickFrequency;
                       }
                     }
-                    if ((_TickStyle == TickStyles.TopLeft) || (_TickStyle == TickStyles.Both) ) { 
+                    if ((_TickStyle == TickStyles.Above) || (_TickStyle == TickStyles.Both) ) { 
                       int y = 0;
                       int hval = _Minimum;
                       while( hval <= _Maximum ) {

@@ -215,7 +215,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			{
 				try
 				{
-					Win32Print.ValidatePrinterProperties( PrintDocument );
+					try { Win32Print.ValidatePrinterProperties( PrintDocument ); } catch ( NotImplementedException ) { } // a runtime without DEVMODEs (Mono) prints the settings as they are
 					// This flag is static, so it is shared by every instance in the process.
 					IsPrintPreview = false;
 					_PrintDoc.Print();
@@ -281,7 +281,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			{
 				try
 				{
-					Win32Print.ValidatePrinterProperties( PrintDocument );
+					try { Win32Print.ValidatePrinterProperties( PrintDocument ); } catch ( NotImplementedException ) { } // a runtime without DEVMODEs (Mono) prints the settings as they are
 					// The preview dialog drives the same PrintPage handlers that Print uses, so
 					// page selection and drawing behave the same way.
 					IsPrintPreview = true;

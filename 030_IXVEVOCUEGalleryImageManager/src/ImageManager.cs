@@ -1415,7 +1415,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 
 					case RecentlyListOperation.CreateNew:
 					{
-						CreateNewRecentlyListAlbum (recentlyListSelected , true);
+						albumID = CreateNewRecentlyListAlbum (recentlyListSelected , true);
 						SetImageGroup (CatalogOperation.Add , GroupTag.Album , albumID , imageID);
 						break;
 					}// case CreateNew

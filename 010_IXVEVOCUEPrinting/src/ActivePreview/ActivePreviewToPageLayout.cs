@@ -1143,13 +1143,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                         return Rotation.CCW0;
 
                     case RotateType.Rotate270:
-                        return Rotation.CCW270;
+                        return Rotation.CCW90;
 
                     case RotateType.Rotate180:
                         return Rotation.CCW180;
 
                     case RotateType.Rotate90:
-                        return Rotation.CCW90;
+                        return Rotation.CCW270;
 
                     case RotateType.RotateAuto:
                         return Rotation.AutoRotate;
@@ -1191,7 +1191,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 }
                 else if (graphicObjectRotation < 180)
                 {
-                    return Rotation.CCW90;
+                    return Rotation.CCW270;
                 }
                 else if (graphicObjectRotation < 270)
                 {
@@ -1199,7 +1199,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 }
                 else if (graphicObjectRotation < 360)
                 {
-                    return Rotation.CCW270;
+                    return Rotation.CCW90;
                 }
                 else
                 {

@@ -1207,13 +1207,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                     case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW0:
                         return RotateType.RotateNone;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW90:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW270:
                         return RotateType.Rotate90;
 
                     case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW180:
                         return RotateType.Rotate180;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW270:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW90:
                         return RotateType.Rotate270;
 
                     case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.AutoRotate:
@@ -1251,13 +1251,13 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                     case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW0:
                         return 0;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW90:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW270:
                         return 90;
 
                     case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW180:
                         return 180;
 
-                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW270:
+                    case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.CCW90:
                         return 270;
 
                     case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.AutoRotate:

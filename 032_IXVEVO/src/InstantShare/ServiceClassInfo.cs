@@ -1,6 +1,5 @@
 using System.Drawing;
 
-using IXVEVO.Scf.Diag;
 
 namespace IXVEVO.InstantShare
 {

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Web;
 
-using IXVEVO.Scf.Diag;
 
 namespace IXVEVO.InstantShare
 {

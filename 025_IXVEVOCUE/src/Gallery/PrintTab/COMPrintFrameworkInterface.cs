@@ -6,7 +6,6 @@ using System.Drawing.Printing;
 using Microsoft.Win32;
 
 using IXVEVO.CUE.Printing;
-using IXVEVO.CUE.Utility;
 
 namespace IXVEVO.CUE.Gallery.PrintTab
 {

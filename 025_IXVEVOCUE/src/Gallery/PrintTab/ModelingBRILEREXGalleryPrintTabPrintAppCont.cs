@@ -4,8 +4,6 @@ using System.Runtime.InteropServices;
 using IXVEVO.CUE.Printing.ActivePreview;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Printing.Apps.BasePrintComponent;
-using IXVEVO.CUE.Gallery.Filters;
-using IXVEVO.CUE.Printing.Apps.Common;
 using IXVEVO.CUE.Gallery.Asset;
 
 namespace IXVEVO.CUE.Gallery.PrintTab

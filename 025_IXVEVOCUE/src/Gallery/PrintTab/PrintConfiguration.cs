@@ -254,7 +254,7 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 		{
 			get
 			{
-				return IXVEVO.CUE.Utilities.InteropServices.ContextManager.GetPath(IXVEVO.CUE.Utilities.InteropServices.ContextManager.MacroStrings.PrintAppSpecsDir);
+				return new IXVEVO.CUE.Utilities.InteropServices.ContextManager.ContextManager().GetPath(IXVEVO.CUE.Utilities.InteropServices.ContextManager.MacroStrings.PrintAppSpecsDir);
 			}
 		}
 	}

@@ -83,7 +83,7 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 		
 		public void PlugInClosing()
 		{
-			if (_PanelsForm.VideosSubTabState == TabStateEnum.Active)
+			if (_PanelsForm.VideosSubTabState == TabStateEnum.Selected)
 			{
 				// PlugInClosing switches back only when a previous app exists for the active sub
 				// tab. The images branch also covers any state other than an active videos sub
@@ -834,7 +834,7 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 
 		private void SelectPlugInButton(PlugIn plugIn)
 		{
-			Control.ControlCollection controlCol = _PanelsForm.ImagesSubTabPanel.Controls;
+			System.Windows.Forms.Control.ControlCollection controlCol = _PanelsForm.ImagesSubTabPanel.Controls;
 			string pluginName = plugIn.PrintAppPluginData.PrintAppID;
 			bool foundIt = false;
 

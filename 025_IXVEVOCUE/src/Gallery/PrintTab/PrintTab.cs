@@ -7,7 +7,6 @@ using IXVEVO.CUE.Gallery.Interfaces;
 using IXVEVO.CUE.Gallery.Framework.Tray;
 using IXVEVO.CUE.Gallery.Framework;
 using IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces;
-using ResourcesFactory;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 
 namespace IXVEVO.CUE.Gallery.PrintTab
@@ -258,7 +257,7 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 				// activations reuse it and only re-add its panels.
 				if (!_Initialized)
 				{
-					_PrintFrameworkManager.Initialize(this, IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces.Category.ImageApp);
+					_PrintFrameworkManager.Initialize(this, Category.ImageApp);
 					_Initialized = true;
 				}
 

@@ -1,5 +1,4 @@
 using System.Resources; 
-using IXVEVO.CUE.Utilities.Resources;                 
 using System.Runtime.InteropServices;
 
 namespace IXVEVO.CUE.Gallery.PrintTab

@@ -301,7 +301,7 @@ namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
 			// _PrintButton
 			// 
 			this._PrintButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-			this._PrintButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.OneVoice;
+			this._PrintButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
 			this._PrintButton.Font = ((System.Drawing.Font)(resources.GetObject("_PrintButton.Font")));
 			this._PrintButton.Location = ((System.Drawing.Point)(resources.GetObject("_PrintButton.Location")));
 			this._PrintButton.Name = "_PrintButton";

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using IXVEVO.CUE.Printing.ActivePreview;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Gallery.Asset;
-using IXVEVO.CUE.Gallery.Filters;
 
 namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
 {

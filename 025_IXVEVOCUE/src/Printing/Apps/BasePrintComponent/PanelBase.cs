@@ -4,14 +4,10 @@ using System.Resources;
 
 
 using IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces;
-using IXVEVO.CUE.Printing.Apps.JobProperty;
-using IXVEVO.CUE.ModalDialogBox;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
 using IXVEVO.CUE.Gallery.Asset;
-using IXVEVO.CUE.Printing.Subsystem.PrintQueue;
 
 
-using PrintFxTrayImpl = IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces.PrintFxTray;
 
 namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
 {

@@ -5,7 +5,6 @@ namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
     using IXVEVO.CUE.Printing.Subsystem.PrintResources;
     using System.Windows.Forms;
     using IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces;
-    using IXVEVO.CUE.Printing.Subsystem.Utils;
 
     /// <summary>
     /// Hidden from COM even though the assembly may expose other types.

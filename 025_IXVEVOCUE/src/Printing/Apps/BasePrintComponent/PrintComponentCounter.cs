@@ -6,6 +6,7 @@ using IXVEVO.CUE.Printing.Apps;
 using IXVEVO.CUE.Printing.Apps.PhotoPrint;
 using IXVEVO.CUE.Utilities.WorldPhoto;
 using IXVEVO.CUE.Utilities.InteropServices.FliteRecorder;
+using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
 
 
 namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
@@ -467,7 +468,7 @@ namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
             FliteRecorder fliteRecorder = null;
             int numOfImages = 0;
             int counterArrayCount = 0;
-            PhotoSizeEnum imageSize = PhotoSizeEnum.IMAGE_4x6;
+            PhotoSizeEnum imageSize = PhotoSizeEnum.in4x6;
             PrintComponentID printComponentID;
             // The counter index and counter name are always set together and passed to
             // UpdateCounter as a pair. Change both when remapping a size.
@@ -530,7 +531,7 @@ namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
                             // Sizes other than these four abort the loop. Entries before the
                             // unknown size have already been counted, and entries after it are
                             // skipped.
-                            if (imageSize == PhotoSizeEnum.IMAGE_3x5)
+                            if (imageSize == PhotoSizeEnum.in3p5x5)
                             {
                                 counterIndex = 157;
                                 counterName = FliteRecorder.ObmeLia_SWCStrUKP3x5Printed;
@@ -538,19 +539,19 @@ namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
                                 // negative values reach UpdateCounter unchanged.
                                 counterIncrementValue = numOfImages;
                             }
-                            else if (imageSize == PhotoSizeEnum.IMAGE_4x6)
+                            else if (imageSize == PhotoSizeEnum.in4x6)
                             {
                                 counterIndex = 158;
                                 counterName = FliteRecorder.ObmeLia_SWCStrUKP4x6Printed;
                                 counterIncrementValue = numOfImages;
                             }
-                            else if (imageSize == PhotoSizeEnum.IMAGE_5x7)
+                            else if (imageSize == PhotoSizeEnum.in5x7)
                             {
                                 counterIndex = 159;
                                 counterName = FliteRecorder.ObmeLia_SWCStrUKP5x7Printed;
                                 counterIncrementValue = numOfImages;
                             }
-                            else if (imageSize == PhotoSizeEnum.IMAGE_8x10)
+                            else if (imageSize == PhotoSizeEnum.in8x10)
                             {
                                 counterIndex = 160;
                                 counterName = FliteRecorder.ObmeLia_SWCStrUKP8x10Printed;
@@ -579,7 +580,7 @@ namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
                             numOfImages = imagesPrintedData.ArrayCountImageSize[imageSizeIndex].NumImages;
                             imageSize = imagesPrintedData.ArrayCountImageSize[imageSizeIndex].ImageSize;
 
-                            if (imageSize == PhotoSizeEnum.IMAGE_3x5)
+                            if (imageSize == PhotoSizeEnum.in3p5x5)
                             {
                                 // 3x5 maps to index 122 and the other sizes to 119 to 121. Keep
                                 // each index paired with its matching counter name.
@@ -587,19 +588,19 @@ namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
                                 counterName = FliteRecorder.ObmeLia_SWCStrQPNumber3x5Printed;
                                 counterIncrementValue = numOfImages;
                             }
-                            else if (imageSize == PhotoSizeEnum.IMAGE_4x6)
+                            else if (imageSize == PhotoSizeEnum.in4x6)
                             {
                                 counterIndex = 119;
                                 counterName = FliteRecorder.ObmeLia_SWCStrQPNumber4x6Printed;
                                 counterIncrementValue = numOfImages;
                             }
-                            else if (imageSize == PhotoSizeEnum.IMAGE_5x7)
+                            else if (imageSize == PhotoSizeEnum.in5x7)
                             {
                                 counterIndex = 120;
                                 counterName = FliteRecorder.ObmeLia_SWCStrQPNumber5x7Printed;
                                 counterIncrementValue = numOfImages;
                             }
-                            else if (imageSize == PhotoSizeEnum.IMAGE_8x10)
+                            else if (imageSize == PhotoSizeEnum.in8x10)
                             {
                                 counterIndex = 121;
                                 counterName = FliteRecorder.ObmeLia_SWCStrQPNumber8x10Printed;

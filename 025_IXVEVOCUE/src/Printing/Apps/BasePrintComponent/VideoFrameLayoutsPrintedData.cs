@@ -1,10 +1,7 @@
 using System.Drawing.Printing;
 using IXVEVO.CUE.Printing;
 using IXVEVO.CUE.Printing.Apps;
-using IXVEVO.CUE.Printing.HomePhotoPrintUI;
 using IXVEVO.CUE.Printing.Apps.PhotoPrint;
-using IXVEVO.CUE.Printing.Apps.VideoActionPrint;
-using HPTraceTalk;
 
 
 namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent

@@ -15,7 +15,7 @@ namespace IXVEVO.CUE.Printing.Apps.ModalPrint
 		PaperSize _PaperSize = PaperSize.None;
 		PhotoSize _PhotoSize = PhotoSize.None;
 
-		PhotoSizeEnum _WorldPhotoSize = PhotoSizeEnum.PrintPhoto;
+		PhotoSizeEnum _WorldPhotoSize = PhotoSizeEnum.PhotoSizeNone;
 		PrintAppDialog _UIForm = null;
 
 		public ModalDialogPrint ()

@@ -1,11 +1,9 @@
 using System.Windows.Forms;
 
-using IXVEVO.CUE.Utility;
 
 using IXVEVO.CUE.Printing.ActivePreview;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Gallery.Asset;
-using IXVEVO.CUE.Gallery.Filters;
 using IXVEVO.CUE.Printing.Apps.BasePrintComponent;
 
 namespace IXVEVO.CUE.Printing.Apps.ModalPrint

@@ -7,13 +7,10 @@ using IXVEVO.CUE.Printing;
 using IXVEVO.CUE.Printing.Apps.QuickPrint;
 using IXVEVO.CUE.Utilities;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
-using IXVEVO.CUE.Logging;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
 using IXVEVO.CUE.Printing.Subsystem;
 using System.IO;
-using IXVEVO.CUE.Printing.PrintQueueMonitor;
-using IXVEVO.CUE.Printing.Subsystem.AssetMgr;
 
 namespace IXVEVO.CUE.Printing.Apps.ModalPrint
 {
@@ -23,6 +20,11 @@ namespace IXVEVO.CUE.Printing.Apps.ModalPrint
     public class PrintAppDialog : IXVEVO.CUE.Windows.Controls.LimitedL10N.Form
     {
         #region Public methods
+
+        public PrintAppDialog()
+        {
+            InitializeComponent();
+        }
 
         public FullPanelUserControl FullPanelUserCtrl { get { return _FullPanelUserControl; } }
 

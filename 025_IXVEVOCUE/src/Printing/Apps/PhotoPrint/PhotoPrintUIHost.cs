@@ -2,12 +2,10 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using IXVEVO.CUE.Gallery;
-using IXVEVO.CUE.Gallery.Filters;
 using IXVEVO.CUE.Printing.Apps.BasePrintComponent;
 using IXVEVO.CUE.Printing.ActivePreview;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Printing.Apps.ModalPrint;
-using IXVEVO.CUE.Printing.Apps.Common;
 using IXVEVO.CUE.Gallery.Asset;
 
 namespace IXVEVO.CUE.Printing.Apps.PhotoPrint

@@ -4,7 +4,6 @@ using System.Collections;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.LeadUtilities;
 using IXVEVO.CUE.Printing.ActivePreview;
-using IXVEVO.CUE.Printing.PageLayoutModel;
 using IXVEVO.CUE.Utilities.WorldPhoto;
 
 namespace IXVEVO.CUE.Printing.Apps.QuickPrint
@@ -216,7 +215,7 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
                                     qpData.Assets[k].CropRect != Rectangle.Empty)
                             {
                                 //kludge
-                                RotateType type = (RotateType.None);
+                                RotateType type = (RotateType.RotateNone);
                                 //reset the rectangle based on orientation
                                 Rectangle tempRect = Rectangle.Empty;
 
@@ -247,18 +246,18 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
                                 int infoWidth = origSize.Width;
                                 int infoHeight = origSize.Height;
                                 tempRect = IXVEVO.CUE.Utilities.Drawing.DrawingUtil.MatchAspectRatio(width, height, cropRect,
-                                           infoWidth, infoHeight, (type == RotateType.Left90 || type == RotateType.Right90));
+                                           infoWidth, infoHeight, (type == RotateType.Rotate90 || type == RotateType.Rotate270));
 
                                 graphic.SetImagePathRotationCropRectangle(url, type, tempRect);
-                                graphic.InitialImageCropOption = InitialImageCropOption.None;
+                                graphic.InitialImageCropOption = InitialImageCropOption.BestFit;
                             }
                             else
                             {
                                 graphic.InitialImageCropOption = (qpData.MoreOptionsData.CropSetting ==
                                                                   CropEnum.FILL_ENTIRE_PHOTO_BOX) ? InitialImageCropOption.CropToFit :
-                                                       InitialImageCropOption.None;
+                                                       InitialImageCropOption.BestFit;
                                 graphic.SetImagePathRotation(url,
-                                                             RotateType.None);
+                                                             RotateType.RotateNone);
                             }
                             graphic.LowQualityWarning +=
                                 new LinkedImageGraphic.LowQualityWarningEventHandler(
@@ -273,7 +272,7 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
                     }
                 }
                 // check to see if it's centered on the page ... it needs to be optimized
-                if (qpData.Assets[0].PhotoSize.PhotoEnumVal != PhotoSizeEnum.USLtr_GP)
+                if (qpData.Assets[0].PhotoSize.PhotoEnumVal != PhotoSizeEnum.in8p5x11)
 
                 {
                     // if it has less thasn 3 after we need to re-center them
@@ -416,23 +415,23 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
         // ccw rotation
         private static RotateType GetNewActivePreviewRotation(QuickPrintAsset asset)
         {
-            RotateType result = RotateType.None;
+            RotateType result = RotateType.RotateNone;
             bool isLandscape = asset.IsLandscape;
             if (isLandscape)
             {
                 switch (asset.RotateType)
                 {
-                    case RotateType.NoRotate:
-                        result = RotateType.Left90;
+                    case RotateType.RotateNone:
+                        result = RotateType.Rotate90;
                         break;
-                    case RotateType.Left90:
+                    case RotateType.Rotate90:
                         result = RotateType.Rotate180;
                         break;
                     case RotateType.Rotate180:
-                        result = RotateType.Right90;
+                        result = RotateType.Rotate270;
                         break;
-                    case RotateType.Right90:
-                        result = RotateType.NoRotate;
+                    case RotateType.Rotate270:
+                        result = RotateType.RotateNone;
                         break;
                     default:    // shouldn't hit here
                         break;
@@ -442,16 +441,16 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
             {
                 switch (asset.RotateType)
                 {
-                    case RotateType.NoRotate:
-                        result = RotateType.Right90;
+                    case RotateType.RotateNone:
+                        result = RotateType.Rotate270;
                         break;
-                    case RotateType.Left90:
-                        result = RotateType.NoRotate;
+                    case RotateType.Rotate90:
+                        result = RotateType.RotateNone;
                         break;
                     case RotateType.Rotate180:
-                        result = RotateType.Left90;
+                        result = RotateType.Rotate90;
                         break;
-                    case RotateType.Right90:
+                    case RotateType.Rotate270:
                         result = RotateType.Rotate180;
                         break;
                     default:    // shouldn't hit here

@@ -16,7 +16,7 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
 		private bool									_HasLowImageQuality						= false;
 		private bool									_IsLandscape									= false;
 		private Rectangle								_CropRect											= Rectangle.Empty;
-		private RotateType							_RotateType										= RotateType.RotateNoneFlipNone;
+		private RotateType							_RotateType										= RotateType.RotateNone;
 
 		public QuickPrintAsset()
 		{}

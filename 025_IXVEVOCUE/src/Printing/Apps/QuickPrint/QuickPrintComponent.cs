@@ -4,14 +4,9 @@ using System.Windows.Forms;
 using System.Windows.Forms.Layout;
 using System.Xml.Serialization;
 
-using IXVEVO.CUE.Agents.Interface01;
 using IXVEVO.CUE.Gallery.Asset;
-using IXVEVO.CUE.Gallery.Exceptions;
-using IXVEVO.CUE.Gallery.LayoutEngine01.Wrappers.LEADImaging;
-using IXVEVO.CUE.ModalDialogBox;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
 using IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces;
-using IXVEVO.CUE.Printing.Apps.JobProperty;
 
 
 namespace IXVEVO.CUE.Printing.Apps.QuickPrint

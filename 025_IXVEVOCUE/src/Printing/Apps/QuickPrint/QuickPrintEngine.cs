@@ -5,7 +5,6 @@ using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Printing.ActivePreview;
 using IXVEVO.CUE.Printing.PageLayoutModel;
 
-using IXVEVO.CUE.Imaging.ImgViewerRes;
 
 using System.Drawing.Printing;
 

@@ -2,12 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using IXVEVO.CUE.Utility;
 
 using IXVEVO.CUE.Printing.ActivePreview;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Gallery.Asset;
-using IXVEVO.CUE.Gallery.Filters;
 using IXVEVO.CUE.Printing.Apps.BasePrintComponent;
 
 namespace IXVEVO.CUE.Printing.Apps.QuickPrint

@@ -594,7 +594,7 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
             // 
             // _ButtonMoreOptions
             // 
-            this._ButtonMoreOptions.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.OneVoice;
+            this._ButtonMoreOptions.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._ButtonMoreOptions.Font = ((System.Drawing.Font)(resources.GetObject("_ButtonMoreOptions.Font")));
             this._ButtonMoreOptions.Image = null;
             this._ButtonMoreOptions.ImeMode = System.Windows.Forms.ImeMode.NoControl;
