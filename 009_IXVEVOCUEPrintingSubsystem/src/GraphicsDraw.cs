@@ -133,7 +133,9 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			try
 			{
 				TurnAbout(gfx, bounds.Location, text.Rotation);
-				using (Font font = new Font(family, size, style, GraphicsUnit.Point))
+				// The font is sized in the layout's units (a point is 100/72 hundredths of an inch),
+				// so it scales with the page as the other objects do.
+				using (Font font = new Font(family, size * 100f / 72f, style, GraphicsUnit.World))
 				using (SolidBrush brush = new SolidBrush(color))
 				using (StringFormat format = new StringFormat())
 				{

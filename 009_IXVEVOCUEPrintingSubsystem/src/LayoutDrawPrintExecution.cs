@@ -656,8 +656,8 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			                   "System wants me to print Page: " + (CurrentPage+1) );
 			// Units are hundredths of an inch, so layout coordinates such as MediaSizeWidth are
 			// read in 1/100 inch.
-			gfx.PageUnit = GraphicsUnit.Inch;
-			gfx.PageScale = 0.01f;
+			gfx.PageUnit = GraphicsUnit.Point;
+			gfx.ScaleTransform( 0.72f, 0.72f ); // = Inch at PageScale 0.01; libgdiplus (Mono) ignores PageScale and draws images and text in points
 			bool bCancel;
 
 			// The out cancel flag is discarded here; a cancel is only acted on by the progress

@@ -134,6 +134,20 @@ namespace IXVEVO.CUE.Printing.ActivePreview {
 	}
 
 	//======================================================
+	/// API -- An empty page at 100% zoom; the graphic objects added to
+	/// it are wired to it (and unwired when removed).
+	//======================================================
+	public DesignSurface()
+	{
+	    InitializeComponent();
+	    _Zoom = 1.0F;
+	    _AllowDelete = true;
+	    _DrawingObjects = new GraphicObjectCollection();
+	    _DrawingObjects.GraphicObjectAdded += new GraphicObjectCollectionEventHandler(this._DrawingObjects_GraphicObjectAdded);
+	    _DrawingObjects.GraphicObjectRemoved += new GraphicObjectCollectionEventHandler(this._DrawingObjects_GraphicObjectRemoved);
+	}
+
+	//======================================================
 	/// API -- Clean up any resources being used.
 	//======================================================
 	protected override void Dispose( bool disposing )

@@ -6,10 +6,8 @@ using System.IO;
 using System.Threading;
 using System.Globalization;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
-using IXVEVO.CUE.Gallery.Images;
-using IXVEVO.CUE.Utils;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
-using IXVEVO.CUE.CommonControls;
+using IXVEVO.CUE.Gallery.MyDocsTab;
 
 namespace IXVEVO.CUE.Gallery.ImageVault {
     /// <summary>

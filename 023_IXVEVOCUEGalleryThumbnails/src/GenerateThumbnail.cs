@@ -754,7 +754,7 @@ namespace IXVEVO.CUE.Gallery.Thumbnails
 					pos = 1.5*1000;
 
 				// Get bitmap from the video file
-				System.Drawing.Bitmap loTemp = _VidUtil.GetBitmapAtTime(pos, IXVEVO.CUE.Video.EnhancementType.Auto);
+				System.Drawing.Bitmap loTemp = _VidUtil.GetBitmapAtTime(pos, IXVEVO.CUE.Video.EnhancementType.Normal);
 
 				// Save to bitmap
 				if (loTemp != null) 

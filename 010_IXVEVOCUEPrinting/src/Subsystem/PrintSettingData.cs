@@ -355,6 +355,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
 					// check for zero before calling GlobalLock.
 					return IntPtr.Zero;
 				}
+				catch(NotImplementedException)	// a runtime without DEVMODEs (Mono): one made from the settings
+				{
+					return PrinterSettingsDevMode.GetHdevmode(_PrintDocument.PrinterSettings, _PrintDocument.PrinterSettings.DefaultPageSettings);
+				}
 				catch(Exception)
 				{
 					return IntPtr.Zero;
@@ -381,8 +385,8 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				{
 					// The handle is applied to PrinterSettings first and then to its
 					// DefaultPageSettings, because each keeps its own copy of the DEVMODE fields.
-					_PrintDocument.PrinterSettings.SetHdevmode(hDevMode);
-					_PrintDocument.PrinterSettings.DefaultPageSettings.SetHdevmode(hDevMode);
+					try { _PrintDocument.PrinterSettings.SetHdevmode(hDevMode); _PrintDocument.PrinterSettings.DefaultPageSettings.SetHdevmode(hDevMode); }
+					catch (NotImplementedException) { PrinterSettingsDevMode.SetHdevmode(_PrintDocument.PrinterSettings, _PrintDocument.PrinterSettings.DefaultPageSettings, hDevMode); } // a runtime without DEVMODEs (Mono)
 
 					// Fix up PrintDocument's settings from PrinterSettings now as PrintDocument
 					// does that in GetHdevmode

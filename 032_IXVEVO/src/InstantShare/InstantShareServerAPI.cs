@@ -828,8 +828,7 @@ namespace IXVEVO.InstantShare
                     Jobs.SetJobUploadBytesTotal(currentJobGuid, lTotalBytes);
 
                     XmlNodeList xnlFileProperties = xdFileList.SelectNodes("/FileList/FileProperties");
-                    string strDomain = _TransferURL.Replace("http://","");
-                    strDomain = strDomain.Substring(0, strDomain.IndexOf(".com")+4);  
+                    string strDomain = new Uri(_TransferURL).Host;
                     _Uploader.AddCookie("ND6_AUTHTICKET", _AuthCred, "/", strDomain );
                     _Uploader.URL = _TransferURL;
                     _Uploader.AddFormVariable("collection_id", ServerJobID.ToString());
@@ -1144,14 +1143,14 @@ namespace IXVEVO.InstantShare
                 string IconURL = xnItem.InnerText;
                 if (IconURL.IndexOf(@"\") < 0) // s/b iff file:///
                 {
-                    IconURL = _DataDir + "\\" + IconURL;
+                    IconURL = Path.Combine(_DataDir, IconURL);
                 }
 
                 xnItem = xnService.SelectSingleNode("LargeIconURL");
                 string LargeIconURL = xnItem.InnerText;
                 if (LargeIconURL.IndexOf(@"\") < 0) // s/b iff file:///
                 {
-                    LargeIconURL = _DataDir + "\\" + LargeIconURL;
+                    LargeIconURL = Path.Combine(_DataDir, LargeIconURL);
                 }
 
                 _ServiceListArray[ArrayCount] = new ServiceInfo(ServiceType,
@@ -1196,14 +1195,14 @@ namespace IXVEVO.InstantShare
                 string IconURL = xnItem.InnerText;
                 if (IconURL.IndexOf(@"\") < 0) // s/b iff file:///
                 {
-                    IconURL = _DataDir + "\\" + IconURL;
+                    IconURL = Path.Combine(_DataDir, IconURL);
                 }
 
                 xnItem = xnService.SelectSingleNode("LargeIconURL");
                 string LargeIconURL = xnItem.InnerText;
                 if (LargeIconURL.IndexOf(@"\") < 0) // s/b iff file:///
                 {
-                    LargeIconURL = _DataDir + "\\" + LargeIconURL;
+                    LargeIconURL = Path.Combine(_DataDir, LargeIconURL);
                 }
 
                 XmlNodeList xnlServiceTypes = xnService.SelectNodes("ServiceTypeList/ServiceType");
@@ -1313,7 +1312,7 @@ namespace IXVEVO.InstantShare
                         iconStream.Close();
                         throw new Exception("Invalid icon file name in URL: " + strIconURL);
                     }
-                    string iconPath = _DataDir + "\\" + iconName;
+                    string iconPath = Path.Combine(_DataDir, iconName);
 
                     MakeFileWritable( iconPath );
 
@@ -1462,8 +1461,8 @@ namespace IXVEVO.InstantShare
                     Microsoft.Win32.RegistryKey RegKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(_REG_PATH_ISHARE);
                     _DataDir = (string)RegKey.GetValue("DataDir");
 
-                    _ServiceListFilename = _DataDir + "\\" + _SERVICE_LIST_FILENAME;
-                    _DefaultsFilename = _DataDir + "\\" + _DEFAULTS_FILENAME;
+                    _ServiceListFilename = Path.Combine(_DataDir, _SERVICE_LIST_FILENAME);
+                    _DefaultsFilename = Path.Combine(_DataDir, _DEFAULTS_FILENAME);
 
                     RegKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(_REG_PATH_REMOTE);
                     _Username = (string)RegKey.GetValue("Name");

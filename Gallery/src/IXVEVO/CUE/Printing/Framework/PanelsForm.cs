@@ -166,6 +166,7 @@ namespace IXVEVO.CUE.Printing.Framework
 		{
 			Color white = Skin.GetColor("White");
 			Color grey = Skin.GetColor("Grey1");
+			Color text = Skin.GetColor("Grey2");
 
 			_PrintAppListPanel.BackColor = white;
 			_ImagesSubTabPanel.BackColor = white;
@@ -173,7 +174,7 @@ namespace IXVEVO.CUE.Printing.Framework
 			_PrintWorkAreaPanel.BackColor = white;
 			_PlugInWorkAreaPanel.BackColor = white;
 			_WorkAreaTitleLabel.BackColor = grey;
-			_WorkAreaTitleLabel.ForeColor = white;
+			_WorkAreaTitleLabel.ForeColor = text;
 
 			SelectSubTab(assetType);
 		}
@@ -310,7 +311,8 @@ namespace IXVEVO.CUE.Printing.Framework
 
 		/// <summary>
 		/// The text of an app comes from the app's own resources; an online service names itself;
-		/// otherwise the resource id is shown.
+		/// an app without resources (e.g. the launcher of a print program) is named in the print
+		/// tab's resources; otherwise the resource id is shown.
 		/// </summary>
 		private static string GetPlugInText(PlugIn plugIn, string resourceID)
 		{
@@ -323,6 +325,10 @@ namespace IXVEVO.CUE.Printing.Framework
 			else if (plugIn.PrintAppPluginData.ServiceClassInfo != null)
 			{
 				text = plugIn.PrintAppPluginData.ServiceClassInfo.ServiceClassName;
+			}
+			else
+			{
+				text = ResourcesFactory.Resources.StringResourceManager.GetString(resourceID);
 			}
 
 			return (text == null) ? resourceID : text;

@@ -1,0 +1,304 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using IXVEVO.CUE.Gallery.Asset;
+using IXVEVO.CUE.Gallery.Framework;
+using IXVEVO.CUE.Gallery.Framework.Tray;
+using IXVEVO.CUE.Gallery.Interfaces;
+using IXVEVO.CUE.Gallery.PrintTab;
+using IXVEVO.CUE.Printing.ActivePreview;
+using IXVEVO.CUE.Printing.Apps.BasePrintComponent;
+using IXVEVO.CUE.Printing.Apps.ModalPrint;
+using IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces;
+using IXVEVO.CUE.Printing.Apps.QuickPrint;
+using IXVEVO.CUE.Utilities.WorldPhoto;
+using IXVEVO.CUE.Windows.Controls.OneVoice;
+using Xunit;
+using PhotoSize = IXVEVO.CUE.Printing.Apps.ModalPrint.PhotoSize;
+using PaperSize = IXVEVO.CUE.Printing.Apps.ModalPrint.PaperSize;
+using Timer = System.Windows.Forms.Timer;
+
+namespace Gallery.Tests
+{
+	public class PrintTabTests
+	{
+		/// <summary>The PrintAppID of Quick Print, the default app for photos.</summary>
+		const string QuickPrintID = "{5C6E086C-651D-49b3-9817-667F28BA0491}";
+
+		static string NewTempFolder()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "print-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			return folder;
+		}
+
+		static string[] Photos(string folder, int count)
+		{
+			string[] photos = new string[count];
+			for (int i = 0; i < count; i++)
+			{
+				photos[i] = Path.Combine(folder, "photo" + i + ".jpg");
+				using (Bitmap bitmap = new Bitmap(600, 400))
+				using (Graphics g = Graphics.FromImage(bitmap))
+				{
+					g.Clear(i % 2 == 0 ? Color.SkyBlue : Color.Orange);
+					bitmap.Save(photos[i], System.Drawing.Imaging.ImageFormat.Jpeg);
+				}
+			}
+			return photos;
+		}
+
+		static T Find<T>(Control root, string name) where T : Control
+		{
+			return root.Controls.Find(name, true).OfType<T>().FirstOrDefault();
+		}
+
+		/// <summary>Runs the message loop until the condition holds or the seconds are over.</summary>
+		static bool WaitFor(Func<bool> condition, int seconds)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!condition())
+			{
+				if (DateTime.Now > end)
+					return false;
+				Application.DoEvents();
+				Thread.Sleep(50);
+			}
+			return true;
+		}
+
+		/// <summary>Answers the message boxes the program shows while the test runs, keeping their titles.</summary>
+		sealed class MessageAnswerer : IDisposable
+		{
+			readonly Timer _Timer = new Timer();
+			public readonly System.Collections.Generic.List<string> Titles = new System.Collections.Generic.List<string>();
+
+			public MessageAnswerer(Form keep)
+			{
+				_Timer.Interval = 200;
+				_Timer.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+					{
+						if (form != keep && form.Modal)
+						{
+							Titles.Add(form.Text);
+							form.Close();
+						}
+					}
+				};
+				_Timer.Start();
+			}
+
+			public void Dispose()
+			{
+				_Timer.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// Waits for the print apps the print tab loads in the background (their buttons join the Images sub tab), so
+		/// no loading is left running when the window goes.
+		/// </summary>
+		static Control WaitForPrintApps(Control window)
+		{
+			Control images = Find<Control>(window, "_ImagesSubTabPanel");
+			Assert.True(WaitFor(() => images.Controls.Count > 1, 30));
+			return images;
+		}
+
+		/// <summary>The PDF files the PDF printer stand-in has written since the given time.</summary>
+		static string[] PdfsSince(DateTime start)
+		{
+			string[] folders = {
+				Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"),
+				"/var/spool/cups-pdf/ANONYMOUS" };
+			return folders.Where(Directory.Exists)
+				.SelectMany(folder => Directory.GetFiles(folder, "*.pdf"))
+				.Where(file => File.GetLastWriteTime(file) >= start && new FileInfo(file).Length > 0)
+				.ToArray();
+		}
+
+		/// <summary>The photo size of the list whose photos fit once per page, with a 10 x 15 cm (4 x 6 in) photo as the start.</summary>
+		static PhotoSizeWrapper FivebySeven(ComboBox sizes)
+		{
+			return sizes.Items.OfType<PhotoSizeWrapper>().First(size =>
+				size.WorldSize.PhotoEnumVal == PhotoSizeEnum.in5x7 || size.WorldSize.PhotoEnumVal == PhotoSizeEnum.cm13x18);
+		}
+
+		// J5: started with photos, the main window opens the Print tab; its print apps are buttons under the Images and
+		// Videos sub tabs, the default app for photos (Quick Print) is pressed and fills the work area, and choosing the
+		// print program app switches to it, which hands the photos to the program and switches back.
+		[Fact]
+		public void PrintTabShowsTheAppsOpensTheDefaultAppAndSwitches()
+		{
+			string folder = NewTempFolder();
+			string[] photos = Photos(folder, 2);
+			using (GalleryFramework window = new GalleryFramework(new string[] { photos[0], photos[1], "/activate", WellKnownTabNames.Print }))
+			using (new MessageAnswerer(window))
+			{
+				window.Show();
+				Assert.IsType<PrintTab>(window.ActiveTab);
+
+				Control images = Find<Control>(window, "_ImagesSubTabPanel");
+				Control videos = Find<Control>(window, "_VideosSubTabPanel");
+				ControlAreaRadioButton quickPrint = (ControlAreaRadioButton)images.Controls[QuickPrintID];
+				Assert.True(images.Visible);
+				Assert.False(videos.Visible);
+				Assert.True(quickPrint.Pressed);
+				Assert.Null(videos.Controls[QuickPrintID]);
+				Assert.NotNull(Find<IXVEVO.CUE.Printing.Apps.QuickPrint.FullPanelUserControl>(window, "FullPanelUserControl"));
+
+				// The print program app is loaded in the background.
+				WaitForPrintApps(window);
+				ControlAreaRadioButton program = images.Controls.OfType<ControlAreaRadioButton>().First(button => button != quickPrint);
+				program.PerformClick();
+
+				Assert.True(WaitFor(() => quickPrint.Pressed && !program.Pressed, 20));
+				Assert.NotNull(Find<IXVEVO.CUE.Printing.Apps.QuickPrint.FullPanelUserControl>(window, "FullPanelUserControl"));
+			}
+			Directory.Delete(folder, true);
+		}
+
+		// J5: the print framework refuses to close while one of its apps objects, and says so.
+		[Fact]
+		public void PrintFrameworkRefusesToCloseWhileAnAppObjects()
+		{
+			string folder = NewTempFolder();
+			using (Form form = new Form())
+			{
+				TestFrame frame = new TestFrame(form);
+				frame.Tray.AddItem(AssetBase.CreateAsset(Photos(folder, 1)[0]), true);
+				form.Show();
+
+				PrintFrameworkManager manager = new PrintFrameworkManager();
+				manager.SetPrintFxTray(frame.Tray);
+				Assert.True(manager.Initialize(frame, Category.ImageApp));
+				frame.ControlArea.Controls.Add(manager.ControlAreaPanel);
+				WaitForPrintApps(form);
+				PrintComponentWorkArea workArea = ((PrintComponentBase)manager.CurrentPlugin).WorkAreaObj;
+
+				string title = ResourcesFactory.Resources.StringResourceManager.GetString(IXVEVO.CUE.Gallery.PrintTab.Resources.HPPrint);
+				using (MessageAnswerer answerer = new MessageAnswerer(form))
+				{
+					workArea.DeactivationFlagWrite(false);
+					Assert.False(manager.OkToDeactivate());
+					Assert.False(manager.OkToCloseFramework());
+					Assert.Equal(2, answerer.Titles.Count(text => text == title));
+
+					workArea.DeactivationFlagWrite(true);
+					Assert.True(manager.OkToDeactivate());
+					Assert.True(manager.OkToCloseFramework());
+					Assert.Equal(2, answerer.Titles.Count(text => text == title));
+				}
+				manager.CloseFramework();
+			}
+			Directory.Delete(folder, true);
+		}
+
+		// J7: Quick Print lays the tray's photos out at the photo size chosen, and Print sends the pages, as many times as
+		// the copies chosen, to the default printer: the PDF printer stand-in writes a PDF file.
+		[Fact]
+		public void QuickPrintPrintsTheTrayPhotosToThePdfPrinter()
+		{
+			string folder = NewTempFolder();
+			string[] photos = Photos(folder, 2);
+			using (GalleryFramework window = new GalleryFramework(new string[] { photos[0], photos[1], "/activate", WellKnownTabNames.Print }))
+			using (new MessageAnswerer(window))
+			{
+				window.Show();
+				WaitForPrintApps(window);
+				ActivePreviewControl preview = Find<ActivePreviewControl>(window, "_ActivePreviewControl");
+				ComboBox sizes = Find<ComboBox>(window, "_ComboBoxPhotoSize");
+
+				// Two small photos share a page; two 5 x 7 in (13 x 18 cm) photos need a page each.
+				Assert.True(WaitFor(() => preview.DesignSurfaces.Count == 1, 60));
+				sizes.SelectedItem = FivebySeven(sizes);
+				Assert.True(WaitFor(() => preview.DesignSurfaces.Count == 2, 20));
+				Find<NumericUpDown>(window, "_NumericUpDownCopies").Value = 2;
+
+				DateTime start = DateTime.Now.AddSeconds(-1);
+				Find<Button>(window, "_PrintButton").PerformClick();
+				Assert.True(WaitFor(() => PdfsSince(start).Length > 0, 120));
+			}
+			Directory.Delete(folder, true);
+		}
+
+		// J7: the modal quick-print dialog a program shows for its own photos prints them and reports that it printed.
+		[Fact]
+		public void ModalQuickPrintDialogPrintsAndReportsIt()
+		{
+			string folder = NewTempFolder();
+			string photo = Photos(folder, 1)[0];
+			ModalDialogPrint dialog = new ModalDialogPrint();
+			dialog.InitialCropSetting = Crop.CropToFit;
+			dialog.InitialPhotoSize = PhotoSize.DefaultSmallPhotoSize;
+			dialog.InitialPaperSize = PaperSize.DefaultLargePaperSize;
+			dialog.SetModalPrintAsset(photo);
+
+			// The dialog is modal: once its preview shows the page, Print is pressed.
+			DateTime start = DateTime.Now.AddSeconds(-1);
+			using (Timer timer = new Timer())
+			{
+				timer.Interval = 200;
+				timer.Tick += delegate
+				{
+					Form form = Application.OpenForms.OfType<PrintAppDialog>().FirstOrDefault();
+					ActivePreviewControl preview = form == null ? null : Find<ActivePreviewControl>(form, "_ActivePreviewControl");
+					if (preview != null && preview.DesignSurfaces.Count == 1)
+					{
+						timer.Stop();
+						Find<Button>(form, "_PrintButton").PerformClick();
+					}
+					else if (form != null && DateTime.Now > start.AddSeconds(60))
+					{
+						// The page never came: closing the dialog ends the test instead of hanging it.
+						form.Close();
+					}
+				};
+				timer.Start();
+				Assert.True(dialog.ShowUI());
+			}
+			Assert.True(WaitFor(() => PdfsSince(start).Length > 0, 120));
+			Directory.Delete(folder, true);
+		}
+
+		[Fact]
+		public void ModalQuickPrintDialogRefusesAMissingPhoto()
+		{
+			string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".jpg");
+			Assert.Throws<FileNotFoundException>(() => new ModalDialogPrint().SetModalPrintAsset(missing));
+		}
+
+		/// <summary>The frame of the print framework as a host program gives it: a control area, a work area and a tray.</summary>
+		class TestFrame : IPrintFrameworkFrame2
+		{
+			readonly Panel _ControlArea = new Panel();
+			readonly Panel _WorkArea = new Panel();
+			public readonly ItemTray Tray = new ItemTray();
+
+			public TestFrame(Form form)
+			{
+				form.Size = new Size(1000, 700);
+				_ControlArea.Dock = DockStyle.Left;
+				_WorkArea.Dock = DockStyle.Fill;
+				Tray.Dock = DockStyle.Bottom;
+				form.Controls.Add(_WorkArea);
+				form.Controls.Add(_ControlArea);
+				form.Controls.Add(Tray);
+			}
+
+			public AssetList AssetList { get { return Tray.AllItems(); } set { } }
+			public Control ControlArea { get { return _ControlArea; } }
+			public Panel TrayArea { get { return null; } }
+			public Control WorkArea { get { return _WorkArea; } }
+			public IntPtr ParentWindowHandle { get { return IntPtr.Zero; } }
+			public void SetTitleBarText(string title) { }
+			public bool IsTabAvailable(string wellKnownTabName) { return false; }
+			public bool SwitchToTab(string[] commandLineArgs, string[] returnCommandLineArgs) { return false; }
+		}
+	}
+}
