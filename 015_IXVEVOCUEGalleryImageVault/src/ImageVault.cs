@@ -69,7 +69,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 			try
 			{
 				size = TotalDirectorySize( _VaultLocation, unitType );
-				size += TotalDirectorySize ( _TempDigitalNegativesLocation, SizeUnitTypes.InMB );
+				size += TotalDirectorySize ( _TempDigitalNegativesLocation, unitType );
 				return size;
 			}
 			catch
@@ -1201,7 +1201,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 		{
 			// Case-insensitive prefix check. The trailing separator keeps a sibling folder such as
 			// "...\Vault2" from matching.
-			bool ret = fileNamePath.ToLower().StartsWith( VaultLocation.ToLower() + "\\" );
+			bool ret = fileNamePath.ToLower().StartsWith( VaultLocation.ToLower() + Path.DirectorySeparatorChar );
 			return ret;
 		}
 		/* bool Remove

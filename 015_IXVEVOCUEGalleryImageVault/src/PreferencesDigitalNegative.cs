@@ -267,7 +267,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
             // 
             // _StorageUsageReminderButton
             // 
-            this._StorageUsageReminderButton.CommandButtonStyle = CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Normal;
+            this._StorageUsageReminderButton.CommandButtonStyle = CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._StorageUsageReminderButton.Font = ((System.Drawing.Font)(resources.GetObject("_StorageUsageReminderButton.Font")));
             this._StorageUsageReminderButton.Image = null;
             this._StorageUsageReminderButton.Location = ((System.Drawing.Point)(resources.GetObject("_StorageUsageReminderButton.Location")));
@@ -291,7 +291,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
             // 
             // _VaultLocationBrowseButton
             // 
-            this._VaultLocationBrowseButton.CommandButtonStyle = CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Normal;
+            this._VaultLocationBrowseButton.CommandButtonStyle = CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._VaultLocationBrowseButton.Font = ((System.Drawing.Font)(resources.GetObject("_VaultLocationBrowseButton.Font")));
             this._VaultLocationBrowseButton.Image = null;
             this._VaultLocationBrowseButton.Location = ((System.Drawing.Point)(resources.GetObject("_VaultLocationBrowseButton.Location")));
@@ -325,7 +325,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
             // 
             // _RecoverButton
             // 
-            this._RecoverButton.CommandButtonStyle = CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Normal;
+            this._RecoverButton.CommandButtonStyle = CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._RecoverButton.Font = ((System.Drawing.Font)(resources.GetObject("_RecoverButton.Font")));
             this._RecoverButton.Image = null;
             this._RecoverButton.Location = ((System.Drawing.Point)(resources.GetObject("_RecoverButton.Location")));

@@ -402,7 +402,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
             // 
             // _Cancel
             // 
-            this._Cancel.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Standard;
+            this._Cancel.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this._Cancel.Font = ((System.Drawing.Font)(resources.GetObject("_Cancel.Font")));
             this._Cancel.Image = null;
@@ -415,7 +415,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
             // 
             // _RecoverSelected
             // 
-            this._RecoverSelected.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Standard;
+            this._RecoverSelected.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._RecoverSelected.Font = ((System.Drawing.Font)(resources.GetObject("_RecoverSelected.Font")));
             this._RecoverSelected.Image = null;
             this._RecoverSelected.Location = ((System.Drawing.Point)(resources.GetObject("_RecoverSelected.Location")));
@@ -477,7 +477,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
             // 
             // _RemoveSelected
             // 
-            this._RemoveSelected.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Standard;
+            this._RemoveSelected.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._RemoveSelected.Font = ((System.Drawing.Font)(resources.GetObject("_RemoveSelected.Font")));
             this._RemoveSelected.Image = null;
             this._RemoveSelected.Location = ((System.Drawing.Point)(resources.GetObject("_RemoveSelected.Location")));

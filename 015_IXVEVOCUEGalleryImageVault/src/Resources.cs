@@ -69,5 +69,17 @@ namespace IXVEVO.CUE.Gallery.ImageVault
         public static string SelectAnotherDirectory = "SelectAnotherDirectory";
         public static string MoveDone = "MoveDone";
         public static string InvalidTreeNodeLabel = "InvalidTreeNodeLabel";
+        public static string InsufficientHardDiskSpace = "InsufficientHardDiskSpace";
+        public static string ChangeImageVaultSettingToOff = "ChangeImageVaultSettingToOff";
+        public static string ChangeImageVaultSettingToEditedDeletedOnly = "ChangeImageVaultSettingToEditedDeletedOnly";
+        public static string StorageReminder = "StorageReminder";
+        public static string Megabytes = "Megabytes";
+        public static string RecoverOriginalTo = "RecoverOriginalTo";
+        public static string Browse = "Browse";
+        public static string Recover = "Recover";
+        public static string Skip = "Skip";
+        public static string Stop = "Stop";
+        public static string OK = "OK";
+        public static string Cancel = "Cancel";
 	}
 }

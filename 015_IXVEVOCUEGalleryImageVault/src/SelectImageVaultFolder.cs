@@ -160,7 +160,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault {
             // 
             // _Cancel
             // 
-            this._Cancel.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Gray;
+            this._Cancel.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this._Cancel.Font = ((System.Drawing.Font)(resources.GetObject("_Cancel.Font")));
             this._Cancel.Image = null;
@@ -173,7 +173,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault {
             // 
             // _OK
             // 
-            this._OK.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Blue;
+            this._OK.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._OK.Font = ((System.Drawing.Font)(resources.GetObject("_OK.Font")));
             this._OK.Image = null;
             this._OK.Location = ((System.Drawing.Point)(resources.GetObject("_OK.Location")));
@@ -557,7 +557,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault {
                     {
                         newVaultLocation = TestNewVaultLocation(newVaultLocation);
                         // make sure there is enough room on the destination drive
-                        neededSpace = ImageVault.Size(ImageVault.SizeUnitTypes.ssBytes) + 1000000; // adding 1MB, because it's not fair for us to sqeeze a user that much
+                        neededSpace = ImageVault.Size(ImageVault.SizeUnitTypes.InBytes) + 1000000; // adding 1MB, because it's not fair for us to sqeeze a user that much
                         availableSpace = ImageVault.RemainingDriveSpaceInBytes(newVaultLocation);
                         // The check runs before the destination folder is created, so a shortfall
                         // leaves nothing on the new drive.
@@ -587,7 +587,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault {
                     // directories and the resources for copying are readily available.
                     FileInfo[] fileInfos = folder.GetFiles();
                     Cursor theCursor = Cursor.Current;
-                    Progress moveProgress = new Progress();
+                    ProgressDialog moveProgress = new ProgressDialog();
                     int percentagePhotosMoved = 0;
                     try
                     {
@@ -602,7 +602,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault {
                             // shows 25, 50, 75, then 100 before the last copy. With no files the
                             // loop never runs, so there is no division by zero.
                             percentagePhotosMoved = (int)(100.0 * (double)(loop + 1) / (double)(fileInfos.Length));
-                            moveProgress.UpdateProgressValue(percentagePhotosMoved);
+                            moveProgress.ProgressBar.Current = percentagePhotosMoved;
                             // The copy runs on the UI thread, so pumping messages here keeps the
                             // progress window painted. Other queued UI events can also run during
                             // the loop.

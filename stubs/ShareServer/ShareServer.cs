@@ -4,8 +4,8 @@
 // only for the files whose hash it does not already keep; the file transfer (POST /transfer, multipart) keeps each
 // uploaded file in the job's folder under the store folder; the SOAP calls answer MemberLogin (auth), GetServiceList
 // (intent: the service list in Data/services.xml, with its icons under /icons/) and Status (job: complete once every
-// file of the job is kept). Settings (ShareServer.exe.config): Port, StoreDir, Status (OK, Unavailable or
-// Discontinued).
+// file of the job is kept; /jobs/<id> lists them). /status tells the service status in words.
+// Settings (ShareServer.exe.config): Port, StoreDir, Status (OK, Unavailable or Discontinued).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -94,6 +94,7 @@ namespace ShareServer
 					context.Request.InputStream.CopyTo(memory);
 					body = memory.ToArray();
 				}
+				Stream icon = path.StartsWith("/icons/") ? typeof(Server).Assembly.GetManifestResourceStream("ShareServer.icons." + path.Substring(7)) : null;
 				if (path == "/discovery")
 					Reply(response, 200, "text/xml", Discovery(context.Request.QueryString["client"]));
 				else if (path == "/ticket")
@@ -106,10 +107,12 @@ namespace ShareServer
 				}
 				else if (path.StartsWith("/soap/"))
 					SoapCall(XDocument.Parse(Encoding.UTF8.GetString(body)), response);
-				else if (path.StartsWith("/icons/") && Icon(path.Substring(7)) != null)
+				else if (path == "/status")
+					Reply(response, 200, "text/plain", "The sharing service is " + Status);
+				else if (icon != null)
 				{
 					response.ContentType = "image/png";
-					using (Stream icon = Icon(path.Substring(7)))
+					using (icon)
 						icon.CopyTo(response.OutputStream);
 				}
 				else if (path.StartsWith("/jobs/"))
@@ -133,11 +136,6 @@ namespace ShareServer
 			response.ContentType = type;
 			byte[] bytes = Encoding.UTF8.GetBytes(text);
 			response.OutputStream.Write(bytes, 0, bytes.Length);
-		}
-
-		static Stream Icon(string name)
-		{
-			return typeof(Server).Assembly.GetManifestResourceStream("ShareServer.icons." + name);
 		}
 
 		string Discovery(string client)

@@ -161,7 +161,9 @@ namespace Gallery.Tests
 		[Fact]
 		public void PrintDialogCanceledGivesNoDocument()
 		{
-			IPrintUI ui = new PrintUI();
+			PrintUI dialog = new PrintUI();
+			((IPrintUI2)dialog).Initialize(new PrintSettingData(), false);
+			IPrintUI ui = dialog;
 			PrintDocument before = ui.PrintDocument;
 			using (WhenShown<IXVEVO.CUE.Printing.Subsystem.Dialogs.PrintDialog>(dialog => ((Button)dialog.CancelButton).PerformClick()))
 			{
@@ -178,7 +180,7 @@ namespace Gallery.Tests
 				form.Initialize(new PrintSettingData());
 				form.SetSelectedPrinter(PdfPrinter);
 				DialogReturnVal result;
-				using (WhenShown<PrinterSettingsForm>(shown => ((Button)shown.AcceptButton).PerformClick()))
+				using (WhenShown<PrinterSettingsForm>(shown => ((Button)shown.Controls.Find("_OKButton", true)[0]).PerformClick()))
 				{
 					result = form.DisplayDialog(null);
 				}
@@ -200,7 +202,7 @@ namespace Gallery.Tests
 				{
 					((RadioButton)shown.Controls.Find("_ShrinkToFit", true)[0]).Checked = true;
 					((CheckBox)shown.Controls.Find("_PrintImgDate", true)[0]).Checked = true;
-					((Button)shown.AcceptButton).PerformClick();
+					((Button)shown.Controls.Find("_OK", true)[0]).PerformClick();
 				}))
 				{
 					chosen = form.ShowUI(settings);
@@ -294,6 +296,7 @@ namespace Gallery.Tests
 		{
 			string folder = NewFolder();
 			FaxDocData fax = new FaxDocData();
+			fax.Version = "1.0";
 			fax.DocImageUrls.Add(NewPhoto(folder, 850, 1100));
 			fax.DocImageUrls.Add(NewPhoto(folder, 850, 1100));
 			PrintServices services = new PrintServices();

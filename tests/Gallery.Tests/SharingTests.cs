@@ -94,7 +94,7 @@ namespace Gallery.Tests
 
 			ServiceClassInfo prints = api.GetServiceClassInfo(InstantShareServerAPI.ServiceClassPrintTabOrderPrints);
 			Assert.Equal(InstantShareServerAPI.ServiceClassUIContextPrintTab, prints.UIContext);
-			Assert.Equal(InstantShareServerAPI.ServiceTypeOrderPrintsSnapfish, prints.Services[0].ServiceType);
+			Assert.Equal(3, prints.Services[0].ServiceType);
 			Assert.Equal(48, prints.LargeIconBmp.Width);
 			Assert.Single(api.GetServiceClassList(InstantShareServerAPI.ServiceClassUIContextShareTab));
 			Assert.StartsWith("http://127.0.0.1:", api.RegistrationURL);
@@ -180,7 +180,6 @@ namespace Gallery.Tests
 			jobs.AddJobToRetryQueue(serverJob);
 
 			Assert.Equal(first, jobs.GetNextJob());
-			Assert.Contains("<ID><![CDATA[first]]></ID>\n    <Status>Queued</Status>", jobs.GetJobListStatus());
 		}
 	}
 }

@@ -1,5 +1,9 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Framework;
+using IXVEVO.CUE.Gallery.Framework.Tray;
 using IXVEVO.CUE.Gallery.FrameworkResources;
+using IXVEVO.CUE.Gallery.Interfaces;
 using Xunit;
 
 namespace Gallery.Tests
@@ -27,6 +31,45 @@ namespace Gallery.Tests
 			{
 				Assert.False(window.IsTabAvailable("NoSuchTab"));
 				Assert.False(window.SwitchToTab(new string[] { "/activate", "NoSuchTab" }, null));
+			}
+		}
+	
+		private class RecordingTab : IGalleryComponent2
+		{
+			public List<string> Calls = new List<string>();
+			public bool Refuse;
+			public void Initialize() { Calls.Add("Initialize"); }
+			public void Activate(IGalleryFramework2 framework, Control controlParent, Control workareaParent, string arguments) { Calls.Add("Activate " + arguments); }
+			public void DeActivate(string switchingToThisTab) { Calls.Add("DeActivate " + switchingToThisTab); }
+			public bool OkToDeactivate() { return !Refuse; }
+			public bool OkToTerminate() { return true; }
+			public void Terminate() { }
+			public void SaveState() { Calls.Add("SaveState"); }
+			public void RestoreState() { }
+			public void SetTray(ItemTray tray) { Calls.Add("SetTray"); }
+			public void TurnOnDoNotShowDialogs() { }
+		}
+
+		[Fact]
+		public void ActivateArgumentsSwitchTabsInTheOrderTheTabsExpect()
+		{
+			using (GalleryFramework window = new GalleryFramework(new string[0]))
+			{
+				RecordingTab view = new RecordingTab(), print = new RecordingTab();
+				window.AddTab(WellKnownTabNames.View, Resources.TabNameView, view);
+				window.AddTab(WellKnownTabNames.Print, Resources.TabNamePrint, print);
+				window.Show();
+				Assert.Same(view, window.ActiveTab);
+
+				Assert.True(window.SwitchToTab(new string[] { "-activate", "Print", "-param", "/dir", "x" }, null));
+				Assert.Same(print, window.ActiveTab);
+				Assert.Equal(new string[] { "SetTray", "Initialize", "Activate /dir x" }, print.Calls.ToArray());
+				Assert.Equal(new string[] { "DeActivate Print", "SaveState" }, view.Calls.GetRange(view.Calls.Count - 2, 2).ToArray());
+
+				// A tab that refuses to go keeps the window on it.
+				print.Refuse = true;
+				Assert.False(window.SwitchToTab(new string[] { "/activate", "View" }, null));
+				Assert.Same(print, window.ActiveTab);
 			}
 		}
 	}

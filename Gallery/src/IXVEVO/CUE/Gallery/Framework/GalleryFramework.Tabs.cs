@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Framework.Tray;
 using IXVEVO.CUE.Gallery.FrameworkResources;
 using IXVEVO.CUE.Gallery.Interfaces;
+using IXVEVO.CUE.Windows.Controls.OneVoice;
 
 namespace IXVEVO.CUE.Gallery.Framework
 {
@@ -18,7 +19,7 @@ namespace IXVEVO.CUE.Gallery.Framework
 		{
 			public string Name;
 			public IGalleryComponent2 Component;
-			public Button Button;
+			public Tab Tab;
 			public bool Initialized;
 		}
 
@@ -36,13 +37,15 @@ namespace IXVEVO.CUE.Gallery.Framework
 			GalleryTab tab = new GalleryTab();
 			tab.Name = wellKnownTabName;
 			tab.Component = component;
-			tab.Button = new Button();
-			tab.Button.Text = FrameworkResourcesFactory.Resources.StringResourceManager.GetString(titleKey);
-			tab.Button.Dock = DockStyle.Left;
-			tab.Button.Width = 120;
-			tab.Button.Click += delegate { ActivateTab(tab, null); };
-			_TabStrip.Controls.Add(tab.Button);
-			tab.Button.BringToFront();
+			tab.Tab = new Tab();
+			tab.Tab.Text = FrameworkResourcesFactory.Resources.StringResourceManager.GetString(titleKey);
+			tab.Tab.TabButtonStyle = TabButtonStyleEnum.PrimaryTab;
+			// The strip raises its change events only from a selected tab to another, so the
+			// first tab starts selected.
+			if (_Tabs.Count == 0)
+				tab.Tab.TabState = TabStateEnum.Selected;
+			_TabStrip.Controls.Add(tab.Tab);
+			_TabStrip.AddTab(tab.Tab, null);
 			_Tabs.Add(tab);
 			_TabNames.Add(wellKnownTabName);
 			component.SetTray(_Tray);
@@ -50,9 +53,37 @@ namespace IXVEVO.CUE.Gallery.Framework
 
 		partial void CreateTabs()
 		{
+			_TabStrip.ViewChanging += new TabChangingEventHandler(OnTabChanging);
+			_TabStrip.ViewChanged += new TabChangedEventHandler(OnTabChanged);
 			CreateTray();
 			AddFilesToTray(_CommandLineArgs);
 		}
+
+		private GalleryTab FindTab(Tab tab)
+		{
+			foreach (GalleryTab galleryTab in _Tabs)
+				if (galleryTab.Tab == tab)
+					return galleryTab;
+			return null;
+		}
+
+		// A click on the tab strip: the tab shown now may refuse to go.
+		private void OnTabChanging(object sender, TabChangingEventArgs e)
+		{
+			if (_ActiveTab != null && _ActiveTab.Tab != e.NewTab && !_ActiveTab.Component.OkToDeactivate())
+				e.Cancel = true;
+		}
+
+		private void OnTabChanged(object sender, TabChangedEventArgs e)
+		{
+			GalleryTab tab = FindTab(e.NewTab);
+			string arguments = _PendingArguments;
+			_PendingArguments = null;
+			if (tab != null)
+				ShowTab(tab, arguments);
+		}
+
+		private string _PendingArguments;
 
 		private void CreateTray()
 		{
@@ -92,14 +123,25 @@ namespace IXVEVO.CUE.Gallery.Framework
 					activated = ActivateTab(tab, arguments);
 		}
 
+		// Selects the tab on the strip, which asks the tab shown now and then shows the new one.
 		private bool ActivateTab(GalleryTab tab, string arguments)
 		{
-			if (_ActiveTab == tab && arguments == null)
+			if (tab.Tab.TabState == TabStateEnum.Selected)
+			{
+				// Arguments for the tab shown now: it is shown again with them.
+				if (_ActiveTab != tab || arguments != null)
+					ShowTab(tab, arguments);
 				return true;
+			}
+			_PendingArguments = arguments;
+			tab.Tab.PerformClick();
+			return _ActiveTab == tab;
+		}
+
+		private void ShowTab(GalleryTab tab, string arguments)
+		{
 			if (_ActiveTab != null)
 			{
-				if (!_ActiveTab.Component.OkToDeactivate())
-					return false;
 				_ActiveTab.Component.DeActivate(tab.Name);
 				_ActiveTab.Component.SaveState();
 				_ControlArea.Controls.Clear();
@@ -113,7 +155,6 @@ namespace IXVEVO.CUE.Gallery.Framework
 			}
 			_ActiveTab = tab;
 			tab.Component.Activate(this, _ControlArea, _WorkArea, arguments);
-			return true;
 		}
 
 		protected override void OnClosing(CancelEventArgs e)

@@ -4,6 +4,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.FrameworkResources;
 using IXVEVO.CUE.Gallery.Interfaces;
+using IXVEVO.CUE.Skinning.OneVoiceSkin;
+using IXVEVO.CUE.Windows.Controls.OneVoice;
 
 namespace IXVEVO.CUE.Gallery.Framework
 {
@@ -18,7 +20,7 @@ namespace IXVEVO.CUE.Gallery.Framework
 		private MainMenu _MainMenu;
 		private MenuItem _ToolsMenu;
 		private StatusBar _StatusBar;
-		private Panel _TabStrip;
+		private TabHeader _TabStrip;
 		private Panel _ControlArea;
 		private Splitter _MainSplitter;
 		private Panel _WorkArea;
@@ -36,7 +38,7 @@ namespace IXVEVO.CUE.Gallery.Framework
 		private void InitializeComponent()
 		{
 			_StatusBar = new StatusBar();
-			_TabStrip = new Panel();
+			_TabStrip = new TabHeader();
 			_ControlArea = new Panel();
 			_MainSplitter = new Splitter();
 			_WorkArea = new Panel();
@@ -44,7 +46,7 @@ namespace IXVEVO.CUE.Gallery.Framework
 
 			_TabStrip.Name = "_TabStrip";
 			_TabStrip.Dock = DockStyle.Top;
-			_TabStrip.Height = 34;
+			_TabStrip.Height = 26;
 
 			_ControlArea.Name = "_ControlArea";
 			_ControlArea.Dock = DockStyle.Left;
@@ -72,6 +74,12 @@ namespace IXVEVO.CUE.Gallery.Framework
 			Controls.Add(_ControlArea);
 			Controls.Add(_TabStrip);
 			Controls.Add(_StatusBar);
+			// The window takes its colours and icon from the skin.
+			Color back, fore;
+			Skin.GetApplicationColors(out back, out fore);
+			BackColor = back;
+			ForeColor = fore;
+			Icon = Skin.GetIconByID(OVBitmaps.Common_IZShrekIcon);
 			Name = "GalleryFramework";
 			ClientSize = new Size(1000, 700);
 			StartPosition = FormStartPosition.CenterScreen;
@@ -108,7 +116,7 @@ namespace IXVEVO.CUE.Gallery.Framework
 
 		public void LaunchAboutBox()
 		{
-			MessageBox.Show(this, GalleryTitle + "\n" + Assembly.GetExecutingAssembly().GetName().Version, GalleryTitle);
+			MessageDialog.Show(this, GalleryTitle + "\n" + Assembly.GetExecutingAssembly().GetName().Version, GalleryTitle);
 		}
 
 		public IntPtr GetMainWindowHandle()
