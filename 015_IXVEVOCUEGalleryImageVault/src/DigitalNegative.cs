@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
@@ -28,6 +29,26 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 		public static event RecoveringEventHandler Recovering;
 
 		private static Thread _VacuumThread = null;
+
+		/// <summary>
+		/// The copies that were in the vault when the program started.
+		/// </summary>
+		private static Hashtable _NegativesAtStart = new Hashtable();
+
+		static DigitalNegative()
+		{
+			try
+			{
+				foreach( string file in Directory.GetFiles( ImageVault.VaultLocation ) )
+				{
+					_NegativesAtStart[Path.GetFileName( file )] = null;
+				}
+			}
+			catch( Exception e )
+			{
+				Trace.WriteLine( "DigitalNegative - the vault could not be read: " + e.Message );
+			}
+		}
 
 		private DigitalNegative()
 		{
@@ -74,7 +95,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 		public static bool FreshlyCreated( string fileNamePath )
 		{
 			string negative = PathInVault( fileNamePath );
-			return File.Exists( negative ) && File.GetCreationTime( negative ) >= Process.GetCurrentProcess().StartTime;
+			return File.Exists( negative ) && !_NegativesAtStart.ContainsKey( Path.GetFileName( negative ) );
 		}
 
 		/// <summary>

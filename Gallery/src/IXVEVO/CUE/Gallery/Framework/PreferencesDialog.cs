@@ -80,12 +80,6 @@ namespace IXVEVO.CUE.Gallery.Framework
 			ResumeLayout(false);
 		}
 
-		/// <summary>The page showing now.</summary>
-		public Control CurrentPage
-		{
-			get { return _PageArea.Controls.Count > 0 ? _PageArea.Controls[0] : null; }
-		}
-
 		private void OnPageSelected(object sender, TreeViewEventArgs e)
 		{
 			object[] tag = (object[])e.Node.Tag;

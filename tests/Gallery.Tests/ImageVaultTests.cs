@@ -1,0 +1,155 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using IXVEVO.CUE.Gallery.Framework;
+using IXVEVO.CUE.Gallery.ImageVault;
+using Xunit;
+
+namespace Gallery.Tests
+{
+	// The image vault keeps the originals of the user's images (digital negatives) in a folder under the
+	// user's data folder; the originals used here are in a temporary folder and are taken out again.
+	public class ImageVaultTests : IDisposable
+	{
+		readonly string _Folder = Path.Combine(Path.GetTempPath(), "vault-" + Guid.NewGuid().ToString("N"));
+
+		public ImageVaultTests()
+		{
+			Directory.CreateDirectory(_Folder);
+		}
+
+		public void Dispose()
+		{
+			foreach (string file in Directory.GetFiles(_Folder))
+				ImageVault.Remove(file);
+			Directory.Delete(_Folder, true);
+		}
+
+		string Jpeg(string name, Color color)
+		{
+			string path = Path.Combine(_Folder, name);
+			using (Bitmap bitmap = new Bitmap(16, 12))
+			{
+				using (Graphics g = Graphics.FromImage(bitmap))
+					g.Clear(color);
+				bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Jpeg);
+			}
+			return path;
+		}
+
+		// J36: the vault keeps a copy of an original; after the original is edited, it is restored from that copy.
+		[Fact]
+		public void AnOriginalIsKeptAndRestoredAfterAnEdit()
+		{
+			string photo = Jpeg("beach.jpg", Color.SkyBlue);
+			byte[] original = File.ReadAllBytes(photo);
+
+			Assert.True(ImageVault.Add(photo));
+			Assert.Equal(original, File.ReadAllBytes(DigitalNegative.PathInVault(photo)));
+			Assert.True(DigitalNegative.Same(photo));
+
+			File.WriteAllBytes(photo, File.ReadAllBytes(Jpeg("edited.jpg", Color.Red)));
+			Assert.False(DigitalNegative.Same(photo));
+			Assert.True(ImageVault.RestoreAsset(photo));
+			Assert.Equal(original, File.ReadAllBytes(photo));
+		}
+
+		// J36: the recover dialog lists the kept original of a deleted image, and the original is recovered
+		// into its folder.
+		[Fact]
+		public void TheOriginalOfADeletedImageIsListedAndRecovered()
+		{
+			string photo = Jpeg("dunes.jpg", Color.SandyBrown);
+			byte[] original = File.ReadAllBytes(photo);
+			ImageVault.Add(photo);
+			using (RecoverOriginals recoverOriginals = new RecoverOriginals())
+			{
+				recoverOriginals.Show();
+				int deleted = recoverOriginals.ShowContents(0);
+				File.Delete(photo);
+				Assert.Equal(deleted + 1, recoverOriginals.ShowContents(0));
+			}
+
+			string recovered = null;
+			using (RecoverOriginalOneImageOnly recover = new RecoverOriginalOneImageOnly(photo, DigitalNegative.PathInVault(photo)))
+			{
+				recover.PostRecover += delegate(string path) { recovered = path; };
+				recover.Show();
+				((Button)recover.AcceptButton).PerformClick();
+				Assert.Equal(DialogResult.OK, recover.DialogResult);
+			}
+			Assert.Equal(photo, recovered);
+			Assert.Equal(original, File.ReadAllBytes(photo));
+		}
+
+		// J3 and J36: the preferences dialog shows the vault's page, and OK stores what was changed on it.
+		[Fact]
+		public void ThePreferencesDialogStoresTheVaultPage()
+		{
+			bool removeDeleted = ImageVault.RemoveDeleted;
+			DigitalNegativePreferences preferences = new DigitalNegativePreferences();
+			try
+			{
+				using (PreferencesDialog dialog = new PreferencesDialog(preferences))
+				{
+					dialog.Show();
+					Control page = preferences.GetPageData(0);
+					Assert.Same(dialog, page.FindForm());
+					Assert.True(page.Visible);
+
+					((CheckBox)page.Controls["_ImageDeletedCheckBox"]).Checked = !removeDeleted;
+					((Button)dialog.AcceptButton).PerformClick();
+				}
+				Assert.Equal(!removeDeleted, ImageVault.RemoveDeleted);
+			}
+			finally
+			{
+				ImageVault.UpdateVaultPrefsFile(removeDeleted, ImageVault.ExcludeVideo, ImageVault.ExcludeAudio, ImageVault.VaultLocation, ImageVault.VaultSetting);
+			}
+		}
+
+		// J36: the storage reminder dialog stores whether to remind and below how many megabytes.
+		[Fact]
+		public void TheStorageReminderIsStored()
+		{
+			bool enabled = ImageVault.StorageReminderEnabled;
+			int minimum = ImageVault.StorageReminderMinRemainingSpaceInMB;
+			try
+			{
+				using (ImageVaultAlertSetting reminder = new ImageVaultAlertSetting(!enabled, minimum + 50))
+				{
+					reminder.Show();
+					((Button)reminder.AcceptButton).PerformClick();
+				}
+				Assert.Equal(!enabled, ImageVault.StorageReminderEnabled);
+				Assert.Equal(minimum + 50, ImageVault.StorageReminderMinRemainingSpaceInMB);
+			}
+			finally
+			{
+				ImageVault.UpdateVaultPrefsFile(enabled, minimum);
+			}
+		}
+
+		// The name of a kept copy comes from the original's path, whatever its case, and keeps its extension.
+		[Fact]
+		public void TheCopysNameComesFromThePathWhateverItsCase()
+		{
+			string name = DigitalNegative.CalcDigitalNegativeFileName("/photos/Beach.JPG");
+			Assert.Equal(name, DigitalNegative.CalcDigitalNegativeFileName("/PHOTOS/beach.jpg"));
+			Assert.NotEqual(name, DigitalNegative.CalcDigitalNegativeFileName("/photos/beach2.jpg"));
+			Assert.EndsWith(".jpg", name);
+		}
+
+		// An original is kept once, and the vault's own files are never kept.
+		[Fact]
+		public void AnOriginalIsKeptOnceAndTheVaultsOwnFilesNever()
+		{
+			string photo = Jpeg("reef.jpg", Color.Coral);
+			Assert.True(ImageVault.Add(photo));
+			Assert.False(ImageVault.Add(photo));
+			Assert.False(ImageVault.Add(DigitalNegative.PathInVault(photo)));
+			Assert.False(ImageVault.RestoreAsset(Path.Combine(_Folder, "never-kept.jpg")));
+		}
+	}
+}
