@@ -179,6 +179,10 @@ static void split_list(const WCHAR *s, int expand, int files_only, list_t *out)
         while (s[n])
             n++;
         char *name = utf16_to_utf8(s, n);
+        /* the program names Windows paths: a backslash separates folders as "/" does here */
+        for (char *c = name; *c; c++)
+            if (*c == '\\')
+                *c = '/';
         if (expand && has_wildcard(name)) {
             glob_t g;
             if (glob(name, 0, NULL, &g) == 0) {

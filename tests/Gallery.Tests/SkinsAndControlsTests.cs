@@ -246,5 +246,37 @@ namespace Gallery.Tests
 				Assert.Equal("5 of 5", navigation.Controls.Find("_CurrentPositionLabel", true)[0].Text);
 			}
 		}
+
+		// J30: the number box hides its up and down buttons until the mouse comes over it (or it has the focus),
+		// unless it is read-only.
+		[Fact]
+		public void NumberBoxShowsItsButtonsOnHoverUnlessReadOnly()
+		{
+			using (Form host = new Form())
+			using (HoveredNumberBox box = new HoveredNumberBox())
+			{
+				host.Controls.Add(new TextBox());
+				host.Controls.Add(box);
+				host.Show();
+				Control buttons = box.Controls.Cast<Control>().Single(c => !(c is TextBox));
+				Assert.False(buttons.Visible);
+
+				box.ReadOnly = true;
+				box.Hover();
+				Assert.False(buttons.Visible);
+
+				box.ReadOnly = false;
+				box.Hover();
+				Assert.True(buttons.Visible);
+			}
+		}
+
+		private class HoveredNumberBox : IXVEVO.CUE.Windows.Controls.NumericHideUpDown
+		{
+			public void Hover()
+			{
+				OnMouseEnter(EventArgs.Empty);
+			}
+		}
 	}
 }
