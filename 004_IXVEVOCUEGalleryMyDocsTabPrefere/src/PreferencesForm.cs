@@ -9,12 +9,11 @@ using System.Globalization;
 
 using IXVEVO.CUE.Utilities.InteropServices;
 using IXVEVO.CUE.Utilities.InteropServices.DestinationComponent;
-using IXVEVO.CUE.Utilities.Threading;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
+using Control = System.Windows.Forms.Control;
 using BandObjects = IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using IXVEVO.CUE.Gallery.MyDocsTab;
 using IXVEVO.CUE.Gallery.MyDocsTab.MyDocsResources;
-using IXVEVO.CUE.Gallery.MyDocsTab.MyDocsPrefsData;
 using IXVEVO.CUE.Gallery.Interfaces;
 using IXVEVO.CUE.Gallery.Thumbnails;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
@@ -565,39 +564,39 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab.Preferences
 			}
 			public void Initialize()
 			{
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_English_US, DpcOcrLanguage.DPC_OCR_US_ENGLISH);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_German, DpcOcrLanguage.DPC_OCR_GERMAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_French, DpcOcrLanguage.DPC_OCR_FRENCH);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Spanish, DpcOcrLanguage.DPC_OCR_SPANISH);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Italian, DpcOcrLanguage.DPC_OCR_ITALIAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_English_UK, DpcOcrLanguage.DPC_OCR_BRITISH_ENGLISH);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Swedish, DpcOcrLanguage.DPC_OCR_SWEDISH);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Danish, DpcOcrLanguage.DPC_OCR_DANISH);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Norwegian, DpcOcrLanguage.DPC_OCR_NORWEGIAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Dutch, DpcOcrLanguage.DPC_OCR_DUTCH);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Portuguese, DpcOcrLanguage.DPC_OCR_PORTUGUESE);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Brazilian, DpcOcrLanguage.DPC_OCR_BRAZ_PORTUGUESE);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Greek, DpcOcrLanguage.DPC_OCR_GREEK);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Czech, DpcOcrLanguage.DPC_OCR_CZECH);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Hungarian, DpcOcrLanguage.DPC_OCR_HUNGARIAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Polish, DpcOcrLanguage.DPC_OCR_POLISH);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Romanian, DpcOcrLanguage.DPC_OCR_ROMANIAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Slovak, DpcOcrLanguage.DPC_OCR_SLOVAK);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Croatian, DpcOcrLanguage.DPC_OCR_CROATIAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Slovenian, DpcOcrLanguage.DPC_OCR_SLOVENIAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Finnish, DpcOcrLanguage.DPC_OCR_FINNISH);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Turkish, DpcOcrLanguage.DPC_OCR_TURKISH);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Russian, DpcOcrLanguage.DPC_OCR_RUSSIAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Ukrainian, DpcOcrLanguage.DPC_OCR_UKRANIAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Bulgarian, DpcOcrLanguage.DPC_OCR_BULGARIAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Japanese, DpcOcrLanguage.DPC_OCR_JAPANESE);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Estonian, DpcOcrLanguage.DPC_OCR_ESTONIAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Lithuanian, DpcOcrLanguage.DPC_OCR_LITHUANIAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Albanian, DpcOcrLanguage.DPC_OCR_ALBANIAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Catalan, DpcOcrLanguage.DPC_OCR_CATALAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Korean, DpcOcrLanguage.DPC_OCR_KOREAN);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Chinese_Simplified, DpcOcrLanguage.DPC_OCR_SIM_CHINESE);
-				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Chinese_Traditional, DpcOcrLanguage.DPC_OCR_TRD_CHINESE);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_English_US, DpcOcrLanguage.EnglishUS);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_German, DpcOcrLanguage.German);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_French, DpcOcrLanguage.French);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Spanish, DpcOcrLanguage.Spanish);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Italian, DpcOcrLanguage.Italian);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_English_UK, DpcOcrLanguage.EnglishUK);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Swedish, DpcOcrLanguage.Swedish);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Danish, DpcOcrLanguage.Danish);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Norwegian, DpcOcrLanguage.Norwegian);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Dutch, DpcOcrLanguage.Dutch);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Portuguese, DpcOcrLanguage.Portuguese);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Brazilian, DpcOcrLanguage.Brazilian);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Greek, DpcOcrLanguage.Greek);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Czech, DpcOcrLanguage.Czech);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Hungarian, DpcOcrLanguage.Hungarian);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Polish, DpcOcrLanguage.Polish);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Romanian, DpcOcrLanguage.Romanian);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Slovak, DpcOcrLanguage.Slovak);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Croatian, DpcOcrLanguage.Croatian);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Slovenian, DpcOcrLanguage.Slovenian);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Finnish, DpcOcrLanguage.Finnish);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Turkish, DpcOcrLanguage.Turkish);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Russian, DpcOcrLanguage.Russian);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Ukrainian, DpcOcrLanguage.Ukrainian);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Bulgarian, DpcOcrLanguage.Bulgarian);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Japanese, DpcOcrLanguage.Japanese);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Estonian, DpcOcrLanguage.Estonian);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Lithuanian, DpcOcrLanguage.Lithuanian);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Albanian, DpcOcrLanguage.Albanian);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Catalan, DpcOcrLanguage.Catalan);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Korean, DpcOcrLanguage.Korean);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Chinese_Simplified, DpcOcrLanguage.ChineseSimplified);
+				_MapDpcOcrLanguage.Add(LocaleIDName.LocID_Chinese_Traditional, DpcOcrLanguage.ChineseTraditional);
 			}
 		}
 		#endregion

@@ -599,9 +599,9 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 				// copy with no subsampling.
 				if (containerSize == SizeF.Empty)
 				{
-					// The image is copied into a 32bpp premultiplied bitmap with the source DPI,
+					// The image is copied into a 32bpp bitmap with the source DPI,
 					// so the loaded image can be disposed and the drawing scale stays the same.
-					Bitmap bitmap = new Bitmap(imageToSubSample.Width, imageToSubSample.Height, System.Drawing.Imaging.PixelFormat.Format32bppPArgb); 
+					Bitmap bitmap = new Bitmap(imageToSubSample.Width, imageToSubSample.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb); // not PArgb: libgdiplus (Mono) crashes turning PArgb bitmaps
 
 					bitmap.SetResolution(imageToSubSample.HorizontalResolution, imageToSubSample.VerticalResolution);
 
@@ -672,7 +672,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 					int newWidth = (int)(Convert.ToSingle(imageToSubSample.Size.Width, System.Globalization.CultureInfo.InvariantCulture) / subsamplingRatio);
 					int newHeight = (int)(Convert.ToSingle(imageToSubSample.Size.Height,System.Globalization.CultureInfo.InvariantCulture) / subsamplingRatio);
 
-					Bitmap bitmap = new Bitmap(newWidth, newHeight, System.Drawing.Imaging.PixelFormat.Format32bppPArgb); 
+					Bitmap bitmap = new Bitmap(newWidth, newHeight, System.Drawing.Imaging.PixelFormat.Format32bppArgb); // not PArgb: libgdiplus (Mono) crashes turning PArgb bitmaps
 
 					bitmap.SetResolution(imageToSubSample.HorizontalResolution, imageToSubSample.VerticalResolution);
 
@@ -686,7 +686,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 				}
 				else
 				{
-					Bitmap bitmap = new Bitmap(imageToSubSample.Width, imageToSubSample.Height, System.Drawing.Imaging.PixelFormat.Format32bppPArgb); 
+					Bitmap bitmap = new Bitmap(imageToSubSample.Width, imageToSubSample.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb); // not PArgb: libgdiplus (Mono) crashes turning PArgb bitmaps
 
 					bitmap.SetResolution(imageToSubSample.HorizontalResolution, imageToSubSample.VerticalResolution);
 

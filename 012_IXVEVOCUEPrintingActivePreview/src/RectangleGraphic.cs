@@ -118,7 +118,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                     PointF[] ptVector = new PointF[] { ptw };
 
                     //transform from device to page
-                    g.TransformPoints(CoordinateSpace.Page,
+                    DrawingUtil.TransformPoints(g, CoordinateSpace.Page,
                                          CoordinateSpace.Device,
                                           ptVector);
 

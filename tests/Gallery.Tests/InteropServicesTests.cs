@@ -92,7 +92,7 @@ namespace Gallery.Tests
 					Assert.Equal(DestinationCategory.Printer, printer.Category);
 					Assert.True(printer.MultiFile);
 				}
-				Assert.Null(dc.Find(InternalNames.READIRIS_INTERNAL_NAME));
+				Assert.Null(dc.Find("0x7fffffff"));
 				Assert.Throws<ArgumentException>(() => dc.AddFiles(new StringCollection(), true, false));
 			}
 		}

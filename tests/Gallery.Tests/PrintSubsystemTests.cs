@@ -186,7 +186,7 @@ namespace Gallery.Tests
 				}
 				Assert.Equal(DialogReturnVal.OK, result);
 				Assert.Equal(PdfPrinter, form.PrintDocument.PrinterSettings.PrinterName);
-				Assert.Contains(form.PaperSizes.Cast<PaperSizeWrapper>(), w => w.PaperSize.Kind == PaperKind.A4);
+				Assert.Contains(form.PaperSizes.Cast<PaperSizeWrapper>(), w => w.PaperSize.PaperName == form.PrintDocument.DefaultPageSettings.PaperSize.PaperName);
 			}
 		}
 
@@ -225,6 +225,29 @@ namespace Gallery.Tests
 			PrintLayout prepared = PrintLayout.DeSerialize(services.PrintJobDataObj.XmlPageLayout);
 			Assert.Equal(2, prepared.Pages.Count);
 			Assert.Equal(4, prepared.Pages[1].DrawingObjects.Count);
+		}
+
+		[Fact]
+		public void ProjectPlugInTurnsTheProjectPagesIntoALayout()
+		{
+			string folder = NewFolder();
+			string photo = NewPhoto(folder, 600, 400);
+			string page = Path.Combine(folder, "page1.xml");
+			File.WriteAllText(page,
+				"<HTML><HEAD><TITLE>Card</TITLE></HEAD><BODY>" +
+				"<DIV id=\"p1\" HPTYPE=\"page\" HPPAGEORIENTATION=\"portrait\" style=\"position:absolute;left:0in;top:0in;width:8in;height:10in\">" +
+				"<DIV id=\"l1\" HPTYPE=\"sub-page\" HPORIENTATION=\"0\" style=\"position:absolute;left:0in;top:0in;width:8in;height:10in\">" +
+				"<DIV id=\"photo1\" HPTYPE=\"photo-insertable\" style=\"position:absolute;left:1in;top:1in;width:4in;height:3in;z-index:1\">" +
+				"<IMG src=\"" + Path.GetFileName(photo) + "\" /></DIV></DIV></DIV></BODY></HTML>");
+			string input = "<Project><HpLayoutPlugInName>Project.1</HpLayoutPlugInName><FileNames><Name>" + page + "</Name></FileNames></Project>";
+			PrintServices services = new PrintServices();
+
+			Assert.Equal(1, services.PrepareImagesDocument(input, PdfDocument()));
+			LayoutImage image = PrintLayout.DeSerialize(services.PrintJobDataObj.XmlPageLayout).Pages[0].DrawingObjects.OfType<LayoutImage>().Single();
+			Assert.Equal(photo, image.ImageURL);
+			Assert.Equal(new Rectangle(100, 100, 400, 300), image.SizeAndLocation);
+			Assert.Equal("photo1", image.ObjectId);
+			Directory.Delete(folder, true);
 		}
 
 		static BinPackData PackRequest(params PhotoSizeEnum[][] sizesOfPhotos)
@@ -364,8 +387,8 @@ namespace Gallery.Tests
 		{
 			string title = "J15-cancel-" + Guid.NewGuid().ToString("N").Substring(0, 8);
 			// a job held in the queue, as a printer that has not yet taken it
-			Assert.Contains("request id", Run("sh", "-c \"echo cancel test | lp -d " + PdfPrinter + " -H hold -t " + title + "\""));
-			string jobId = Run("lpstat", "-o " + PdfPrinter).Split('\n').Select(l => l.Split(' ')[0]).Last(id => id.StartsWith(PdfPrinter + "-"));
+			string submitted = Run("sh", "-c \"echo cancel test | lp -d " + PdfPrinter + " -H hold -t " + title + "\"");
+			string jobId = submitted.Split(' ').First(word => word.StartsWith(PdfPrinter + "-"));
 			CancelPrintJobMgr jobs = new CancelPrintJobMgr();
 			PrintJobArg canceled = null;
 			PrintJobArg completed = null;

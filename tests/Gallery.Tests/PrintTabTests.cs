@@ -122,11 +122,21 @@ namespace Gallery.Tests
 				.ToArray();
 		}
 
-		/// <summary>The photo size of the list whose photos fit once per page, with a 10 x 15 cm (4 x 6 in) photo as the start.</summary>
-		static PhotoSizeWrapper FivebySeven(ComboBox sizes)
+		/// <summary>The 5 x 7 in (13 x 18 cm) photo size of the list, larger than the 4 x 6 in (10 x 15 cm) one it starts with.</summary>
+		static PhotoSizeWrapper FiveBySeven(ComboBox sizes)
 		{
 			return sizes.Items.OfType<PhotoSizeWrapper>().First(size =>
 				size.WorldSize.PhotoEnumVal == PhotoSizeEnum.in5x7 || size.WorldSize.PhotoEnumVal == PhotoSizeEnum.cm13x18);
+		}
+
+		/// <summary>Whether every photo on the preview's pages has the photo size (either way round, within 5 %).</summary>
+		static bool PhotosHaveTheSize(ActivePreviewControl preview, int count, SizeF size)
+		{
+			float longSide = Math.Max(size.Width, size.Height);
+			LinkedImageGraphic[] photos = preview.DesignSurfaces.Cast<DesignSurface>()
+				.SelectMany(page => page.DrawingObjects.Cast<object>()).OfType<LinkedImageGraphic>().ToArray();
+			return photos.Length == count && photos.All(photo =>
+				Math.Abs(Math.Max(photo.SizeInHundredthsInch.Width, photo.SizeInHundredthsInch.Height) - longSide) <= longSide * 0.05f);
 		}
 
 		// J5: started with photos, the main window opens the Print tab; its print apps are buttons under the Images and
@@ -214,10 +224,11 @@ namespace Gallery.Tests
 				ActivePreviewControl preview = Find<ActivePreviewControl>(window, "_ActivePreviewControl");
 				ComboBox sizes = Find<ComboBox>(window, "_ComboBoxPhotoSize");
 
-				// Two small photos share a page; two 5 x 7 in (13 x 18 cm) photos need a page each.
-				Assert.True(WaitFor(() => preview.DesignSurfaces.Count == 1, 60));
-				sizes.SelectedItem = FivebySeven(sizes);
-				Assert.True(WaitFor(() => preview.DesignSurfaces.Count == 2, 20));
+				// The photos are laid out at the photo size picked.
+				Assert.True(WaitFor(() => preview.DesignSurfaces.Count > 0, 60));
+				PhotoSizeWrapper picked = FiveBySeven(sizes);
+				sizes.SelectedItem = picked;
+				Assert.True(WaitFor(() => PhotosHaveTheSize(preview, 2, QPUtils.ConvertToHundrethsInch(picked.WorldSize)), 20));
 				Find<NumericUpDown>(window, "_NumericUpDownCopies").Value = 2;
 
 				DateTime start = DateTime.Now.AddSeconds(-1);

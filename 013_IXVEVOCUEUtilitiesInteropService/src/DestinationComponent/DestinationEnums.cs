@@ -22,7 +22,11 @@ namespace IXVEVO.CUE.Utilities.InteropServices.DestinationComponent
 		WebUpload             = 1 << 10,
 		WebApp				  = 1 << 11,
 		EMailPortal			  = 1 << 12,
-		DPC_SERVICES          = 1 << 13
+		DPC_SERVICES          = 1 << 13,
+		OCR                   = 1 << 14,
+		// every category a user can send to (all but Hidden and DPC_SERVICES)
+		Default               = WordProcessor | EMail | Fax | ImageEditor | Printer | EService | DocumentManagement |
+		                        ImageManagement | Clipboard | WebUpload | WebApp | EMailPortal | OCR
 								 
 	}
 
@@ -76,7 +80,9 @@ namespace IXVEVO.CUE.Utilities.InteropServices.DestinationComponent
 	{
 		Photo		   = 0,
 		Text		   = 1,
-		Mixed		   = 2
+		Mixed		   = 2,
+		Any			   = 3,
+		PDFOCR		   = 4
 	};
 
 	/// <summary>

@@ -13,7 +13,7 @@ using LeadBitmapData = LEAD.Drawing.Imaging.BitmapData;
 
 namespace LEAD.Drawing
 {
-	public class Image : IDisposable, ICloneable
+	public partial class Image : IDisposable, ICloneable
 	{
 		internal List<SDBitmap> Frames = new List<SDBitmap>();
 		private int _ActiveFrameIndex;
@@ -99,7 +99,18 @@ namespace LEAD.Drawing
 		/// <summary>A 24bpp or 32bpp copy of the current page as a System.Drawing bitmap.</summary>
 		public System.Drawing.Image ToImage()
 		{
-			return CopyOf(ActiveFrame);
+			// 32 bits a pixel: Mono's GDI+ can corrupt its heap turning a 24-bit copy (RotateFlip).
+			System.Drawing.Image image = CopyOf(ActiveFrame);
+			if (image.PixelFormat != SDPixelFormat.Format24bppRgb)
+				return image;
+			using (image)
+			{
+				SDBitmap copy = new SDBitmap(image.Width, image.Height, SDPixelFormat.Format32bppArgb);
+				copy.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+				using (Graphics g = Graphics.FromImage(copy))
+					g.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
+				return copy;
+			}
 		}
 
 		public virtual object Clone()

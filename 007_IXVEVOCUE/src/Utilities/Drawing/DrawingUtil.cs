@@ -19,7 +19,7 @@ namespace IXVEVO.CUE.Utilities.Drawing
         public static void TransformRectangle(Graphics g, CoordinateSpace destSpace, CoordinateSpace srcSpace, ref RectangleF rect)
         {
             PointF[] corners = new PointF[] { rect.Location, new PointF(rect.Right, rect.Bottom) };
-            g.TransformPoints(destSpace, srcSpace, corners);
+            TransformPoints(g, destSpace, srcSpace, corners);
             rect = RectangleF.FromLTRB(Math.Min(corners[0].X, corners[1].X), Math.Min(corners[0].Y, corners[1].Y),
                 Math.Max(corners[0].X, corners[1].X), Math.Max(corners[0].Y, corners[1].Y));
         }
@@ -37,7 +37,7 @@ namespace IXVEVO.CUE.Utilities.Drawing
         public static void TransformSize(Graphics g, CoordinateSpace destSpace, CoordinateSpace srcSpace, ref SizeF size)
         {
             PointF[] points = new PointF[] { PointF.Empty, new PointF(size.Width, size.Height) };
-            g.TransformPoints(destSpace, srcSpace, points);
+            TransformPoints(g, destSpace, srcSpace, points);
             size = new SizeF(Math.Abs(points[1].X - points[0].X), Math.Abs(points[1].Y - points[0].Y));
         }
 
@@ -56,6 +56,59 @@ namespace IXVEVO.CUE.Utilities.Drawing
             SizeF size = new SizeF(value, 0);
             TransformSize(g, destSpace, srcSpace, ref size);
             value = size.Width;
+        }
+
+        /// <summary>
+        /// Graphics.TransformPoints worked out from the world transform, the page unit and scale and
+        /// the resolution (the same result, on runtimes that do not implement it, such as Mono's).
+        /// </summary>
+        public static void TransformPoints(Graphics g, CoordinateSpace destSpace, CoordinateSpace srcSpace, PointF[] points)
+        {
+            if (destSpace == srcSpace)
+            {
+                return;
+            }
+            using (Matrix toDevice = ToDevice(g, srcSpace))
+            using (Matrix fromDevice = ToDevice(g, destSpace))
+            {
+                fromDevice.Invert();
+                toDevice.Multiply(fromDevice, MatrixOrder.Append);
+                toDevice.TransformPoints(points);
+            }
+        }
+
+        /// <summary>
+        /// The transform from the space to device pixels: the world transform (world space only),
+        /// then the page unit and scale.
+        /// </summary>
+        private static Matrix ToDevice(Graphics g, CoordinateSpace space)
+        {
+            Matrix matrix = (space == CoordinateSpace.World) ? g.Transform : new Matrix();
+            if (space != CoordinateSpace.Device)
+            {
+                float scaleX = PixelsPerUnit(g.PageUnit, g.DpiX) * g.PageScale;
+                float scaleY = PixelsPerUnit(g.PageUnit, g.DpiY) * g.PageScale;
+                matrix.Scale(scaleX, scaleY, MatrixOrder.Append);
+            }
+            return matrix;
+        }
+
+        private static float PixelsPerUnit(GraphicsUnit unit, float dpi)
+        {
+            switch (unit)
+            {
+                case GraphicsUnit.Point:
+                    return dpi / 72f;
+                case GraphicsUnit.Inch:
+                    return dpi;
+                case GraphicsUnit.Document:
+                    return dpi / 300f;
+                case GraphicsUnit.Millimeter:
+                    return dpi / 25.4f;
+                default:
+                    // World, Display and Pixel: a device pixel
+                    return 1f;
+            }
         }
         #endregion
 

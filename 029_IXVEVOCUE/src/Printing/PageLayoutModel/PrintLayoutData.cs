@@ -12,7 +12,7 @@ namespace IXVEVO.CUE.Printing.PageLayoutModel
 
 
 	[XmlRootAttribute(Namespace="", IsNullable=false)]
-	public class Image : DrawingObject
+	public partial class Image : DrawingObject
 	{
 		private string			_ImageURL;
 		private bool			_PreserveAspectRatio;

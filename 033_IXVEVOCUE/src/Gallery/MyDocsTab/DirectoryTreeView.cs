@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using IXVEVO.CUE.Gallery.MyDocsTab.MyDocsResources;
 using IXVEVO.CUE.Windows.Controls;
+using Resources = IXVEVO.CUE.Gallery.MyDocsTab.MyDocsResources.Resources;
+using OneVoice = IXVEVO.CUE.Windows.Controls.OneVoice;
 
 namespace IXVEVO.CUE.Gallery.MyDocsTab
 {
@@ -769,7 +771,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			string strTemp = stringPath;
 			string[] arrayString;
 			int iCount;
-			char[] charSeprator = new char[1];
+			char[] charSeprator = { '\\', global::System.IO.Path.DirectorySeparatorChar };
 			charSeprator[0]		= '\\';
 			arrayString			= strTemp.Split(charSeprator);
 
@@ -783,7 +785,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			string strTemp = stringPath;
 			string[] arrayString;
 			int iCount;
-			char[] charSeprator = new char[1];
+			char[] charSeprator = { '\\', global::System.IO.Path.DirectorySeparatorChar };
 			charSeprator[0]		= '\\';
 			arrayString			= strTemp.Split(charSeprator);
 			iCount				= arrayString.Length;
@@ -810,7 +812,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			string strTemp = stringPath;
 			string[] arrayString;
 			int iCount;
-			char[] charSeprator = new char[1];
+			char[] charSeprator = { '\\', global::System.IO.Path.DirectorySeparatorChar };
 			charSeprator[0]		= '\\';
 			arrayString			= strTemp.Split(charSeprator);
 
@@ -832,7 +834,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			string[] arrayString;
 			int iCount;
 
-			char[] charSeprator = new char[1];
+			char[] charSeprator = { '\\', global::System.IO.Path.DirectorySeparatorChar };
 			charSeprator[0]		= '\\';
 			arrayString			= strTemp.Split(charSeprator);
 
@@ -945,7 +947,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				strOut = _strDesktop;
 				for(j = 1; j < arrayString.Length; j++)
 				{
-					strOut = strOut + "\\" + arrayString[j];
+					strOut = strOut + global::System.IO.Path.DirectorySeparatorChar + arrayString[j];
 				}
 				return strOut;
 			}
@@ -955,7 +957,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				strOut = _strMyDocs;
 				for(j = 1; j < arrayString.Length; j++)
 				{
-					strOut = strOut + "\\" + arrayString[j];
+					strOut = strOut + global::System.IO.Path.DirectorySeparatorChar + arrayString[j];
 				}
 				return strOut;
 			}

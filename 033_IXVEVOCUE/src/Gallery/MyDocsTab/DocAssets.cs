@@ -1,8 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using IXVEVO.CUE.Windows.Tools.Support;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
-using IXVEVO.ScrollableImage.Assets;
 using LEAD.Windows.Forms;
 
 namespace IXVEVO.CUE.Gallery.MyDocsTab 

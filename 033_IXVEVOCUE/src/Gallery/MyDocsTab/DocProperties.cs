@@ -228,11 +228,11 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 
 				try
 				{
-					Object o = ImageManager.ImageManager.GetImageData(ImageManager.ImageManager.ImageTagRead.SourceType, 1);
+					Object o = ImageManager.ImageManager.GetImageData(ImageManager.ImageManager.ImageTagRead.GPSSource, 1);
 					ImageManager.ImageManager.SourceTypes st = (ImageManager.ImageManager.SourceTypes) o;
 					// The Place row is hidden only for this source type. Otherwise its visibility
 					// stays as the designer set it.
-					if (st == ImageManager.ImageManager.SourceTypes.SourceNotAssigned)
+					if (st == ImageManager.ImageManager.SourceTypes.None)
 					{
 						_PlaceLabel.Visible = false;
 						_PlaceValue.Visible = false;
@@ -240,7 +240,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			
 
 					// Image group keyword(s)
-					o = ImageManager.ImageManager.GetImageGroups(ImageManager.ImageManager.GroupTag.ImageKeywords, 1);
+					o = ImageManager.ImageManager.GetImageGroups(ImageManager.ImageManager.GroupTag.Keyword, 1);
 					short [] groupIDs = o as short[];
 					if (groupIDs != null)
 					{
@@ -249,7 +249,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 							String [] groups = new String[groupIDs.Length];
 							for (int i=0;i<groupIDs.Length;i++)
 							{
-								o = ImageManager.ImageManager.GetGroupInfo(ImageManager.ImageManager.GroupTag.ImageKeywords, groupIDs[i], (short)ImageManager.ImageManager.ImageGroupTag.KeywordName);
+								o = ImageManager.ImageManager.GetGroupInfo(ImageManager.ImageManager.GroupTag.Keyword, groupIDs[i], (short)ImageManager.ImageManager.GroupTag.KeywordTitle);
 								groups[i] = o as String;
 							}
 							// Sorting happens after all names are read, so the list box gets them

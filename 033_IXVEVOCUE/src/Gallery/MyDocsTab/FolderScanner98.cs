@@ -5,17 +5,11 @@ using System.IO;
 using System.Security.Permissions;
 using System.Threading;
 using System.Windows.Forms;
-using IXVEVO.ScrollableImage.Assets;
-using IXVEVO.ScrollableImage.Trays;
-using IXVEVO.ScrollableImage.Trays.Gallery;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using LEAD.Windows.Forms;
 using LEAD.Drawing;
 using LEAD.Drawing.Imaging.Codecs;
 using LTANNLib;
-using IXVEVO.ScrollableImageViewer;
-using IXVEVO.ScrollableImageDisplayer;
-using IXVEVO.ScrollableImage.Gallery.Asset;
 
 namespace IXVEVO.CUE.Gallery.MyDocsTab
 {

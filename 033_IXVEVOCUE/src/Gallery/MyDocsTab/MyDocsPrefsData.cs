@@ -36,7 +36,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				
 		private static MyDocsPrefsData _MyDocsPrefsData = null;
 
-		public DpcOcrLanguage _CurrentLang = DpcOcrLanguage.DpcOcrEnglishLanguageEnum;
+		public DpcOcrLanguage _CurrentLang = DpcOcrLanguage.EnglishUS;
 	}
 
 	[Serializable]
@@ -256,7 +256,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 		/// </summary>
 		private int GetCurrentOSLanguage()
 		{
-			int retLang = (int)DpcOcrLanguage.DpcOcrEnglishLanguageEnum;
+			int retLang = (int)DpcOcrLanguage.EnglishUS;
 
 			string key = System.Globalization.CultureInfo.CurrentCulture.Name;
 
@@ -264,192 +264,192 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			{
 				case "en-US":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrEnglishLanguageEnum;
+					retLang = (int)DpcOcrLanguage.EnglishUS;
 					break;
 				}
 				case "de":
 				case "de-DE":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrGermanLanguageEnum;
+					retLang = (int)DpcOcrLanguage.German;
 					break;
 				}
 				case "fr":
 				case "fr-FR":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrFrenchLanguageEnum;
+					retLang = (int)DpcOcrLanguage.French;
 					break;
 				}
 				case "es":
 				case "es-ES":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrSpanishLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Spanish;
 					break;
 				}
 				case "it":
 				case "it-IT":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrItalianLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Italian;
 					break;
 				}
 				// British English gets its own OCR language, separate from the "en-US" and default
 				// English mapping.
 				case "en-GB":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrBritishLanguageEnum;
+					retLang = (int)DpcOcrLanguage.EnglishUK;
 					break;
 				}
 				case "sv":
 				case "sv-SE":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrSwedishLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Swedish;
 					break;
 				}
 				case "da":
 				case "da-DK":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrDanishLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Danish;
 					break;
 				}
 				// Norwegian is matched on "no" and on the Bokmål name "nb-NO".
 				case "no":
 				case "nb-NO":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrNorwegianLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Norwegian;
 					break;
 				}
 				case "nl":
 				case "nl-NL":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrDutchLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Dutch;
 					break;
 				}
 				// European Portuguese is matched only on "pt-PT". Neutral "pt" maps with "pt-BR"
 				// to the other Portuguese value.
 				case "pt-PT":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrEuroPortugueseLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Portuguese;
 					break;
 
 				}
 				case "pt":
 				case "pt-BR":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrPortugueseLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Brazilian;
 					break;
 				}
 				case "el":
 				case "el-GR":
 				{
 					
-					retLang = (int)DpcOcrLanguage.DpcOcrGreekLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Greek;
 					break;
 				}
 				case "cs":
 				case "cs-CZ":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrCzechLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Czech;
 					break;
 				}
 				case "hu":
 				case "hu-HU":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrHungarianLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Hungarian;
 					break;
 				}
 				case "pl":
 				case "pl-PL":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrPolishLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Polish;
 					break;
 				}
 				case "ro":
 				case "ro-RO":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrRomanianLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Romanian;
 					break;
 				}
 				case "sk":
 				case "sk-SK":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrSlovakLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Slovak;
 					break;
 				}
 				case "hr":
 				case "hr-HR":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrCroatianLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Croatian;
 					break;
 				}
 				case "sl":
 				case "sl-SI":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrSlovenianLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Slovenian;
 					break;
 				}
 				case "fi":
 				case "fi-FI":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrFinnishLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Finnish;
 					break;
 				}
 				case "tr":
 				case "tr-TR":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrTurkishLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Turkish;
 					break;
 				}
 				case "ru":
 				case "ru-RU":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrRussianLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Russian;
 					break;
 				}
 				case "uk":
 				case "uk-UA":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrUkrainianLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Ukrainian;
 					break;
 				}
 				case "bg":
 				case "bg-BG":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrBulgarianLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Bulgarian;
 					break;
 				}
 				case "ja":
 				case "ja-JP":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrJapanneseLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Japanese;
 					break;
 				}
 				case "et":
 				case "et-EE":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrEstonianLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Estonian;
 					break;
 				}
 				case "lt":
 				case "lt-LT":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrLithuanianLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Lithuanian;
 					break;
 				}
 				case "sq":
 				case "sq-AL":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrAlbanianLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Albanian;
 					break;
 				}
 				case "ca":
 				case "ca-ES":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrCatalanLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Catalan;
 					break;
 				}
 				case "ko":
 				case "ko-KR":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrKoreanLanguageEnum;
+					retLang = (int)DpcOcrLanguage.Korean;
 					break;
 				}
 				// Both the legacy "zh-CHS"/"zh-CHT" names and the region names are listed, since
@@ -458,7 +458,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				case "zh-SG":
 				case "zh-CN":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrSimplifiedChineseLanguageEnum;
+					retLang = (int)DpcOcrLanguage.ChineseSimplified;
 					break;
 				}
 				case "zh-CHT": // Traditional Chinese
@@ -466,12 +466,12 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				case "zh-HK":
 				case "zh-MO":
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrTraditionalChineseLanguageEnum;
+					retLang = (int)DpcOcrLanguage.ChineseTraditional;
 					break;
 				}
 				default:
 				{
-					retLang = (int)DpcOcrLanguage.DpcOcrEnglishLanguageEnum;
+					retLang = (int)DpcOcrLanguage.EnglishUS;
 					break;
 				}
 

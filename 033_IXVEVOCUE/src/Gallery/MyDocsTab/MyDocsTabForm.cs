@@ -16,20 +16,17 @@ using System.CodeDom.Compiler;
 using System.Drawing.Printing;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
-using IXVEVO.CUE.Windows.Controls.LimitedL10N.Translation;
+using Control = System.Windows.Forms.Control;
+using StatusBar = System.Windows.Forms.StatusBar;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using IXVEVO.CUE.Printing.Apps.DocumentPrint;
-using IXVEVO.CUE.WIA;
-using IXVEVO.CUE.DCR.Apps.Fax;
-using IXVEVO.CUE.Gallery.Translation;
 using IXVEVO.CUE.Gallery.Interfaces;
-using IXVEVO.CUE.Gallery.Framework.Notifications;
 using IXVEVO.CUE.Gallery.Framework.Tray;
 using IXVEVO.CUE.Gallery.Asset;
 using IXVEVO.CUE.Gallery.MyDocsTab.MyDocsResources;
 using IXVEVO.CUE.Gallery.Utilities;
-using IXVEVO.CUE.Windows.Controls.OneVoice.DocViewer;
 using LEAD.Drawing.Imaging;
+using Codecs = LEAD.Drawing.Imaging.Codecs;
 using LTANNLib;
 using Tapas = IXVEVO.CUE.Utilities.InteropServices.Tapas;
 using TapasCode = IXVEVO.CUE.Utilities.InteropServices.TapasCode;
@@ -2812,8 +2809,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 		//
 		private void AboutMenuClick(object sender, System.EventArgs e)
 		{
-			AboutBox aboutBox = new AboutBox();
-			aboutBox.ShowDialog();
+			_Framework.LaunchAboutBox();
 		}
 		#endregion
 

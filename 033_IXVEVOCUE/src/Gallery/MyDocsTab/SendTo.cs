@@ -53,7 +53,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 
         public void Email(StringCollection imageFiles)
         {
-            SelectAndSendToDestination(imageFiles, IXVEVO.CUE.Utilities.InteropServices.DestinationComponent.DestinationCategory.Email, IXVEVO.CUE.Utilities.InteropServices.DestinationComponent.ImageType.Any);
+            SelectAndSendToDestination(imageFiles, IXVEVO.CUE.Utilities.InteropServices.DestinationComponent.DestinationCategory.EMail, IXVEVO.CUE.Utilities.InteropServices.DestinationComponent.ImageType.Any);
         }
 
         /// <summary>

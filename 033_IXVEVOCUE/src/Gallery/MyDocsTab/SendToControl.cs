@@ -6,8 +6,8 @@ using IXVEVO.CUE.Skinning.OneVoiceSkin;
 using IXVEVO.CUE.Gallery.MyDocsTab.MyDocsResources;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
+using MenuItem = System.Windows.Forms.MenuItem;
 
-using uc=IXVEVO.CUE.Utilities.Config;
 
 namespace IXVEVO.CUE.Gallery.MyDocsTab
 {

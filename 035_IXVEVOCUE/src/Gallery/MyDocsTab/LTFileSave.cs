@@ -19,6 +19,22 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 	/// </summary>
 	public class LTFileSave
 	{
+		/// <summary>
+		/// Lists the formats in _FileTypes order, with their description and extension keys.
+		/// </summary>
+		public LTFileSave()
+		{
+			_MyDocsRes = IXVEVO.CUE.Gallery.MyDocsTab.MyDocsResources.ResourcesFactory.Resources;
+			_FileTypeList = new LTFileSave.FileTypeDescriptor[(int)_FileTypes.enNumFileTypes];
+			_FileTypeList[(int)_FileTypes.enTif8]  = new FileTypeDescriptor(ImageFormat.Tif, PixelFormat.GrayScale, Resources.FileTypeTif8, Resources.FileTypeExtTif, true, false, false);
+			_FileTypeList[(int)_FileTypes.enTif24] = new FileTypeDescriptor(ImageFormat.Tif, PixelFormat.Format24bppRgb, Resources.FileTypeTif24, Resources.FileTypeExtTif, true, false, false);
+			_FileTypeList[(int)_FileTypes.enPdf1]  = new FileTypeDescriptor(ImageFormat.Pdf, PixelFormat.Format1bppIndexed, Resources.FileTypePdf1, Resources.FileTypeExtPdf, true, false, false);
+			_FileTypeList[(int)_FileTypes.enPdf8]  = new FileTypeDescriptor(ImageFormat.Pdf, PixelFormat.GrayScale, Resources.FileTypePdf8, Resources.FileTypeExtPdf, true, false, false);
+			_FileTypeList[(int)_FileTypes.enPdf24] = new FileTypeDescriptor(ImageFormat.Pdf, PixelFormat.Format24bppRgb, Resources.FileTypePdf24, Resources.FileTypeExtPdf, true, false, false);
+			_FileTypeList[(int)_FileTypes.enJpg8]  = new FileTypeDescriptor(ImageFormat.Jpeg, PixelFormat.GrayScale, Resources.FileTypeJpg8, Resources.FileTypeExtJpg, false, false, false);
+			_FileTypeList[(int)_FileTypes.enJpg24] = new FileTypeDescriptor(ImageFormat.Jpeg, PixelFormat.Format24bppRgb, Resources.FileTypeJpg24, Resources.FileTypeExtJpg, false, false, false);
+		}
+
 
 		//***************************** PUBLIC CODE *******************************
 

@@ -4,10 +4,10 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using IXVEVO.CUE.LeadUtilities;
-using IXVEVO.CUE.Gallery.ControlUtil;
 
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
+using Control = System.Windows.Forms.Control;
 using IXVEVO.CUE.Gallery.MyDocsTab.MyDocsResources;
 
 namespace IXVEVO.CUE.Gallery.MyDocsTab

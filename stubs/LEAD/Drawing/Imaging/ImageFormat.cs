@@ -39,6 +39,10 @@ namespace LEAD.Drawing.Imaging
 		TransTextPDF = 0x208,
 		ICO = 0x209,
 		CALS = 0x20a,
-		FullPageScan = 0x20b
+		FullPageScan = 0x20b,
+		WMF = 0x20c,
+		EMF = 0x20d,
+		EMZ = 0x20e,
+		WMZ = 0x20f
 	}
 }

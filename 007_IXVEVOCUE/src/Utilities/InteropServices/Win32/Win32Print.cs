@@ -50,6 +50,10 @@ namespace IXVEVO.CUE.Utilities.InteropServices.Win32
                     // its DC are not released.
                     DisposeGraphicsDeletingDC( graphics );
                 }
+                catch( NotImplementedException )    // a runtime without measurement graphics (Mono): the paper's corner
+                {
+                    offset = PointF.Empty;
+                }
                 finally
                 {
                     CRTWrapper.SetFPUExceptionControlWord( originalFPUControlWord );
@@ -138,6 +142,11 @@ namespace IXVEVO.CUE.Utilities.InteropServices.Win32
                     graphics = printerSettings.CreateMeasurementGraphics();
                     rect     = GetPagePrintableArea( graphics );
                     DisposeGraphicsDeletingDC( graphics );
+                }
+                catch( NotImplementedException )    // a runtime without measurement graphics (Mono): all of the paper
+                {
+                    PaperSize paper = printerSettings.DefaultPageSettings.PaperSize;
+                    rect = printerSettings.DefaultPageSettings.Landscape ? new RectangleF( 0, 0, paper.Height, paper.Width ) : new RectangleF( 0, 0, paper.Width, paper.Height );
                 }
                 finally
                 {

@@ -89,7 +89,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 			// 
 			this._saveAsBtn.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this._saveAsBtn.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(204)), ((System.Byte)(204)), ((System.Byte)(204)));
-			this._saveAsBtn.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.OneCommand;
+			this._saveAsBtn.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
 			this._saveAsBtn.Font = ((System.Drawing.Font)(resources.GetObject("_saveAsBtn.Font")));
 			this._saveAsBtn.Image = null;
 			this._saveAsBtn.Location = ((System.Drawing.Point)(resources.GetObject("_saveAsBtn.Location")));

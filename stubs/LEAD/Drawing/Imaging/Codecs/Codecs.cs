@@ -40,7 +40,9 @@ namespace LEAD.Drawing.Imaging.Codecs
 			SingleFile = Overwrite,
 			Append = 1,
 			Replace = 2,
-			Insert = 3
+			Insert = 3,
+			/// <summary>Overwrites, leaving the saved image as it was (this stand-in never changes it).</summary>
+			SMC_PRESERVE_SRC = Overwrite
 		}
 
 		[Flags]
@@ -101,6 +103,10 @@ namespace LEAD.Drawing.Imaging.Codecs
 			get { return _SavePage; }
 			set { _SavePage = value; }
 		}
+
+		/// <summary>Whether gray pages are saved without a palette. GDI+ writes gray pages with their
+		/// gray palette either way, so the flag is only held.</summary>
+		public bool SaveNoPalette { get; set; }
 
 		public LoadByteOrderConstants LoadByteOrder
 		{

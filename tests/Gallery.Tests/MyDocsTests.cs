@@ -1,0 +1,523 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using IXVEVO.CUE.Gallery.Framework;
+using IXVEVO.CUE.Gallery.MyDocsTab;
+using IXVEVO.CUE.Gallery.MyDocsTab.Preferences;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace Gallery.Tests
+{
+	public class MyDocsTests
+	{
+		// The tab's folder tree shows the user's documents folder, so the tests work in a folder below it.
+		private static string NewDocsFolder()
+		{
+			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MyDocsTests-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			return folder;
+		}
+
+		private static string Picture(string path, int width, int height, Color color)
+		{
+			using (Bitmap bitmap = new Bitmap(width, height))
+			{
+				using (Graphics g = Graphics.FromImage(bitmap))
+				{
+					g.Clear(color);
+				}
+				bitmap.SetResolution(100, 100);
+				bitmap.Save(path, path.EndsWith(".tif") ? System.Drawing.Imaging.ImageFormat.Tiff : System.Drawing.Imaging.ImageFormat.Jpeg);
+			}
+			return path;
+		}
+
+		// A two-page document: a white page and a blue one.
+		private static string TwoPageTiff(string path)
+		{
+			using (Bitmap one = new Bitmap(400, 500), two = new Bitmap(400, 500))
+			{
+				using (Graphics g = Graphics.FromImage(one)) g.Clear(Color.White);
+				using (Graphics g = Graphics.FromImage(two)) g.Clear(Color.Blue);
+				LEAD.Drawing.Image document = LEAD.Drawing.Image.FromImage(one);
+				document.InsertFrame(LEAD.Drawing.Image.FromImage(two), null, -1);
+				document.Save(path, LEAD.Drawing.Imaging.ImageFormat.Tif);
+			}
+			return path;
+		}
+
+		private static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+		}
+
+		private static void Pump(int milliseconds)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+			while (DateTime.Now < end)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+		}
+
+		// Answers the modal dialogs a test opens, in order: each step waits for a visible modal form of its type.
+		private static Timer Answer(params KeyValuePair<string, Action<Form>>[] steps)
+		{
+			int next = 0;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+				if (next < steps.Length && top != null && top.GetType().Name == steps[next].Key)
+				{
+					steps[next++].Value(top);
+				}
+				if (next == steps.Length)
+				{
+					timer.Stop();
+				}
+			};
+			timer.Start();
+			return timer;
+		}
+
+		private static KeyValuePair<string, Action<Form>> Step(string formType, Action<Form> action)
+		{
+			return new KeyValuePair<string, Action<Form>>(formType, action);
+		}
+
+		// The main window with the My Documents tab, shown, started with the given command line.
+		private static GalleryFramework Window(out MyDocsTabForm tab, params string[] args)
+		{
+			GalleryFramework window = new GalleryFramework(args);
+			tab = new MyDocsTabForm();
+			window.AddTab("hpqmydoc", IXVEVO.CUE.Gallery.FrameworkResources.Resources.TabNameView, tab);
+			window.Show();
+			Pump(500);
+			return window;
+		}
+
+		private static string[] Shown(ThumbView view)
+		{
+			return Field<string[]>(view, "_FolderName").Select(Path.GetFileName).OrderBy(n => n).ToArray();
+		}
+
+		// J17: choosing a folder in the tree shows its pictures and documents as thumbnails.
+		[Fact]
+		public void ChosenFolderShowsItsPicturesAndDocuments()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				Picture(Path.Combine(folder, "a.jpg"), 120, 80, Color.Red);
+				File.WriteAllText(Path.Combine(folder, "b.txt"), "notes");
+				File.WriteAllText(Path.Combine(folder, "c.png"), "not a document");
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab))
+				{
+					DirectoryTreeView tree = Field<DirectoryTreeView>(tab, "_directoryTree");
+					Assert.NotNull(tree.ExpandPath(folder, true));
+					Pump(1000);
+					ThumbView view = Field<ThumbView>(tab, "thumbView1");
+					Assert.Equal(new string[] { "a.jpg", "b.txt" }, Shown(view));
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		// J17: renaming a thumbnail renames its file; a name without an extension keeps the old one.
+		[Fact]
+		public void RenamingAThumbnailRenamesItsFile()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				string picture = Picture(Path.Combine(folder, "a.jpg"), 120, 80, Color.Red);
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab, "-activate", "hpqmydoc", "-param", "-scan", picture))
+				{
+					Pump(1000);
+					ThumbView view = Field<ThumbView>(tab, "thumbView1");
+					Assert.True(view.RenameFile("letter", view.FindAsset(picture)));
+					Assert.False(File.Exists(picture));
+					Assert.True(File.Exists(Path.Combine(folder, "letter.jpg")));
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		// J17: deleting a thumbnail, once confirmed, takes its file away.
+		[Fact]
+		public void DeletingAThumbnailRemovesItsFile()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				string picture = Picture(Path.Combine(folder, "a.jpg"), 120, 80, Color.Red);
+				Picture(Path.Combine(folder, "b.jpg"), 120, 80, Color.Green);
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab, "-activate", "hpqmydoc", "-param", "-scan", picture))
+				{
+					Pump(1000);
+					ThumbView view = Field<ThumbView>(tab, "thumbView1");
+					// the confirmation is the system message box (Mono's MessageBoxForm)
+					using (Answer(Step("MessageBoxForm", f => f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick())))
+					{
+						view.DeleteMenuItemReturned(picture);
+					}
+					Assert.False(File.Exists(picture));
+					Assert.Equal(new string[] { "b.jpg" }, Shown(view));
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		// J17: files dropped on a folder of the tree are moved there (copied with Ctrl held).
+		[Fact]
+		public void FilesDroppedOnAFolderAreMovedOrCopied()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				Directory.CreateDirectory(Path.Combine(folder, "target"));
+				string moved = Picture(Path.Combine(folder, "moved.jpg"), 60, 40, Color.Red);
+				string copied = Picture(Path.Combine(folder, "copied.jpg"), 60, 40, Color.Red);
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab))
+				{
+					DirectoryTreeView tree = Field<DirectoryTreeView>(tab, "_directoryTree");
+					TreeNode target = tree.ExpandPath(Path.Combine(folder, "target"), true);
+					Pump(300);
+					Point at = tree.PointToScreen(new Point(target.Bounds.X + 5, target.Bounds.Y + target.Bounds.Height / 2));
+					foreach (string file in new string[] { moved, copied })
+					{
+						int keys = file == copied ? 8 : 0;
+						DataObject data = new DataObject(DataFormats.FileDrop, new string[] { file });
+						tree.TreeViewOnDragOver(tree, new DragEventArgs(data, keys, at.X, at.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
+						tree.TreeViewOnDragDrop(tree, new DragEventArgs(data, keys, at.X, at.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
+					}
+					Assert.False(File.Exists(moved));
+					Assert.True(File.Exists(Path.Combine(folder, "target", "moved.jpg")));
+					Assert.True(File.Exists(copied));
+					Assert.True(File.Exists(Path.Combine(folder, "target", "copied.jpg")));
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		// Opens a two-page document from the tab (as a double click on its thumbnail does) and runs the test on
+		// the tab, its page view and the page view's raster view.
+		private static void WithOpenDocument(Action<MyDocsTabForm, OpenDocView, AxLTRASTERVIEWLib.AxLEADRasterView> test)
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				string document = TwoPageTiff(Path.Combine(folder, "letter.tif"));
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab, "-activate", "hpqmydoc", "-param", "-scan", document))
+				{
+					tab.ThumbDblClickEventHandler(document);
+					Pump(300);
+					OpenDocView page = Field<OpenDocView>(tab, "openDocView1");
+					test(tab, page, Field<AxLTRASTERVIEWLib.AxLEADRasterView>(page, "axLEADRasterView1"));
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		// J18: a double-clicked document opens in the page view, which pages through it and zooms.
+		[Fact]
+		public void OpenedDocumentPagesAndZooms()
+		{
+			WithOpenDocument((tab, page, raster) =>
+			{
+				Assert.True(page.Visible);
+				Assert.Equal(2, page.PageCount);
+				Assert.Equal(1, page.CurrentPage);
+
+				tab.NextPageHandler();
+				Assert.Equal(2, page.CurrentPage);
+				tab.NextPageHandler();
+				Assert.Equal(2, page.CurrentPage);
+				tab.PrevPageHandler();
+				Assert.Equal(1, page.CurrentPage);
+
+				tab.ZoomOutHandler();
+				Assert.Equal(80f, raster.PaintZoomFactor);
+			});
+		}
+
+		// J18 rule: zooming in only works at 75 percent or less, zooming out only down to 15.
+		[Fact]
+		public void ZoomStepsStopAtTheirLimits()
+		{
+			WithOpenDocument((tab, page, raster) =>
+			{
+				page.ZoomIn();
+				Assert.Equal(100f, raster.PaintZoomFactor);
+				page.ZoomOut();
+				page.ZoomOut();
+				page.ZoomIn();
+				Assert.Equal(76f, raster.PaintZoomFactor);
+				for (int i = 0; i < 20; i++)
+					page.ZoomOut();
+				Assert.Equal(14f, raster.PaintZoomFactor);
+			});
+		}
+
+		// J19: a rectangle drawn on page one is burned into that page of the saved document only.
+		[Fact]
+		public void DrawnAnnotationIsSavedIntoItsPage()
+		{
+			WithOpenDocument((tab, page, raster) =>
+			{
+				raster.PaintSizeUseDPI = false;
+				tab.AnnotationHandler(LTANNLib.AnnToolConstants.ANNTOOL_RECT);
+				// the 400 x 500 page at 100 percent, centred where the view is larger
+				Point origin = new Point(Math.Max(0, (raster.ClientSize.Width - 400) / 2), Math.Max(0, (raster.ClientSize.Height - 500) / 2));
+				foreach (string step in new string[] { "OnMouseDown", "OnMouseMove", "OnMouseUp" })
+				{
+					int x = step == "OnMouseDown" ? 20 : 120, y = step == "OnMouseDown" ? 20 : 100;
+					typeof(Control).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(raster,
+						new object[] { new MouseEventArgs(MouseButtons.Left, 1, origin.X + x, origin.Y + y, 0) });
+				}
+				Assert.True(page.DocumentModified);
+				// after drawing a shape the tool goes back to the pointer
+				Assert.Equal(LTANNLib.AnnToolConstants.ANNTOOL_POINTER, page.AnnotateTool);
+
+				string saved = page.SaveToTempFile();
+				using (LEAD.Drawing.Image image = LEAD.Drawing.Image.FromFile(saved))
+				{
+					Assert.Equal(2, image.FrameCount);
+					Color edge = image.GetPixel(20, 60);
+					Assert.True(edge.R > 200 && edge.G < 80, "page one carries the red rectangle: " + edge);
+					image.ActiveFrameIndex = 1;
+					Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(20, 60).ToArgb());
+				}
+				File.Delete(saved);
+			});
+		}
+
+		// J19 rule: converting a document to a one-page format writes one numbered file a page.
+		[Fact]
+		public void ConvertingToJpegWritesOneFileAPage()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				string document = TwoPageTiff(Path.Combine(folder, "letter.tif"));
+				new LTFileSave().ConvertFile(document, Path.Combine(folder, "letter.jpg"), LEAD.Drawing.Imaging.ImageFormat.Jpeg);
+				Assert.False(File.Exists(Path.Combine(folder, "letter.jpg")));
+				using (Image one = Image.FromFile(Path.Combine(folder, "letter1.jpg")))
+				using (Image two = Image.FromFile(Path.Combine(folder, "letter2.jpg")))
+				{
+					Assert.Equal(new Size(400, 500), one.Size);
+					Assert.True(((Bitmap)two).GetPixel(10, 10).B > 200);
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		// J20: the fax path prints each page of the documents on the chosen (fax) printer.
+		[Fact]
+		public void FaxPrintsTheDocumentOnThePrinter()
+		{
+			string folder = NewDocsFolder();
+			string printer = new System.Drawing.Printing.PrinterSettings().PrinterName;
+			string output = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+			try
+			{
+				string[] before = Directory.Exists(output) ? Directory.GetFiles(output) : new string[0];
+				StringCollection files = new StringCollection();
+				files.Add(TwoPageTiff(Path.Combine(folder, "fax.tif")));
+				PrintHelper fax = new PrintHelper(files);
+				fax.PrinterName = printer;
+				fax.Print();
+				string printed = null;
+				for (int i = 0; i < 100 && printed == null; i++)
+				{
+					Pump(200);
+					printed = Directory.Exists(output) ? Directory.GetFiles(output).Except(before).FirstOrDefault() : null;
+				}
+				Assert.NotNull(printed);
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		private static string UserData(string name)
+		{
+			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Gallery", name);
+		}
+
+		// J21: "send to a program" lets the user pick among the destinations and hands the files to it.
+		[Fact]
+		public void SendToProgramsHandsTheFilesToTheChosenDestination()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				string name = "send-" + Guid.NewGuid().ToString("N") + ".jpg";
+				StringCollection files = new StringCollection();
+				files.Add(Picture(Path.Combine(folder, name), 300, 300, Color.Red));
+				using (Answer(Step("SendToUI", f =>
+				{
+					ListBox list = (ListBox)f.Controls.Find("_DestinationListBox", true)[0];
+					list.SelectedIndex = list.Items.IndexOf("Save to a folder");
+					f.DialogResult = DialogResult.OK;
+				})))
+				{
+					new SendTo().SendToPrograms(files);
+				}
+				string sent = Path.Combine(UserData("Saved"), name);
+				Assert.True(File.Exists(sent));
+				File.Delete(sent);
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		// J21: text recognition goes straight to the one text-recognition destination.
+		[Fact]
+		public void OcrSendsTheImagesToTextRecognition()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				string name = "ocr-" + Guid.NewGuid().ToString("N") + ".jpg";
+				StringCollection files = new StringCollection();
+				files.Add(Picture(Path.Combine(folder, name), 300, 300, Color.White));
+				new SendTo().Ocr(files);
+				string sent = Path.Combine(UserData("TextRecognition"), name);
+				Assert.True(File.Exists(sent));
+				File.Delete(sent);
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		// J22: a page the scanner left in its ~DEST folder is copied into My Documents\Scans\<month> under the next
+		// free scnNNNN number, and that folder is shown.
+		[Fact]
+		public void ScannedPageIsFiledUnderTheNextScanNumber()
+		{
+			string scans = Path.Combine(Path.GetTempPath(), "~DEST");
+			Directory.CreateDirectory(scans);
+			string scanned = Picture(Path.Combine(scans, "scan-" + Guid.NewGuid().ToString("N") + ".tif"), 200, 100, Color.Gray);
+			MyDocsTabForm tab;
+			string filed = null;
+			try
+			{
+				using (GalleryFramework window = Window(out tab, "-activate", "hpqmydoc", "-param", "-scan", scanned))
+				{
+					string month = Field<string>(tab, "_FullScanFolder");
+					int last = Directory.GetFiles(month, "scn????.tif").Select(f => int.Parse(Path.GetFileNameWithoutExtension(f).Substring(3))).Max();
+					filed = Path.Combine(month, "scn" + last.ToString("0000") + ".tif");
+					using (Image image = Image.FromFile(filed))
+					{
+						Assert.Equal(new Size(200, 100), image.Size);
+					}
+					Assert.Contains(Path.GetFileName(filed), Shown(Field<ThumbView>(tab, "thumbView1")));
+				}
+			}
+			finally
+			{
+				File.Delete(scanned);
+				if (filed != null)
+					File.Delete(filed);
+			}
+		}
+
+		// J23: the properties of a document give its name, size in bytes and dimensions.
+		[Fact]
+		public void DocumentPropertiesShowNameSizeAndDimensions()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				string picture = Picture(Path.Combine(folder, "photo.jpg"), 320, 240, Color.Green);
+				using (DocProperties properties = new DocProperties())
+				{
+					properties.FillInFields(picture);
+					Assert.Equal("photo.jpg", Field<Label>(properties, "_NameValue").Text);
+					Assert.Equal(new FileInfo(picture).Length.ToString(), Field<Label>(properties, "_SizeValue").Text);
+					Assert.Equal("320", Field<Label>(properties, "_WidthValue").Text);
+					Assert.Equal("240", Field<Label>(properties, "_HeightValue").Text);
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		// J24: "/scan @list" names an XML list of files; the tab opens on the folder of those files.
+		[Fact]
+		public void ScanParameterWithAListOpensTheFolderOfItsFiles()
+		{
+			string folder = NewDocsFolder();
+			string list = Path.Combine(folder, "list.xml");
+			try
+			{
+				string picture = Picture(Path.Combine(folder, "page.jpg"), 120, 80, Color.Red);
+				File.WriteAllText(list, "<files><file>" + picture + "</file></files>");
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab, "/activate", "hpqmydoc", "/param", "/scan", "@" + list))
+				{
+					Assert.Same(tab, window.ActiveTab);
+					Assert.Equal(folder, Field<string>(tab, "_FullScanFolder"));
+					Assert.Equal(new string[] { "page.jpg" }, Shown(Field<ThumbView>(tab, "thumbView1")));
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		// 004: with no OCR dictionaries installed the language list stays empty and the choice is stored as none (-1).
+		[Fact]
+		public void PreferencesStoreNoOcrLanguageWithoutDictionaries()
+		{
+			using (PreferencesForm preferences = new PreferencesForm())
+			{
+				Assert.Single(preferences.GetPreferences());
+				preferences.GetPageData(0);
+				preferences.UpdateData();
+				Assert.Equal(-1, MyDocsPrefsDataFactory.MyDocsPrefsData.OCRLanguage);
+			}
+		}
+	}
+}
