@@ -98,6 +98,7 @@ namespace IXVEVO.CUE.Gallery.FrameworkResources
         public static string TabNamePrint = "TabNamePrint";
         public static string TabNameBackup = "TabNameBackup";
         public static string TabNameHPIntantShare = "TabNameHPIntantShare";
+        public static string TabNameDocuments = "TabNameDocuments";
         public static string ViewTabToolTipText = "ViewTabToolTipText"; 
         public static string EditTabToolTipText = "EditTabToolTipText"; 
         public static string CreateTabToolTipText = "CreateTabToolTipText"; 

@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Asset;
 using IXVEVO.CUE.IO.PathUtilities;
 using IXVEVO.CUE.LeadUtilities;
-using IXVEVO.CUE.Models.PageDescriptionModel;
-using IXVEVO.CUE.Printing.PrintUI.Framework;
 using IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces;
 using LEAD.Drawing.Imaging.Codecs;
 using IXVEVO.CUE.Utilities;

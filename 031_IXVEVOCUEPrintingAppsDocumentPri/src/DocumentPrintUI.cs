@@ -13,7 +13,6 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
     using IXVEVO.CUE.Printing.Subsystem;
     using IXVEVO.CUE.Windows.Controls.OneVoice;
     using IXVEVO.CUE.Utilities.LeadTools;
-    using LEAD;
     using IXVEVO.CUE.Skinning.OneVoiceSkin;
     using System.Globalization;
 
@@ -349,7 +348,7 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
             // _ButtonPrint
             // 
             this._ButtonPrint.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this._ButtonPrint.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.RoundedRectangle;
+            this._ButtonPrint.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._ButtonPrint.Font = ((System.Drawing.Font)(resources.GetObject("_ButtonPrint.Font")));
             this._ButtonPrint.Image = null;
             this._ButtonPrint.ImeMode = System.Windows.Forms.ImeMode.NoControl;
@@ -555,6 +554,49 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
             } // lock
         }
         #endregion
+
+        /// <summary>
+        /// Builds one preview page per asset at the selected paper size and orientation. Each page
+        /// holds its document at actual size inside the printable area; the first page is shown.
+        /// </summary>
+        private void InitializeUIElements()
+        {
+            // The paper and orientation events come in before the first initialization too; the
+            // pages are built only once the assets and the UI are both ready.
+            if (_UINotInitialized || _Assets == null)
+            {
+                return;
+            }
+
+            RectangleF bounds = SelectedPageBounds;
+            Size pageSize = base.PrintDocument.DefaultPageSettings.Bounds.Size;
+
+            _ActivePreview.PageChanged -= new PageChangedEventHandler(_ActivePreview_PageChanged);
+            _ActivePreview.RemoveAndDisposeAllDesignSurfaces();
+
+            for (int i = 0; i < _Assets.Count; i++)
+            {
+                DesignSurface designSurface = new DesignSurface();
+                designSurface.PageSizeInHundredthsInch = new SizeF(pageSize.Width, pageSize.Height);
+                designSurface.DesignSurfaceId = i.ToString(CultureInfo.InvariantCulture);
+
+                DocumentGraphic dg = new DocumentGraphic();
+                dg.ImagePath = _Assets[i].PathName;
+                dg.LocationInHundredsInch = bounds.Location;
+                dg.SizeInHundredthsInch = bounds.Size;
+                dg.MarginsOffsetInHundredthsInch = Point.Round(bounds.Location);
+                dg.MarginsInHundredthsInch = Size.Round(bounds.Size);
+                designSurface.DrawingObjects.Add(dg);
+
+                _ActivePreview.AddDesignSurface(designSurface);
+            }
+
+            if (_ActivePreview.DesignSurfaces.Count > 0)
+            {
+                _ActivePreview.ActivateDesignSurface(0);
+            }
+            _ActivePreview.PageChanged += new PageChangedEventHandler(_ActivePreview_PageChanged);
+        }
 
         #region Events
         private void GallerySkin_SkinChanged(object sender, EventArgs e)

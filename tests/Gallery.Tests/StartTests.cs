@@ -55,21 +55,22 @@ namespace Gallery.Tests
 		{
 			using (GalleryFramework window = new GalleryFramework(new string[0]))
 			{
-				RecordingTab view = new RecordingTab(), print = new RecordingTab();
+				RecordingTab view = new RecordingTab(), edit = new RecordingTab();
 				window.AddTab(WellKnownTabNames.View, Resources.TabNameView, view);
-				window.AddTab(WellKnownTabNames.Print, Resources.TabNamePrint, print);
+				window.AddTab(WellKnownTabNames.Edit, Resources.TabNameEdit, edit);
 				window.Show();
+				Assert.True(window.SwitchToTab(new string[] { "/activate", "View" }, null));
 				Assert.Same(view, window.ActiveTab);
 
-				Assert.True(window.SwitchToTab(new string[] { "-activate", "Print", "-param", "/dir", "x" }, null));
-				Assert.Same(print, window.ActiveTab);
-				Assert.Equal(new string[] { "SetTray", "Initialize", "Activate /dir x" }, print.Calls.ToArray());
-				Assert.Equal(new string[] { "DeActivate Print", "SaveState" }, view.Calls.GetRange(view.Calls.Count - 2, 2).ToArray());
+				Assert.True(window.SwitchToTab(new string[] { "-activate", "Edit", "-param", "/dir", "x" }, null));
+				Assert.Same(edit, window.ActiveTab);
+				Assert.Equal(new string[] { "SetTray", "Initialize", "Activate /dir x" }, edit.Calls.ToArray());
+				Assert.Equal(new string[] { "DeActivate Edit", "SaveState" }, view.Calls.GetRange(view.Calls.Count - 2, 2).ToArray());
 
 				// A tab that refuses to go keeps the window on it.
-				print.Refuse = true;
+				edit.Refuse = true;
 				Assert.False(window.SwitchToTab(new string[] { "/activate", "View" }, null));
-				Assert.Same(print, window.ActiveTab);
+				Assert.Same(edit, window.ActiveTab);
 			}
 		}
 	}

@@ -533,9 +533,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
       
         private bool IsPaperSizeFiltered(PaperSize ps)
         {
-            // A paper is filtered out if either side is smaller than the minimum; with the default
-            // empty Size (0 x 0) nothing is filtered.
-            return ((ps.Height < _FilterPaperSizesRect.Height || ps.Width < _FilterPaperSizesRect.Width));
+            // A paper is filtered out if either side is smaller than the minimum, or if it has no
+            // size at all (a spooler's size-less "Custom" entry); with the default empty Size (0 x 0)
+            // no other paper is filtered.
+            return (ps.Height <= 0 || ps.Width <= 0 || (ps.Height < _FilterPaperSizesRect.Height || ps.Width < _FilterPaperSizesRect.Width));
         }
  
         private void PropagatePrinterSettingsToNewPrinter(short numCopies, MediaTypeWrapper originalMediaType)

@@ -21,7 +21,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
     /// those settings and the window handle exist. Every public property and method below reads
     /// _PrintSettingData, so they can only be used after Initialize(PrintSettingData) has run.
     /// </summary>
-    public class PrinterSettingsBaseControl : Windows.Controls.LimitedL10N.UserControl
+    public partial class PrinterSettingsBaseControl : Windows.Controls.LimitedL10N.UserControl
     {
         #region Controls
         protected Windows.Controls.OneVoice.CommandButton _PrinterSettingsButton;
@@ -174,6 +174,8 @@ namespace IXVEVO.CUE.Printing.Subsystem
             }
 
             _IsUpdatingToUI = false;
+
+            SaveStickySettings();
         }
 
         /// <summary>
@@ -424,6 +426,8 @@ namespace IXVEVO.CUE.Printing.Subsystem
                         _PrintSettingData.PrintQuality = -4;
                         SelectedMediaType = 3;
                     }
+
+                    RestoreStickySettings();
                     
                     // This first refresh runs before the handlers are attached, so it raises
                     // nothing to the host.
@@ -594,6 +598,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         {
             if (_IsUpdatingToUI == false)
             {
+                SaveStickySettings();
                 OnOrientationChanged(e);
             }
         }

@@ -191,7 +191,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();		
-			_MyDocsRes = ResourcesFactory.Resources;
+			_MyDocsRes = MyDocsResources.ResourcesFactory.Resources;
 			myDocsPrefs = MyDocsPrefsDataFactory.MyDocsPrefsData;
 
 			ResourceManager resources = new ResourceManager(typeof(MyDocsTabForm));

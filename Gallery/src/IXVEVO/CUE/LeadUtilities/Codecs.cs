@@ -6,7 +6,7 @@ namespace IXVEVO.CUE.LeadUtilities
 {
 	/// <summary>
 	/// A thin holder of one imaging-toolkit Codecs object: file information (pages, size,
-	/// resolution), loading pages and stamps, and the PDF options the loads use.
+	/// resolution, format), loading and saving pages and stamps, and the PDF options the loads use.
 	/// </summary>
 	public class Codecs : IDisposable
 	{
@@ -37,6 +37,16 @@ namespace IXVEVO.CUE.LeadUtilities
 			get { return _Codecs.InfoResolutionSize; }
 		}
 
+		public LEAD.Drawing.Imaging.ImageFormat InfoImageFormat
+		{
+			get { return _Codecs.InfoImageFormat; }
+		}
+
+		public LEAD.Drawing.Imaging.PixelFormat InfoPixelFormat
+		{
+			get { return _Codecs.InfoPixelFormat; }
+		}
+
 		/// <summary>Reads the information of the file's first page.</summary>
 		public void GetInfo(string fileName)
 		{
@@ -56,6 +66,11 @@ namespace IXVEVO.CUE.LeadUtilities
 		public void LoadStamp(LEAD.Drawing.Image image, string fileName)
 		{
 			_Codecs.LoadStamp(image, fileName);
+		}
+
+		public void Save(LEAD.Drawing.Image image, string fileName, LEAD.Drawing.Imaging.ImageFormat format, LEAD.Drawing.Imaging.PixelFormat pixelFormat)
+		{
+			_Codecs.Save(image, fileName, format, pixelFormat);
 		}
 
 		public void Dispose()

@@ -56,6 +56,7 @@ namespace IXVEVO.CUE.Gallery.Framework
 			_TabStrip.ViewChanging += new TabChangingEventHandler(OnTabChanging);
 			_TabStrip.ViewChanged += new TabChangedEventHandler(OnTabChanged);
 			CreateTray();
+			AddTab(WellKnownTabNames.Print, Resources.TabNamePrint, new IXVEVO.CUE.Gallery.PrintTab.PrintTab());
 			AddFilesToTray(_CommandLineArgs);
 		}
 

@@ -1,0 +1,114 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using IXVEVO.CUE.Gallery.Asset;
+using IXVEVO.CUE.Printing.ActivePreview;
+using IXVEVO.CUE.Printing.Apps.DocumentPrint;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace Gallery.Tests
+{
+	/// <summary>Document Print (J12): a document's pages printed through the print subsystem to the CUPS PDF queue.</summary>
+	public class DocumentPrintTests
+	{
+		static string[] Pdfs()
+		{
+			string[] folders = {
+				Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"),
+				"/var/spool/cups-pdf/ANONYMOUS" };
+			return folders.Where(Directory.Exists).SelectMany(folder => Directory.GetFiles(folder, "*.pdf")).ToArray();
+		}
+
+		static string PdfInfo(string pdf)
+		{
+			ProcessStartInfo start = new ProcessStartInfo("pdfinfo", "\"" + pdf + "\"");
+			start.UseShellExecute = false;
+			start.RedirectStandardOutput = true;
+			using (Process process = Process.Start(start))
+			{
+				string output = process.StandardOutput.ReadToEnd();
+				process.WaitForExit();
+				return output;
+			}
+		}
+
+		// A two-page document: a white page and a blue one.
+		static string TwoPageTiff(string path)
+		{
+			using (Bitmap one = new Bitmap(400, 500), two = new Bitmap(400, 500))
+			{
+				using (Graphics g = Graphics.FromImage(one)) g.Clear(Color.White);
+				using (Graphics g = Graphics.FromImage(two)) g.Clear(Color.Blue);
+				LEAD.Drawing.Image document = LEAD.Drawing.Image.FromImage(one);
+				document.InsertFrame(LEAD.Drawing.Image.FromImage(two), null, -1);
+				document.Save(path, LEAD.Drawing.Imaging.ImageFormat.Tif);
+			}
+			return path;
+		}
+
+		static T Find<T>(Control parent) where T : Control
+		{
+			foreach (Control child in parent.Controls)
+			{
+				T found = child as T ?? Find<T>(child);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void BothPagesOfADocumentPrintToThePdfPrinter()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "DocumentPrintTests-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			AssetList assets = new AssetList();
+			assets.Add(AssetBase.CreateDocAsset(TwoPageTiff(Path.Combine(folder, "letter.tif"))));
+			string[] before = Pdfs();
+			int pagesShown = 0;
+			string pdf = null;
+			bool printed = false;
+			DateTime end = DateTime.Now.AddSeconds(90);
+
+			// once the dialog shows the pages, print them and wait for the PDF, then close the dialog
+			using (Timer timer = new Timer())
+			{
+				timer.Interval = 200;
+				timer.Tick += delegate
+				{
+					File.AppendAllText("/tmp/dp.log", string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)) + "\n");
+					DocumentPrintForm form = Application.OpenForms.OfType<DocumentPrintForm>().FirstOrDefault(f => f.Visible);
+					DocumentPrintUI ui = form == null ? null : Find<DocumentPrintUI>(form);
+					ActivePreviewControl preview = ui == null ? null : Find<ActivePreviewControl>(ui);
+					if (preview == null || preview.DesignSurfaces.Count == 0)
+						return;
+					if (!printed)
+					{
+						pagesShown = preview.DesignSurfaces.Count;
+						printed = true;
+						ui.Print();
+						return;
+					}
+					pdf = Pdfs().Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0 && PdfInfo(f).Contains("Pages:"));
+					if (pdf != null || DateTime.Now > end)
+					{
+						timer.Stop();
+						form.Close();
+					}
+				};
+				timer.Start();
+
+				new DocumentPrintMgr().LaunchDocumentPrint(assets, null);
+			}
+
+			Assert.Equal(2, pagesShown);
+			Assert.NotNull(pdf);
+			Assert.Contains("Pages:           2", PdfInfo(pdf));
+			Directory.Delete(folder, true);
+		}
+	}
+}
