@@ -451,10 +451,10 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
                                         {
                                             using (LEAD.Drawing.Bitmap bmp = new LEAD.Drawing.Bitmap())
                                             {
-                                                // Loads exactly one page (the page at index, count
-                                                // 1) as 32bpp ARGB. Each page gets a fresh bitmap,
+                                                // Loads exactly one page (first and last page both
+                                                // index) as 32bpp ARGB. Each page gets a fresh bitmap,
                                                 // disposed at the end of the using block.
-                                                _codecs.Load(bmp, assetPath, LEAD.Drawing.Imaging.PixelFormat.Format32bppArgb, index, 1);
+                                                _codecs.Load(bmp, assetPath, LEAD.Drawing.Imaging.PixelFormat.Format32bppArgb, index, index);
 
                                                 // Only pages whose size differs from the first page
                                                 // are written out as separate temp files. When the

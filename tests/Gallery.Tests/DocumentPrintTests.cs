@@ -80,7 +80,6 @@ namespace Gallery.Tests
 				timer.Interval = 200;
 				timer.Tick += delegate
 				{
-					File.AppendAllText("/tmp/dp.log", string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)) + "\n");
 					DocumentPrintForm form = Application.OpenForms.OfType<DocumentPrintForm>().FirstOrDefault(f => f.Visible);
 					DocumentPrintUI ui = form == null ? null : Find<DocumentPrintUI>(form);
 					ActivePreviewControl preview = ui == null ? null : Find<ActivePreviewControl>(ui);
@@ -93,7 +92,7 @@ namespace Gallery.Tests
 						ui.Print();
 						return;
 					}
-					pdf = Pdfs().Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0 && PdfInfo(f).Contains("Pages:"));
+					pdf = Pdfs().Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0 && PdfInfo(f).Contains("Pages:           2"));
 					if (pdf != null || DateTime.Now > end)
 					{
 						timer.Stop();

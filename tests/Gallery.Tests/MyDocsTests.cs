@@ -98,10 +98,11 @@ namespace Gallery.Tests
 		private static GalleryFramework Window(out MyDocsTabForm tab, params string[] args)
 		{
 			GalleryFramework window = new GalleryFramework(args);
-			tab = new MyDocsTabForm();
-			window.AddTab("hpqmydoc", IXVEVO.CUE.Gallery.FrameworkResources.Resources.TabNameView, tab);
 			window.Show();
+			if (!(window.ActiveTab is MyDocsTabForm))
+				window.SwitchToTab(new string[] { "/activate", "hpqmydoc" }, null);
 			Pump(500);
+			tab = (MyDocsTabForm)window.ActiveTab;
 			return window;
 		}
 

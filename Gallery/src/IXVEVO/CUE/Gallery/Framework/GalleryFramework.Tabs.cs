@@ -57,6 +57,7 @@ namespace IXVEVO.CUE.Gallery.Framework
 			_TabStrip.ViewChanged += new TabChangedEventHandler(OnTabChanged);
 			CreateTray();
 			AddTab(WellKnownTabNames.Print, Resources.TabNamePrint, new IXVEVO.CUE.Gallery.PrintTab.PrintTab());
+			AddTab("hpqmydoc", Resources.TabNameDocuments, new IXVEVO.CUE.Gallery.MyDocsTab.MyDocsTabForm());
 			AddFilesToTray(_CommandLineArgs);
 		}
 

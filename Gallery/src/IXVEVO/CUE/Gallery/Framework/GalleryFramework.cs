@@ -64,6 +64,7 @@ namespace IXVEVO.CUE.Gallery.Framework
 
 			_MainMenu = new MainMenu();
 			_ToolsMenu = _MainMenu.MenuItems.Add("&Tools");
+			_ToolsMenu.MenuItems.Add(FrameworkResourcesFactory.Resources.StringResourceManager.GetString(Resources.PreferencesButtonTooltip), new EventHandler(OnPreferencesClick));
 			MenuItem help = _MainMenu.MenuItems.Add("&Help");
 			help.MenuItems.Add("&About", new EventHandler(OnAboutClick));
 			Menu = _MainMenu;
@@ -97,6 +98,13 @@ namespace IXVEVO.CUE.Gallery.Framework
 		public Control ControlArea { get { return _ControlArea; } }
 
 		public Control WorkArea { get { return _WorkArea; } }
+
+		// The preference pages of the image vault and of My Documents.
+		private void OnPreferencesClick(object sender, EventArgs e)
+		{
+			using (PreferencesDialog preferences = new PreferencesDialog(new IXVEVO.CUE.Gallery.ImageVault.DigitalNegativePreferences(), new IXVEVO.CUE.Gallery.MyDocsTab.Preferences.PreferencesForm()))
+				preferences.ShowDialog(this);
+		}
 
 		private void OnAboutClick(object sender, EventArgs e)
 		{
