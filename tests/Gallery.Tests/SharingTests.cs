@@ -12,7 +12,8 @@ using Xunit;
 
 namespace Gallery.Tests
 {
-	public class SharingTests : IClassFixture<SharingTests.SharingService>
+	[Collection(SharingServiceCollection.Collection)]
+	public class SharingTests
 	{
 		/// <summary>
 		/// The sharing-service stand-in on a free port of 127.0.0.1, and the client's settings pointing at it: its

@@ -13,6 +13,7 @@ using IXVEVO.CUE.Utilities.PlugInUtilities;
 
 using IXVEVO.InstantShare;
 using IXVEVO.CUE.Gallery.PrintTab;
+using Resources = IXVEVO.CUE.Printing.Subsystem.PrintResources.Resources;
 
 namespace IXVEVO.CUE.Printing.Apps.OrderPrints
 {

@@ -128,7 +128,7 @@ namespace IXVEVO.CUE.Printing.Apps.OrderPrints
             // _OKButton
             // 
             this._OKButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this._OKButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Primary;
+            this._OKButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._OKButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this._OKButton.Font = ((System.Drawing.Font)(resources.GetObject("_OKButton.Font")));
             this._OKButton.Image = null;
