@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.FrameworkResources;
@@ -24,6 +25,7 @@ namespace IXVEVO.CUE.Gallery.Framework
 		private Panel _ControlArea;
 		private Splitter _MainSplitter;
 		private Panel _WorkArea;
+		private FileSystemWatcher _LaterStarts;
 
 		public GalleryFramework() : this(new string[0]) { }
 
@@ -104,6 +106,27 @@ namespace IXVEVO.CUE.Gallery.Framework
 		{
 			using (PreferencesDialog preferences = new PreferencesDialog(new IXVEVO.CUE.Gallery.ImageVault.DigitalNegativePreferences(), new IXVEVO.CUE.Gallery.MyDocsTab.Preferences.PreferencesForm()))
 				preferences.ShowDialog(this);
+		}
+
+		// While the window is up, a later start's command line (Program.Main) is taken and its tab brought forward.
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			_LaterStarts = new FileSystemWatcher(Path.GetDirectoryName(Program.LaterStartArguments), Path.GetFileName(Program.LaterStartArguments));
+			_LaterStarts.SynchronizingObject = this;
+			_LaterStarts.Created += new FileSystemEventHandler(OnLaterStart);
+			_LaterStarts.Changed += new FileSystemEventHandler(OnLaterStart);
+			_LaterStarts.EnableRaisingEvents = true;
+			Disposed += delegate { _LaterStarts.Dispose(); };
+		}
+
+		private void OnLaterStart(object sender, FileSystemEventArgs e)
+		{
+			string[] args = File.Exists(e.FullPath) ? File.ReadAllLines(e.FullPath) : new string[0];
+			if (args.Length == 0)
+				return;
+			File.Delete(e.FullPath);
+			SwitchToTab(args, null);
 		}
 
 		private void OnAboutClick(object sender, EventArgs e)
