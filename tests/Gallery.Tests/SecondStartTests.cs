@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Framework;
 using IXVEVO.CUE.Gallery.MyDocsTab;
+using IXVEVO.CUE.Gallery.Thumbnails;
 using Xunit;
 
 namespace Gallery.Tests
@@ -76,6 +77,8 @@ namespace Gallery.Tests
 				}
 				finally
 				{
+					// The tab makes its thumbnails on a background thread, which later tests need idle.
+					WaitFor(() => !GenerateThumbnail.Active, 30);
 					File.Delete(scanned);
 					if (filed != null)
 						File.Delete(filed);
