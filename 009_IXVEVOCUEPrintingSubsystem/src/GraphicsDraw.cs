@@ -292,8 +292,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			RectangleF dest;
 			if (image.DrawImageActualSize)
 			{
-				float inchesWide = turned.Width / (quarterTurn ? source.VerticalResolution : source.HorizontalResolution);
-				float inchesHigh = turned.Height / (quarterTurn ? source.HorizontalResolution : source.VerticalResolution);
+				// A file that states no resolution (a page saved through Mono's GDI+) reads as 0 here,
+				// as 96 under Windows.
+				float dpiX = source.HorizontalResolution > 0 ? source.HorizontalResolution : 96f;
+				float dpiY = source.VerticalResolution > 0 ? source.VerticalResolution : 96f;
+				float inchesWide = turned.Width / (quarterTurn ? dpiY : dpiX);
+				float inchesHigh = turned.Height / (quarterTurn ? dpiX : dpiY);
 				dest = new RectangleF(box.X, box.Y, inchesWide * 100, inchesHigh * 100);
 			}
 			else if (!image.PreserveAspectRatio)

@@ -23,9 +23,9 @@ namespace Gallery.Tests
 			return folders.Where(Directory.Exists).SelectMany(folder => Directory.GetFiles(folder, "*.pdf")).ToArray();
 		}
 
-		static string PdfInfo(string pdf)
+		static string PdfInfo(string pdf, string tool = "pdfinfo")
 		{
-			ProcessStartInfo start = new ProcessStartInfo("pdfinfo", "\"" + pdf + "\"");
+			ProcessStartInfo start = new ProcessStartInfo(tool, (tool == "pdfimages" ? "-list " : "") + "\"" + pdf + "\"");
 			start.UseShellExecute = false;
 			start.RedirectStandardOutput = true;
 			using (Process process = Process.Start(start))
@@ -107,6 +107,10 @@ namespace Gallery.Tests
 			Assert.Equal(2, pagesShown);
 			Assert.NotNull(pdf);
 			Assert.Contains("Pages:           2", PdfInfo(pdf));
+			// each page carries its page of the document at the document's resolution
+			string[] images = PdfInfo(pdf, "pdfimages").Split('\n').Skip(2).Where(line => line.Trim().Length > 0)
+				.Select(line => { string[] columns = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries); return columns[0] + " " + columns[12]; }).ToArray();
+			Assert.Equal(new[] { "1 96", "2 96" }, images);
 			Directory.Delete(folder, true);
 		}
 	}

@@ -345,6 +345,20 @@ namespace Gallery.Tests
 			}
 		}
 
+		// The pages on which `pdfimages -list` finds an image.
+		private static string[] PagesWithImages(string pdf)
+		{
+			System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("pdfimages", "-list \"" + pdf + "\"");
+			start.UseShellExecute = false;
+			start.RedirectStandardOutput = true;
+			using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(start))
+			{
+				string[] lines = process.StandardOutput.ReadToEnd().Split('\n');
+				process.WaitForExit();
+				return lines.Skip(2).Where(line => line.Trim().Length > 0).Select(line => line.Trim().Split(' ')[0]).Distinct().ToArray();
+			}
+		}
+
 		// J20: the fax path prints each page of the documents on the chosen (fax) printer.
 		[Fact]
 		public void FaxPrintsTheDocumentOnThePrinter()
@@ -367,6 +381,8 @@ namespace Gallery.Tests
 					printed = Directory.Exists(output) ? Directory.GetFiles(output).Except(before).FirstOrDefault() : null;
 				}
 				Assert.NotNull(printed);
+				Pump(1000);
+				Assert.Equal(new[] { "1", "2" }, PagesWithImages(printed));
 			}
 			finally
 			{

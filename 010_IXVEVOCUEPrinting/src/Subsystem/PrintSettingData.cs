@@ -1336,9 +1336,13 @@ namespace IXVEVO.CUE.Printing.Subsystem
 								}
 								else
 								{
-									// Set the very first as this is kosher
-									_PrintDocument.PrinterSettings.DefaultPageSettings.PaperSize = _FilteredPaperSizes[0].PaperSize;
-									_PrintDocument.DefaultPageSettings.PaperSize = _FilteredPaperSizes[0].PaperSize;
+									// The paper of the same name (Mono sizes a queue's default A4 827 wide, its
+									// listed A4 826), else the very first as this is kosher
+									PaperSizeWrapper paper = _FilteredPaperSizes[0];
+									foreach (PaperSizeWrapper named in _FilteredPaperSizes)
+										if (named.PaperSize.PaperName == retVal.PaperName) { paper = named; break; }
+									_PrintDocument.PrinterSettings.DefaultPageSettings.PaperSize = paper.PaperSize;
+									_PrintDocument.DefaultPageSettings.PaperSize = paper.PaperSize;
 								}
 							}
 

@@ -156,7 +156,18 @@ namespace IXVEVO.CUE.Gallery.Framework
 				tab.Initialized = true;
 			}
 			_ActiveTab = tab;
+			// The image tabs work on the tray; My Documents hides it (its SetTray and DeActivate).
+			_Tray.SetTrayVisibility(tab.Name != "hpqmydoc");
 			tab.Component.Activate(this, _ControlArea, _WorkArea, arguments);
+		}
+
+		// Under Mono a modal dialog disables this window, and each tab of the strip marks itself
+		// Disabled (Tab.OnEnabledChanged); enabled again, the tab shown is Selected again.
+		protected override void OnEnabledChanged(EventArgs e)
+		{
+			base.OnEnabledChanged(e);
+			if (Enabled && _ActiveTab != null)
+				_ActiveTab.Tab.TabState = TabStateEnum.Selected;
 		}
 
 		protected override void OnClosing(CancelEventArgs e)

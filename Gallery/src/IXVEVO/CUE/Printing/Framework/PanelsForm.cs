@@ -396,6 +396,16 @@ namespace IXVEVO.CUE.Printing.Framework
 			}
 		}
 
+		/// <summary>
+		/// Under Mono a modal dialog disables the gallery's window with these sub tabs, which mark
+		/// themselves Disabled (Tab.OnEnabledChanged); enabled again, the sub tab shown is Selected again.
+		/// </summary>
+		private void SubTabsPanel_EnabledChanged(object sender, EventArgs e)
+		{
+			if (_SubTabsPanel.Enabled)
+				SelectSubTab(_VideosSubTabPanel.Visible ? AssetType.Videos : AssetType.Images);
+		}
+
 		private void PrintFxTray_ItemAdded(object sender, TrayBase.TrayEventArgs e)
 		{
 			if (AssetAdded != null)
@@ -521,6 +531,7 @@ namespace IXVEVO.CUE.Printing.Framework
 			this._SubTabsPanel.Name = "_SubTabsPanel";
 			this._SubTabsPanel.Size = ((System.Drawing.Size)(resources.GetObject("_SubTabsPanel.Size")));
 			this._SubTabsPanel.TabIndex = 0;
+			this._SubTabsPanel.EnabledChanged += new System.EventHandler(this.SubTabsPanel_EnabledChanged);
 			// 
 			// _ImagesSubTab
 			// 
