@@ -21,6 +21,7 @@ namespace IXVEVO.CUE.Windows.Forms
 		static private Mutex         _SingletonMutex        = null;
 		static private FileStream    _SingletonLock         = null;
 		static private bool          _EndLoop               = false;
+		static private Thread        _RunThread             = null;
 
 
 		private SingletonApplication()
@@ -150,6 +151,7 @@ namespace IXVEVO.CUE.Windows.Forms
 
 		static private bool IsFirstInstance()
 		{
+			_RunThread = Thread.CurrentThread;
 			_SingletonMutex = new Mutex(false, _UniqueName);
 			// A zero timeout tries to acquire the mutex without waiting. The mutex stays in a
 			// static field, so its handle remains open until OnExit.
@@ -165,6 +167,9 @@ namespace IXVEVO.CUE.Windows.Forms
 
 		static private void OnExit(object sender, EventArgs args)
 		{
+			// Mono raises ApplicationExit also when another thread's message loop ends (the print progress window's)
+			// after a modal dialog has run; the application ends on the thread that runs it and owns the mutex.
+			if (Thread.CurrentThread != _RunThread) return;
 			// Released first so that a new instance can start while shutdown continues.
 			_SingletonMutex.ReleaseMutex();
 			_SingletonMutex.Close();
