@@ -1,4 +1,5 @@
 using System;
+using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
 
 namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 {

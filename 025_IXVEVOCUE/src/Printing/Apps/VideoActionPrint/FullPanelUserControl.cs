@@ -19,6 +19,9 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
     using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
     using IXVEVO.CUE.Utilities.InteropServices.CUE;
     using IXVEVO.CUE.Windows.Controls.OneVoice;
+    using Resources = IXVEVO.CUE.Printing.Subsystem.PrintResources.Resources;
+    using ResourcesFactory = IXVEVO.CUE.Printing.Subsystem.PrintResources.ResourcesFactory;
+    using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
 
     /// <summary>
     /// Full panel user control for printing video frames.
@@ -1128,7 +1131,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                     videoPaths[i] = this.VideoLocations[i];
                 }
 
-                ImageManager.UpdateRecentlyUsed(ImageManager.RecentlyListOperation.PRINTING, ImageManager.RecentlyUsedTypes.Videos, videoPaths);
+                ImageManager.UpdateRecentlyUsed(ImageManager.RecentlyListOperation.Add, ImageManager.RecentlyUsedTypes.Printed, videoPaths);
 
                 strTxt = "Invoke Update Print Counters Method.";
 
@@ -1628,7 +1631,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                 loc = ContextMgr.GetPath("$UserLocalAppDataDir$");
 
                 // now create the complete path
-                loc += "\\Temp\\VAP\\Images\\";
+                loc = Path.Combine(loc, Path.Combine("Temp", Path.Combine("VAP", "Images"))) + Path.DirectorySeparatorChar;
 
                 // build PID based off of app domain's current process
                 ps = System.Diagnostics.Process.GetCurrentProcess();
@@ -1637,8 +1640,8 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                 pid = ps.Id.ToString((IFormatProvider)System.Globalization.CultureInfo.InvariantCulture);
                 loc += pid;
 
-                // append terminating backslash
-                loc += "\\";
+                // append terminating separator
+                loc += Path.DirectorySeparatorChar;
 
                 return loc;
             }

@@ -8,7 +8,6 @@ using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Printing.PageLayoutModel;
 using IXVEVO.CUE.Printing.ActivePreview;
 
-using IXVEVO.CUE.Utility.QATrace;
 
 namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 {

@@ -8,6 +8,7 @@ using IXVEVO.CUE.Gallery.PrintTab;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Printing.PageLayoutModel;
 using IXVEVO.CUE.Printing.ActivePreview;
+using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
 
 namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 {

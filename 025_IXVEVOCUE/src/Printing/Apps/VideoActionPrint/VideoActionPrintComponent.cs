@@ -2,7 +2,6 @@ using System;
 
 using System.Runtime.InteropServices;
 
-using BRIDERIA.hppx.sdk;
 using IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces;
 using IXVEVO.CUE.Printing.Apps.BasePrintComponent;
 using IXVEVO.CUE.Gallery.Asset;

@@ -12,6 +12,8 @@ using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
+using Resources = IXVEVO.CUE.Printing.Subsystem.PrintResources.Resources;
+using ResourcesFactory = IXVEVO.CUE.Printing.Subsystem.PrintResources.ResourcesFactory;
 
 using IXVEVO.CUE.Skinning;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
@@ -191,7 +193,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
          // 
          // _buttonCancel
          // 
-         this._buttonCancel.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Normal;
+         this._buttonCancel.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
          this._buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
          this._buttonCancel.Font = ((System.Drawing.Font)(resources.GetObject("_buttonCancel.Font")));
          this._buttonCancel.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("_buttonCancel.ImeMode")));

@@ -19,11 +19,9 @@ using Projects = IXVEVO.CUE.Gallery.Projects;
 // Import Physical Page Assembly
 using HardCopy = IXVEVO.CUE.Printing.Subsystem.PrintResources;
 
-using SystemInfoAssembly = IXVEVO.CUE.Utilities.SystemInfo;
 
 using IXVEVO.CUE.Gallery.PrintTab;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
-using IXVEVO.CUE.Activity;
 
 namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 {
@@ -635,7 +633,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                                         dpObj.TextFontFamily.Add(PrintData.UIFont.Name);
                                     }
                                     
-                                    dpObj.HPPageType = Projects.HPType.paintAndDataAreaLogicalPage;
+                                    dpObj.HPPageType = Projects.HPType.TextStatic;
                                 }
                                 else
                                 {
@@ -713,7 +711,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                                             {
                                                 Object frameNumber = frameCacheData.FrameImageObj.FrameNumber;
                                                 numCapFontStr   = frameCacheData.FrameNumCaption;
-                                                dpObj.HPPageType    = Projects.HPType.paintAndDataAreaLogicalPage;
+                                                dpObj.HPPageType    = Projects.HPType.TextStatic;
                                                 dpObj.TextFirstLine = numCapFontStr;
                                             }
                                             else
@@ -727,7 +725,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                                                 dpObj.TextFontFamily.Add(PrintData.UIFont.Name);
                                             }
 
-                                            dpObj.HPPageType = Projects.HPType.paintAndDataAreaLogicalPage;
+                                            dpObj.HPPageType = Projects.HPType.TextStatic;
 
                                             break;
                                         }
@@ -746,7 +744,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                                             {
                                                 Object frameTime = frameCacheData.FrameImageObj.FrameTimeMillisecond;
                                                 timeCapFontStr  = frameCacheData.FrameTimeCaption;
-                                                dpObj.HPPageType    = Projects.HPType.paintAndDataAreaLogicalPage;
+                                                dpObj.HPPageType    = Projects.HPType.TextStatic;
                                                 dpObj.TextFirstLine = timeCapFontStr;
                                             }
                                             else
@@ -760,7 +758,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                                                 dpObj.TextFontFamily.Add(PrintData.UIFont.Name);
                                             }
 
-                                            dpObj.HPPageType = Projects.HPType.paintAndDataAreaLogicalPage;
+                                            dpObj.HPPageType = Projects.HPType.TextStatic;
 
                                             break;
                                         }

@@ -7,14 +7,12 @@ using System.Globalization;
 using System.Resources;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using IXVEVO.CUE.Core.Logging;
-using IXVEVO.CUE.Device.Printer;
 using IXVEVO.CUE.Gallery.PrintTab;
 using IXVEVO.CUE.Printing.Apps.BasePrintComponent;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
+using Resources = IXVEVO.CUE.Printing.Subsystem.PrintResources.Resources;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
 using IXVEVO.CUE.Utilities;
-using IXVEVO.CUE.VideoActionClipEdit;
 using LimitedL10N = IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using Tracing=IXVEVO.CUE.Gallery.PrintTab.Tracing;
 

@@ -4,6 +4,8 @@ using System.Drawing.Imaging;
 
 // PIT IXVEVO.CUE.Printing.Subsystem.PrintResources
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
+using Resources = IXVEVO.CUE.Printing.Subsystem.PrintResources.Resources;
+using ResourcesFactory = IXVEVO.CUE.Printing.Subsystem.PrintResources.ResourcesFactory;
 using IXVEVO.CUE.Gallery.PrintTab;
 
 

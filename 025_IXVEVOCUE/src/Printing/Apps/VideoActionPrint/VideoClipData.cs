@@ -1,6 +1,5 @@
 using System;
 using IXVEVO.CUE.Gallery.Asset;
-using IXVEVO.CUE.Gallery.Utils.Exceptions;
 
 namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 {

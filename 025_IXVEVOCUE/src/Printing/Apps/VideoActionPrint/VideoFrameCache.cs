@@ -1,10 +1,8 @@
 using System;
 using System.Globalization;
 using System.IO;
-using HPTraceTalk;
 using System.Diagnostics;
 using System.Collections;
-using ImageHolder = IXVEVO.CUE.Printing.Utilities.ImageHolder;
 using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
 
 namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint

@@ -10,6 +10,7 @@ using System.Windows;
 using IXVEVO.CUE.Gallery.PrintTab;
 using IXVEVO.CUE.Video;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
+using Resources = IXVEVO.CUE.Printing.Subsystem.PrintResources.Resources;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 
 using ResourcesFactory = IXVEVO.CUE.Printing.Subsystem.PrintResources.ResourcesFactory;
@@ -32,7 +33,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
         /// Enhancement applied to every extracted still, both by frame number and by time; changing
         /// it changes all output images.
         /// </summary>
-        private const EnhancementType EXTRACTION_ENHANCEMENT = EnhancementType.EnhanceBoth;
+        private const EnhancementType EXTRACTION_ENHANCEMENT = EnhancementType.Super;
 
         #endregion
 

@@ -1053,7 +1053,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                                 throw new NullReferenceException("Invalid DrawingObject.");
                             }
                             /* A match .. */
-                            if (String.Compare(graphic.Tag, "textTitle", true, CultureInfo.InvariantCulture) == 0)
+                            if (String.Compare((string)graphic.Tag, "textTitle", true, CultureInfo.InvariantCulture) == 0)
                             {
                                 // The title font below is applied even when the title text itself
                                 // is not flagged as changed.
@@ -1097,13 +1097,13 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                                     // any change. Each graphic matches at most one slot tag, so
                                     // the break also stops it from being compared against later
                                     // slots.
-                                    if ((String.Compare(graphic.Tag, imageShadowName, true, CultureInfo.InvariantCulture) == 0) ||
-                                        (String.Compare(graphic.Tag, imageName, true, CultureInfo.InvariantCulture) == 0))
+                                    if ((String.Compare((string)graphic.Tag, imageShadowName, true, CultureInfo.InvariantCulture) == 0) ||
+                                        (String.Compare((string)graphic.Tag, imageName, true, CultureInfo.InvariantCulture) == 0))
                                     {
                                         /* nothing to do for images */
                                         break;
                                     }
-                                    else if (String.Compare(graphic.Tag, labelName, true, CultureInfo.InvariantCulture) == 0)
+                                    else if (String.Compare((string)graphic.Tag, labelName, true, CultureInfo.InvariantCulture) == 0)
                                     {
                                         // When the number caption is not flagged as changed, its
                                         // text and font are left exactly as they are.
@@ -1133,7 +1133,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                                         }
                                         break;
                                     }
-                                    else if (String.Compare(graphic.Tag, shadowName, true, CultureInfo.InvariantCulture) == 0)
+                                    else if (String.Compare((string)graphic.Tag, shadowName, true, CultureInfo.InvariantCulture) == 0)
                                     {
                                         // When the time caption is not flagged as changed, its
                                         // text and font are left exactly as they are.
