@@ -13,8 +13,8 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 {
     /// <summary>
     /// Work area of Video Action Print: holds the full panel and hands it the videos of the tray.
-    /// Tray changes made while the work area is not shown are queued and taken up, from the tray,
-    /// when it is shown again.
+    /// A tray change reads the videos of the tray again; one made while the work area is not shown
+    /// is queued and taken up when it is shown again.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [ComVisible(false)]
@@ -203,7 +203,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 
             if (WorkAreaActivated)
             {
-                FullPanelUserCtrl.ModifyAddAsset(asset.PathName, index);
+                UpdateAssetChange();
             }
             else
             {
@@ -228,9 +228,6 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
             string msg = string.Format("{0} entered", "ItemsRenamed");
             VideoActionPrintTrace.TraceMsg(Tracing.GetTrace().Enter, CLASSNAME, "ItemsRenamed", msg);
 
-            FullPanelUserCtrl.ActivateFlag = false;
-            AllAssetsRemoved();
-            FullPanelUserCtrl.ActivateFlag = WorkAreaActivated;
             UpdateAssetChange();
         }
 
@@ -260,7 +257,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 
             if (WorkAreaActivated)
             {
-                FullPanelUserCtrl.ModifyRemoveAsset(asset.PathName, index);
+                UpdateAssetChange();
             }
             else
             {
@@ -307,9 +304,12 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                 msg = string.Format("{0} entered", "ProcessTrayAssets");
                 VideoActionPrintTrace.TraceMsg(Tracing.GetTrace().Enter, CLASSNAME, "ProcessTrayAssets", msg);
 
+                // Emptying the list must not show that no videos are selected.
                 if (FullPanelUserCtrl.UI_ReadyFlag)
                 {
+                    FullPanelUserCtrl.ActivateFlag = false;
                     FullPanelUserCtrl.ModifyRemoveAllAssets();
+                    FullPanelUserCtrl.ActivateFlag = WorkAreaActivated;
                 }
 
                 for (int i = 0; i < assets.Count; i++)
@@ -322,9 +322,13 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                     }
                 }
 
-                if (FullPanelUserCtrl.UI_ReadyFlag)
+                if (FullPanelUserCtrl.UI_ReadyFlag && FullPanelUserCtrl.VideoLocations.Count > 0)
                 {
                     FullPanelUserCtrl.UpdateActivePreviewUserControl(FullPanelUserCtrl.RetrieveVideoActionPrintData(), true);
+                }
+                else if (FullPanelUserCtrl.UI_ReadyFlag)
+                {
+                    FullPanelUserCtrl.UpdateAllControls();
                 }
             }
             finally

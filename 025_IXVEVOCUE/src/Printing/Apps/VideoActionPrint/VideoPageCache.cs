@@ -371,7 +371,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                     pageData = VideoPageCacheArray[i];
                     if (pageData != null)
                     {
-                        pageData = null;
+                        _VideoPageCacheArray[i] = null;
                     }
                 }
             }
