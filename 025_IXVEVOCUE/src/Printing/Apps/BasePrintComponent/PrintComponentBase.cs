@@ -350,8 +350,9 @@ namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
             try {
                 msg = string.Format("{0} entered", "OkToDeactivateWorkArea");
                 BasePrintComponentTrace.TraceMsg(IXVEVO.CUE.Gallery.PrintTab.Tracing.GetTrace().Enter, CLASSNAME, "OkToDeactivateWorkArea", msg);
-                // Delegates the decision to the work area; WorkAreaObj must be non-null here.
-                return WorkAreaObj.DeactivationFlagRead();
+                // Delegates the decision to the work area; an app never shown has none yet, and
+                // nothing to keep it open.
+                return WorkAreaObj == null || WorkAreaObj.DeactivationFlagRead();
             } finally {
                 msg = string.Format("{0} exited", "OkToDeactivateWorkArea");
                 BasePrintComponentTrace.TraceMsg(IXVEVO.CUE.Gallery.PrintTab.Tracing.GetTrace().Exit, CLASSNAME, "OkToDeactivateWorkArea", msg);
@@ -364,7 +365,7 @@ namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
             try {
                 msg = string.Format("{0} entered", "OkToTerminateComponent");
                 BasePrintComponentTrace.TraceMsg(IXVEVO.CUE.Gallery.PrintTab.Tracing.GetTrace().Enter, CLASSNAME, "OkToTerminateComponent", msg);
-                return WorkAreaObj.TerminationFlagRead();
+                return WorkAreaObj == null || WorkAreaObj.TerminationFlagRead();
             } finally {
                 msg = string.Format("{0} exited", "OkToTerminateComponent");
                 BasePrintComponentTrace.TraceMsg(IXVEVO.CUE.Gallery.PrintTab.Tracing.GetTrace().Exit, CLASSNAME, "OkToTerminateComponent", msg);
