@@ -173,7 +173,9 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			base.OnHandleCreated (e);
 			base.Scrollable = true;
 			base.BorderStyle = global::System.Windows.Forms.BorderStyle.None;
-			SetUpDirectoryTreeView(false);
+			// Set up once: the constructors with arguments have done it before the caller sized the tree,
+			// and Mono makes the handle again when BorderStyle changes.
+			if(_arDrivesToWatch == null)	SetUpDirectoryTreeView(false);
 		}
 
 		#region set up DirectoryTreeView
@@ -653,6 +655,9 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				// again. A root gets a placeholder back so it keeps its expand sign without a disk
 				// read.
 				tvea.Node.Nodes.Clear();
+				// Windows has moved a selection inside the branch onto the collapsed node by now;
+				// Mono does it after this event, so the selection would stay on a removed node.
+				if(SelectedNode != null && SelectedNode.TreeView == null)	SelectedNode = tvea.Node;
 				if(tvea.Node.Parent != null)	// not a root node
 				{
 					AddDirectories(tvea.Node);
@@ -962,14 +967,15 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				return strOut;
 			}
 
-			// A drive label has the form "X:\ (name)", so index 4 is the opening parenthesis;
+			// A drive label has the form "<root> (name)" ("X:\ (name)", or "/ (name)" where the
+			// root is "/"), so the opening parenthesis follows the root and a space;
 			// everything up to the matching ")" is display text and is cut out. Example: "D:\
-			// (Data)\Photos" becomes "D:\" + "Photos" = "D:\Photos". Labels shorter than five
-			// characters that reach this line would throw, so only drive, Desktop or My Documents
-			// labels should be passed.
-			if (strIn[4] == '(')
+			// (Data)\Photos" becomes "D:\" + "Photos" = "D:\Photos". Only drive, Desktop or My
+			// Documents labels should be passed.
+			int iRootLen = global::System.IO.Path.GetPathRoot(strIn).Length;
+			if (strIn[iRootLen + 1] == '(')
 			{
-				for(j = 5; j<iLen; j++)
+				for(j = iRootLen + 2; j<iLen; j++)
 				{
 					if (strIn[j] == ')')
 					{
@@ -983,13 +989,14 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				}
 				if (iParenLeftPos == iLen - 1)
 				{ // there is nothing after ":" and ")"(actaully this case  makes iLen = 5)
-					strOut		= strIn.Substring(0, 3);
+					strOut		= strIn.Substring(0, iRootLen);
 				}
 				else
 				{
 					// The two characters skipped after ")" are the ")" itself and the "\" that
-					// FullPath inserts between the label and the first folder name.
-					strOut = strIn.Substring(0, 3) + strIn.Substring((iParenLeftPos+2), (iLen - (iParenLeftPos + 2)));
+					// FullPath inserts between the label and the first folder name; the "\" it puts
+					// between folder names become the system's separator.
+					strOut = strIn.Substring(0, iRootLen) + strIn.Substring((iParenLeftPos+2), (iLen - (iParenLeftPos + 2))).Replace('\\', global::System.IO.Path.DirectorySeparatorChar);
 				}
 			}
 			else 
