@@ -487,6 +487,8 @@ namespace IXVEVO.CUE.Printing.ActivePreview {
 	///</summary>
 	protected override void OnPaint(PaintEventArgs e)
 	{
+	    // Mono's GDI+ shrinks the paint's clip by the page unit in each container begun under it.
+	    e.Graphics.ResetClip();
 	    e.Graphics.PageUnit = GraphicsUnit.Document;
 
 	    Rectangle clipRectangle = e.ClipRectangle;

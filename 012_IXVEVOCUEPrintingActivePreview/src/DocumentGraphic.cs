@@ -92,8 +92,9 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 					Size marginSize = Size.Round(DrawingUtil.MultiplySize((SizeF)this.MarginsInHundredthsInch, 3));
 					g.SetClip(new RectangleF((PointF)margins,(SizeF)marginSize), CombineMode.Intersect);
 
-					// Draw the image in the rectangle, regardless of the size of the containing photo
-					g.DrawImage(image, this.LocationInDocumentPageCoordinates); 
+					// Draw the image in the rectangle, regardless of the size of the containing photo, at its size in
+					// inches (document units), which Mono's GDI+ does not work out for an image drawn at a point
+					g.DrawImage(image, new RectangleF(this.LocationInDocumentPageCoordinates, new SizeF(image.Width * 300f / image.HorizontalResolution, image.Height * 300f / image.VerticalResolution))); 
 					
 				}
 			}

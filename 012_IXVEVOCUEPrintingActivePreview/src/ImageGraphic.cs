@@ -79,6 +79,8 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 			{
 				// Image.FromFile keeps the file open until the image is disposed.
 				image = Image.FromFile(_ImagePath);			
+				// A file that states no resolution reads as 0 dpi under Mono (96 under Windows), which SetResolution refuses.
+				if (image.HorizontalResolution <= 0 || image.VerticalResolution <= 0) ((System.Drawing.Bitmap) image).SetResolution(96, 96);
 			}
 			catch
 			{

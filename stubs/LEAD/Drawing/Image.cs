@@ -96,12 +96,12 @@ namespace LEAD.Drawing
 			_Linked = null;
 		}
 
-		/// <summary>A 24bpp or 32bpp copy of the current page as a System.Drawing bitmap.</summary>
+		/// <summary>A 32bpp (not premultiplied) copy of the current page as a System.Drawing bitmap.</summary>
 		public System.Drawing.Image ToImage()
 		{
-			// 32 bits a pixel: Mono's GDI+ can corrupt its heap turning a 24-bit copy (RotateFlip).
+			// 32 bits a pixel, not premultiplied: Mono's GDI+ can corrupt its heap turning a 24-bit or PArgb copy (RotateFlip).
 			System.Drawing.Image image = CopyOf(ActiveFrame);
-			if (image.PixelFormat != SDPixelFormat.Format24bppRgb)
+			if (image.PixelFormat != SDPixelFormat.Format24bppRgb && image.PixelFormat != SDPixelFormat.Format32bppPArgb)
 				return image;
 			using (image)
 			{

@@ -93,6 +93,19 @@ namespace IXVEVO.CUE.Utilities.Drawing
             return matrix;
         }
 
+        /// <summary>
+        /// Graphics.DrawImage of a part of an image into a rectangle in page units. Mono's GDI+ leaves
+        /// the page unit out of such a draw, so the page unit is put into the world transform here.
+        /// </summary>
+        public static void DrawImage(Graphics g, Image image, RectangleF destRect, RectangleF srcRect, GraphicsUnit srcUnit)
+        {
+            GraphicsState state = g.Save();
+            g.ScaleTransform(PixelsPerUnit(g.PageUnit, g.DpiX), PixelsPerUnit(g.PageUnit, g.DpiY), MatrixOrder.Append);
+            g.PageUnit = GraphicsUnit.Pixel;
+            g.DrawImage(image, destRect, srcRect, srcUnit);
+            g.Restore(state);
+        }
+
         private static float PixelsPerUnit(GraphicsUnit unit, float dpi)
         {
             switch (unit)

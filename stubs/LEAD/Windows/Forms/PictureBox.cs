@@ -17,7 +17,7 @@ namespace LEAD.Windows.Forms
 			Normal = 0,
 			/// <summary>Stretched over the whole control.</summary>
 			StretchImage = 1,
-			/// <summary>Centred at its own size.</summary>
+			/// <summary>Centred at its own size, or shrunk to fit (keeping its proportions) when larger.</summary>
 			CenterImage = 2,
 			/// <summary>As large as fits, keeping its proportions, centred.</summary>
 			BestFit = 3,
@@ -152,6 +152,8 @@ namespace LEAD.Windows.Forms
 				case PictureBoxSizeMode.StretchImage:
 					return area;
 				case PictureBoxSizeMode.CenterImage:
+					if (source.Width > area.Width || source.Height > area.Height)
+						goto case PictureBoxSizeMode.BestFit;
 					return new Rectangle(area.X + (area.Width - source.Width) / 2 + _Offset.X, area.Y + (area.Height - source.Height) / 2 + _Offset.Y, source.Width, source.Height);
 				case PictureBoxSizeMode.BestFit:
 				case PictureBoxSizeMode.Zoom:

@@ -315,7 +315,7 @@ namespace LEAD.Drawing.Imaging.Codecs
 				if (IsJpeg(format))
 					return EncodeJpeg(converted[0], JpegQuality(_QFactor), IsExifJpeg(format), stampSize);
 				if (IsTiff(format))
-					return EncodeTiff(converted, format == ImageFormat.TifLzw ? EncoderValue.CompressionLZW : EncoderValue.CompressionNone);
+					return EncodeTiff(converted);
 				SDImageFormat systemFormat;
 				switch (format)
 				{
@@ -416,20 +416,10 @@ namespace LEAD.Drawing.Imaging.Codecs
 			}
 		}
 
-		/// <summary>A TIFF file: one page through the GDI+ encoder (with the compression asked for);
-		/// several pages (which GDI+ here cannot add to one file) as uncompressed RGB pages.</summary>
-		private static byte[] EncodeTiff(List<SDBitmap> pages, EncoderValue compression)
+		/// <summary>A TIFF file of uncompressed RGB pages, each with its resolution (GDI+ here can neither
+		/// add pages to one file nor write a page's resolution).</summary>
+		private static byte[] EncodeTiff(List<SDBitmap> pages)
 		{
-			if (pages.Count == 1)
-			{
-				using (MemoryStream ms = new MemoryStream())
-				using (EncoderParameters single = new EncoderParameters(1))
-				{
-					single.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (long) compression);
-					pages[0].Save(ms, Encoder(SDImageFormat.Tiff), single);
-					return ms.ToArray();
-				}
-			}
 			MemoryStream file = new MemoryStream();
 			BinaryWriter w = new BinaryWriter(file);
 			w.Write((byte) 'I');
