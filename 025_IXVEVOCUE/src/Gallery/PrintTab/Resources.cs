@@ -29,5 +29,10 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 		public static readonly string HelpButtonText = "HelpButtonText";
 		public static readonly string FileNotFound = "FileNotFound";
 		public static readonly string CannotClose = "CannotClose";
+		public static readonly string ComboEntry_inch = "ComboEntry_inch";
+		public static readonly string ComboEntry_cm = "ComboEntry_cm";
+		public static readonly string ComboEntry_mm = "ComboEntry_mm";
+		public static readonly string MaxCustomSize = "MaxCustomSize";
+		public static readonly string MinCustomSize = "MinCustomSize";
 	}
 }

@@ -10,6 +10,8 @@ using IXVEVO.CUE.Printing.Subsystem.PrintResources;
 using IXVEVO.CUE.Printing.PageLayoutModel;
 using IXVEVO.CUE.Gallery.PrintTab;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
+using Resources = IXVEVO.CUE.Printing.Subsystem.PrintResources.Resources;
+using ResourcesFactory = IXVEVO.CUE.Printing.Subsystem.PrintResources.ResourcesFactory;
 
 
 namespace IXVEVO.CUE.Printing.Apps.PhotoPrint

@@ -12,15 +12,15 @@ using LEAD;
 using IXVEVO.CUE.Utilities;
 using IXVEVO.CUE.Utilities.LeadTools;
 using IXVEVO.CUE.Utilities.WorldPhoto;
+using IXVEVO.CUE.Utilities.InteropServices.Win32;
 
 using IXVEVO.CUE.Gallery;
 using IXVEVO.CUE.Gallery.PrintTab;
 using IXVEVO.CUE.Printing.Subsystem;
-using IXVEVO.CUE.Printing.Subsystem.PrintDefinition;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
 using IXVEVO.CUE.Printing.PageLayoutModel;
 using IXVEVO.CUE.Printing.ActivePreview;
-using IXVEVO.CUE.Printing.Assets.AutoAdjust;
+using Exception = System.Exception;
 
 namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 {
@@ -44,10 +44,10 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 		private static int                _PaperLongMax = 0;
 
 
-		private static Rectangle          _PlacementRect = Rectangle.Empty;
+		private static System.Drawing.Rectangle _PlacementRect = System.Drawing.Rectangle.Empty;
 		private static Size               _PaperDimensions = System.Drawing.Size.Empty;
-		private static Rectangle          _Paper = Rectangle.Empty;
-		private static Rectangle          _Printable = Rectangle.Empty;
+		private static System.Drawing.Rectangle _Paper = System.Drawing.Rectangle.Empty;
+		private static System.Drawing.Rectangle _Printable = System.Drawing.Rectangle.Empty;
 		private static Point              _PhysOffset = Point.Empty;
 		private VirtualImageCollection    _AllImages;
 
@@ -224,9 +224,9 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 
 							if (options.CropSetting == CropEnum.ShortestPossible)
 							{
-								linkedImage.InitialImageCropOption = InitialImageCropOption.ShortestPossible;
+								linkedImage.InitialImageCropOption = InitialImageCropOption.CropToFit;
 								//   Force Crop
-								linkedImage.SetImagePathRotation(linkedImage.ImagePath, RotateType.RotateZero);
+								linkedImage.SetImagePathRotation(linkedImage.ImagePath, RotateType.RotateNone);
 							}
 							else
 							{
@@ -270,12 +270,12 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 		private void CalcPlacementRect()
 		{
 			int zWhiteBorder = _MainBinPackData.WhiteBorder.Standardize();
-			Rectangle plRect;
+			System.Drawing.Rectangle plRect;
 
 			// Borderless paper with a border of at most 1 places images across the whole paper
 			// plus the border on each side, ignoring the printable margins.
 			if (_PaperIsBorderless && (zWhiteBorder <= 1))
-				plRect = new Rectangle(0, 0, _Paper.Right + (2*zWhiteBorder), _Paper.Bottom + (2*zWhiteBorder));
+				plRect = new System.Drawing.Rectangle(0, 0, _Paper.Right + (2*zWhiteBorder), _Paper.Bottom + (2*zWhiteBorder));
 			else
 			{
 				// Otherwise the top-left corner is the further-in of the printable edge and the
@@ -288,7 +288,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 				int xRight = Math.Min(_Paper.Right + zWhiteBorder, _Printable.Right + (2 * zWhiteBorder));
 				int yBottom = Math.Min(_Paper.Bottom + zWhiteBorder, _Printable.Bottom + (2 * zWhiteBorder));
 
-				plRect = new Rectangle(x, y, xRight - x, yBottom - y);
+				plRect = new System.Drawing.Rectangle(x, y, xRight - x, yBottom - y);
 			}
 
 			_PlacementRect = plRect;
@@ -326,6 +326,23 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 			}
 		}
 		
+		/// <summary>
+		/// Reads the paper (turned with the page), its printable area and the physical offsets of
+		/// the print document, in hundredths of an inch, and works out the page maxima again.
+		/// </summary>
+		public void GetPageMetrics(PhotoPrintData  printData)
+		{
+			PageSettings pageSettings = printData.PrintDocument.DefaultPageSettings;
+
+			_Paper = pageSettings.Bounds;
+			_Printable = System.Drawing.Rectangle.Round(Win32Print.GetPagePrintableArea(printData.PrintDocument));
+			_PhysOffset = Point.Round(Win32Print.GetPagePhysicalOffsets(printData.PrintDocument));
+			_PaperDimensions = new Size(pageSettings.PaperSize.Width, pageSettings.PaperSize.Height);
+			_PaperIsBorderless = Win32Print.IsPaperSizeBorderless(pageSettings.PaperSize, printData.PrintDocument.PrinterSettings.PrinterName);
+
+			CalcPageMax();
+		}
+
 		public string GetPageLayout(PhotoPrintData  printData)
 		{
 			// The layout and page count are replaced only when the request validates against the

@@ -1,11 +1,9 @@
 using System.Windows.Forms;
 
-using IXVEVO.CUE.Preview;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Gallery.Asset;
 using IXVEVO.CUE.Gallery.Framework.Tray;
 using IXVEVO.CUE.Gallery.Framework;
-using IXVEVO.CUE.Imaging.OverlaySkin;
 
 namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 {

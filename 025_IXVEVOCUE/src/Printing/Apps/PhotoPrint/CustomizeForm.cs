@@ -7,9 +7,6 @@ using System.Globalization;
 using System.Threading;
 
 using LEAD;
-using LEAD.Codecs;
-using LEAD.Formats;
-using LEAD.ProcHand;
 
 using IXVEVO.CUE.Gallery.Asset;
 
@@ -23,13 +20,12 @@ using IXVEVO.CUE.Printing.Subsystem.PrintResources;
 using IXVEVO.CUE.Utilities;
 using IXVEVO.CUE.Utilities.Events;
 
-using IXVEVO.CUE.Utilities.ExceptionHandling;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
 using IXVEVO.CUE.Utilities.InteropServices.Win32;
-using IXVEVO.CUE.Utilities.InteropServices.WinCom.LeadToolsThumbnailer;
 using IXVEVO.CUE.Utilities.WorldPhoto;
 
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
+using Exception = System.Exception;
 
 namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 {
@@ -951,7 +947,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
             // 
             // _OKButton
             // 
-            this._OKButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Primary;
+            this._OKButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._OKButton.Font = ((System.Drawing.Font)(resources.GetObject("_OKButton.Font")));
             this._OKButton.Image = null;
             this._OKButton.Location = ((System.Drawing.Point)(resources.GetObject("_OKButton.Location")));
@@ -962,7 +958,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
             // 
             // _CancelButton
             // 
-            this._CancelButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Primary;
+            this._CancelButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._CancelButton.Font = ((System.Drawing.Font)(resources.GetObject("_CancelButton.Font")));
             this._CancelButton.Image = null;
             this._CancelButton.Location = ((System.Drawing.Point)(resources.GetObject("_CancelButton.Location")));
@@ -973,7 +969,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
             // 
             // _ApplyToAllButton
             // 
-            this._ApplyToAllButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Primary;
+            this._ApplyToAllButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._ApplyToAllButton.Font = ((System.Drawing.Font)(resources.GetObject("_ApplyToAllButton.Font")));
             this._ApplyToAllButton.Image = null;
             this._ApplyToAllButton.Location = ((System.Drawing.Point)(resources.GetObject("_ApplyToAllButton.Location")));
@@ -984,7 +980,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
             // 
             // _ClearAllButton
             // 
-            this._ClearAllButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Primary;
+            this._ClearAllButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
             this._ClearAllButton.Font = ((System.Drawing.Font)(resources.GetObject("_ClearAllButton.Font")));
             this._ClearAllButton.Image = null;
             this._ClearAllButton.Location = ((System.Drawing.Point)(resources.GetObject("_ClearAllButton.Location")));
@@ -1218,7 +1214,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
             for (int i = photoSizeCollection.Count - 1; i >= 0; i--)
             {
                 PhotoSizeEnum photoSize = photoSizeCollection[i].StandardSize;
-                if (photoSize == PhotoSizeEnum.Full )
+                if (photoSize == PhotoSizeEnum.FullPage )
                 {
                     photoSizeCollection[i].Quantity = 1;
                     i = -1;
@@ -1440,12 +1436,13 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
             _WorldRegion		= _WorldPhotoSizes.GetRegion();
             _LocalPhotoSizes	= _WorldPhotoSizes.GetPhotoSizes();
 
-            if( _WorldRegion == Locale.AP)
+            if( _WorldRegion == Locale.LOCALE_ASIA)
             {
                 for ( int i = 0 ; i < _LocalPhotoSizes.Count ; i++)
                 {
-                    if( _LocalPhotoSizes[i].PhotoEnumVal == PhotoSizeEnum.PanoramicFourByTwelve ||
-                        _LocalPhotoSizes[i].PhotoEnumVal == PhotoSizeEnum.PanoramicFourByTen)
+                    // The panoramic sizes, 4x12 and 4x10 inches, have no size name of their own.
+                    if( _LocalPhotoSizes[i].UnitEnumVal == UnitEnum.Inches && _LocalPhotoSizes[i].Width == 4 &&
+                        (_LocalPhotoSizes[i].Height == 12 || _LocalPhotoSizes[i].Height == 10))
                     {
                         _LocalPhotoSizes.RemoveAt(i);
                         // Step the index back so the element shifted into slot i is not skipped.
@@ -1455,12 +1452,12 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
             }
 
             WorldSize customPhotoSize	= new WorldSize();
-            customPhotoSize.PhotoEnumVal = PhotoSizeEnum.Full;
+            customPhotoSize.PhotoEnumVal = PhotoSizeEnum.FullPage;
             _LocalPhotoSizes.Add(customPhotoSize);
 
             WorldSize customActualSize	= new WorldSize();
             customActualSize.PhotoEnumVal = PhotoSizeEnum.Custom;
-            customActualSize.UnitEnumVal  = UnitEnum.Inch;
+            customActualSize.UnitEnumVal  = UnitEnum.Inches;
             _LocalPhotoSizes.Add(customActualSize);
        }
 
@@ -1505,9 +1502,9 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                 compareWidthOfPhoto = _LocalPhotoSizes[i].Width;
                 // Sizes not in inches are converted with 25.4 mm or 2.54 cm per inch before
                 // comparing. Any unit other than inch or millimetre is treated as centimetres.
-                if( _LocalPhotoSizes[i].UnitEnumVal != UnitEnum.Inch )
+                if( _LocalPhotoSizes[i].UnitEnumVal != UnitEnum.Inches )
                 {
-                    if( _LocalPhotoSizes[i].UnitEnumVal == UnitEnum.Millimeter )
+                    if( _LocalPhotoSizes[i].UnitEnumVal == UnitEnum.Millimeters )
                     {
                         compareHeightOfPhoto /= 25.4;
                         compareWidthOfPhoto /= 25.4;
@@ -1837,13 +1834,13 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                     {
                         switch(photoSize.StandardSize)
                         {
-                            case PhotoSizeEnum.USFourBySix:
+                            case PhotoSizeEnum.in4x6:
                                 photoSize.Quantity = 2;
                                 break;
-                            case PhotoSizeEnum.USFiveBySeven:
+                            case PhotoSizeEnum.in5x7:
                                 photoSize.Quantity = 1;
                                 break;
-                            case PhotoSizeEnum.USEightByTen:
+                            case PhotoSizeEnum.in8x10:
                                 photoSize.Quantity = 1;
                                 break;
                             default:
@@ -1855,13 +1852,13 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                     {
                         switch(photoSize.StandardSize)
                         {
-                            case PhotoSizeEnum.USFourBySix:
+                            case PhotoSizeEnum.in4x6:
                                 photoSize.Quantity = 2;
                                 break;
-                            case PhotoSizeEnum.USFiveBySeven:
+                            case PhotoSizeEnum.in5x7:
                                 photoSize.Quantity = 1;
                                 break;
-                            case PhotoSizeEnum.USEightByTen:
+                            case PhotoSizeEnum.in8x10:
                                 photoSize.Quantity = 1;
                                 break;
                             default:
@@ -1873,13 +1870,13 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                     {
                         switch(photoSize.StandardSize)
                         {
-                            case PhotoSizeEnum.EuroTenByFifteen:
+                            case PhotoSizeEnum.cm10x15:
                                 photoSize.Quantity = 2;
                                 break;
-                            case PhotoSizeEnum.EuroThirteenByEighteen:
+                            case PhotoSizeEnum.cm13x18:
                                 photoSize.Quantity = 1;
                                 break;
-                            case PhotoSizeEnum.EuroFifteenBySeventeen:
+                            case PhotoSizeEnum.cm15x21:
                                 photoSize.Quantity = 1;
                                 break;
                             default:
@@ -1891,13 +1888,13 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                     {
                         switch(photoSize.StandardSize)
                         {
-                            case PhotoSizeEnum.JapaneseTenByFifteen:
+                            case PhotoSizeEnum.cm10x15:
                                 photoSize.Quantity = 2;
                                 break;
-                            case PhotoSizeEnum.JapaneseThirteenByEighteen:
+                            case PhotoSizeEnum.L2Size:
                                 photoSize.Quantity = 1;
                                 break;
-                            case PhotoSizeEnum.JapaneseFifteenBySeventeen:
+                            case PhotoSizeEnum.cm15x21:
                                 photoSize.Quantity = 1;
                                 break;
                             default:
@@ -2212,7 +2209,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
             {
                 for (int j = photoCollection[i].PhotoSizeList.Count - 1; j >= 0; j--)
                 {
-                    if (photoCollection[i].PhotoSizeList[j].StandardSize == PhotoSizeEnum.Full)
+                    if (photoCollection[i].PhotoSizeList[j].StandardSize == PhotoSizeEnum.FullPage)
                     {
                         // The assignments land on the stored entry only if TwoDimUnits is a
                         // reference type.
@@ -2226,7 +2223,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 
             for (int i = _LocalPhotoSizes.Count - 1; i >= 0; i--)
             {
-                if (_LocalPhotoSizes[i].PhotoEnumVal == PhotoSizeEnum.Full)
+                if (_LocalPhotoSizes[i].PhotoEnumVal == PhotoSizeEnum.FullPage)
                 {
                     _LocalPhotoSizes[i].Width = paperSizeRect.Width - physOffsets.X;
                     _LocalPhotoSizes[i].Height = paperSizeRect.Height - physOffsets.Y;
@@ -2308,6 +2305,35 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                 PhotoPrintTrace.TraceMsg(Gallery.PrintTab.Tracing.GetTrace().Info, classMethod,  methodName, error_message );
             }
 
+        }
+
+        /// <summary>
+        /// Rebuilds the totals lines from the data with the slot mapping of
+        /// LoadImageSizeQuantities (the last shown line is the custom size, kept last in each
+        /// photo's list), then asks the owner to recompute total pages.
+        /// </summary>
+        private void InitializeCustomPackageTotals()
+        {
+            Control[] summaryQuantities = { _SummaryQuantity1, _SummaryQuantity2, _SummaryQuantity3, _SummaryQuantity4, _SummaryQuantity5,
+                                            _SummaryQuantity6, _SummaryQuantity7, _SummaryQuantity8, _SummaryQuantity9, _SummaryQuantity10 };
+            IXVEVO.CUE.Printing.Subsystem.PhotoCollection photoCollection = _CustomizeData.BinPackData.PhotoList;
+            int lastSlot = _LocalPhotoSizes.Count - 1;
+
+            for (int slot = 0; slot < summaryQuantities.Length; slot++)
+            {
+                int total = 0;
+                for (int i = 0; i < photoCollection.Count && slot <= lastSlot; i++)
+                {
+                    PhotoSizeCollection sizes = photoCollection[i].PhotoSizeList;
+                    total += sizes[slot == lastSlot ? sizes.Count - 1 : slot].Quantity;
+                }
+                summaryQuantities[slot].Text = Convert.ToString(total);
+            }
+
+            if (this.UpdateBinPackTotalPages != null)
+            {
+                UpdateBinPackTotalPages(this, new EventArgs());
+            }
         }
 
         /// <summary>
@@ -2438,18 +2464,18 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
             AssetList allImages = _CustomizeData.Tray.AllItems();
             switch( e.NavigationRequest )
             {
-                case NavigationRequest.FirstDocument:
+                case NavigationRequest.First:
                     _CurrentImageIndex = 0;
                     break;
-                case NavigationRequest.LastDocument:
+                case NavigationRequest.Last:
                     _CurrentImageIndex = allImages.Count - 1;
                     break;
-                case NavigationRequest.NextDocument:
+                case NavigationRequest.Next:
                 {
                     _CurrentImageIndex++;
                     break;
                 }
-                case NavigationRequest.PreviousDocument:
+                case NavigationRequest.Previous:
                 {
                     _CurrentImageIndex--;
                     break;
@@ -2641,7 +2667,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                 comboEntry = Gallery.PrintTab.ResourcesFactory.Resources.StringResourceManager.GetString(Gallery.PrintTab.Resources.ComboEntry_mm);
                 _UnitsComboBox.Items.Add(comboEntry);
 
-                if (_WorldRegion == Locale.US)
+                if (_WorldRegion == Locale.LOCALE_USA)
                 {
                     _CurrIndex = 0;
                     // Setting SelectedIndex runs UnitsComboBox_SelectedIndexChanged. With
@@ -2866,21 +2892,21 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                 {
                     // The "###.##" format drops the leading zero, so 0.6640625 shows as .66.
                     string strVal			= MinValueInInch.ToString("###.##");
-                    string finalMessage		= String.Format(minSizeMessage, strVal, UnitEnum.Inch.ToString());
+                    string finalMessage		= String.Format(minSizeMessage, strVal, UnitEnum.Inches.ToString());
                     MessageDialog.Show( this, finalMessage, photoPrintMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
                 else if (_CurrIndex == 2)
                 {
                     string strVal			= 17.0.ToString("###.##");
-                    string finalMessage		= String.Format(minSizeMessage, strVal, UnitEnum.Millimeter.ToString());
+                    string finalMessage		= String.Format(minSizeMessage, strVal, UnitEnum.Millimeters.ToString());
                     MessageDialog.Show( this, finalMessage, photoPrintMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
                 else if (_CurrIndex == 1)
                 {
                     string strVal			= 1.7.ToString("###.##");
-                    string finalMessage		= String.Format(minSizeMessage, strVal, UnitEnum.Centimeter.ToString());
+                    string finalMessage		= String.Format(minSizeMessage, strVal, UnitEnum.Centimeters.ToString());
                     MessageDialog.Show( this, finalMessage, photoPrintMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
             }

@@ -13,7 +13,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 
-using IXVEVO.CUE.Common;
 using IXVEVO.CUE.Gallery.Asset;
 using IXVEVO.CUE.Gallery.ImageManager;
 using IXVEVO.CUE.Gallery.PrintTab;
@@ -25,6 +24,7 @@ using IXVEVO.CUE.Utilities.InteropServices.CUE;
 using IXVEVO.CUE.Utilities.InteropServices.Win32;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
+using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
 
 #endregion
 
@@ -109,9 +109,9 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
     private string _StrUserControlID = string.Empty;
 
     /// <summary>
-    /// Template paper size filter.
+    /// Template paper size filter; null allows any paper size.
     /// </summary>
-    private AllowableSize _TemplatePaperSizeFilter = AllowableSize.ANY_PAPER_SIZE;
+    private AllowableSize[] _TemplatePaperSizeFilter = null;
 
     /// <summary>
     /// Template region object.
@@ -297,7 +297,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
     /// <summary>
     /// Property to access and set the template paper size filter.
     /// </summary>
-    public AllowableSize TemplatePaperSizeFilter
+    public AllowableSize[] TemplatePaperSizeFilter
     {
       get
       {
@@ -1966,8 +1966,8 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 
       if (images != null)
       {
-        ImageManager.UpdateRecentlyUsed(ImageManager.RecentlyListOperation.ADD,
-            ImageManager.RecentlyUsedTypes.PRINTED, images);
+        Gallery.ImageManager.ImageManager.UpdateRecentlyUsed(Gallery.ImageManager.ImageManager.RecentlyListOperation.Add,
+            Gallery.ImageManager.ImageManager.RecentlyUsedTypes.Printed, images);
       }
     }
 
@@ -2042,7 +2042,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
               _PhotoPrintUserCtrl.EnablePredefinePackageControls();
               break;
             }
-            else if (myPaperType == PaperTypes.LETTER &&
+            else if (myPaperType == PaperTypes.Letter &&
                 this.TemplateRegionObj == TemplateRegion.US)
             {
               // Preset Paper Size to Selected Printer ...
@@ -2132,7 +2132,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
         // This test is wider than InitialDefaultPaperSize: A4 enables predefined packages for
         // every non-US region. Enable and disable are called only when PreDefPkgAvailFlag must
         // actually change.
-        if ((myPaperType == PaperTypes.LETTER && this.TemplateRegionObj == TemplateRegion.US) ||
+        if ((myPaperType == PaperTypes.Letter && this.TemplateRegionObj == TemplateRegion.US) ||
             (myPaperType == PaperTypes.A4 && this.TemplateRegionObj != TemplateRegion.US))
         {
           if (!_PhotoPrintUserCtrl.PreDefPkgAvailFlag)
@@ -3050,20 +3050,19 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
               if (currentSetting == CropEnum.USER_CROP)
               {
                 linkedImageGraphic.InitialImageCropOption =
-                    IXVEVO.CUE.Printing.ActivePreview.InitialImageCropOption.NO_CROP;
+                    IXVEVO.CUE.Printing.ActivePreview.InitialImageCropOption.BestFit;
               }
               else
               {
                 linkedImageGraphic.InitialImageCropOption =
                     IXVEVO.CUE.Printing.ActivePreview.InitialImageCropOption.
-                    NORMAL_CROP;
+                    CropToFit;
               }
 
-              // Re-setting the image path with TOGGLE_CROP_OPTION makes the graphic re-render
-              // using the crop option just assigned.
-              linkedImageGraphic.RotateImagePath(linkedImageGraphic.ImagePath,
-                  IXVEVO.CUE.Printing.ActivePreview.RotateType.
-                  TOGGLE_CROP_OPTION);
+              // Re-setting the image path with its rotation makes the graphic re-render using the
+              // crop option just assigned.
+              linkedImageGraphic.SetImagePathRotation(linkedImageGraphic.ImagePath,
+                  linkedImageGraphic.ImageRotation);
 
 
             }

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.PrintTab;
 using IXVEVO.CUE.Printing.Apps.BasePrintComponent;
-using IXVEVO.CUE.Printing.Apps.ModulusPrintFramework;
-using IXVEVO.CUE.Printing.Apps.ModulusSharedControls;
 using IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces;
 
 namespace IXVEVO.CUE.Printing.Apps.PhotoPrint

@@ -10,6 +10,7 @@ using IXVEVO.CUE.Printing.ActivePreview;
 using IXVEVO.CUE.Printing.PageLayoutModel;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Utilities.WorldPhoto;
+using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
 
 
 namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
@@ -28,7 +29,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
         const string CLASSNAME = "PhotoPrintController";
         const string _PrintExePluginName = "LayoutDraw.1";
         const string _PassThroughPlugInName = "PassThru.1";
-        static readonly string _TemplateLocation = ContextManager.GetPath(IXVEVO.CUE.Utilities.InteropServices.ContextManager.MacroStrings.ProjectsTemplatesDir);
+        static readonly string _TemplateLocation = new IXVEVO.CUE.Utilities.InteropServices.ContextManager.ContextManager().GetPath(IXVEVO.CUE.Utilities.InteropServices.ContextManager.MacroStrings.ProjectsTemplatesDir);
         #endregion constants
 
         #region data members
@@ -122,14 +123,14 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                         imageGraphic = designSurfaces[pCounter].DrawingObjects[dObjCounter] as LinkedImageGraphic;
 
                         #region crop
-                        // With cropping on, images fill and clip their frames and are set to
-                        // portrait rotation. The date stamp branch is taken only when cropping is
+                        // With cropping on, images fill their frames and have their rotation
+                        // reset. The date stamp branch is taken only when cropping is
                         // off.
                         if (options.CropSetting == CropEnum.CropImagesToFitPage)
                         {
-                           imageGraphic.InitialImageCropOption = InitialImageCropOption.FillAndClip;
+                           imageGraphic.InitialImageCropOption = InitialImageCropOption.CropToFit;
                             imageGraphic.SetImagePathRotation(imageGraphic.ImagePath,
-                            RotateType.Portrait); 
+                            RotateType.RotateNone); 
                         }
                         #endregion
                         else
@@ -924,21 +925,21 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
         {
             PhotoSizes currentPhotoSizeID = new PhotoSizes();
 
-            currentPhotoSizeID.ReadPhotoSizeFile(ContextManager.GetPath(IXVEVO.CUE.Utilities.InteropServices.ContextManager.MacroStrings.SharedDataDir));
+            currentPhotoSizeID.ReadPhotoSizeFile(new IXVEVO.CUE.Utilities.InteropServices.ContextManager.ContextManager().GetPath(IXVEVO.CUE.Utilities.InteropServices.ContextManager.MacroStrings.SharedDataDir));
             Locale region = currentPhotoSizeID.GetRegion();
             TemplateRegion _TemplateRegion = TemplateRegion.Euro;
             switch (region)
             {
-                case Locale.US:
+                case Locale.LOCALE_USA:
                     _TemplateRegion = TemplateRegion.US;
                     break;
-                case Locale.JAPAN:
+                case Locale.LOCALE_JAPAN:
                     _TemplateRegion = TemplateRegion.Japan;
                     break;
-                case Locale.APAC:
+                case Locale.LOCALE_ASIA:
                     _TemplateRegion = TemplateRegion.AP;
                     break;
-                case Locale.EURO:
+                case Locale.LOCALE_UK:
                     _TemplateRegion = TemplateRegion.Euro;
                     break;
                 default:

@@ -4,7 +4,6 @@ using System.Threading;
 
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
-using IXVEVO.CUE.Printing.Subsystem.ImageResources;
 
 
 namespace IXVEVO.CUE.Printing.Apps.PhotoPrint

@@ -2,13 +2,9 @@ using System;
 using System.IO;
 using System.Runtime.Serialization;
 using IXVEVO.CUE.Gallery.PrintTab;
-using IXVEVO.CUE.Interfaces.Keywords;
 using IXVEVO.CUE.Printing.ActivePreview;
 using IXVEVO.CUE.Utilities;
-using IXVEVO.CUE.Utilities.Interfaces;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
-using IXVEVO.CUE.Utilities.Miscellaneous;
-using IXVEVO.CUE.Utilities.ResourceManager;
 using Project = IXVEVO.CUE.Gallery.Projects.Project;
 
 namespace IXVEVO.CUE.Printing.Apps.PhotoPrint

@@ -17,6 +17,9 @@ using IXVEVO.CUE.Windows.Controls.OneVoice;
 using IXVEVO.CUE.Utilities.WorldPhoto;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using WinForms = global::System.Windows.Forms;
+using Resources = IXVEVO.CUE.Printing.Subsystem.PrintResources.Resources;
+using ResourcesFactory = IXVEVO.CUE.Printing.Subsystem.PrintResources.ResourcesFactory;
+using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
 
 namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 {
@@ -314,7 +317,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 			// 
 			// _ButtonModify
 			// 
-			this._ButtonModify.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Keep;
+			this._ButtonModify.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
 			this._ButtonModify.Font = ((System.Drawing.Font)(resources.GetObject("_ButtonModify.Font")));
 			this._ButtonModify.Image = null;
 			this._ButtonModify.ImeMode = System.Windows.Forms.ImeMode.NoControl;
@@ -365,7 +368,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 			// 
 			// _ButtonMoreOptions
 			// 
-			this._ButtonMoreOptions.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Keep;
+			this._ButtonMoreOptions.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.StdCommandButton;
 			this._ButtonMoreOptions.Font = ((System.Drawing.Font)(resources.GetObject("_ButtonMoreOptions.Font")));
 			this._ButtonMoreOptions.Image = null;
 			this._ButtonMoreOptions.ImeMode = System.Windows.Forms.ImeMode.NoControl;
@@ -573,9 +576,9 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 					bool displayMessage=false;
 					string dialogCaption=ResourcesFactory.Resources.StringResourceManager.GetString(Resources._HPImageZone, System.Threading.Thread.CurrentThread.CurrentCulture);
 					string dialogMessage = string.Empty;
-					// Only the USLTKLT_NA region gets the US wording; every other region,
-					// USLTKLT_E2E included, falls through to the non-US message.
-					if(printData.TemplateRegion == Locale.USLTKLT_NA)
+					// Only the US template region gets the US wording; every other region
+					// falls through to the non-US message.
+					if(printData.TemplateRegion == TemplateRegion.US)
 					{
 						dialogMessage =ResourcesFactory.Resources.StringResourceManager.GetString(Resources.NoPredefinedPkgMsgUS,System.Threading.Thread.CurrentThread.CurrentCulture);
 					}
@@ -999,13 +1002,13 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 				StringBuilder packageString = new StringBuilder();
 				IXVEVO.CUE.Utilities.WorldPhoto.PhotoSizes photoSizes = new 
 					IXVEVO.CUE.Utilities.WorldPhoto.PhotoSizes();
-				photoSizes.ReadPhotoSizeFile(IXVEVO.CUE.Gallery.PrintTab.ContextManager.GetPath(IXVEVO.CUE.Utilities.InteropServices.ContextManager.MacroStrings.SharedDataDir));
+				photoSizes.ReadPhotoSizeFile(new IXVEVO.CUE.Utilities.InteropServices.ContextManager.ContextManager().GetPath(IXVEVO.CUE.Utilities.InteropServices.ContextManager.MacroStrings.SharedDataDir));
 				Locale wplocale = photoSizes.GetRegion();
 
 				
-				// Both letter regions share the letter tooltips; JA gets its own, and any other
+				// The US region gets the letter tooltips; Japan gets its own, and any other
 				// region falls back to the A4 text.
-				if (wplocale == Locale.USLTKLT_E2E || wplocale == Locale.USLTKLT_NA) 
+				if (wplocale == Locale.LOCALE_USA) 
 				{
 					// Each tooltip joins two resource strings with a line break; the builder is
 					// emptied after each button so texts do not run together.
@@ -1031,7 +1034,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 						System.Threading.Thread.CurrentThread.CurrentUICulture));
 
 				}
-				else if (wplocale == Locale.JA) 
+				else if (wplocale == Locale.LOCALE_JAPAN) 
 				{
 					packageString.AppendFormat("{0} \n{1} \n{2}", _PrintResources.StringResourceManager.GetString("PPToolTip_Jpn_1_1",
 						System.Threading.Thread.CurrentThread.CurrentUICulture),

@@ -4,11 +4,8 @@ using System.Resources;
 
 using IXVEVO.CUE.Printing.Apps.BasePrintComponent;
 
-using IXVEVO.CUE.Printing.Subsystem.Printing;
 
-using IXVEVO.CUE.Gallery.Tray;
 using IXVEVO.CUE.Gallery.Asset;
-using IXVEVO.CUE.Gallery.Tray.Events;
 
 using OneVoice = IXVEVO.CUE.Windows.Controls.OneVoice;
 
