@@ -382,6 +382,46 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 
     #region Hidden Area - Constructor initialization
 
+    /// <summary>
+    /// Builds the panel and the Photo Print object it works on, and joins the package data of
+    /// the panel, its customize form and the bin-pack manager.
+    /// </summary>
+    public FullPanelUserControl()
+    {
+      string strMessage = string.Empty;
+
+      try
+      {
+        strMessage = string.Format("{0} entered", "PP FullPanelUserControl Ctor");
+        PhotoPrintTrace.TraceMsg(Tracing.GetTrace().Enter,
+            CLASSNAME, "PP FullPanelUserControl Ctor", strMessage);
+
+        // This call is required by the Windows.Forms Designer.
+        InitializeComponent();
+
+        // The customize form edits the bin-pack manager's photo list and lays out the same
+        // images as the packages.
+        _PhotoPrint = new PhotoPrint();
+        _PhotoPrint.CustomizeData = _PhotoPrintUserCtrl.CustomizeData;
+        _PhotoPrintUserCtrl.Customize_BinPackData = _PhotoPrint.BinPackMgr.MainBinPackData;
+        _PhotoPrintUserCtrl.CustomizeData.TemplateRegion = _PhotoPrint.PhotoPrintData.TemplateRegion;
+        _PhotoPrintUserCtrl.AllImages = _PhotoPrint.AllImages;
+        _TemplateRegionObj = _PhotoPrint.PhotoPrintData.TemplateRegion;
+
+        // The printer settings load in the background; the pages are laid out once they are
+        // there.
+        _PrinterSettingsUserCtrl.UIReady += new EventHandler(_PS_UC_UIReady);
+        _PhotoPrintUserCtrl.CustomizeForm.UpdateBinPackTotalPages +=
+            new EventHandler(CustomizeForm_UpdateBinPackTotalPages);
+      }
+      finally
+      {
+        strMessage = string.Format("{0} exited", "PP FullPanelUserControl Ctor");
+        PhotoPrintTrace.TraceMsg(Tracing.GetTrace().Exit,
+            CLASSNAME, "PP FullPanelUserControl Ctor", strMessage);
+      }
+    }
+
     private void InitializeComponent()
     {
       System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FullPanelUserControl));
@@ -3045,8 +3085,8 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
               linkedImageGraphic = previewsColl[i].DrawingObjects[j]
                   as IXVEVO.CUE.Printing.ActivePreview.LinkedImageGraphic;
 
-              // USER_CROP maps to NO_CROP so the image is placed as is. Both aspect settings map
-              // to NORMAL_CROP.
+              // USER_CROP maps to BestFit so the whole image is placed as is. Both aspect settings
+              // map to CropToFit.
               if (currentSetting == CropEnum.USER_CROP)
               {
                 linkedImageGraphic.InitialImageCropOption =
