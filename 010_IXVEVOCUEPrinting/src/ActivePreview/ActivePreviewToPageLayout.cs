@@ -973,6 +973,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // A linked image keeps its aspect ratio, carries an optional crop rectangle and
                 // can have a date stamp attached as a child text object.
                 pageLayoutObj.ImageURL = activePreviewObj.ImagePath;
+                pageLayoutObj.SubType = ImageSubType.LinkedImage;
 
                 //check if image is cropped inside a rectangle--set appropriate crop flags.
                 pageLayoutObj.CropRect = activePreviewObj.UnrotatedImageOffsetRectangle;

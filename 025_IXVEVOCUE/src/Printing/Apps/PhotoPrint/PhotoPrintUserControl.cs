@@ -977,7 +977,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 			// Get current culture
 			string lang = WinForms.Application.CurrentCulture.Name;
 			// Load images
-			if (string.Compare(lang.Substring(0, 2), "ja", true, CultureInfo.InvariantCulture) == 0) 
+			if (string.Compare(lang, 0, "ja", 0, 2, true, CultureInfo.InvariantCulture) == 0) 
 			{
 				_RadioButtonIcon1.Image = (Image)Skin.GetBitmapByID("pt\\pt-layout-JP-1.png");
 				_RadioButtonIcon2.Image = (Image)Skin.GetBitmapByID("pt\\pt-layout-JP-2.png");
