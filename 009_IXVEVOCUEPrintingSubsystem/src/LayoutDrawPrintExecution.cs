@@ -657,6 +657,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			// Units are hundredths of an inch, so layout coordinates such as MediaSizeWidth are
 			// read in 1/100 inch.
 			gfx.PageUnit = GraphicsUnit.Point;
+			gfx.ResetTransform(); // Mono hands every page the same Graphics, still scaled for the page before
 			gfx.ScaleTransform( 0.72f, 0.72f ); // = Inch at PageScale 0.01; libgdiplus (Mono) ignores PageScale and draws images and text in points
 			bool bCancel;
 

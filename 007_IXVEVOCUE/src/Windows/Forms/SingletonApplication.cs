@@ -20,6 +20,7 @@ namespace IXVEVO.CUE.Windows.Forms
 		static private IntPtr        _MainWindowHandle      = (IntPtr) 0;
 		static private Mutex         _SingletonMutex        = null;
 		static private FileStream    _SingletonLock         = null;
+		static private Thread        _RunThread             = null;
 		static private bool          _EndLoop               = false;
 
 
@@ -151,6 +152,7 @@ namespace IXVEVO.CUE.Windows.Forms
 		static private bool IsFirstInstance()
 		{
 			_SingletonMutex = new Mutex(false, _UniqueName);
+			_RunThread = Thread.CurrentThread;
 			// A zero timeout tries to acquire the mutex without waiting. The mutex stays in a
 			// static field, so its handle remains open until OnExit.
 			if (!_SingletonMutex.WaitOne(TimeSpan.Zero, false))
@@ -165,6 +167,10 @@ namespace IXVEVO.CUE.Windows.Forms
 
 		static private void OnExit(object sender, EventArgs args)
 		{
+			// Mono raises ApplicationExit also when the message loop of another thread ends (a
+			// print progress window's); the application ends with the loop of the running thread.
+			if (Thread.CurrentThread != _RunThread)
+				return;
 			// Released first so that a new instance can start while shutdown continues.
 			_SingletonMutex.ReleaseMutex();
 			_SingletonMutex.Close();
