@@ -1,0 +1,354 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Globalization;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using IXVEVO.CUE.Gallery.Framework;
+using IXVEVO.CUE.Gallery.Interfaces;
+using IXVEVO.CUE.Printing.ActivePreview;
+using IXVEVO.CUE.Printing.Apps.PhotoPrint;
+using IXVEVO.CUE.Printing.PageLayoutModel;
+using IXVEVO.CUE.Printing.Subsystem;
+using IXVEVO.CUE.Utilities.WorldPhoto;
+using Xunit;
+using LayoutImage = IXVEVO.CUE.Printing.PageLayoutModel.Image;
+using Timer = System.Windows.Forms.Timer;
+
+namespace Gallery.Tests
+{
+	public class PhotoPrintTests
+	{
+		/// <summary>The PrintAppID of Photo Print (Data/PrintAppSpecs/PhotoPrint.PrintAppPlugIn.xml).</summary>
+		const string PhotoPrintID = "{3225F4E1-781D-42C3-90BE-B389C8B2236B}";
+
+		static string NewTempFolder()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "photoprint-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			return folder;
+		}
+
+		/// <summary>A photo of the given pixel size, at 96 dpi as a camera file states it.</summary>
+		static string Photo(string folder, string name, int width, int height, Color color)
+		{
+			string path = Path.Combine(folder, name);
+			using (Bitmap bitmap = new Bitmap(width, height))
+			using (Graphics g = Graphics.FromImage(bitmap))
+			{
+				g.Clear(color);
+				bitmap.SetResolution(96, 96);
+				bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Jpeg);
+			}
+			return path;
+		}
+
+		static T Find<T>(Control root, string name) where T : Control
+		{
+			return root.Controls.Find(name, true).OfType<T>().FirstOrDefault();
+		}
+
+		/// <summary>Runs the message loop until the condition holds or the seconds are over.</summary>
+		static bool WaitFor(Func<bool> condition, int seconds)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!condition())
+			{
+				if (DateTime.Now > end)
+					return false;
+				Application.DoEvents();
+				Thread.Sleep(50);
+			}
+			return true;
+		}
+
+		/// <summary>Answers the message boxes the program shows while the test runs.</summary>
+		sealed class MessageAnswerer : IDisposable
+		{
+			readonly Timer _Timer = new Timer();
+
+			public MessageAnswerer(Form keep)
+			{
+				_Timer.Interval = 200;
+				_Timer.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+					{
+						if (form != keep && form.Modal)
+						{
+							form.Close();
+						}
+					}
+				};
+				_Timer.Start();
+			}
+
+			public void Dispose()
+			{
+				_Timer.Dispose();
+			}
+		}
+
+		/// <summary>The PDF files the PDF printer stand-in has written since the given time.</summary>
+		static string[] PdfsSince(DateTime start)
+		{
+			string[] folders = {
+				Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"),
+				"/var/spool/cups-pdf/ANONYMOUS" };
+			return folders.Where(Directory.Exists)
+				.SelectMany(folder => Directory.GetFiles(folder, "*.pdf"))
+				.Where(file => File.GetLastWriteTime(file) >= start && new FileInfo(file).Length > 0)
+				.ToArray();
+		}
+
+		/// <summary>The pixel sizes of the images on each page of the PDF (poppler's pdfimages).</summary>
+		static List<Size>[] ImagesOnPages(string pdf)
+		{
+			Process process = Process.Start(new ProcessStartInfo("pdfimages", "-list \"" + pdf + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
+			string[] lines = process.StandardOutput.ReadToEnd().Split('\n');
+			process.WaitForExit();
+			List<List<Size>> pages = new List<List<Size>>();
+			foreach (string line in lines.Skip(2).Where(l => l.Trim().Length > 0))
+			{
+				string[] columns = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				int page = int.Parse(columns[0], CultureInfo.InvariantCulture);
+				while (pages.Count < page)
+					pages.Add(new List<Size>());
+				pages[page - 1].Add(new Size(int.Parse(columns[3], CultureInfo.InvariantCulture), int.Parse(columns[4], CultureInfo.InvariantCulture)));
+			}
+			return pages.ToArray();
+		}
+
+		/// <summary>
+		/// The boxes the photos are printed in on each page, in hundredths of an inch: the clip rectangle drawn before each
+		/// image of the PDF's page contents (cairo's output: a scale to device units, then per image a clip path and the image).
+		/// </summary>
+		static List<SizeF>[] PrintBoxesOnPages(string pdf)
+		{
+			byte[] data = File.ReadAllBytes(pdf);
+			string text = Encoding.GetEncoding(28591).GetString(data);
+			List<List<SizeF>> pages = new List<List<SizeF>>();
+			foreach (Match stream in Regex.Matches(text, "(?<!end)stream\r?\n"))
+			{
+				// Only the page contents: Flate data (with its two-byte zlib header) that is not an image.
+				string dictionary = text.Substring(0, stream.Index);
+				dictionary = dictionary.Substring(dictionary.LastIndexOf("<<", StringComparison.Ordinal));
+				if (!dictionary.Contains("/FlateDecode") || dictionary.Contains("/Image"))
+					continue;
+				int start = stream.Index + stream.Length;
+				int end = text.IndexOf("endstream", start, StringComparison.Ordinal);
+				string contents;
+				using (DeflateStream inflater = new DeflateStream(new MemoryStream(data, start + 2, end - start - 2), CompressionMode.Decompress))
+				using (StreamReader reader = new StreamReader(inflater, Encoding.GetEncoding(28591)))
+				{
+					contents = reader.ReadToEnd();
+				}
+				if (!contents.Contains(" Do"))
+					continue;
+				Match scale = Regex.Match(contents, @"^q ([\d.]+) 0 0 ([\d.]+) 0 0 cm");
+				float unit = float.Parse(scale.Groups[1].Value, CultureInfo.InvariantCulture) / 72f * 100f;
+				List<SizeF> boxes = new List<SizeF>();
+				foreach (Match clip in Regex.Matches(contents, @"((?:[-\d.]+ [-\d.]+ [ml]\s+)+)h\s+W n\s+q [^\n]* cm\s+/\w+ Do"))
+				{
+					float[] numbers = Regex.Matches(clip.Groups[1].Value, @"[-\d.]+").Cast<Match>()
+						.Select(n => float.Parse(n.Value, CultureInfo.InvariantCulture)).ToArray();
+					float[] xs = numbers.Where((n, i) => i % 2 == 0).ToArray();
+					float[] ys = numbers.Where((n, i) => i % 2 == 1).ToArray();
+					boxes.Add(new SizeF((xs.Max() - xs.Min()) * unit, (ys.Max() - ys.Min()) * unit));
+				}
+				pages.Add(boxes);
+			}
+			return pages.ToArray();
+		}
+
+		/// <summary>The photo sizes of package 3 of the region's templates (Data/ProjectsTemplates/PP*Tpl3.htm), in hundredths of an inch.</summary>
+		static SizeF[] PackageThree(TemplateRegion region)
+		{
+			Func<float, float, SizeF> cm = (w, h) => new SizeF(w / 2.54f * 100, h / 2.54f * 100);
+			switch (region)
+			{
+				case TemplateRegion.Euro:
+					return new[] { cm(18, 13), cm(9, 13), cm(9, 13) };
+				case TemplateRegion.Japan:
+					return new[] { cm(8.9f, 12.7f), cm(8.9f, 12.7f), cm(8.9f, 12.7f), cm(8.9f, 12.7f) };
+				default:
+					return new[] { new SizeF(700, 500), new SizeF(350, 500), new SizeF(350, 500) };
+			}
+		}
+
+		/// <summary>Whether the boxes have the sizes, in any order and either way round, within 2 %.</summary>
+		static bool SameSizes(IEnumerable<SizeF> boxes, SizeF[] sizes)
+		{
+			Func<SizeF, string> key = s => string.Format(CultureInfo.InvariantCulture, "{0:F0}x{1:F0}",
+				Math.Round(Math.Max(s.Width, s.Height) / 10) * 10, Math.Round(Math.Min(s.Width, s.Height) / 10) * 10);
+			return boxes.Select(key).OrderBy(k => k).SequenceEqual(sizes.Select(key).OrderBy(k => k));
+		}
+
+		// J6: with photos in the tray, Photo Print shows a page of the chosen package for each photo, and Print sends the
+		// pages to the default printer: the PDF holds a page for each photo, carrying it in the package's sizes.
+		[Fact]
+		public void PhotoPrintPrintsEachTrayPhotoInThePackageSizes()
+		{
+			string folder = NewTempFolder();
+			string[] photos = { Photo(folder, "wide.jpg", 612, 408, Color.SkyBlue), Photo(folder, "tall.jpg", 408, 612, Color.Orange) };
+			using (GalleryFramework window = new GalleryFramework(new string[] { photos[0], photos[1], "/activate", WellKnownTabNames.Print }))
+			using (new MessageAnswerer(window))
+			{
+				window.Show();
+				Control images = Find<Control>(window, "_ImagesSubTabPanel");
+				Assert.True(WaitFor(() => images.Controls[PhotoPrintID] != null && images.Controls.Count > 2, 30));
+				((Button)images.Controls[PhotoPrintID]).PerformClick();
+
+				FullPanelUserControl panel = null;
+				Assert.True(WaitFor(() => (panel = window.Controls.Find("FullPanelUserControl", true).OfType<FullPanelUserControl>().FirstOrDefault()) != null, 30));
+				ActivePreviewControl preview = Find<ActivePreviewControl>(panel, "_ActivePreviewControl");
+				Assert.True(WaitFor(() => panel.UI_ReadyFlag && preview.DesignSurfaces.Count == 2, 60));
+
+				// Package 3: a page for each photo, with the photo in the package's sizes.
+				SizeF[] package = PackageThree(panel.PhotoPrint.PhotoPrintData.TemplateRegion);
+				Find<RadioButton>(panel, "_RadioButtonIcon3").Checked = true;
+				Func<DesignSurface, IEnumerable<LinkedImageGraphic>> photosOn = page => page.DrawingObjects.Cast<object>().OfType<LinkedImageGraphic>();
+				Assert.True(WaitFor(() => preview.DesignSurfaces.Count == 2 && preview.DesignSurfaces.Cast<DesignSurface>().All(page =>
+					SameSizes(photosOn(page).Select(photo => photo.SizeInHundredthsInch), package)), 60));
+				Assert.Equal(photos, preview.DesignSurfaces.Cast<DesignSurface>().Select(page => photosOn(page).Select(photo => photo.ImagePath).Distinct().Single()));
+
+				DateTime start = DateTime.Now.AddSeconds(-1);
+				Find<Button>(panel, "_PrintButton").PerformClick();
+				string pdf = null;
+				Assert.True(WaitFor(() => (pdf = PdfsSince(start).FirstOrDefault(file => ImagesOnPages(file).Length == 2 &&
+					ImagesOnPages(file)[0].Contains(new Size(612, 408)))) != null, 120));
+
+				List<Size>[] printed = ImagesOnPages(pdf);
+				Assert.All(printed[0], image => Assert.Equal(new Size(612, 408), image));
+				Assert.All(printed[1], image => Assert.Equal(new Size(408, 612), image));
+				List<SizeF>[] boxes = PrintBoxesOnPages(pdf);
+				Assert.Equal(2, boxes.Length);
+				Assert.All(boxes, page => Assert.True(SameSizes(page, package), string.Join(", ", page)));
+			}
+			Directory.Delete(folder, true);
+		}
+
+		static PhotoPrintData A4OnThePdfPrinter()
+		{
+			PhotoPrintData printData = new PhotoPrintData();
+			printData.PrintDocument = new PrintDocument();
+			printData.PrintDocument.PrinterSettings.PrinterName = "PDF";
+			printData.PrintDocument.DefaultPageSettings.PaperSize = printData.PrintDocument.PrinterSettings.PaperSizes
+				.Cast<System.Drawing.Printing.PaperSize>().First(paper => paper.PaperName == "A4");
+			return printData;
+		}
+
+		static IXVEVO.CUE.Printing.Subsystem.PhotoSize PrintSize(PhotoSizeEnum size, int quantity)
+		{
+			IXVEVO.CUE.Printing.Subsystem.PhotoSize photoSize = new IXVEVO.CUE.Printing.Subsystem.PhotoSize();
+			photoSize.StandardSize = size;
+			photoSize.Quantity = quantity;
+			return photoSize;
+		}
+
+		/// <summary>A bin-pack manager for the A4 paper of the PDF printer, with one photo to print in the sizes given.</summary>
+		static BinPackMgr Packer(PhotoPrintData printData, Photo photo, params IXVEVO.CUE.Printing.Subsystem.PhotoSize[] sizes)
+		{
+			BinPackMgr packer = new BinPackMgr();
+			packer.GetPageMetrics(printData);
+			foreach (IXVEVO.CUE.Printing.Subsystem.PhotoSize size in sizes)
+				photo.PhotoSizeList.Add(size);
+			packer.MainBinPackData.PhotoList.Add(photo);
+			packer.PackItUp();
+			return packer;
+		}
+
+		static LayoutImage[] ImagesOf(string layout)
+		{
+			return PrintLayout.DeSerialize(layout).Pages.Cast<Page>().SelectMany(page => page.DrawingObjects.OfType<LayoutImage>()).ToArray();
+		}
+
+		// J6, custom package: each size of a photo is printed as many times as asked, at its size, on as few pages as the
+		// paper holds, inside the paper.
+		[Fact]
+		public void BinPackMgrPacksEverySizeAndQuantityOntoThePaper()
+		{
+			PhotoPrintData printData = A4OnThePdfPrinter();
+			Photo photo = new Photo();
+			photo.Path = "/photos/one.jpg";
+			BinPackMgr packer = Packer(printData, photo, PrintSize(PhotoSizeEnum.cm13x18, 2), PrintSize(PhotoSizeEnum.cm10x15, 3));
+
+			string layout = packer.GetPageLayout(printData);
+
+			PrintLayout pages = PrintLayout.DeSerialize(layout);
+			Assert.Equal(pages.Pages.Count, packer.NumPages);
+			Assert.InRange(packer.NumPages, 2, 3);
+			LayoutImage[] images = ImagesOf(layout);
+			Assert.Equal(2, images.Count(image => SameSizes(new[] { (SizeF)image.SizeAndLocation.Size }, new[] { new SizeF(709, 512) })));
+			Assert.Equal(3, images.Count(image => SameSizes(new[] { (SizeF)image.SizeAndLocation.Size }, new[] { new SizeF(394, 591) })));
+			System.Drawing.Printing.PaperSize paper = printData.PrintDocument.DefaultPageSettings.PaperSize;
+			Assert.All(images, image => Assert.True(image.SizeAndLocation.Left >= 0 && image.SizeAndLocation.Top >= 0 &&
+				image.SizeAndLocation.Right <= paper.Width + 1 && image.SizeAndLocation.Bottom <= paper.Height + 1, image.SizeAndLocation.ToString()));
+			Assert.All(images, image => Assert.Equal(photo.Path, image.ImageURL));
+		}
+
+		// The custom package's layout is kept: a request the paper cannot hold leaves the last layout and its page count, the
+		// more-options pass works on the kept layout until the cache is cleared, and then lays the photos out anew.
+		[Fact]
+		public void BinPackMgrKeepsItsLayoutUntilTheCacheIsCleared()
+		{
+			PhotoPrintData printData = A4OnThePdfPrinter();
+			Photo photo = new Photo();
+			photo.Path = "/photos/one.jpg";
+			BinPackMgr packer = Packer(printData, photo, PrintSize(PhotoSizeEnum.cm13x18, 2), PrintSize(PhotoSizeEnum.cm10x15, 2));
+			string layout = packer.GetPageLayout(printData);
+			int pages = packer.NumPages;
+
+			// 20 x 30 in does not fit on A4.
+			IXVEVO.CUE.Printing.Subsystem.PhotoSize poster = PrintSize(PhotoSizeEnum.Custom, 1);
+			poster.CustomSize = new TwoDimUnits(20, 30, UnitEnum.Inches);
+			photo.PhotoSizeList.Add(poster);
+			packer.PackItUp();
+			Assert.Equal(layout, packer.GetPageLayout(printData));
+			Assert.Equal(pages, packer.NumPages);
+
+			// Only the two 10 x 15 cm prints are left; the kept layout still has all four.
+			photo.PhotoSizeList.Clear();
+			photo.PhotoSizeList.Add(PrintSize(PhotoSizeEnum.cm10x15, 2));
+			packer.PackItUp();
+			MoreOptionsData options = new MoreOptionsData();
+			options.CropSetting = CropEnum.ShrinkToFit;
+			Assert.Equal(4, ImagesOf(packer.ApplyMoreOptionsData(printData, options, null)).Length);
+
+			packer.ClearBinPackCacheData();
+			Assert.Equal(0, packer.NumPages);
+			Assert.Equal(2, ImagesOf(packer.ApplyMoreOptionsData(printData, options, null)).Length);
+			Assert.Equal(1, packer.NumPages);
+		}
+
+		// More options on the custom package: cropping to fill the photo boxes and stamping the date exclude each other;
+		// the date is stamped on every photo only when the photos are not cropped to fill.
+		[Fact]
+		public void BinPackMgrStampsTheDateOnlyWhenNotCroppingToFill()
+		{
+			PhotoPrintData printData = A4OnThePdfPrinter();
+			Photo photo = new Photo();
+			photo.Path = "/photos/one.jpg";
+			BinPackMgr packer = Packer(printData, photo, PrintSize(PhotoSizeEnum.cm10x15, 2));
+			MoreOptionsData options = new MoreOptionsData();
+			options.PrintDate = true;
+
+			options.CropSetting = CropEnum.ShortestPossible;
+			LayoutImage[] cropped = ImagesOf(packer.ApplyMoreOptionsData(printData, options, null));
+			options.CropSetting = CropEnum.ShrinkToFit;
+			LayoutImage[] stamped = ImagesOf(packer.ApplyMoreOptionsData(printData, options, null));
+
+			Assert.Equal(2, cropped.Length);
+			Assert.All(cropped, image => Assert.True(image.DrawingObjects == null || image.DrawingObjects.OfType<Text>().Count() == 0));
+			Assert.Equal(2, stamped.Length);
+			Assert.All(stamped, image => Assert.Single(image.DrawingObjects.OfType<Text>()));
+		}
+	}
+}
