@@ -28,6 +28,8 @@ namespace Gallery.Tests
 	{
 		/// <summary>The PrintAppID of Photo Print (Data/PrintAppSpecs/PhotoPrint.PrintAppPlugIn.xml).</summary>
 		const string PhotoPrintID = "{3225F4E1-781D-42C3-90BE-B389C8B2236B}";
+		/// <summary>The PrintAppID of the print program launcher, the app the print tab loads in the background.</summary>
+		const string ProgramID = "{DFFC8BC5-EE10-4423-BFE0-3719B92D9D17}";
 
 		static string NewTempFolder()
 		{
@@ -203,7 +205,7 @@ namespace Gallery.Tests
 			{
 				window.Show();
 				Control images = Find<Control>(window, "_ImagesSubTabPanel");
-				Assert.True(WaitFor(() => images.Controls[PhotoPrintID] != null && images.Controls.Count > 2, 30));
+				Assert.True(WaitFor(() => images.Controls[PhotoPrintID] != null && images.Controls[ProgramID] != null, 30));
 				((Button)images.Controls[PhotoPrintID]).PerformClick();
 
 				FullPanelUserControl panel = null;
