@@ -638,9 +638,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		void ProgressUIThreadFunc ()
 		{
 			_ProgressBar = new ProgressUI();
-			// Signal only after the form object exists; Application.Run then blocks this thread in
-			// the form's message loop.
-			_ProgressReadyEvent.Set();
+			// Signal once the window is up: a progress call made before it would make the window on
+			// the printing thread (under Mono two threads then drive the X connection at once).
+			// Application.Run then blocks this thread in the form's message loop.
+			_ProgressBar.Load += delegate { _ProgressReadyEvent.Set(); };
 			Application.Run( _ProgressBar );
 		}
 

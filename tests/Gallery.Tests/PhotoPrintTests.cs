@@ -157,13 +157,22 @@ namespace Gallery.Tests
 				Match scale = Regex.Match(contents, @"^q ([\d.]+) 0 0 ([\d.]+) 0 0 cm");
 				float unit = float.Parse(scale.Groups[1].Value, CultureInfo.InvariantCulture) / 72f * 100f;
 				List<SizeF> boxes = new List<SizeF>();
-				foreach (Match clip in Regex.Matches(contents, @"((?:[-\d.]+ [-\d.]+ [ml]\s+)+)h\s+W n\s+q [^\n]* cm\s+/\w+ Do"))
+				// The clip is a rectangle ("x y w h re") or a path of its corners ("x y m x y l ... h").
+				foreach (Match clip in Regex.Matches(contents, @"(?:((?:[-\d.]+ [-\d.]+ [ml]\s+)+)h|[-\d.]+ [-\d.]+ ([-\d.]+) ([-\d.]+) re)\s+W n\s+q [^\n]* cm\s+/\w+ Do"))
 				{
-					float[] numbers = Regex.Matches(clip.Groups[1].Value, @"[-\d.]+").Cast<Match>()
-						.Select(n => float.Parse(n.Value, CultureInfo.InvariantCulture)).ToArray();
-					float[] xs = numbers.Where((n, i) => i % 2 == 0).ToArray();
-					float[] ys = numbers.Where((n, i) => i % 2 == 1).ToArray();
-					boxes.Add(new SizeF((xs.Max() - xs.Min()) * unit, (ys.Max() - ys.Min()) * unit));
+					if (clip.Groups[1].Success)
+					{
+						float[] numbers = Regex.Matches(clip.Groups[1].Value, @"[-\d.]+").Cast<Match>()
+							.Select(n => float.Parse(n.Value, CultureInfo.InvariantCulture)).ToArray();
+						float[] xs = numbers.Where((n, i) => i % 2 == 0).ToArray();
+						float[] ys = numbers.Where((n, i) => i % 2 == 1).ToArray();
+						boxes.Add(new SizeF((xs.Max() - xs.Min()) * unit, (ys.Max() - ys.Min()) * unit));
+					}
+					else
+					{
+						boxes.Add(new SizeF(Math.Abs(float.Parse(clip.Groups[2].Value, CultureInfo.InvariantCulture)) * unit,
+							Math.Abs(float.Parse(clip.Groups[3].Value, CultureInfo.InvariantCulture)) * unit));
+					}
 				}
 				pages.Add(boxes);
 			}
