@@ -13,7 +13,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 
-using IXVEVO.CUE.Common;
 using IXVEVO.CUE.Gallery.Asset;
 using IXVEVO.CUE.Gallery.ImageManager;
 using IXVEVO.CUE.Gallery.PrintTab;
@@ -25,6 +24,7 @@ using IXVEVO.CUE.Utilities.InteropServices.CUE;
 using IXVEVO.CUE.Utilities.InteropServices.Win32;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
+using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
 
 #endregion
 
@@ -109,9 +109,9 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
     private string _StrUserControlID = string.Empty;
 
     /// <summary>
-    /// Template paper size filter.
+    /// Template paper size filter; null allows any paper size.
     /// </summary>
-    private AllowableSize _TemplatePaperSizeFilter = AllowableSize.ANY_PAPER_SIZE;
+    private AllowableSize[] _TemplatePaperSizeFilter = null;
 
     /// <summary>
     /// Template region object.
@@ -297,7 +297,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
     /// <summary>
     /// Property to access and set the template paper size filter.
     /// </summary>
-    public AllowableSize TemplatePaperSizeFilter
+    public AllowableSize[] TemplatePaperSizeFilter
     {
       get
       {
@@ -381,6 +381,46 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
     #endregion
 
     #region Hidden Area - Constructor initialization
+
+    /// <summary>
+    /// Builds the panel and the Photo Print object it works on, and joins the package data of
+    /// the panel, its customize form and the bin-pack manager.
+    /// </summary>
+    public FullPanelUserControl()
+    {
+      string strMessage = string.Empty;
+
+      try
+      {
+        strMessage = string.Format("{0} entered", "PP FullPanelUserControl Ctor");
+        PhotoPrintTrace.TraceMsg(Tracing.GetTrace().Enter,
+            CLASSNAME, "PP FullPanelUserControl Ctor", strMessage);
+
+        // This call is required by the Windows.Forms Designer.
+        InitializeComponent();
+
+        // The customize form edits the bin-pack manager's photo list and lays out the same
+        // images as the packages.
+        _PhotoPrint = new PhotoPrint();
+        _PhotoPrint.CustomizeData = _PhotoPrintUserCtrl.CustomizeData;
+        _PhotoPrintUserCtrl.Customize_BinPackData = _PhotoPrint.BinPackMgr.MainBinPackData;
+        _PhotoPrintUserCtrl.CustomizeData.TemplateRegion = _PhotoPrint.PhotoPrintData.TemplateRegion;
+        _PhotoPrintUserCtrl.AllImages = _PhotoPrint.AllImages;
+        _TemplateRegionObj = _PhotoPrint.PhotoPrintData.TemplateRegion;
+
+        // The printer settings load in the background; the pages are laid out once they are
+        // there.
+        _PrinterSettingsUserCtrl.UIReady += new EventHandler(_PS_UC_UIReady);
+        _PhotoPrintUserCtrl.CustomizeForm.UpdateBinPackTotalPages +=
+            new EventHandler(CustomizeForm_UpdateBinPackTotalPages);
+      }
+      finally
+      {
+        strMessage = string.Format("{0} exited", "PP FullPanelUserControl Ctor");
+        PhotoPrintTrace.TraceMsg(Tracing.GetTrace().Exit,
+            CLASSNAME, "PP FullPanelUserControl Ctor", strMessage);
+      }
+    }
 
     private void InitializeComponent()
     {
@@ -1966,8 +2006,8 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 
       if (images != null)
       {
-        ImageManager.UpdateRecentlyUsed(ImageManager.RecentlyListOperation.ADD,
-            ImageManager.RecentlyUsedTypes.PRINTED, images);
+        Gallery.ImageManager.ImageManager.UpdateRecentlyUsed(Gallery.ImageManager.ImageManager.RecentlyListOperation.Add,
+            Gallery.ImageManager.ImageManager.RecentlyUsedTypes.Printed, images);
       }
     }
 
@@ -2042,7 +2082,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
               _PhotoPrintUserCtrl.EnablePredefinePackageControls();
               break;
             }
-            else if (myPaperType == PaperTypes.LETTER &&
+            else if (myPaperType == PaperTypes.Letter &&
                 this.TemplateRegionObj == TemplateRegion.US)
             {
               // Preset Paper Size to Selected Printer ...
@@ -2132,7 +2172,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
         // This test is wider than InitialDefaultPaperSize: A4 enables predefined packages for
         // every non-US region. Enable and disable are called only when PreDefPkgAvailFlag must
         // actually change.
-        if ((myPaperType == PaperTypes.LETTER && this.TemplateRegionObj == TemplateRegion.US) ||
+        if ((myPaperType == PaperTypes.Letter && this.TemplateRegionObj == TemplateRegion.US) ||
             (myPaperType == PaperTypes.A4 && this.TemplateRegionObj != TemplateRegion.US))
         {
           if (!_PhotoPrintUserCtrl.PreDefPkgAvailFlag)
@@ -3045,25 +3085,24 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
               linkedImageGraphic = previewsColl[i].DrawingObjects[j]
                   as IXVEVO.CUE.Printing.ActivePreview.LinkedImageGraphic;
 
-              // USER_CROP maps to NO_CROP so the image is placed as is. Both aspect settings map
-              // to NORMAL_CROP.
+              // USER_CROP maps to BestFit so the whole image is placed as is. Both aspect settings
+              // map to CropToFit.
               if (currentSetting == CropEnum.USER_CROP)
               {
                 linkedImageGraphic.InitialImageCropOption =
-                    IXVEVO.CUE.Printing.ActivePreview.InitialImageCropOption.NO_CROP;
+                    IXVEVO.CUE.Printing.ActivePreview.InitialImageCropOption.BestFit;
               }
               else
               {
                 linkedImageGraphic.InitialImageCropOption =
                     IXVEVO.CUE.Printing.ActivePreview.InitialImageCropOption.
-                    NORMAL_CROP;
+                    CropToFit;
               }
 
-              // Re-setting the image path with TOGGLE_CROP_OPTION makes the graphic re-render
-              // using the crop option just assigned.
-              linkedImageGraphic.RotateImagePath(linkedImageGraphic.ImagePath,
-                  IXVEVO.CUE.Printing.ActivePreview.RotateType.
-                  TOGGLE_CROP_OPTION);
+              // Re-setting the image path with its rotation makes the graphic re-render using the
+              // crop option just assigned.
+              linkedImageGraphic.SetImagePathRotation(linkedImageGraphic.ImagePath,
+                  linkedImageGraphic.ImageRotation);
 
 
             }
