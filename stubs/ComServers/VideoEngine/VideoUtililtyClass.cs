@@ -11,6 +11,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
+using System.Windows.Forms;
 using Interop.torrorel;
 
 namespace ComServers.VideoEngine
@@ -32,6 +33,7 @@ namespace ComServers.VideoEngine
 
         private VideoFile _File;
         private Thread _SaveThread;
+        private Control _CallerWindow;
         private volatile bool _SaveCancelled;
 
         public event _IVideoUtilityEvent_SaveProgressEventHandler SaveProgress;
@@ -152,8 +154,15 @@ namespace ComServers.VideoEngine
             }
             VideoFile file = VideoFile.Open(sInFilename);
             // Like a component living in the caller's apartment, the events reach the caller on
-            // its own thread when it has a message loop.
-            SynchronizationContext context = SynchronizationContext.Current;
+            // its own thread when it has a message loop: through a window of that thread, as COM
+            // marshals them. (Mono's WindowsFormsSynchronizationContext posts to the thread that
+            // made the process's first control, whose loop may not be running.)
+            if (SynchronizationContext.Current != null)
+            {
+                _CallerWindow = new Control();
+                _CallerWindow.CreateControl();
+            }
+            Control context = _CallerWindow;
             _SaveCancelled = false;
             if (bRunAsync)
             {
@@ -167,7 +176,7 @@ namespace ComServers.VideoEngine
             }
         }
 
-        private void Save(VideoFile file, string outFileName, SynchronizationContext context)
+        private void Save(VideoFile file, string outFileName, Control context)
         {
             using (FileStream input = File.OpenRead(file.Path))
             using (FileStream output = File.Create(outFileName))
@@ -190,11 +199,11 @@ namespace ComServers.VideoEngine
             }
         }
 
-        private static void Raise(SynchronizationContext context, Action raise)
+        private static void Raise(Control context, Action raise)
         {
             if (context != null)
             {
-                context.Post(delegate { raise(); }, null);
+                context.BeginInvoke(raise);
             }
             else
             {
@@ -223,6 +232,11 @@ namespace ComServers.VideoEngine
             {
                 thread.Join();
                 _SaveThread = null;
+            }
+            if (_CallerWindow != null)
+            {
+                _CallerWindow.Dispose();
+                _CallerWindow = null;
             }
             return true;
         }
