@@ -23,6 +23,10 @@ using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using LEAD;
 
+using Exception = System.Exception;
+using PrintResources = IXVEVO.CUE.Printing.Subsystem.PrintResources;
+using Resources = IXVEVO.CUE.Printing.Subsystem.PrintResources.Resources;
+
 #endregion
 
 namespace IXVEVO.CUE.Printing.Apps.IndexPrint
@@ -77,6 +81,42 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 		private System.ComponentModel.Container components;
 
 		#endregion
+
+		public FullPanelUserControl()
+		{
+			string outMsg = string.Empty;
+
+			try
+			{
+				outMsg = string.Format("{0} entered", "IP FullPanelUserControl Ctor");
+				IndexPrintTrace.TraceMsg( Tracing.GetTrace().Enter, CLASSNAME, "IP FullPanelUserControl Ctor", outMsg );
+
+				// This call is required by the Windows.Forms Designer.
+				InitializeComponent();
+
+				ActivePreviewUserCtrl = activePreviewUserControl1;
+				IndexPrintUserCtrl = indexPrintUserControl1;
+				PrinterSettingsUserCtrl = printerSettingsBaseControl1;
+				NumCopies = IndexPrintUserCtrl.NumberOfCopies;
+
+				// The papers Index Print lays out, in hundredths of an inch as IdxUtil.GetPaperType
+				// tells them apart.
+				_Letter = new AllowableSize( new Size( 850, 1100 ), PrinterUnit.Display );
+				_A4 = new AllowableSize( new Size( 827, 1169 ), PrinterUnit.Display );
+				_A4Awkward = new AllowableSize( new Size( 826, 1169 ), PrinterUnit.Display );
+				_Index = new AllowableSize( new Size( 400, 600 ), PrinterUnit.Display );
+				_L = new AllowableSize( new Size( 350, 500 ), PrinterUnit.Display );
+				_2L = new AllowableSize( new Size( 500, 701 ), PrinterUnit.Display );
+				_10x15cm = new AllowableSize( new Size( 394, 598 ), PrinterUnit.Display );
+
+				RegisterEvents();
+			}
+			finally
+			{
+				outMsg = string.Format("{0} exited", "IP FullPanelUserControl Ctor");
+				IndexPrintTrace.TraceMsg( Tracing.GetTrace().Exit, CLASSNAME, "IP FullPanelUserControl Ctor", outMsg );
+			}
+		}
 
 		#region Public Properties
 

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using IXVEVO.CUE.Printing.Apps.PrintAppClassLibrary;
-using BRIDERIA.hppx.sdk;
 using IXVEVO.CUE.Utilities.PrintAppLaunchUtils;
 using IXVEVO.CUE.Gallery.PrintTab;
 
@@ -229,7 +227,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
                 {
                     node = PALDReader.AssetList[count];
 
-                    if (!File.Exists(node.Location) || node.AssetType == AssetTypeOption.Collection)
+                    if (!File.Exists(node.Location) || node.AssetType == AssetTypeOption.AllAssets)
                     {
                         count++;
                         continue;
@@ -237,22 +235,18 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 
                     switch (node.AssetType)
                     {
-                        case AssetTypeOption.Unknown:
+                        case AssetTypeOption.AllAssets:
                             count++;
                             continue;
 
-                        case AssetTypeOption.Collection:
-                            count++;
-                            continue;
-
-                        case AssetTypeOption.Audio:
+                        case AssetTypeOption.AudioAsset:
                             // The third argument is false for audio and true for images. It is the
                             // only difference between the two kinds of thumbnail.
                             thumbCollection.Add(new Thumbnail(node.Location, node.HasAudio, false));
                             count++;
                             continue;
 
-                        case AssetTypeOption.Image:
+                        case AssetTypeOption.StillAsset:
                             thumbCollection.Add(new Thumbnail(node.Location, node.HasAudio, true));
                             count++;
                             continue;

@@ -1,7 +1,6 @@
 using System;
 
 using IXVEVO.CUE.Printing.Subsystem;
-using IXVEVO.CUE.Printing.Subsystem.Printing;
 using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
 
 

@@ -6,6 +6,9 @@ using IXVEVO.CUE.Gallery.PrintTab;
 using IXVEVO.CUE.Printing.ActivePreview;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
 
+using ResourcesFactory = IXVEVO.CUE.Printing.Subsystem.PrintResources.ResourcesFactory;
+using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
+
 namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 {
     /// <summary>

@@ -5,12 +5,14 @@ using System.Resources;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using IXVEVO.CUE.Gallery.Global;
 using IXVEVO.CUE.Gallery.Projects;
 using IXVEVO.CUE.Gallery.PrintTab;
 
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
+
+using ResourcesFactory = IXVEVO.CUE.Printing.Subsystem.PrintResources.ResourcesFactory;
+using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
 
 namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
     [ClassInterface(ClassInterfaceType.None),
@@ -23,7 +25,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
         private const string CLASSNAME = "IndexPrintController";
         private const string _PrintExePluginName = "LayoutDraw.1";
         private static readonly string _TemplateLocation =
-            IXVEVO.CUE.Gallery.PrintTab.ContextManager.GetPath(
+            new IXVEVO.CUE.Utilities.InteropServices.ContextManager.ContextManager().GetPath(
                 IXVEVO.CUE.Utilities.InteropServices.ContextManager.MacroStrings.ProjectsTemplatesDir);
         #endregion
 
@@ -717,7 +719,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
                             drwObj.TextFontFamily.Clear();
                             drwObj.TextFontFamily.Add(fontObj.Name);
                             drwObj.HPPageType =
-                                IXVEVO.CUE.Gallery.Projects.HPType.HPText;
+                                IXVEVO.CUE.Gallery.Projects.HPType.TextStatic;
                         }
                         else if (string.Compare(tempStr, "pageNumber", true, _InvariantCulture) == 0)
                         {
@@ -737,7 +739,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
                             drwObj.TextFontFamily.Clear();
                             drwObj.TextFontFamily.Add(fontObj.Name);
                             drwObj.HPPageType =
-                                IXVEVO.CUE.Gallery.Projects.HPType.HPText;
+                                IXVEVO.CUE.Gallery.Projects.HPType.TextStatic;
                         }
                         // check the beginning of the ID string is equal to "image"
                         // NOTE: the id's of the drawing objects are from the layout template files
@@ -763,12 +765,12 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
                                 {
                                     // inserts the place-holder (transparent box -> drop shadow) and image
                                     drwObj.ImageSource = _ShadowURL;
-                                    drwObj.HPPageType = HPType.HPImage;
+                                    drwObj.HPPageType = HPType.PhotoDecoration;
                                 }
                                 else
                                 {
                                     drwObj.ImageSource = _TransparentURL;
-                                    drwObj.HPPageType = HPType.HPTransparency;
+                                    drwObj.HPPageType = HPType.PhotoEmpty;
                                 }
                             }
                             else
@@ -785,13 +787,13 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
                                 {
                                     drwObj.ImageSource = _AllThumbnails[arrIndx].ImageURL;
                                     drwObj.AutoRotate = true;
-                                    drwObj.HPPageType = HPType.HPRealImage;
+                                    drwObj.HPPageType = HPType.PhotoThumbnail;
                                 }
                                 else // Used when there are fewer thumbnails
                                      // than image slots on the page
                                 {
                                     drwObj.ImageSource = _TransparentURL;
-                                    drwObj.HPPageType = HPType.HPTransparency;
+                                    drwObj.HPPageType = HPType.PhotoEmpty;
                                 }
                             }
                         }
@@ -814,30 +816,30 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
                                 if (arrIndx >= _AllThumbnails.Count)
                                 {
                                     drwObj.ImageSource = _TransparentURL;
-                                    drwObj.HPPageType = HPType.HPTransparency;
+                                    drwObj.HPPageType = HPType.PhotoEmpty;
                                 }
                                 else if (_AllThumbnails[arrIndx].HasSound &&
                                     _AllThumbnails[arrIndx].IsMovie)
                                 {
                                     drwObj.ImageSource = _MovieIconURL;
-                                    drwObj.HPPageType = HPType.HPImage;
+                                    drwObj.HPPageType = HPType.PhotoDecoration;
                                 }
                                 else if (_AllThumbnails[arrIndx].HasSound &&
                                     !_AllThumbnails[arrIndx].IsMovie)
                                 {
                                     drwObj.ImageSource = _ImageIconURL;
-                                    drwObj.HPPageType = HPType.HPImage;
+                                    drwObj.HPPageType = HPType.PhotoDecoration;
                                 }
                                 else if (_AllThumbnails[arrIndx].IsMovie &&
                                     !_AllThumbnails[arrIndx].HasSound)
                                 {
                                     drwObj.ImageSource = _TransparentURL;
-                                    drwObj.HPPageType = HPType.HPTransparency;
+                                    drwObj.HPPageType = HPType.PhotoEmpty;
                                 }
                                 else
                                 {
                                     drwObj.ImageSource = _TransparentURL;
-                                    drwObj.HPPageType = HPType.HPTransparency;
+                                    drwObj.HPPageType = HPType.PhotoEmpty;
                                 }
                             }
                             else
@@ -854,31 +856,31 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
                                 if (arrIndx >= _AllThumbnails.Count)
                                 {
                                     drwObj.ImageSource = _TransparentURL;
-                                    drwObj.HPPageType = HPType.HPTransparency;
+                                    drwObj.HPPageType = HPType.PhotoEmpty;
                                 }
                                 else if (_AllThumbnails[arrIndx].HasSound &&
                                     _AllThumbnails[arrIndx].IsMovie)
                                 {
                                     drwObj.ImageSource = _AudioIconURL;
-                                    drwObj.HPPageType = HPType.HPImage;
+                                    drwObj.HPPageType = HPType.PhotoDecoration;
                                 }
                                 else if (_AllThumbnails[arrIndx].HasSound &&
                                     !_AllThumbnails[arrIndx].IsMovie)
                                 {
                                     drwObj.ImageSource = _AudioIconURL;
-                                    drwObj.HPPageType = HPType.HPImage;
+                                    drwObj.HPPageType = HPType.PhotoDecoration;
                                 }
                                 else if (_AllThumbnails[arrIndx].IsMovie &&
                                     !_AllThumbnails[arrIndx].HasSound)
                                 {
                                     drwObj.ImageSource = _MovieIconURL;
-                                    drwObj.HPPageType = HPType.HPImage;
+                                    drwObj.HPPageType = HPType.PhotoDecoration;
                                 }
                                 else
                                 {
                                     drwObj.ImageSource = _TransparentURL;
                                     drwObj.HPPageType =
-                                        IXVEVO.CUE.Gallery.Projects.HPType.HPTransparency;
+                                        IXVEVO.CUE.Gallery.Projects.HPType.PhotoEmpty;
                                 }
                             }
                         }

@@ -8,11 +8,9 @@ using IXVEVO.CUE.Printing.Apps.BasePrintComponent;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
-using Error = IXVEVO.CUE.Utilities.Diagnostics.Error;
 using Trace = IXVEVO.CUE.Printing.Apps.IndexPrint.IndexPrintTrace;
 using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
 using CRTWrapper = IXVEVO.CUE.Utilities.InteropServices.CUE.CRTWrapper;
-using IXVEVO.CUE.Printing.Subsystem.PrintEngine;
 
 namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 {
@@ -159,6 +157,32 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
         public event NumCopiesChangedEventHandler
            NumCopiesChanged;
         #endregion
+
+        #endregion
+
+        #region Constructors
+
+        public IndexPrintUserControl()
+        {
+            string msg = String.Empty;
+
+            try
+            {
+                msg = String.Format("{0} entered", "IndexPrintUserControl Ctor");
+                Trace.TraceMsg(Tracing.GetTrace().Enter, CLASSNAME, "IndexPrintUserControl Ctor", msg);
+
+                // This call is required by the Windows.Forms Designer.
+                InitializeComponent();
+
+                // The title box is writable only while the title option is checked.
+                textBoxPageTitle.ReadOnly = true;
+            }
+            finally
+            {
+                msg = String.Format("{0} exited", "IndexPrintUserControl Ctor");
+                Trace.TraceMsg(Tracing.GetTrace().Exit, CLASSNAME, "IndexPrintUserControl Ctor", msg);
+            }
+        }
 
         #endregion
 

@@ -10,7 +10,6 @@ using IXVEVO.CUE.Printing.Apps.BasePrintComponent;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Printing.Subsystem.PrintResources;
-using Error = IXVEVO.CUE.Utilities.Diagnostics.Error;
 using Trace = IXVEVO.CUE.Printing.Apps.IndexPrint.IndexPrintTrace;
 using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
 using CRTWrapper = IXVEVO.CUE.Utilities.InteropServices.CUE.CRTWrapper;

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using IXVEVO.CUE.Printing.Apps.BasePrintComponent;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using IXVEVO.CUE.Printing.Subsystem;
-using Error = IXVEVO.CUE.Utilities.Diagnostics.Error;
-using Trace = IXVEVO.CUE.Utilities.Diagnostics.Trace;
 using Tracing = IXVEVO.CUE.Gallery.PrintTab.Tracing;
 using CRTWrapper = IXVEVO.CUE.Utilities.InteropServices.CUE.CRTWrapper;
 

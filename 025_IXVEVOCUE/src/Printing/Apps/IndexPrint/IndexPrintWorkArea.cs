@@ -9,7 +9,6 @@ using IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces;
 using IXVEVO.CUE.Printing.Apps.BasePrintComponent;
 using System.Runtime.InteropServices;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
-using IXVEVO.CUE.Utilities.Internationalization;
 using IXVEVO.CUE.Gallery.Asset;
 
 namespace IXVEVO.CUE.Printing.Apps.IndexPrint

@@ -6,7 +6,6 @@ using IXVEVO.CUE.Printing.Apps.BasePrintComponent;
 using IXVEVO.CUE.Printing.ActivePreview;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Gallery.Asset;
-using IXVEVO.CUE.Gallery.Filters;
 
 namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 {
