@@ -72,6 +72,14 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 		public void DrawObjects (Graphics g, RectangleF clipRectangle, float scale, bool doExportDrawing )
 		{
 			int i = 0;
+			// Mono's GDI+ scales the clip of a container by the transforms in force when it begins or
+			// ends, so each object's container would cut the page short: the clip is set aside while
+			// the objects draw (only those meeting clipRectangle are drawn) and the page unit is
+			// changed outside the container.
+			GraphicsUnit pageUnit = g.PageUnit;
+			g.PageUnit = GraphicsUnit.Display;
+			Region clip = g.Clip;
+			g.ResetClip();
 			GraphicsContainer gc = g.BeginContainer();
 			Matrix oldTransform = g.Transform;
 			// Drawing happens in Display units scaled by the zoom factor. The clip test compares
@@ -113,6 +121,8 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 			// caller's Graphics leaves in the state it came in with.
 			g.EndContainer( gc );
 			g.Transform = oldTransform;
+			g.Clip = clip;
+			g.PageUnit = pageUnit;
 		}
 
 		public GraphicObject this[int index]

@@ -26,7 +26,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
         protected internal override void Draw(Graphics g, bool doExportDrawing)
         {
             GraphicsContainer oldContainer = g.BeginContainer();
-            g.PageUnit = GraphicsUnit.Display;
+            g.PageUnit = GraphicsUnit.Document;
 
             // ImageLock guards Image against the background loader thread that fills it in.
             lock (ImageLock)

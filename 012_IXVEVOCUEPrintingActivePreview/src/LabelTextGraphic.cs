@@ -127,7 +127,9 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             // A new Font is built on every draw from FontInfo, with the size in points.
             _Font = new Font(_FontInfo.FontFamily, _FontInfo.FontSize, _FontInfo.FontStyleObj, GraphicsUnit.Point);
 
-            RectangleF rect = new RectangleF(_Location, _Size);
+            // In device coordinates, as the Display unit asks (Mono's GDI+ places text in pixels
+            // whatever the page unit).
+            RectangleF rect = RectangleInDeviceCoordinates;
             _Color = _FontInfo.TextColor;
             StringFormat drawFormat = new StringFormat();
             drawFormat.Alignment = TextAlignment;

@@ -1128,7 +1128,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                                 Rectangle centeredImageThumbRect = DrawingUtil.MatchAspectRatio(fullSize, logicalBounds);
 
                                 // now render image (draw thumb)
-                                g.DrawImage(ThumbNail, new RectangleF(_Location, this._Size), centeredImageThumbRect, GraphicsUnit.Pixel);
+                                DrawingUtil.DrawImage(g, ThumbNail, new RectangleF(_Location, this._Size), centeredImageThumbRect, GraphicsUnit.Pixel);
                                 // Returning here skips full-size drawing, but the finally block
                                 // still draws the border and ends the container.
                                 return;
@@ -1255,7 +1255,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                     }
 
                     // finally draw image
-                    g.DrawImage(doExportDrawing ? originalImage : pImage, containerCropRect, ImagePanningEnabled ? offsetRect : unclippedRect, GraphicsUnit.Pixel);
+                    DrawingUtil.DrawImage(g, doExportDrawing ? originalImage : pImage, containerCropRect, ImagePanningEnabled ? offsetRect : unclippedRect, GraphicsUnit.Pixel);
                 }
 
                 // rotation stamp needs to be updated with the final rotation

@@ -330,7 +330,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 							Rectangle displayBounds = new Rectangle(new Point(0, 0), _ThumbNail.Size);
 							Rectangle centerSourceRectangle = DrawingUtil.MatchAspectRatio(displayBounds, rectangleInDeviceCoords);
 
-							g.DrawImage(_ThumbNail, 
+							DrawingUtil.DrawImage(g, _ThumbNail, 
 								new RectangleF(_Location, _Size), 
 								centerSourceRectangle, 
 								GraphicsUnit.Pixel);	
@@ -410,7 +410,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 			
 					this._CenteredImagePortion = DrawingUtil.MatchAspectRatio(cropArea, rectangleInDeviceCoords);
 
-					g.DrawImage(doExportDrawing ? fullSizeImage : imageToDraw, 
+					DrawingUtil.DrawImage(g, doExportDrawing ? fullSizeImage : imageToDraw, 
 						new RectangleF(this._Location.X, this._Location.Y, this._Size.Width, this._Size.Height), 
 						this._CenteredImagePortion, 
 						GraphicsUnit.Pixel);

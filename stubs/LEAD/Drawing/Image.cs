@@ -99,9 +99,10 @@ namespace LEAD.Drawing
 		/// <summary>A 24bpp or 32bpp copy of the current page as a System.Drawing bitmap.</summary>
 		public System.Drawing.Image ToImage()
 		{
-			// 32 bits a pixel: Mono's GDI+ can corrupt its heap turning a 24-bit copy (RotateFlip).
+			// 32 bits a pixel, not premultiplied: Mono's GDI+ can corrupt its heap turning a 24-bit or
+			// a premultiplied copy (RotateFlip).
 			System.Drawing.Image image = CopyOf(ActiveFrame);
-			if (image.PixelFormat != SDPixelFormat.Format24bppRgb)
+			if (image.PixelFormat != SDPixelFormat.Format24bppRgb && image.PixelFormat != SDPixelFormat.Format32bppPArgb)
 				return image;
 			using (image)
 			{

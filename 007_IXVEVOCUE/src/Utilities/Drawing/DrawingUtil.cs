@@ -110,6 +110,23 @@ namespace IXVEVO.CUE.Utilities.Drawing
                     return 1f;
             }
         }
+
+        /// <summary>
+        /// Graphics.DrawImage of part of an image into a rectangle in page units, drawn with the page
+        /// unit set to pixels: the same picture, on runtimes that do not apply the page unit to this
+        /// overload, such as Mono's.
+        /// </summary>
+        public static void DrawImage(Graphics g, Image image, RectangleF destRect, RectangleF srcRect, GraphicsUnit srcUnit)
+        {
+            TransformRectangle(g, CoordinateSpace.Device, CoordinateSpace.Page, ref destRect);
+            GraphicsUnit pageUnit = g.PageUnit;
+            float pageScale = g.PageScale;
+            g.PageUnit = GraphicsUnit.Pixel;
+            g.PageScale = 1f;
+            g.DrawImage(image, destRect, srcRect, srcUnit);
+            g.PageUnit = pageUnit;
+            g.PageScale = pageScale;
+        }
         #endregion
 
         #region Scaling

@@ -81,14 +81,14 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
         private IAsyncResult _IAsyncResult = null;
 
         // Icon and place-holder images located in the templates directory
-        private string _ImageIconURL = _TemplateLocation + "\\mi-image.png";
+        private string _ImageIconURL = Path.Combine(_TemplateLocation, "mi-image.png");
         /// <summary>
         /// Icon and placeholder paths are fixed at construction from the templates directory.
         /// </summary>
-        private string _AudioIconURL = _TemplateLocation + "\\mi-playAudio.png";
-        private string _MovieIconURL = _TemplateLocation + "\\mi-playVideo.png";
-        private string _TransparentURL = _TemplateLocation + "\\empty_box.png";
-        private string _ShadowURL = _TemplateLocation + "\\black_box.png";
+        private string _AudioIconURL = Path.Combine(_TemplateLocation, "mi-playAudio.png");
+        private string _MovieIconURL = Path.Combine(_TemplateLocation, "mi-playVideo.png");
+        private string _TransparentURL = Path.Combine(_TemplateLocation, "empty_box.png");
+        private string _ShadowURL = Path.Combine(_TemplateLocation, "black_box.png");
 
         private ResourceManager _MyResources =
             ResourcesFactory.Resources.StringResourceManager;
@@ -770,7 +770,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
                                 else
                                 {
                                     drwObj.ImageSource = _TransparentURL;
-                                    drwObj.HPPageType = HPType.PhotoEmpty;
+                                    drwObj.HPPageType = HPType.PhotoDecoration;
                                 }
                             }
                             else
@@ -793,7 +793,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
                                      // than image slots on the page
                                 {
                                     drwObj.ImageSource = _TransparentURL;
-                                    drwObj.HPPageType = HPType.PhotoEmpty;
+                                    drwObj.HPPageType = HPType.PhotoDecoration;
                                 }
                             }
                         }
@@ -816,7 +816,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
                                 if (arrIndx >= _AllThumbnails.Count)
                                 {
                                     drwObj.ImageSource = _TransparentURL;
-                                    drwObj.HPPageType = HPType.PhotoEmpty;
+                                    drwObj.HPPageType = HPType.PhotoDecoration;
                                 }
                                 else if (_AllThumbnails[arrIndx].HasSound &&
                                     _AllThumbnails[arrIndx].IsMovie)
@@ -834,12 +834,12 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
                                     !_AllThumbnails[arrIndx].HasSound)
                                 {
                                     drwObj.ImageSource = _TransparentURL;
-                                    drwObj.HPPageType = HPType.PhotoEmpty;
+                                    drwObj.HPPageType = HPType.PhotoDecoration;
                                 }
                                 else
                                 {
                                     drwObj.ImageSource = _TransparentURL;
-                                    drwObj.HPPageType = HPType.PhotoEmpty;
+                                    drwObj.HPPageType = HPType.PhotoDecoration;
                                 }
                             }
                             else
@@ -856,7 +856,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
                                 if (arrIndx >= _AllThumbnails.Count)
                                 {
                                     drwObj.ImageSource = _TransparentURL;
-                                    drwObj.HPPageType = HPType.PhotoEmpty;
+                                    drwObj.HPPageType = HPType.PhotoDecoration;
                                 }
                                 else if (_AllThumbnails[arrIndx].HasSound &&
                                     _AllThumbnails[arrIndx].IsMovie)
@@ -880,7 +880,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
                                 {
                                     drwObj.ImageSource = _TransparentURL;
                                     drwObj.HPPageType =
-                                        IXVEVO.CUE.Gallery.Projects.HPType.PhotoEmpty;
+                                        IXVEVO.CUE.Gallery.Projects.HPType.PhotoDecoration;
                                 }
                             }
                         }
