@@ -638,8 +638,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		void ProgressUIThreadFunc ()
 		{
 			_ProgressBar = new ProgressUI();
-			// Signal only after the form object exists; Application.Run then blocks this thread in
-			// the form's message loop.
+			// Signal only after the form and its window exist (so a call from the printing thread is
+			// marshalled to this thread); Application.Run then blocks this thread in the form's
+			// message loop.
+			IntPtr handle = _ProgressBar.Handle;
 			_ProgressReadyEvent.Set();
 			Application.Run( _ProgressBar );
 		}

@@ -122,6 +122,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 			g.EndContainer( gc );
 			g.Transform = oldTransform;
 			g.Clip = clip;
+			clip.Dispose();
 			g.PageUnit = pageUnit;
 		}
 

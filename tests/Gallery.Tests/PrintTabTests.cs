@@ -27,6 +27,8 @@ namespace Gallery.Tests
 	{
 		/// <summary>The PrintAppID of Quick Print, the default app for photos.</summary>
 		const string QuickPrintID = "{5C6E086C-651D-49b3-9817-667F28BA0491}";
+		/// <summary>The PrintAppID of the print program's launcher, the app loaded in the background.</summary>
+		const string PrintProgramID = "{DFFC8BC5-EE10-4423-BFE0-3719B92D9D17}";
 
 		static string NewTempFolder()
 		{
@@ -106,7 +108,7 @@ namespace Gallery.Tests
 		static Control WaitForPrintApps(Control window)
 		{
 			Control images = Find<Control>(window, "_ImagesSubTabPanel");
-			Assert.True(WaitFor(() => images.Controls.Count > 1, 30));
+			Assert.True(WaitFor(() => images.Controls[PrintProgramID] != null, 30));
 			return images;
 		}
 
@@ -164,7 +166,7 @@ namespace Gallery.Tests
 
 				// The print program app is loaded in the background.
 				WaitForPrintApps(window);
-				ControlAreaRadioButton program = images.Controls.OfType<ControlAreaRadioButton>().First(button => button != quickPrint);
+				ControlAreaRadioButton program = (ControlAreaRadioButton)images.Controls[PrintProgramID];
 				program.PerformClick();
 
 				Assert.True(WaitFor(() => quickPrint.Pressed && !program.Pressed, 20));

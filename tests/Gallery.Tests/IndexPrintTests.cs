@@ -1,0 +1,276 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using IXVEVO.CUE.Gallery.Framework;
+using IXVEVO.CUE.Gallery.Interfaces;
+using IXVEVO.CUE.Printing.ActivePreview;
+using IXVEVO.CUE.Printing.Apps.IndexPrint;
+using IXVEVO.CUE.Windows.Controls.OneVoice;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+using FullPanelUserControl = IXVEVO.CUE.Printing.Apps.IndexPrint.FullPanelUserControl;
+
+namespace Gallery.Tests
+{
+	/// <summary>Index Print (J8): a contact sheet of the tray's photos, on the paper chosen.</summary>
+	public class IndexPrintTests
+	{
+		/// <summary>The PrintAppID of Index Print (Gallery/Data/PrintAppSpecs/IndexPrint.PrintAppPlugIn.xml).</summary>
+		const string IndexPrintID = "{070C5134-0B41-4380-9122-49339FC25CD4}";
+
+		static readonly Color[] Colors = { Color.Red, Color.Lime, Color.Blue, Color.Yellow, Color.Magenta, Color.Cyan };
+
+		static string NewTempFolder()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "index-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			return folder;
+		}
+
+		/// <summary>Photos of one colour each; every fourth one stands upright.</summary>
+		static string[] Photos(string folder, int count)
+		{
+			string[] photos = new string[count];
+			for (int i = 0; i < count; i++)
+			{
+				photos[i] = Path.Combine(folder, "photo" + i + ".jpg");
+				using (Bitmap bitmap = (i % 4 == 3) ? new Bitmap(400, 600) : new Bitmap(600, 400))
+				using (Graphics g = Graphics.FromImage(bitmap))
+				{
+					g.Clear(Colors[i % Colors.Length]);
+					bitmap.Save(photos[i], System.Drawing.Imaging.ImageFormat.Jpeg);
+				}
+			}
+			return photos;
+		}
+
+		static ThumbnailCollection Thumbnails(string[] photos)
+		{
+			ThumbnailCollection thumbnails = new ThumbnailCollection();
+			foreach (string photo in photos)
+				thumbnails.Add(new Thumbnail(photo, false, false));
+			return thumbnails;
+		}
+
+		static IndexPrintData PrintData(PaperTypes paper, string title)
+		{
+			IndexPrintData data = new IndexPrintData();
+			data.PaperTypesObj = paper;
+			data.FontObj = new Font("Arial", 12);
+			data.Title = title;
+			data.TitleFlag = title.Length > 0;
+			return data;
+		}
+
+		static T Find<T>(Control root, string name) where T : Control
+		{
+			return root.Controls.Find(name, true).OfType<T>().FirstOrDefault();
+		}
+
+		/// <summary>Runs the message loop until the condition holds or the seconds are over.</summary>
+		static bool WaitFor(Func<bool> condition, int seconds)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!condition())
+			{
+				if (DateTime.Now > end)
+					return false;
+				Application.DoEvents();
+				Thread.Sleep(50);
+			}
+			return true;
+		}
+
+		/// <summary>Closes the message boxes the program shows while the test runs.</summary>
+		sealed class MessageAnswerer : IDisposable
+		{
+			readonly Timer _Timer = new Timer();
+
+			public MessageAnswerer(Form keep)
+			{
+				_Timer.Interval = 200;
+				_Timer.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+					{
+						if (form != keep && form.Modal)
+							form.Close();
+					}
+				};
+				_Timer.Start();
+			}
+
+			public void Dispose()
+			{
+				_Timer.Dispose();
+			}
+		}
+
+		/// <summary>The PDF files the PDF printer stand-in has written since the given time.</summary>
+		static string[] PdfsSince(DateTime start)
+		{
+			string[] folders = {
+				Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"),
+				"/var/spool/cups-pdf/ANONYMOUS" };
+			return folders.Where(Directory.Exists)
+				.SelectMany(folder => Directory.GetFiles(folder, "*.pdf"))
+				.Where(file => File.GetLastWriteTime(file) >= start && new FileInfo(file).Length > 0)
+				.ToArray();
+		}
+
+		static string Run(string program, string arguments)
+		{
+			ProcessStartInfo info = new ProcessStartInfo(program, arguments);
+			info.UseShellExecute = false;
+			info.RedirectStandardOutput = true;
+			using (Process process = Process.Start(info))
+			{
+				string output = process.StandardOutput.ReadToEnd();
+				process.WaitForExit();
+				return output;
+			}
+		}
+
+		/// <summary>The number of pixels of each colour on the PDF's page, drawn at 20 dots an inch.</summary>
+		static int[] PixelsOf(string pdf, Color[] colors)
+		{
+			string prefix = Path.Combine(Path.GetTempPath(), "index-page-" + Guid.NewGuid().ToString("N"));
+			Run("pdftoppm", "-r 20 -singlefile -png \"" + pdf + "\" \"" + prefix + "\"");
+			int[] counts = new int[colors.Length];
+			using (Bitmap page = new Bitmap(prefix + ".png"))
+			{
+				for (int y = 0; y < page.Height; y++)
+					for (int x = 0; x < page.Width; x++)
+						for (int i = 0; i < colors.Length; i++)
+							if (Near(page.GetPixel(x, y), colors[i]))
+								counts[i]++;
+			}
+			File.Delete(prefix + ".png");
+			return counts;
+		}
+
+		static bool Near(Color a, Color b)
+		{
+			return Math.Abs(a.R - b.R) + Math.Abs(a.G - b.G) + Math.Abs(a.B - b.B) < 90;
+		}
+
+		/// <summary>Whether the PDF is a one-page contact sheet showing each photo colour as a thumbnail (an inch or so across).</summary>
+		static bool IsContactSheetOf(string pdf, Color[] colors)
+		{
+			return Run("pdfinfo", "\"" + pdf + "\"").Contains("Pages:           1\n") && PixelsOf(pdf, colors).All(count => count > 200 && count < 1500);
+		}
+
+		// J8: started with photos on the Print tab, Index Print lays the tray's photos out as thumbnails on a page of the
+		// preview, and Print sends the page to the default printer: the PDF printer stand-in writes a one-page PDF
+		// holding every tray photo.
+		[Fact]
+		public void IndexPrintPrintsEveryTrayPhotoAsAThumbnail()
+		{
+			string folder = NewTempFolder();
+			string[] photos = Photos(folder, 4);
+			Color[] colors = Colors.Take(4).ToArray();
+			using (GalleryFramework window = new GalleryFramework(photos.Concat(new[] { "/activate", WellKnownTabNames.Print }).ToArray()))
+			using (new MessageAnswerer(window))
+			{
+				window.Show();
+				Control images = Find<Control>(window, "_ImagesSubTabPanel");
+				((ControlAreaRadioButton)images.Controls[IndexPrintID]).PerformClick();
+
+				FullPanelUserControl panel = null;
+				Assert.True(WaitFor(() => (panel = Find<FullPanelUserControl>(window, "FullPanelUserControl")) != null, 20));
+				ActivePreviewControl preview = panel.ActivePreviewUserCtrl.PreviewCntrl;
+				Assert.True(WaitFor(() => preview.DesignSurfaces.Count == 1, 60));
+				string[] shown = preview.DesignSurfaces[0].DrawingObjects.OfType<LinkedImageGraphic>().Select(photo => photo.ImagePath).ToArray();
+				Assert.Equal(photos.OrderBy(p => p), shown.Where(photos.Contains).OrderBy(p => p));
+
+				DateTime start = DateTime.Now.AddSeconds(-1);
+				Find<Button>(panel, "_PrintButton").PerformClick();
+				Assert.True(WaitFor(() => PdfsSince(start).Any(pdf => IsContactSheetOf(pdf, colors)), 120));
+			}
+			Directory.Delete(folder, true);
+		}
+
+		// The page cache keeps one laid-out sheet for each paper type: the same settings take the cached sheet again, a
+		// new title lays the sheet out anew with it, another paper gets its own entry, and clearing empties them all.
+		[Fact]
+		public void PageCacheKeepsASheetForEachPaperUntilItsTitleChanges()
+		{
+			string folder = NewTempFolder();
+			IndexPrintController controller = new IndexPrintController(Thumbnails(Photos(folder, 19)));
+
+			string letterLayout = controller.GetPageLayoutDocString(PrintData(PaperTypes.Letter, ""));
+			IndexPageCacheData letter = controller.GetPageCacheDataObj(PrintData(PaperTypes.Letter, ""));
+			string letterProject = letter.InputXmlDoc;
+
+			Assert.Equal(letterLayout, controller.GetPageLayoutDocString(PrintData(PaperTypes.Letter, "")));
+			Assert.Same(letterProject, controller.GetPageCacheDataObj(PrintData(PaperTypes.Letter, "")).InputXmlDoc);
+
+			string titled = controller.GetPageLayoutDocString(PrintData(PaperTypes.Letter, "Summer 2026"));
+			Assert.Same(letter, controller.GetPageCacheDataObj(PrintData(PaperTypes.Letter, "")));
+			Assert.Equal("Summer 2026", letter.Title);
+			Assert.Contains("Summer 2026", titled);
+			Assert.DoesNotContain("Summer 2026", letterLayout);
+
+			controller.GetPageLayoutDocString(PrintData(PaperTypes.Index, ""));
+			Assert.NotSame(letter, controller.GetPageCacheDataObj(PrintData(PaperTypes.Index, "")));
+			Assert.Same(letter, controller.GetPageCacheDataObj(PrintData(PaperTypes.Letter, "")));
+
+			controller.ClearPageCache();
+			Assert.Null(controller.GetPageCacheDataObj(PrintData(PaperTypes.Letter, "")));
+			Assert.Null(controller.GetPageCacheDataObj(PrintData(PaperTypes.Index, "")));
+			Assert.Throws<Exception>(() => controller.ModifyTitleAndCaptions(PrintData(PaperTypes.Letter, "")));
+			Directory.Delete(folder, true);
+		}
+
+		// Papers: the printer's list offers only the papers Index Print has sheets for (of the PDF queue's: A4 and
+		// Letter), each paper lays out its own number of thumbnails a page, and only Letter and A4 sheets take a title
+		// and page numbers (a paper of another size counts as Letter).
+		[Fact]
+		public void PaperDecidesTheSheetAndItsTitle()
+		{
+			string folder = NewTempFolder();
+			using (Form form = new Form())
+			using (FullPanelUserControl panel = new FullPanelUserControl())
+			using (IndexPrintUserControl options = new IndexPrintUserControl())
+			using (new MessageAnswerer(form))
+			{
+				panel.ResourceAssembly = IXVEVO.CUE.Printing.Subsystem.PrintResources.ResourcesFactory.Resources;
+				form.Controls.Add(panel);
+				form.Show();
+				Assert.True(WaitFor(() => panel.UI_ReadyFlag, 60));
+				string[] offered = panel.PrinterSettingsUserCtrl.PaperSizes.Cast<object>().Select(paper => paper.ToString()).ToArray();
+				Assert.NotEmpty(offered);
+				Assert.All(offered, name => Assert.Contains(name, new[] { "A4", "ANSI A", "US Letter", "Letter" }));
+
+				CheckBox title = Find<CheckBox>(options, "checkBoxAddPageTitle");
+				CheckBox pageNumbers = Find<CheckBox>(options, "checkBoxPageNumber");
+				foreach (PaperSize paper in new[] { new PaperSize("4x6", 400, 600), new PaperSize("10x15", 394, 598), new PaperSize("L", 350, 500), new PaperSize("2L", 500, 701) })
+				{
+					options.UpdatePageTitleControls(new PaperSize("Letter", 850, 1100));
+					title.Checked = pageNumbers.Checked = true;
+					options.UpdatePageTitleControls(paper);
+					Assert.False(title.Enabled || title.Checked || pageNumbers.Enabled || pageNumbers.Checked, paper.PaperName);
+				}
+				foreach (PaperSize paper in new[] { new PaperSize("Letter", 850, 1100), new PaperSize("A4", 826, 1169), new PaperSize("Square", 500, 500) })
+				{
+					options.UpdatePageTitleControls(new PaperSize("4x6", 400, 600));
+					options.UpdatePageTitleControls(paper);
+					Assert.True(title.Enabled && pageNumbers.Enabled, paper.PaperName);
+				}
+			}
+
+			IndexPrintController controller = new IndexPrintController(Thumbnails(Photos(folder, 19)));
+			foreach (var sheet in new[] { Tuple.Create(PaperTypes.Letter, 1), Tuple.Create(PaperTypes.A4, 1), Tuple.Create(PaperTypes.Index, 2), Tuple.Create(PaperTypes._10x15cm, 2), Tuple.Create(PaperTypes.L, 2), Tuple.Create(PaperTypes.L2, 1) })
+			{
+				controller.GetPageLayoutDocString(PrintData(sheet.Item1, ""));
+				Assert.Equal(sheet.Item2, controller.PrintServicesComponent.PrintJobDataObj.NumOfPages);
+			}
+			Directory.Delete(folder, true);
+		}
+	}
+}
