@@ -6,18 +6,12 @@ using IXVEVO.CUE.Gallery.Asset;
 using IXVEVO.CUE.Gallery.HPODAlbumInfoHelper;
 using IXVEVO.CUE.Util;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 
 namespace Gallery.Tests
 {
 	public class AlbumTests
 	{
-		static string NewTempFolder()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), "album-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			return folder;
-		}
-
 		static string[] Strings(StringCollection collection)
 		{
 			return collection.Cast<string>().ToArray();

@@ -1,6 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -8,6 +6,7 @@ using IXVEVO.CUE.Gallery.Asset;
 using IXVEVO.CUE.Printing.ActivePreview;
 using IXVEVO.CUE.Printing.Apps.DocumentPrint;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 using Timer = System.Windows.Forms.Timer;
 
 namespace Gallery.Tests
@@ -15,39 +14,9 @@ namespace Gallery.Tests
 	/// <summary>Document Print (J12): a document's pages printed through the print subsystem to the CUPS PDF queue.</summary>
 	public class DocumentPrintTests
 	{
-		static string[] Pdfs()
-		{
-			string[] folders = {
-				Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"),
-				"/var/spool/cups-pdf/ANONYMOUS" };
-			return folders.Where(Directory.Exists).SelectMany(folder => Directory.GetFiles(folder, "*.pdf")).ToArray();
-		}
-
 		static string PdfInfo(string pdf, string tool = "pdfinfo")
 		{
-			ProcessStartInfo start = new ProcessStartInfo(tool, (tool == "pdfimages" ? "-list " : "") + "\"" + pdf + "\"");
-			start.UseShellExecute = false;
-			start.RedirectStandardOutput = true;
-			using (Process process = Process.Start(start))
-			{
-				string output = process.StandardOutput.ReadToEnd();
-				process.WaitForExit();
-				return output;
-			}
-		}
-
-		// A two-page document: a white page and a blue one.
-		static string TwoPageTiff(string path)
-		{
-			using (Bitmap one = new Bitmap(400, 500), two = new Bitmap(400, 500))
-			{
-				using (Graphics g = Graphics.FromImage(one)) g.Clear(Color.White);
-				using (Graphics g = Graphics.FromImage(two)) g.Clear(Color.Blue);
-				LEAD.Drawing.Image document = LEAD.Drawing.Image.FromImage(one);
-				document.InsertFrame(LEAD.Drawing.Image.FromImage(two), null, -1);
-				document.Save(path, LEAD.Drawing.Imaging.ImageFormat.Tif);
-			}
-			return path;
+			return Run(tool, (tool == "pdfimages" ? "-list " : "") + "\"" + pdf + "\"");
 		}
 
 		static T Find<T>(Control parent) where T : Control
@@ -64,8 +33,7 @@ namespace Gallery.Tests
 		[Fact]
 		public void BothPagesOfADocumentPrintToThePdfPrinter()
 		{
-			string folder = Path.Combine(Path.GetTempPath(), "DocumentPrintTests-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
+			string folder = NewTempFolder();
 			AssetList assets = new AssetList();
 			assets.Add(AssetBase.CreateDocAsset(TwoPageTiff(Path.Combine(folder, "letter.tif"))));
 			string[] before = Pdfs();

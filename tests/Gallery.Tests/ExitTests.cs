@@ -8,24 +8,12 @@ using IXVEVO.CUE.Gallery.Framework;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Windows.Forms;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 
 namespace Gallery.Tests
 {
 	public class ExitTests
 	{
-		static bool WaitFor(Func<bool> condition, int seconds)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!condition())
-			{
-				if (DateTime.Now > end)
-					return false;
-				Application.DoEvents();
-				Thread.Sleep(50);
-			}
-			return true;
-		}
-
 		// J1/J7: the main window runs as Program.Main runs it (SingletonApplication). After a modal dialog (Help > About),
 		// a print's progress window runs its own message loop on its own thread, as 009 LayoutDrawPrintExecution runs it,
 		// and closes when the print ends: the program keeps running and keeps its single-instance lock, which it gives up

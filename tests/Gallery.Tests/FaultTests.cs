@@ -1,16 +1,13 @@
-using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
-using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Framework;
 using IXVEVO.CUE.Gallery.Interfaces;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
+using static Gallery.Tests.TestHelpers;
 
 namespace Gallery.Tests
 {
@@ -18,54 +15,6 @@ namespace Gallery.Tests
 	public class FaultTests
 	{
 		const string MyDocuments = "hpqmydoc";
-
-		static string Photo()
-		{
-			string photo = Path.Combine(Path.GetTempPath(), "fault-" + Guid.NewGuid().ToString("N") + ".jpg");
-			using (Bitmap bitmap = new Bitmap(600, 400))
-			using (Graphics g = Graphics.FromImage(bitmap))
-			{
-				g.Clear(Color.SkyBlue);
-				bitmap.Save(photo, System.Drawing.Imaging.ImageFormat.Jpeg);
-			}
-			return photo;
-		}
-
-		/// <summary>Runs the message loop until the condition holds or the seconds are over.</summary>
-		static bool WaitFor(Func<bool> condition, int seconds)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!condition())
-			{
-				if (DateTime.Now > end)
-					return false;
-				Application.DoEvents();
-				Thread.Sleep(50);
-			}
-			return true;
-		}
-
-		/// <summary>Closes the modal dialogs the program shows while the test runs.</summary>
-		static Timer CloseDialogs(Form keep)
-		{
-			Timer timer = new Timer();
-			timer.Interval = 200;
-			timer.Tick += delegate
-			{
-				foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-					if (form != keep && form.Modal)
-						form.Close();
-			};
-			timer.Start();
-			return timer;
-		}
-
-		/// <summary>Waits for the print apps the print tab loads in the background, so no loading is left running.</summary>
-		static void WaitForPrintApps(Control window)
-		{
-			Control images = window.Controls.Find("_ImagesSubTabPanel", true)[0];
-			Assert.True(WaitFor(() => images.Controls.Count > 1, 30));
-		}
 
 		static Tab SubTab(Control window, string name)
 		{
@@ -76,9 +25,10 @@ namespace Gallery.Tests
 		[Fact]
 		public void ThePrintTabShowsTheTrayAndMyDocumentsHidesIt()
 		{
-			string photo = Photo();
+			string folder = NewTempFolder();
+			string photo = Photos(folder, 1, Color.SkyBlue)[0];
 			using (GalleryFramework window = new GalleryFramework(new string[] { photo, "/activate", WellKnownTabNames.Print }))
-			using (CloseDialogs(window))
+			using (new MessageAnswerer(window))
 			{
 				window.Show();
 				WaitForPrintApps(window);
@@ -91,7 +41,7 @@ namespace Gallery.Tests
 				Assert.True(window.SwitchToTab(new string[] { "/activate", WellKnownTabNames.Print }, null));
 				Assert.True(window.Tray.Visible);
 			}
-			File.Delete(photo);
+			Directory.Delete(folder, true);
 		}
 
 		// J2: after a modal dialog (the About box) the tabs switch again, and each strip shows its tab selected.
@@ -99,7 +49,7 @@ namespace Gallery.Tests
 		public void TabsSwitchAfterADialogCloses()
 		{
 			using (GalleryFramework window = new GalleryFramework(new string[] { "/activate", WellKnownTabNames.Print }))
-			using (CloseDialogs(window))
+			using (new MessageAnswerer(window))
 			{
 				window.Show();
 				WaitForPrintApps(window);

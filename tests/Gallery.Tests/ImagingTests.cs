@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -7,19 +6,13 @@ using IXVEVO.CUE.Gallery.Asset;
 using IXVEVO.CUE.Imaging;
 using IXVEVO.InstantShare;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 using LibraryBitmap = IXVEVO.CUE.ImageLibrary.Drawing.Bitmap;
 
 namespace Gallery.Tests
 {
 	public class ImagingTests
 	{
-		static string NewTempFolder()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), "imaging-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			return folder;
-		}
-
 		/// <summary>A JPEG whose left half is blue and right half red.</summary>
 		static string MakeJpeg(string folder, string name, int width, int height)
 		{

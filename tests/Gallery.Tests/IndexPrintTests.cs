@@ -1,10 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Framework;
 using IXVEVO.CUE.Gallery.Interfaces;
@@ -12,7 +10,7 @@ using IXVEVO.CUE.Printing.ActivePreview;
 using IXVEVO.CUE.Printing.Apps.IndexPrint;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
+using static Gallery.Tests.TestHelpers;
 using FullPanelUserControl = IXVEVO.CUE.Printing.Apps.IndexPrint.FullPanelUserControl;
 
 namespace Gallery.Tests
@@ -24,30 +22,6 @@ namespace Gallery.Tests
 		const string IndexPrintID = "{070C5134-0B41-4380-9122-49339FC25CD4}";
 
 		static readonly Color[] Colors = { Color.Red, Color.Lime, Color.Blue, Color.Yellow, Color.Magenta, Color.Cyan };
-
-		static string NewTempFolder()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), "index-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			return folder;
-		}
-
-		/// <summary>Photos of one colour each; every fourth one stands upright.</summary>
-		static string[] Photos(string folder, int count)
-		{
-			string[] photos = new string[count];
-			for (int i = 0; i < count; i++)
-			{
-				photos[i] = Path.Combine(folder, "photo" + i + ".jpg");
-				using (Bitmap bitmap = (i % 4 == 3) ? new Bitmap(400, 600) : new Bitmap(600, 400))
-				using (Graphics g = Graphics.FromImage(bitmap))
-				{
-					g.Clear(Colors[i % Colors.Length]);
-					bitmap.Save(photos[i], System.Drawing.Imaging.ImageFormat.Jpeg);
-				}
-			}
-			return photos;
-		}
 
 		static ThumbnailCollection Thumbnails(string[] photos)
 		{
@@ -67,75 +41,6 @@ namespace Gallery.Tests
 			return data;
 		}
 
-		static T Find<T>(Control root, string name) where T : Control
-		{
-			return root.Controls.Find(name, true).OfType<T>().FirstOrDefault();
-		}
-
-		/// <summary>Runs the message loop until the condition holds or the seconds are over.</summary>
-		static bool WaitFor(Func<bool> condition, int seconds)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!condition())
-			{
-				if (DateTime.Now > end)
-					return false;
-				Application.DoEvents();
-				Thread.Sleep(50);
-			}
-			return true;
-		}
-
-		/// <summary>Closes the message boxes the program shows while the test runs.</summary>
-		sealed class MessageAnswerer : IDisposable
-		{
-			readonly Timer _Timer = new Timer();
-
-			public MessageAnswerer(Form keep)
-			{
-				_Timer.Interval = 200;
-				_Timer.Tick += delegate
-				{
-					foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-					{
-						if (form != keep && form.Modal)
-							form.Close();
-					}
-				};
-				_Timer.Start();
-			}
-
-			public void Dispose()
-			{
-				_Timer.Dispose();
-			}
-		}
-
-		/// <summary>The PDF files the PDF printer stand-in has written since the given time.</summary>
-		static string[] PdfsSince(DateTime start)
-		{
-			string[] folders = {
-				Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"),
-				"/var/spool/cups-pdf/ANONYMOUS" };
-			return folders.Where(Directory.Exists)
-				.SelectMany(folder => Directory.GetFiles(folder, "*.pdf"))
-				.Where(file => File.GetLastWriteTime(file) >= start && new FileInfo(file).Length > 0)
-				.ToArray();
-		}
-
-		static string Run(string program, string arguments)
-		{
-			ProcessStartInfo info = new ProcessStartInfo(program, arguments);
-			info.UseShellExecute = false;
-			info.RedirectStandardOutput = true;
-			using (Process process = Process.Start(info))
-			{
-				string output = process.StandardOutput.ReadToEnd();
-				process.WaitForExit();
-				return output;
-			}
-		}
-
 		/// <summary>The number of pixels of each colour on the PDF's page, drawn at 20 dots an inch.</summary>
 		static int[] PixelsOf(string pdf, Color[] colors)
 		{
@@ -147,16 +52,11 @@ namespace Gallery.Tests
 				for (int y = 0; y < page.Height; y++)
 					for (int x = 0; x < page.Width; x++)
 						for (int i = 0; i < colors.Length; i++)
-							if (Near(page.GetPixel(x, y), colors[i]))
+							if (Near(page.GetPixel(x, y), colors[i], 90))
 								counts[i]++;
 			}
 			File.Delete(prefix + ".png");
 			return counts;
-		}
-
-		static bool Near(Color a, Color b)
-		{
-			return Math.Abs(a.R - b.R) + Math.Abs(a.G - b.G) + Math.Abs(a.B - b.B) < 90;
 		}
 
 		/// <summary>Whether the PDF is a one-page contact sheet showing each photo colour as a thumbnail (an inch or so across).</summary>
@@ -172,7 +72,7 @@ namespace Gallery.Tests
 		public void IndexPrintPrintsEveryTrayPhotoAsAThumbnail()
 		{
 			string folder = NewTempFolder();
-			string[] photos = Photos(folder, 4);
+			string[] photos = Photos(folder, 4, Colors);
 			Color[] colors = Colors.Take(4).ToArray();
 			using (GalleryFramework window = new GalleryFramework(photos.Concat(new[] { "/activate", WellKnownTabNames.Print }).ToArray()))
 			using (new MessageAnswerer(window))
@@ -201,7 +101,7 @@ namespace Gallery.Tests
 		public void PageCacheKeepsASheetForEachPaperUntilItsTitleChanges()
 		{
 			string folder = NewTempFolder();
-			IndexPrintController controller = new IndexPrintController(Thumbnails(Photos(folder, 19)));
+			IndexPrintController controller = new IndexPrintController(Thumbnails(Photos(folder, 19, Colors)));
 
 			string letterLayout = controller.GetPageLayoutDocString(PrintData(PaperTypes.Letter, ""));
 			IndexPageCacheData letter = controller.GetPageCacheDataObj(PrintData(PaperTypes.Letter, ""));
@@ -264,7 +164,7 @@ namespace Gallery.Tests
 				}
 			}
 
-			IndexPrintController controller = new IndexPrintController(Thumbnails(Photos(folder, 19)));
+			IndexPrintController controller = new IndexPrintController(Thumbnails(Photos(folder, 19, Colors)));
 			foreach (var sheet in new[] { Tuple.Create(PaperTypes.Letter, 1), Tuple.Create(PaperTypes.A4, 1), Tuple.Create(PaperTypes.Index, 2), Tuple.Create(PaperTypes._10x15cm, 2), Tuple.Create(PaperTypes.L, 2), Tuple.Create(PaperTypes.L2, 1) })
 			{
 				controller.GetPageLayoutDocString(PrintData(sheet.Item1, ""));

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
@@ -10,7 +9,7 @@ using IXVEVO.CUE.Gallery.Framework;
 using IXVEVO.CUE.Gallery.MyDocsTab;
 using IXVEVO.CUE.Gallery.MyDocsTab.Preferences;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
+using static Gallery.Tests.TestHelpers;
 
 namespace Gallery.Tests
 {
@@ -38,25 +37,6 @@ namespace Gallery.Tests
 			return path;
 		}
 
-		// A two-page document: a white page and a blue one.
-		private static string TwoPageTiff(string path)
-		{
-			using (Bitmap one = new Bitmap(400, 500), two = new Bitmap(400, 500))
-			{
-				using (Graphics g = Graphics.FromImage(one)) g.Clear(Color.White);
-				using (Graphics g = Graphics.FromImage(two)) g.Clear(Color.Blue);
-				LEAD.Drawing.Image document = LEAD.Drawing.Image.FromImage(one);
-				document.InsertFrame(LEAD.Drawing.Image.FromImage(two), null, -1);
-				document.Save(path, LEAD.Drawing.Imaging.ImageFormat.Tif);
-			}
-			return path;
-		}
-
-		private static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-		}
-
 		private static void Pump(int milliseconds)
 		{
 			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
@@ -65,33 +45,6 @@ namespace Gallery.Tests
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(10);
 			}
-		}
-
-		// Answers the modal dialogs a test opens, in order: each step waits for a visible modal form of its type.
-		private static Timer Answer(params KeyValuePair<string, Action<Form>>[] steps)
-		{
-			int next = 0;
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
-			{
-				Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-				if (next < steps.Length && top != null && top.GetType().Name == steps[next].Key)
-				{
-					steps[next++].Value(top);
-				}
-				if (next == steps.Length)
-				{
-					timer.Stop();
-				}
-			};
-			timer.Start();
-			return timer;
-		}
-
-		private static KeyValuePair<string, Action<Form>> Step(string formType, Action<Form> action)
-		{
-			return new KeyValuePair<string, Action<Form>>(formType, action);
 		}
 
 		// The main window with the My Documents tab, shown, started with the given command line.
@@ -348,15 +301,8 @@ namespace Gallery.Tests
 		// The pages on which `pdfimages -list` finds an image.
 		private static string[] PagesWithImages(string pdf)
 		{
-			System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("pdfimages", "-list \"" + pdf + "\"");
-			start.UseShellExecute = false;
-			start.RedirectStandardOutput = true;
-			using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(start))
-			{
-				string[] lines = process.StandardOutput.ReadToEnd().Split('\n');
-				process.WaitForExit();
-				return lines.Skip(2).Where(line => line.Trim().Length > 0).Select(line => line.Trim().Split(' ')[0]).Distinct().ToArray();
-			}
+			string[] lines = Run("pdfimages", "-list \"" + pdf + "\"").Split('\n');
+			return lines.Skip(2).Where(line => line.Trim().Length > 0).Select(line => line.Trim().Split(' ')[0]).Distinct().ToArray();
 		}
 
 		// J20: the fax path prints each page of the documents on the chosen (fax) printer.

@@ -1,16 +1,14 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Framework;
 using IXVEVO.CUE.Gallery.Interfaces;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using IXVEVO.InstantShare;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
+using static Gallery.Tests.TestHelpers;
 
 namespace Gallery.Tests
 {
@@ -26,55 +24,12 @@ namespace Gallery.Tests
 	{
 		/// <summary>The PrintAppID of Order Prints (Data/PrintAppSpecs/OrderPrints.PrintAppPlugIn.xml).</summary>
 		const string OrderPrintsID = "{8D0EECC4-152B-46AE-9753-ED2B9E20E003}";
-		const string QuickPrintID = "{5C6E086C-651D-49b3-9817-667F28BA0491}";
 
 		readonly SharingTests.SharingService service;
 
 		public OrderPrintsTests(SharingTests.SharingService service)
 		{
 			this.service = service;
-		}
-
-		static bool WaitFor(Func<bool> condition, int seconds)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!condition())
-			{
-				if (DateTime.Now > end)
-					return false;
-				Application.DoEvents();
-				Thread.Sleep(50);
-			}
-			return true;
-		}
-
-		/// <summary>Answers the message boxes the program shows while the test runs, keeping their titles.</summary>
-		sealed class MessageAnswerer : IDisposable
-		{
-			readonly Timer _Timer = new Timer();
-			public readonly List<string> Titles = new List<string>();
-
-			public MessageAnswerer(Form keep)
-			{
-				_Timer.Interval = 200;
-				_Timer.Tick += delegate
-				{
-					foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-					{
-						if (form != keep && form.Modal)
-						{
-							Titles.Add(form.Text);
-							form.Close();
-						}
-					}
-				};
-				_Timer.Start();
-			}
-
-			public void Dispose()
-			{
-				_Timer.Dispose();
-			}
 		}
 
 		// J10: the sharing client has the service list from the sharing service; Order Prints asks it for the print

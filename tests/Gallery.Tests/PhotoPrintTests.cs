@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Globalization;
@@ -9,7 +8,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Framework;
 using IXVEVO.CUE.Gallery.Interfaces;
@@ -19,8 +17,8 @@ using IXVEVO.CUE.Printing.PageLayoutModel;
 using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Utilities.WorldPhoto;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 using LayoutImage = IXVEVO.CUE.Printing.PageLayoutModel.Image;
-using Timer = System.Windows.Forms.Timer;
 
 namespace Gallery.Tests
 {
@@ -28,15 +26,6 @@ namespace Gallery.Tests
 	{
 		/// <summary>The PrintAppID of Photo Print (Data/PrintAppSpecs/PhotoPrint.PrintAppPlugIn.xml).</summary>
 		const string PhotoPrintID = "{3225F4E1-781D-42C3-90BE-B389C8B2236B}";
-		/// <summary>The PrintAppID of the print program launcher, the app the print tab loads in the background.</summary>
-		const string ProgramID = "{DFFC8BC5-EE10-4423-BFE0-3719B92D9D17}";
-
-		static string NewTempFolder()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), "photoprint-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			return folder;
-		}
 
 		/// <summary>A photo of the given pixel size, at 96 dpi as a camera file states it.</summary>
 		static string Photo(string folder, string name, int width, int height, Color color)
@@ -52,70 +41,10 @@ namespace Gallery.Tests
 			return path;
 		}
 
-		static T Find<T>(Control root, string name) where T : Control
-		{
-			return root.Controls.Find(name, true).OfType<T>().FirstOrDefault();
-		}
-
-		/// <summary>Runs the message loop until the condition holds or the seconds are over.</summary>
-		static bool WaitFor(Func<bool> condition, int seconds)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!condition())
-			{
-				if (DateTime.Now > end)
-					return false;
-				Application.DoEvents();
-				Thread.Sleep(50);
-			}
-			return true;
-		}
-
-		/// <summary>Answers the message boxes the program shows while the test runs.</summary>
-		sealed class MessageAnswerer : IDisposable
-		{
-			readonly Timer _Timer = new Timer();
-
-			public MessageAnswerer(Form keep)
-			{
-				_Timer.Interval = 200;
-				_Timer.Tick += delegate
-				{
-					foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-					{
-						if (form != keep && form.Modal)
-						{
-							form.Close();
-						}
-					}
-				};
-				_Timer.Start();
-			}
-
-			public void Dispose()
-			{
-				_Timer.Dispose();
-			}
-		}
-
-		/// <summary>The PDF files the PDF printer stand-in has written since the given time.</summary>
-		static string[] PdfsSince(DateTime start)
-		{
-			string[] folders = {
-				Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"),
-				"/var/spool/cups-pdf/ANONYMOUS" };
-			return folders.Where(Directory.Exists)
-				.SelectMany(folder => Directory.GetFiles(folder, "*.pdf"))
-				.Where(file => File.GetLastWriteTime(file) >= start && new FileInfo(file).Length > 0)
-				.ToArray();
-		}
-
 		/// <summary>The pixel sizes of the images on each page of the PDF (poppler's pdfimages).</summary>
 		static List<Size>[] ImagesOnPages(string pdf)
 		{
-			Process process = Process.Start(new ProcessStartInfo("pdfimages", "-list \"" + pdf + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
-			string[] lines = process.StandardOutput.ReadToEnd().Split('\n');
-			process.WaitForExit();
+			string[] lines = Run("pdfimages", "-list \"" + pdf + "\"").Split('\n');
 			List<List<Size>> pages = new List<List<Size>>();
 			foreach (string line in lines.Skip(2).Where(l => l.Trim().Length > 0))
 			{

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
@@ -12,6 +11,7 @@ using IXVEVO.CUE.Printing.Subsystem;
 using IXVEVO.CUE.Utilities.InteropServices.Win32;
 using IXVEVO.CUE.Utilities.WorldPhoto;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 using Timer = System.Windows.Forms.Timer;
 using LayoutImage = IXVEVO.CUE.Printing.PageLayoutModel.Image;
 using LayoutRectangle = IXVEVO.CUE.Printing.PageLayoutModel.Rectangle;
@@ -28,13 +28,6 @@ namespace Gallery.Tests
 	public class PrintSubsystemTests
 	{
 		const string PdfPrinter = "PDF";
-
-		static string NewFolder()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), "printsubsystem-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			return folder;
-		}
 
 		static string NewPhoto(string folder, int width, int height)
 		{
@@ -78,20 +71,6 @@ namespace Gallery.Tests
 			return document;
 		}
 
-		/// <summary>Runs the message loop until the condition holds or the seconds are over.</summary>
-		static bool Pump(Func<bool> condition, int seconds)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!condition())
-			{
-				if (DateTime.Now > end)
-					return false;
-				Application.DoEvents();
-				Thread.Sleep(50);
-			}
-			return true;
-		}
-
 		/// <summary>Once a form of the type is open, hands it to the action (from the message loop of the modal dialog).</summary>
 		static Timer WhenShown<T>(Action<T> action) where T : Form
 		{
@@ -110,28 +89,10 @@ namespace Gallery.Tests
 			return timer;
 		}
 
-		static string Run(string program, string arguments)
-		{
-			ProcessStartInfo start = new ProcessStartInfo(program, arguments);
-			start.UseShellExecute = false;
-			start.RedirectStandardOutput = true;
-			using (Process process = Process.Start(start))
-			{
-				string output = process.StandardOutput.ReadToEnd();
-				process.WaitForExit();
-				return output;
-			}
-		}
-
 		/// <summary>The PDF the CUPS PDF printer wrote whose text holds the marker, or null.</summary>
 		static string PdfWithText(string marker)
 		{
-			string[] folders = {
-				Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"),
-				"/var/spool/cups-pdf/ANONYMOUS" };
-			return folders.Where(Directory.Exists)
-				.SelectMany(folder => Directory.GetFiles(folder, "*.pdf"))
-				.FirstOrDefault(pdf => new FileInfo(pdf).Length > 0 && Run("pdftotext", "\"" + pdf + "\" -").Contains(marker));
+			return Pdfs().FirstOrDefault(pdf => new FileInfo(pdf).Length > 0 && Run("pdftotext", "\"" + pdf + "\" -").Contains(marker));
 		}
 
 		// ---- J13 print dialog, printer settings form, more-options form
@@ -230,7 +191,7 @@ namespace Gallery.Tests
 		[Fact]
 		public void ProjectPlugInTurnsTheProjectPagesIntoALayout()
 		{
-			string folder = NewFolder();
+			string folder = NewTempFolder();
 			string photo = NewPhoto(folder, 600, 400);
 			string page = Path.Combine(folder, "page1.xml");
 			File.WriteAllText(page,
@@ -317,7 +278,7 @@ namespace Gallery.Tests
 		[Fact]
 		public void FaxDocPlugInPutsEachDocumentPageOnAPage()
 		{
-			string folder = NewFolder();
+			string folder = NewTempFolder();
 			FaxDocData fax = new FaxDocData();
 			fax.Version = "1.0";
 			fax.DocImageUrls.Add(NewPhoto(folder, 850, 1100));
@@ -335,7 +296,7 @@ namespace Gallery.Tests
 		[Fact]
 		public void PrintsATwoPageLayoutToThePdfPrinter()
 		{
-			string folder = NewFolder();
+			string folder = NewTempFolder();
 			string marker = "J15-" + Guid.NewGuid().ToString("N").Substring(0, 8);
 			PrintServices services = new PrintServices();
 			services.PrepareImagesDocument(PrintLayout.Serialize(TwoPartLayout(2, NewPhoto(folder, 300, 200), marker)), PdfDocument());
@@ -345,7 +306,7 @@ namespace Gallery.Tests
 
 			services.PrintImagesDocument("LayoutDraw.1", false, ref jobs);
 
-			Assert.True(Pump(() => completed != null && PdfWithText(marker) != null, 60));
+			Assert.True(WaitFor(() => completed != null && PdfWithText(marker) != null, 60));
 			Assert.Equal(PdfPrinter, completed.PrinterName);
 			string pdf = PdfWithText(marker);
 			Assert.Contains("Pages:           2", Run("pdfinfo", "\"" + pdf + "\""));
@@ -402,7 +363,7 @@ namespace Gallery.Tests
 
 			Assert.NotNull(canceled);
 			Assert.Equal(title, canceled.PrintJobName);
-			Assert.True(Pump(() => !Run("lpstat", "-o " + PdfPrinter).Contains(jobId + " "), 10));
+			Assert.True(WaitFor(() => !Run("lpstat", "-o " + PdfPrinter).Contains(jobId + " "), 10));
 			Thread.Sleep(1000);
 			Assert.Null(completed);
 		}
@@ -412,7 +373,7 @@ namespace Gallery.Tests
 		[Fact]
 		public void ActivePreviewEditsComeBackInTheLayout()
 		{
-			string folder = NewFolder();
+			string folder = NewTempFolder();
 			string photo = NewPhoto(folder, 600, 400);
 			PrintLayout layout = TwoPartLayout(2, photo, "preview");
 			ActivePreviewControl preview = new PageLayoutToActivePreview().CreateAndPopulateActivePreview(PrintLayout.Serialize(layout));

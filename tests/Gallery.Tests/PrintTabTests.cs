@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Asset;
 using IXVEVO.CUE.Gallery.Framework;
@@ -17,6 +16,7 @@ using IXVEVO.CUE.Printing.Apps.QuickPrint;
 using IXVEVO.CUE.Utilities.WorldPhoto;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 using PhotoSize = IXVEVO.CUE.Printing.Apps.ModalPrint.PhotoSize;
 using PaperSize = IXVEVO.CUE.Printing.Apps.ModalPrint.PaperSize;
 using Timer = System.Windows.Forms.Timer;
@@ -25,105 +25,6 @@ namespace Gallery.Tests
 {
 	public class PrintTabTests
 	{
-		/// <summary>The PrintAppID of Quick Print, the default app for photos.</summary>
-		const string QuickPrintID = "{5C6E086C-651D-49b3-9817-667F28BA0491}";
-		/// <summary>The PrintAppID of the print program launcher, loaded in the background.</summary>
-		const string ProgramID = "{DFFC8BC5-EE10-4423-BFE0-3719B92D9D17}";
-
-		static string NewTempFolder()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), "print-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			return folder;
-		}
-
-		static string[] Photos(string folder, int count)
-		{
-			string[] photos = new string[count];
-			for (int i = 0; i < count; i++)
-			{
-				photos[i] = Path.Combine(folder, "photo" + i + ".jpg");
-				using (Bitmap bitmap = new Bitmap(600, 400))
-				using (Graphics g = Graphics.FromImage(bitmap))
-				{
-					g.Clear(i % 2 == 0 ? Color.SkyBlue : Color.Orange);
-					bitmap.Save(photos[i], System.Drawing.Imaging.ImageFormat.Jpeg);
-				}
-			}
-			return photos;
-		}
-
-		static T Find<T>(Control root, string name) where T : Control
-		{
-			return root.Controls.Find(name, true).OfType<T>().FirstOrDefault();
-		}
-
-		/// <summary>Runs the message loop until the condition holds or the seconds are over.</summary>
-		static bool WaitFor(Func<bool> condition, int seconds)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!condition())
-			{
-				if (DateTime.Now > end)
-					return false;
-				Application.DoEvents();
-				Thread.Sleep(50);
-			}
-			return true;
-		}
-
-		/// <summary>Answers the message boxes the program shows while the test runs, keeping their titles.</summary>
-		sealed class MessageAnswerer : IDisposable
-		{
-			readonly Timer _Timer = new Timer();
-			public readonly System.Collections.Generic.List<string> Titles = new System.Collections.Generic.List<string>();
-
-			public MessageAnswerer(Form keep)
-			{
-				_Timer.Interval = 200;
-				_Timer.Tick += delegate
-				{
-					foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-					{
-						if (form != keep && form.Modal)
-						{
-							Titles.Add(form.Text);
-							form.Close();
-						}
-					}
-				};
-				_Timer.Start();
-			}
-
-			public void Dispose()
-			{
-				_Timer.Dispose();
-			}
-		}
-
-		/// <summary>
-		/// Waits for the print apps the print tab loads in the background (their buttons join the Images sub tab), so
-		/// no loading is left running when the window goes.
-		/// </summary>
-		static Control WaitForPrintApps(Control window)
-		{
-			Control images = Find<Control>(window, "_ImagesSubTabPanel");
-			Assert.True(WaitFor(() => images.Controls[ProgramID] != null, 30));
-			return images;
-		}
-
-		/// <summary>The PDF files the PDF printer stand-in has written since the given time.</summary>
-		static string[] PdfsSince(DateTime start)
-		{
-			string[] folders = {
-				Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"),
-				"/var/spool/cups-pdf/ANONYMOUS" };
-			return folders.Where(Directory.Exists)
-				.SelectMany(folder => Directory.GetFiles(folder, "*.pdf"))
-				.Where(file => File.GetLastWriteTime(file) >= start && new FileInfo(file).Length > 0)
-				.ToArray();
-		}
-
 		/// <summary>The 5 x 7 in (13 x 18 cm) photo size of the list, larger than the 4 x 6 in (10 x 15 cm) one it starts with.</summary>
 		static PhotoSizeWrapper FiveBySeven(ComboBox sizes)
 		{
@@ -148,7 +49,7 @@ namespace Gallery.Tests
 		public void PrintTabShowsTheAppsOpensTheDefaultAppAndSwitches()
 		{
 			string folder = NewTempFolder();
-			string[] photos = Photos(folder, 2);
+			string[] photos = Photos(folder, 2, Color.SkyBlue, Color.Orange);
 			using (GalleryFramework window = new GalleryFramework(new string[] { photos[0], photos[1], "/activate", WellKnownTabNames.Print }))
 			using (new MessageAnswerer(window))
 			{
@@ -183,7 +84,7 @@ namespace Gallery.Tests
 			using (Form form = new Form())
 			{
 				TestFrame frame = new TestFrame(form);
-				frame.Tray.AddItem(AssetBase.CreateAsset(Photos(folder, 1)[0]), true);
+				frame.Tray.AddItem(AssetBase.CreateAsset(Photos(folder, 1, Color.SkyBlue)[0]), true);
 				form.Show();
 
 				PrintFrameworkManager manager = new PrintFrameworkManager();
@@ -217,7 +118,7 @@ namespace Gallery.Tests
 		public void QuickPrintPrintsTheTrayPhotosToThePdfPrinter()
 		{
 			string folder = NewTempFolder();
-			string[] photos = Photos(folder, 2);
+			string[] photos = Photos(folder, 2, Color.SkyBlue, Color.Orange);
 			using (GalleryFramework window = new GalleryFramework(new string[] { photos[0], photos[1], "/activate", WellKnownTabNames.Print }))
 			using (new MessageAnswerer(window))
 			{
@@ -245,7 +146,7 @@ namespace Gallery.Tests
 		public void ModalQuickPrintDialogPrintsAndReportsIt()
 		{
 			string folder = NewTempFolder();
-			string photo = Photos(folder, 1)[0];
+			string photo = Photos(folder, 1, Color.SkyBlue)[0];
 			ModalDialogPrint dialog = new ModalDialogPrint();
 			dialog.InitialCropSetting = Crop.CropToFit;
 			dialog.InitialPhotoSize = PhotoSize.DefaultSmallPhotoSize;

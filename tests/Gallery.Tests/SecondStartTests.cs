@@ -4,36 +4,16 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
-using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Framework;
 using IXVEVO.CUE.Gallery.MyDocsTab;
 using IXVEVO.CUE.Gallery.Thumbnails;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 
 namespace Gallery.Tests
 {
 	public class SecondStartTests
 	{
-		static bool WaitFor(Func<bool> condition, int seconds)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!condition())
-			{
-				if (DateTime.Now > end)
-					return false;
-				Application.DoEvents();
-				Thread.Sleep(50);
-			}
-			return true;
-		}
-
-		static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-		}
-
 		// J22/J24: while the program's window is up, a later start with "-activate hpqmydoc -param "-scan <page>""
 		// (as 008 AcquireScan starts it after a scan) hands its command line to that window: My Documents comes
 		// forward and shows the page, filed under Scans.

@@ -4,11 +4,11 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using System.Xml;
 using IXVEVO.InstantShare;
 using Microsoft.Win32;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 
 namespace Gallery.Tests
 {
@@ -78,14 +78,6 @@ namespace Gallery.Tests
 				photo.Save(path, ImageFormat.Jpeg);
 			}
 			return path;
-		}
-
-		static bool WaitFor(Func<bool> done, int seconds)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!done() && DateTime.Now < end)
-				Thread.Sleep(200);
-			return done();
 		}
 
 		[Fact]

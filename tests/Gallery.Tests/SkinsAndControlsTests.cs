@@ -8,6 +8,7 @@ using IXVEVO.CUE.Skinning.OneVoiceSkin;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 
 namespace Gallery.Tests
 {
@@ -88,39 +89,8 @@ namespace Gallery.Tests
 			Assert.Equal(Color.FromArgb(0x75, 0x91, 0xAC).ToArgb(), Skin.GetColor(OVColors.Color2).ToArgb());
 		}
 
-		// Answers the modal dialogs a test opens: each step waits until a form of its type is the top modal form,
-		// then acts on it. Clicks are posted, so a dialog the click opens runs its own loop while steps go on.
-		private static void Answer(params KeyValuePair<string, Action<Form>>[] steps)
-		{
-			int next = 0;
-			DateTime giveUp = DateTime.Now.AddSeconds(20);
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
-			{
-				Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-				if (next == steps.Length || DateTime.Now > giveUp)
-				{
-					timer.Stop();
-					if (next < steps.Length && top != null)
-					{
-						top.Close();
-					}
-					return;
-				}
-				if (top != null && top.GetType().Name == steps[next].Key && top.Enabled)
-				{
-					steps[next++].Value(top);
-				}
-			};
-			timer.Start();
-		}
-
-		private static KeyValuePair<string, Action<Form>> Step(string formType, Action<Form> action)
-		{
-			return new KeyValuePair<string, Action<Form>>(formType, action);
-		}
-
+		// A step of Answer that clicks the button. Clicks are posted, so a dialog the click opens runs its own loop
+		// while steps go on.
 		private static KeyValuePair<string, Action<Form>> Click(string formType, string button)
 		{
 			return Step(formType, f => f.BeginInvoke((MethodInvoker)(() => ((Button)f.Controls.Find(button, true)[0]).PerformClick())));
@@ -135,13 +105,6 @@ namespace Gallery.Tests
 			dialog.ImageResizeList = "Original size|Half size";
 			dialog.FileName = fileName;
 			return dialog;
-		}
-
-		private static string NewFolder()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), "SkinsAndControlsTests-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			return folder;
 		}
 
 		// J30: the message dialog with a "don't show again" box hands back what the user chose.
@@ -162,7 +125,7 @@ namespace Gallery.Tests
 		[Fact]
 		public void SaveAsImageDialogSavesUnderTheChosenType()
 		{
-			string folder = NewFolder();
+			string folder = NewTempFolder();
 			using (SaveAsImageDialog dialog = NewSaveAsDialog(Path.Combine(folder, "photo.jpg")))
 			{
 				Answer(Step("SaveAsImageDialog", f => ((ComboBox)f.Controls.Find("_TypeComboBox", true)[0]).SelectedIndex = 1),
@@ -177,7 +140,7 @@ namespace Gallery.Tests
 		[Fact]
 		public void SavingOverAnExistingFileAsksFirst()
 		{
-			string folder = NewFolder();
+			string folder = NewTempFolder();
 			string existing = Path.Combine(folder, "photo.jpg");
 			File.WriteAllText(existing, "old");
 			using (SaveAsImageDialog dialog = NewSaveAsDialog(existing))
@@ -198,7 +161,7 @@ namespace Gallery.Tests
 		[Fact]
 		public void SavingIntoAMissingFolderCreatesItWhenTheUserAgrees()
 		{
-			string folder = Path.Combine(NewFolder(), "new");
+			string folder = Path.Combine(NewTempFolder(), "new");
 			using (SaveAsImageDialog dialog = NewSaveAsDialog(Path.Combine(folder, "photo.jpg")))
 			{
 				Answer(Click("SaveAsImageDialog", "_OKButton"), Click("SavePathNotFoundDialog", "_YesButton"));
@@ -212,7 +175,7 @@ namespace Gallery.Tests
 		[Fact]
 		public void SavingWithoutANameWarnsAndKeepsTheDialogOpen()
 		{
-			string folder = NewFolder();
+			string folder = NewTempFolder();
 			using (SaveAsImageDialog dialog = NewSaveAsDialog(Path.Combine(folder, "photo.jpg")))
 			{
 				bool warned = false;

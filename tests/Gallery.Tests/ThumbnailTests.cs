@@ -1,9 +1,9 @@
-using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using IXVEVO.CUE.Gallery.Thumbnails;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 
 namespace Gallery.Tests
 {
@@ -28,8 +28,7 @@ namespace Gallery.Tests
 		[Fact]
 		public void AThumbnailIsCachedReadBackAndItsCacheDeleted()
 		{
-			string folder = Path.Combine(Path.GetTempPath(), "thumbs-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
+			string folder = NewTempFolder();
 			try
 			{
 				string photo = MakeJpeg(folder, "wide.jpg", 400, 200);
@@ -56,8 +55,7 @@ namespace Gallery.Tests
 		[Fact]
 		public void AFileThatIsNoPictureGetsTheBadImageThumbnail()
 		{
-			string folder = Path.Combine(Path.GetTempPath(), "thumbs-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
+			string folder = NewTempFolder();
 			try
 			{
 				string broken = Path.Combine(folder, "broken.jpg");

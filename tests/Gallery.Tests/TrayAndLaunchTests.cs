@@ -14,6 +14,7 @@ using IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
 using IXVEVO.CUE.Utilities.PrintAppLaunchUtils;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 using GalleryShell = IXVEVO.CUE.Gallery.Utilities.Shell.ShellFileOperations;
 using GalleryPrintApplicationWrapper = IXVEVO.CUE.Gallery.Utilities.PrintApplicationWrapper;
 
@@ -21,13 +22,6 @@ namespace Gallery.Tests
 {
 	public class TrayAndLaunchTests
 	{
-		static string NewTempFolder()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), "tray-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			return folder;
-		}
-
 		static AssetList Images(string folder, params string[] names)
 		{
 			AssetList list = new AssetList();

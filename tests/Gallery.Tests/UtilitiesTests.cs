@@ -14,18 +14,12 @@ using IXVEVO.CUE.Utilities.Shell;
 using IXVEVO.CUE.Utilities.UndoRedoUtilities;
 using IXVEVO.CUE.Utilities.WorldPhoto;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 
 namespace Gallery.Tests
 {
 	public class UtilitiesTests
 	{
-		static string NewTempFolder()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), "utilities-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			return folder;
-		}
-
 		// J40: the plug-in manager reads the descriptors in a folder and creates the instance one names.
 		[Fact]
 		public void PlugInManagerLoadsADescriptorAndCreatesItsInstance()

@@ -1,10 +1,10 @@
-using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.ImageVault;
 using IXVEVO.CUE.Gallery.MyDocsTab;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 
 namespace Gallery.Tests
 {
@@ -17,8 +17,7 @@ namespace Gallery.Tests
 		[Fact]
 		public void TheVaultFolderTreeOpensAtTheVaultAndTakesAPickedFolder()
 		{
-			string picked = Path.Combine(Path.GetTempPath(), "vault-folder-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(picked);
+			string picked = NewTempFolder();
 			try
 			{
 				using (SelectImageVaultFolder dialog = new SelectImageVaultFolder(ImageVault.VaultLocation))

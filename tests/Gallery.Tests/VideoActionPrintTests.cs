@@ -1,11 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Asset;
 using IXVEVO.CUE.Gallery.Framework;
@@ -13,116 +10,13 @@ using IXVEVO.CUE.Gallery.Framework.Tray;
 using IXVEVO.CUE.Gallery.Interfaces;
 using IXVEVO.CUE.Printing.ActivePreview;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 using FullPanelUserControl = IXVEVO.CUE.Printing.Apps.VideoActionPrint.FullPanelUserControl;
-using Timer = System.Windows.Forms.Timer;
 
 namespace Gallery.Tests
 {
 	public class VideoActionPrintTests
 	{
-		static string NewTempFolder()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), "vap-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			return folder;
-		}
-
-		/// <summary>
-		/// Writes the header of an AVI file (25 frames a second, 2 seconds, 160x120), which is what the video engine
-		/// reads of it.
-		/// </summary>
-		static string WriteAvi(string folder, string name)
-		{
-			string path = Path.Combine(folder, name);
-			using (BinaryWriter writer = new BinaryWriter(File.Create(path)))
-			{
-				Action<string> tag = text => writer.Write(Encoding.ASCII.GetBytes(text));
-				tag("RIFF"); writer.Write(0u); tag("AVI ");
-				tag("LIST"); writer.Write((uint)(4 + 8 + 56 + 2 * (4 + 8 + 8 + 56))); tag("hdrl");
-				tag("avih"); writer.Write(56u);
-				writer.Write(40000u); writer.Write(0u); writer.Write(0u); writer.Write(0u);     // 40000 us a frame
-				writer.Write(50u); writer.Write(0u); writer.Write(2u); writer.Write(0u);        // 50 frames, 2 streams
-				writer.Write(160); writer.Write(120); writer.Write(new byte[16]);
-				foreach (string type in new string[] { "vids", "auds" })
-				{
-					tag("LIST"); writer.Write((uint)(4 + 8 + 56)); tag("strl");
-					tag("strh"); writer.Write(56u); tag(type); writer.Write(new byte[52]);
-				}
-				tag("JUNK"); writer.Write(4000u); writer.Write(new byte[4000]);
-			}
-			return path;
-		}
-
-		static T Find<T>(Control root, string name) where T : Control
-		{
-			return root.Controls.Find(name, true).OfType<T>().FirstOrDefault();
-		}
-
-		/// <summary>Runs the message loop until the condition holds or the seconds are over.</summary>
-		static bool WaitFor(Func<bool> condition, int seconds)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!condition())
-			{
-				if (DateTime.Now > end)
-					return false;
-				Application.DoEvents();
-				Thread.Sleep(50);
-			}
-			return true;
-		}
-
-		/// <summary>Answers the message boxes the program shows while the test runs.</summary>
-		sealed class MessageAnswerer : IDisposable
-		{
-			readonly Timer _Timer = new Timer();
-
-			public MessageAnswerer(Form keep)
-			{
-				_Timer.Interval = 200;
-				_Timer.Tick += delegate
-				{
-					foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-					{
-						if (form != keep && form.Modal)
-							form.Close();
-					}
-				};
-				_Timer.Start();
-			}
-
-			public void Dispose()
-			{
-				_Timer.Dispose();
-			}
-		}
-
-		/// <summary>The PDF files the PDF printer stand-in has written since the given time.</summary>
-		static string[] PdfsSince(DateTime start)
-		{
-			string[] folders = {
-				Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"),
-				"/var/spool/cups-pdf/ANONYMOUS" };
-			return folders.Where(Directory.Exists)
-				.SelectMany(folder => Directory.GetFiles(folder, "*.pdf"))
-				.Where(file => File.GetLastWriteTime(file) >= start && new FileInfo(file).Length > 0)
-				.ToArray();
-		}
-
-		/// <summary>The output of one of the PDF tools (poppler-utils).</summary>
-		static string Run(string tool, string arguments)
-		{
-			ProcessStartInfo info = new ProcessStartInfo(tool, arguments);
-			info.UseShellExecute = false;
-			info.RedirectStandardOutput = true;
-			using (Process process = Process.Start(info))
-			{
-				string output = process.StandardOutput.ReadToEnd();
-				process.WaitForExit();
-				return output;
-			}
-		}
-
 		/// <summary>The frame pictures on the pages of the panel's preview.</summary>
 		static string[] Frames(FullPanelUserControl panel)
 		{

@@ -3,63 +3,16 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using IXVEVO.CUE.Video;
 using Xunit;
+using static Gallery.Tests.TestHelpers;
 
 namespace Gallery.Tests
 {
 	public class VideoTests
 	{
-		static string NewTempFolder()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), "video-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			return folder;
-		}
-
-		/// <summary>
-		/// Writes the header of an AVI file (25 frames a second, 2 seconds, 160x120, with a sound
-		/// stream), which is what the video engine reads of it.
-		/// </summary>
-		static string WriteAvi(string folder, string name)
-		{
-			string path = Path.Combine(folder, name);
-			using (BinaryWriter writer = new BinaryWriter(File.Create(path)))
-			{
-				Action<string> tag = text => writer.Write(Encoding.ASCII.GetBytes(text));
-				tag("RIFF"); writer.Write(0u); tag("AVI ");
-				tag("LIST"); writer.Write((uint)(4 + 8 + 56 + 2 * (4 + 8 + 8 + 56))); tag("hdrl");
-				tag("avih"); writer.Write(56u);
-				writer.Write(40000u); writer.Write(0u); writer.Write(0u); writer.Write(0u);     // 40000 us a frame
-				writer.Write(50u); writer.Write(0u); writer.Write(2u); writer.Write(0u);        // 50 frames, 2 streams
-				writer.Write(160); writer.Write(120); writer.Write(new byte[16]);
-				foreach (string type in new string[] { "vids", "auds" })
-				{
-					tag("LIST"); writer.Write((uint)(4 + 8 + 56)); tag("strl");
-					tag("strh"); writer.Write(56u); tag(type); writer.Write(new byte[52]);
-				}
-				tag("JUNK"); writer.Write(4000u); writer.Write(new byte[4000]);
-			}
-			return path;
-		}
-
-		/// <summary>
-		/// Handles the window messages (and so the control's progress timer) until the condition
-		/// holds or the time is up.
-		/// </summary>
-		static void PumpUntil(Func<bool> done, int milliseconds)
-		{
-			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-			while (!done() && DateTime.Now < end)
-			{
-				Application.DoEvents();
-				Thread.Sleep(10);
-			}
-		}
-
 		// J37: a video opened in the playback control plays, pauses, is moved by the slider's
 		// nudger, gets trim marks (play ends at the end mark and goes back to the start mark), is
 		// rotated, muted and unmuted, and its current frame is saved to a file.
@@ -82,7 +35,7 @@ namespace Gallery.Tests
 					Assert.Equal(AudioState.Unmute, control.GetPlayerState()._AudioState);
 
 					control.Play();
-					PumpUntil(() => control.GetPlayerState()._PlayingPosition > 200, 3000);
+					WaitFor(() => control.GetPlayerState()._PlayingPosition > 200, 3);
 					Assert.Equal(VideoState.Playing, control.GetPlayerState()._VideoState);
 					control.Pause();
 					Assert.Equal(VideoState.Paused, control.GetPlayerState()._VideoState);
@@ -101,7 +54,7 @@ namespace Gallery.Tests
 					Assert.Equal(1200.0, control.GetPlayerState()._TrimPositions._Right, 3);
 					Assert.Equal(400.0, control.GetPlayerState()._PlayingPosition, 3);
 					control.Play();
-					PumpUntil(() => control.GetPlayerState()._VideoState == VideoState.Stopped, 5000);
+					WaitFor(() => control.GetPlayerState()._VideoState == VideoState.Stopped, 5);
 					Assert.Equal(VideoState.Stopped, control.GetPlayerState()._VideoState);
 					Assert.Equal(400.0, control.GetPlayerState()._PlayingPosition, 3);
 
