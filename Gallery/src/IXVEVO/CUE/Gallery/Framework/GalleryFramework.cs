@@ -84,7 +84,7 @@ namespace IXVEVO.CUE.Gallery.Framework
 			ForeColor = fore;
 			Icon = Skin.GetIconByID(OVBitmaps.Common_IZShrekIcon);
 			Name = "GalleryFramework";
-			ClientSize = new Size(1000, 700);
+			ClientSize = new Size(1028, 770);
 			StartPosition = FormStartPosition.CenterScreen;
 			ResumeLayout(false);
 		}
