@@ -1353,6 +1353,10 @@ namespace IXVEVO.InstantShare
         {
             trace.Begin("HPISAPI.GetWebRequest");
             WebRequest retVal = WebRequest.Create(URL);
+            // .NET lets any number of connections reach a loopback host; Mono keeps two a host, and the
+            // responses left open here (discovery, ticket, icons) then stall the next request until it times out.
+            if (retVal is HttpWebRequest && retVal.RequestUri.IsLoopback)
+                ((HttpWebRequest)retVal).ServicePoint.ConnectionLimit = int.MaxValue;
 
             // The following lines ensure proper handling of proxies
             trace.Log("HPISAPI.GetWebRequest", "Setting proxy server to default");
