@@ -10,7 +10,16 @@ namespace IXVEVO.CUE.Windows.Controls.LimitedL10N
 	public class GroupBox : System.Windows.Forms.GroupBox { }
 	public class Button : System.Windows.Forms.Button { }
 	public class CheckBox : System.Windows.Forms.CheckBox { }
-	public class ComboBox : System.Windows.Forms.ComboBox { }
+	public class ComboBox : System.Windows.Forms.ComboBox
+	{
+		// Windows drops the list at least as wide as the box, whatever DropDownWidth says; Mono takes DropDownWidth
+		// as it is (010 sets it to the widest item's width, so "PDF" dropped a list 20 pixels wide).
+		public new int DropDownWidth
+		{
+			get { return base.DropDownWidth; }
+			set { base.DropDownWidth = System.Math.Max(value, Width); }
+		}
+	}
 	public class Form : System.Windows.Forms.Form { }
 	public class TextBox : System.Windows.Forms.TextBox { }
 	public class PictureBox : System.Windows.Forms.PictureBox { }
