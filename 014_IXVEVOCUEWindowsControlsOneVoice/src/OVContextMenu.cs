@@ -29,6 +29,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice {
         private const int BorderHeight = 3;
         private const int ImageBorder = 2;
         private const int SubMenuArrowSpace = 8;
+        private const string AverageCharacters = "abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ";
 
         private Color _SaveForeColor;
 
@@ -276,7 +277,10 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice {
         private void MeasureItem(object sender, MeasureItemEventArgs e) {
             MenuItem mi = (MenuItem)sender;
             SizeF textSize = MeasureMenuItemText(mi, e.Graphics);
-            e.ItemWidth = Convert.ToInt32(textSize.Width);
+            // Windows widens an owner-drawn item by twice the menu font's average character width, room the text
+            // (drawn ImageBorder past the check image) ends in; Mono's menu gives the item the width measured here.
+            float averageCharWidth = e.Graphics.MeasureString(AverageCharacters, System.Windows.Forms.SystemInformation.MenuFont).Width / AverageCharacters.Length;
+            e.ItemWidth = Convert.ToInt32(textSize.Width + 2 * averageCharWidth);
 
             // Separator detection here uses an ordinal-style invariant compare to match the
             // equality test in DrawItem.

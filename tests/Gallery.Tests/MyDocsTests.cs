@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
@@ -8,6 +9,7 @@ using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Framework;
 using IXVEVO.CUE.Gallery.MyDocsTab;
 using IXVEVO.CUE.Gallery.MyDocsTab.Preferences;
+using IXVEVO.CUE.Windows.Controls.OneVoice;
 using Xunit;
 using static Gallery.Tests.TestHelpers;
 
@@ -467,6 +469,61 @@ namespace Gallery.Tests
 			finally
 			{
 				Directory.Delete(folder, true);
+			}
+		}
+
+		// The words of the menu's items that, drawn as the shown menu draws them, stay inside the width it measures
+		// for them (the width Mono's menu gives an owner-drawn item). The menu is read once shown (in the loop it runs
+		// while shown), then closed.
+		private static List<string> WholeWords(Control window, OVContextMenu menu, Action show)
+		{
+			List<string> whole = new List<string>();
+			window.BeginInvoke((MethodInvoker)delegate
+			{
+				try
+				{
+					foreach (MenuItem item in menu.MenuItems)
+					{
+						using (Bitmap page = new Bitmap(400, 40))
+						using (Graphics g = Graphics.FromImage(page))
+						{
+							g.Clear(Color.White);
+							MeasureItemEventArgs measured = new MeasureItemEventArgs(g, item.Index);
+							typeof(MenuItem).GetMethod("OnMeasureItem", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { measured });
+							typeof(MenuItem).GetMethod("OnDrawItem", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] {
+								new DrawItemEventArgs(g, SystemInformation.MenuFont, new Rectangle(0, 0, measured.ItemWidth, measured.ItemHeight), item.Index, DrawItemState.None) });
+							int right = -1;
+							for (int x = 0; x < page.Width; x++)
+								for (int y = 0; y < page.Height; y++)
+									if (page.GetPixel(x, y).R < 200)
+										right = x;
+							if (right >= 0 && right < measured.ItemWidth)
+								whole.Add(item.Text);
+						}
+					}
+				}
+				finally
+				{
+					typeof(ContextMenu).GetMethod("Hide", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, null);
+				}
+			});
+			show();
+			return whole;
+		}
+
+		// W: the e-mail menu and a thumbnail's menu give every item's words room: none is cut at its right end.
+		[Fact]
+		public void MenusHoldTheWholeWordsOfTheirItems()
+		{
+			MyDocsTabForm tab;
+			using (GalleryFramework window = Window(out tab))
+			{
+				Control email = Field<Control>(tab, "_MenuEmailButton");
+				Assert.Equal(new string[] { "E-mail Original", "E-mail as PDF" }, WholeWords(window, Field<OVContextMenu>(tab, "_EmailContextMenu"),
+					() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(email, new object[] { EventArgs.Empty })));
+				OVContextMenu thumbnail = Field<OVContextMenu>(tab, "_TextContextMenu");
+				Assert.Equal(new string[] { "View Page", "Delete", "Rename", "Show Labels", "Properties" },
+					WholeWords(window, thumbnail, () => thumbnail.Show(Field<ThumbView>(tab, "thumbView1"), new Point(10, 10))));
 			}
 		}
 
