@@ -213,6 +213,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 			unsafe
 			{
+				bool landscape = _PrintDoc.DefaultPageSettings.Landscape; // NonClientEndPrint takes it, the finally below gives it back
 				try
 				{
 					try { Win32Print.ValidatePrinterProperties( PrintDocument ); } catch ( NotImplementedException ) { } // a runtime without DEVMODEs (Mono) prints the settings as they are
@@ -232,6 +233,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				}
 				finally
 				{
+					_PrintDoc.DefaultPageSettings.Landscape = landscape;
 					CRTWrapper.SetFPUExceptionControlWord( ControlWord );
 					// Handlers are removed after each job so a reused PrintDocument does not fire
 					// this instance's handlers twice on the next job.
@@ -279,6 +281,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 			unsafe
 			{
+				bool landscape = _PrintDoc.DefaultPageSettings.Landscape;
 				try
 				{
 					try { Win32Print.ValidatePrinterProperties( PrintDocument ); } catch ( NotImplementedException ) { } // a runtime without DEVMODEs (Mono) prints the settings as they are
@@ -298,6 +301,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				}
 				finally
 				{
+					_PrintDoc.DefaultPageSettings.Landscape = landscape;
 					CRTWrapper.SetFPUExceptionControlWord( ControlWord );
 					RemoveHandlersAfterPrint();
 					ImageCache.DisposeImages();
@@ -516,6 +520,9 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		{
 			//Finish job - resets print page state vars, remove event handlers.
 			OnEndPrint( this, e );
+			// The pages are drawn on paper of the settings' orientation; Mono then asks CUPS, from these settings, to turn
+			// them to it once more, and CUPS turned every landscape page after the first. Print and Preview give it back.
+			_PrintDoc.DefaultPageSettings.Landscape = false;
 		}
 
 		void NonClientQueryPageSettings (object sender, QueryPageSettingsEventArgs e)

@@ -316,6 +316,39 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
+		// Issue W: a landscape job's pages after the first came out turned (or cut at the portrait width): each page
+		// carries, upright on one line, its text at the left and a text beyond the portrait width.
+		[Fact]
+		public void PrintsEveryPageOfALandscapeLayoutUpright()
+		{
+			string folder = NewTempFolder();
+			string marker = "W-" + DateTime.Now.Ticks; // digits: a random "ff" comes out as a ligature pdftotext cannot read
+			PrintLayout layout = TwoPartLayout(2, NewPhoto(folder, 300, 200), marker);
+			for (int i = 0; i < layout.Pages.Count; i++)
+			{
+				Page page = layout.Pages[i];
+				page.MediaSizeWidth = 1100;
+				page.MediaSizeHeight = 850;
+				page.Orientation = PageOrientation.Landscape;
+				page.AddDrawingObject(new Text("edge " + (i + 1), new FontInfo(FontFamily.GenericSansSerif, 20, FontStyle.Bold, Color.Black),
+					new System.Drawing.Rectangle(900, 450, 180, 60), Color.Transparent, StringAlignment.Near, 2, Rotation.CCW0));
+			}
+			PrintDocument document = PdfDocument();
+			document.DefaultPageSettings.Landscape = true;
+			PrintServices services = new PrintServices();
+			services.PrepareImagesDocument(PrintLayout.Serialize(layout), document);
+			CancelPrintJobMgr jobs = new CancelPrintJobMgr();
+
+			services.PrintImagesDocument("LayoutDraw.1", false, ref jobs);
+
+			Assert.True(WaitFor(() => PdfWithText(marker) != null, 60));
+			string pdf = PdfWithText(marker);
+			Assert.Contains("Page    2 rot:   0", Run("pdfinfo", "-f 2 -l 2 \"" + pdf + "\""));
+			Assert.Matches(marker + " page 2 +edge 2", Run("pdftotext", "-layout -f 2 -l 2 \"" + pdf + "\" -"));
+			Assert.True(document.DefaultPageSettings.Landscape);
+			Directory.Delete(folder, true);
+		}
+
 		[Fact]
 		public void PreviewDrawsEveryPageOfTheLayout()
 		{
