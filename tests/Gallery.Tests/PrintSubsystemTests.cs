@@ -297,7 +297,7 @@ namespace Gallery.Tests
 		public void PrintsATwoPageLayoutToThePdfPrinter()
 		{
 			string folder = NewTempFolder();
-			string marker = "J15-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			string marker = "J15-" + DateTime.Now.Ticks; // digits: a random "ff" comes out as a ligature pdftotext cannot read
 			PrintServices services = new PrintServices();
 			services.PrepareImagesDocument(PrintLayout.Serialize(TwoPartLayout(2, NewPhoto(folder, 300, 200), marker)), PdfDocument());
 			CancelPrintJobMgr jobs = new CancelPrintJobMgr();
