@@ -355,7 +355,9 @@ namespace IXVEVO.CUE.Printing.Subsystem
         /// <summary>
         /// Runs on a thread-pool thread after InstanciatePrintSettings. _InitLock and
         /// _ControlAlreadyInitialized pair with OnHandleCreated so Initialize(PrintSettingData) is
-        /// called exactly once, whichever side finishes last.
+        /// called exactly once, whichever side finishes last; from here it is posted to the
+        /// control's thread (under Mono InvokeRequired can read false here although the window
+        /// exists: Mono records the control's thread only after OnHandleCreated).
         /// </summary>
         void PrintSettingsInstanciatedCallback(IAsyncResult ayncResult)
         {
@@ -365,7 +367,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
                 if (this.DoCallInitialize == true && this.UILoaded && !_ControlAlreadyInitialized)
                 {
-                    Initialize(_TempPrintSettingData);
+                    this.BeginInvoke(new InitializeDelgate(Initialize), new object[] { _TempPrintSettingData });
                     _ControlAlreadyInitialized = true;
                 }
             }
@@ -459,8 +461,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             else
             {
                 InitializeDelgate initDelgt = new InitializeDelgate(Initialize);
-                // BeginInvoke needs a created handle. The worker callback only reaches this call
-                // after OnHandleCreated has set UILoaded.
+                // BeginInvoke needs a created handle.
                 this.BeginInvoke(initDelgt, new object[] { psData });
             }
         }
