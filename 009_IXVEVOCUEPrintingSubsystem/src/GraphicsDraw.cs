@@ -233,7 +233,8 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 		/// <summary>
 		/// The image file (through the image cache), or the thumbnail generator's picture of it
-		/// when the image asks for that; null when neither gives one.
+		/// when the image asks for that and the generator makes one (it makes none while its
+		/// background thread runs, e.g. for My Documents); null when neither gives one.
 		/// </summary>
 		private static System.Drawing.Image LoadImage(PageLayoutModel.Image image)
 		{
@@ -249,7 +250,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				using (LEAD.Drawing.Image thumbnail = IXVEVO.CUE.Gallery.Thumbnails.GenerateThumbnail.GenerateThumbnailInForeground(path,
 					Math.Max(1, box.Width * 3), Math.Max(1, box.Height * 3)))
 				{
-					return (thumbnail != null) ? thumbnail.ToImage() : null;
+					if (thumbnail != null)
+					{
+						return thumbnail.ToImage();
+					}
 				}
 			}
 			try

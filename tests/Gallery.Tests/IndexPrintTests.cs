@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Framework;
+using IXVEVO.CUE.Gallery.Thumbnails;
 using IXVEVO.CUE.Gallery.Interfaces;
 using IXVEVO.CUE.Printing.ActivePreview;
 using IXVEVO.CUE.Printing.Apps.IndexPrint;
@@ -71,6 +72,29 @@ namespace Gallery.Tests
 		[Fact]
 		public void IndexPrintPrintsEveryTrayPhotoAsAThumbnail()
 		{
+			PrintsEveryTrayPhotoAsAThumbnail(photos => { });
+		}
+
+		// J8: the print makes its thumbnails through the thumbnail generator, which makes none while its background thread
+		// (My Documents' thumbnails) runs; that thread waits here for the window's thread, busy printing. The sheet still
+		// holds every tray photo.
+		[Fact]
+		public void IndexPrintPrintsEveryTrayPhotoWhileThumbnailsAreMadeInTheBackground()
+		{
+			using (Panel thumbnails = new Panel())
+			{
+				thumbnails.CreateControl();
+				PrintsEveryTrayPhotoAsAThumbnail(photos =>
+				{
+					GenerateThumbnail.GenerateThumbnailInBackground(photos[0], 160, 160, thumbnails, delegate { }, 0);
+					Assert.True(GenerateThumbnail.Active);
+				});
+				Assert.True(WaitFor(() => !GenerateThumbnail.Active, 30));
+			}
+		}
+
+		static void PrintsEveryTrayPhotoAsAThumbnail(Action<string[]> beforePrint)
+		{
 			string folder = NewTempFolder();
 			string[] photos = Photos(folder, 4, Colors);
 			Color[] colors = Colors.Take(4).ToArray();
@@ -88,6 +112,7 @@ namespace Gallery.Tests
 				string[] shown = preview.DesignSurfaces[0].DrawingObjects.OfType<LinkedImageGraphic>().Select(photo => photo.ImagePath).ToArray();
 				Assert.Equal(photos.OrderBy(p => p), shown.Where(photos.Contains).OrderBy(p => p));
 
+				beforePrint(photos);
 				DateTime start = DateTime.Now.AddSeconds(-1);
 				Find<Button>(panel, "_PrintButton").PerformClick();
 				Assert.True(WaitFor(() => PdfsSince(start).Any(pdf => IsContactSheetOf(pdf, colors)), 120));
