@@ -93,11 +93,12 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 		}
 		if (isoStore != null)
 		{
-			// The whole store is removed after one read, so the older copy is consulted at most
-			// once whether or not it loaded.
+			// The older copy is deleted after one read, so it is consulted at most once whether or
+			// not it loaded. Only the file goes: the store (user and assembly) also holds My
+			// Documents' preferences (033 MyDocsPrefsData).
 			try
 			{
-				isoStore.Remove();
+				isoStore.DeleteFile("VaultPrefs.dat");
 				isoStore.Dispose();
 			}
 			catch

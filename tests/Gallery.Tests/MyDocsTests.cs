@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Framework;
 using IXVEVO.CUE.Gallery.MyDocsTab;
 using IXVEVO.CUE.Gallery.MyDocsTab.Preferences;
+using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
 using Xunit;
 using static Gallery.Tests.TestHelpers;
 
@@ -480,6 +481,34 @@ namespace Gallery.Tests
 				preferences.GetPageData(0);
 				preferences.UpdateData();
 				Assert.Equal(-1, MyDocsPrefsDataFactory.MyDocsPrefsData.OCRLanguage);
+			}
+		}
+
+		// The image vault's first start (no VaultPrefs.dat in the local data folder) moves its older copy out of the
+		// isolated store that also holds My Documents' preferences: these stay there, and are written again.
+		[Fact]
+		public void TheVaultsFirstStartKeepsTheMyDocumentsPreferences()
+		{
+			MyDocsPrefsData preferences = MyDocsPrefsDataFactory.MyDocsPrefsData;
+			bool warn = preferences.WarnWhenSave;
+			string vaultFile = Path.Combine(new ContextManager().GetPath(MacroStrings.UserLocalAppDataDir), "VaultPrefs.dat");
+			byte[] vaultPreferences = File.Exists(vaultFile) ? File.ReadAllBytes(vaultFile) : null;
+			try
+			{
+				preferences.WarnWhenSave = !warn;
+				preferences.WriteToFile();
+				File.Delete(vaultFile);
+				new IXVEVO.CUE.Gallery.ImageVault.VaultPrefsData().ReadFromFileorCreate();
+
+				Assert.Equal(!warn, new MyDocsPrefsData().WarnWhenSave);
+				preferences.WarnWhenSave = warn;
+				preferences.WriteToFile();
+				Assert.Equal(warn, new MyDocsPrefsData().WarnWhenSave);
+			}
+			finally
+			{
+				if (vaultPreferences != null)
+					File.WriteAllBytes(vaultFile, vaultPreferences);
 			}
 		}
 	}
