@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.ImageManager;
@@ -294,17 +295,26 @@ namespace Gallery.Tests
 			AppDomainSetup setup = new AppDomainSetup();
 			setup.ApplicationBase = root;
 			AppDomain program = AppDomain.CreateDomain("first start", null, setup);
+			// Xlib keeps one error handler a process. The program domain's Windows Forms sets its own, which the unloaded
+			// domain would leave pointing at freed code (the test host's next X error then crashed it): the test host's
+			// own handler is put back before the domain goes.
+			IntPtr testHostHandler = XSetErrorHandler(IntPtr.Zero);
+			XSetErrorHandler(testHostHandler);
 			try
 			{
 				program.DoCallBack(IM.Init);
 			}
 			finally
 			{
+				XSetErrorHandler(testHostHandler);
 				AppDomain.Unload(program);
 			}
 			// the new catalog records the old one it was converted from
 			Assert.Contains("imagecatalog.mdb", File.ReadAllText(Path.Combine(db, "imagecatalog.xml")));
 		}
+
+		[DllImport("libX11")]
+		static extern IntPtr XSetErrorHandler(IntPtr handler);
 
 		// J35: the conversion's progress moves the form's bar forward only, in whole percent.
 		[Fact]
