@@ -1050,9 +1050,9 @@ namespace IXVEVO.InstantShare
                             case 0: // completed successfully
                             case 4: // completed with exception (may include cancelled order)
                             case 5: // orderable, but completed with exception (such as no or bad SKU)
-                                Jobs.SetJobState(g, JobStates.Complete);
                                 Jobs.SetJobStatusMessage(g, statusMessage);
                                 Jobs.SetJobDetailURL(g, url);
+                                Jobs.SetJobState(g, JobStates.Complete);
                                 break;
 
                             case 3: // failed
