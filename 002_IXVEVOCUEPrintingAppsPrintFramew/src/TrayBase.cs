@@ -200,6 +200,8 @@ namespace IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces
 			CleanUpOnExit();
 			if( disposing )
 			{
+				_GenerateThumbnailTimer.Stop();
+				_GenerateThumbnailTimer.Dispose();
 				if(components != null)
 				{
 					components.Dispose();
@@ -839,6 +841,8 @@ namespace IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces
 					}
 				}
 				d.SetData(DataFormats.FileDrop, filelist);
+
+				DoDragDrop(d, DragDropEffects.Copy);
 
 				AssetList assetList = null;
 
