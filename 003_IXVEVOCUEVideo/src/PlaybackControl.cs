@@ -96,9 +96,8 @@ namespace IXVEVO.CUE.Video
          Localizable(false)]
         public virtual bool ShowContextMenu
         {
-            // The getter returns true when no context menu is attached, which is the opposite of
-            // what the setter does.
-            get { return (this.ContextMenu == null); }
+            // The getter returns true when the context menu is attached, matching the setter.
+            get { return (this.ContextMenu != null); }
             set { if (value) { this.ContextMenu = _ContextMenu; } else { this.ContextMenu = null; } }
         }
 
@@ -560,6 +559,9 @@ namespace IXVEVO.CUE.Video
 			{
 				_Resources = IXVEVO.CUE.Video.Res.ResourceFactory.Resources;
 
+				_StartPositionStatusString = _Resources.StringResourceManager.GetString("StatusLabelStartPosition");
+				_EndPositionStatusString = _Resources.StringResourceManager.GetString("StatusLabelEndPosition");
+
                 // Assigning the property to itself reruns its setter now that _Resources is
                 // loaded, so the tooltips and panel texts are filled in.
                 TrimMode = TrimMode;
@@ -570,9 +572,6 @@ namespace IXVEVO.CUE.Video
 				LoadAllButtonBitmaps();
 				LoadToolTips();
 				LoadMenuItems();
-
-				_StartPositionStatusString = _Resources.StringResourceManager.GetString("StatusLabelStartPosition");
-				_EndPositionStatusString = _Resources.StringResourceManager.GetString("StatusLabelEndPosition");
 
 				// Set last, so a failure partway through lets a later call retry the whole load.
 				_ResourcesLoaded = true;
@@ -734,6 +733,7 @@ namespace IXVEVO.CUE.Video
 			else
 			{
 				_PreviousProgressValue = _ProgressBar.Value;
+				_NumTries = 0;
 			}
 
 			// Ends at the end trim mark, not the slider maximum, or after more than _MaxTries
@@ -934,7 +934,9 @@ namespace IXVEVO.CUE.Video
 		
 		private void RefreshStartStatus()
 		{
-			if (_TrimMode)
+			// Before LoadResources has read the format strings the panel stays empty;
+			// LoadResources reapplies TrimMode once they are read.
+			if (_TrimMode && _StartPositionStatusString != null)
 			{
 				// _StartPositionStatusString is a format string from resources. Its {0} receives
 				// the time text.
@@ -949,7 +951,7 @@ namespace IXVEVO.CUE.Video
 		
 		private void RefreshEndStatus()
 		{
-			if (_TrimMode)
+			if (_TrimMode && _EndPositionStatusString != null)
 			{
 				string value = (_ProgressBar.MaxSliderValue * _SliderRangeFactor/1000).ToString("0.00", CultureInfo.CurrentCulture);
 				_EndStatusBarPanel.Text = string.Format(CultureInfo.CurrentCulture, _EndPositionStatusString, value);
