@@ -795,8 +795,8 @@ AppPathUtilities.AddAppPathToEnvironment();     // so we find the DLLs we need t
             {
                 trimRightPosition = totalDuration;
                 // When clamped to the end, the clip keeps its 80 ms minimum by moving the start
-                // back. For example, with a total of 5,000 the trim becomes 4,920 to 5,000.
-                trimLeftPosition = trimRightPosition - 80.0;
+                // back if needed. For example, with a total of 5,000 a trim from 4,990 becomes 4,920 to 5,000.
+                trimLeftPosition = Math.Min(trimLeftPosition, trimRightPosition - 80.0);
             }
 
             if (File.Exists(inFilename) == false)
