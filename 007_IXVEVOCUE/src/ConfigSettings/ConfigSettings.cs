@@ -947,15 +947,13 @@ namespace IXVEVO.CUE.ConfigSettings
                                              _strMsg);
                 if (System.String.Compare(sectionName, _SectionNameUser, true, System.Globalization.CultureInfo.InvariantCulture) == 0)
                 {
-                    // Values are stored with ToString() under the current culture but parsed with
-                    // the invariant culture in GetSetting. A Double set under a comma-decimal
-                    // locale may therefore fail to convert back, and the default is returned
-                    // instead.
-                    _UserDictionary[settingKey] = settingValue.ToString();
+                    // Values are stored with the invariant culture, matching the parsing in
+                    // GetSetting, so a Double set under a comma-decimal locale converts back.
+                    _UserDictionary[settingKey] = System.Convert.ToString(settingValue, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (System.String.Compare(sectionName, _SectionNameAllUsers, true, System.Globalization.CultureInfo.InvariantCulture) == 0)
                 {
-                    _AllUsersDictionary[settingKey] = settingValue.ToString();
+                    _AllUsersDictionary[settingKey] = System.Convert.ToString(settingValue, System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 _strMsg = System.String.Format(System.Globalization.CultureInfo.InvariantCulture,
