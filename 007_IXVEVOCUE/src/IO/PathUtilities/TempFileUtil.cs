@@ -166,7 +166,7 @@ namespace IXVEVO.CUE.IO.PathUtilities
 
         /// <summary>
         /// Creates an empty file named temp folder + prefix + tick count + extension and returns
-        /// its path. The loop retries until CreateNew succeeds.
+        /// its path. The loop retries while the chosen name is already taken.
         /// </summary>
         public static string GetTempFile( string prefix, string extension )
         {
@@ -216,11 +216,14 @@ namespace IXVEVO.CUE.IO.PathUtilities
                         break;
                     }
                 }
-                catch( Exception )
+                catch( IOException )
                 {
-                    // Retries on every exception, not just name clashes. A TickCount that has not
-                    // advanced repeats the same name, and a persistent error such as an unwritable
-                    // folder loops forever.
+                    // Retries only on name clashes; any other error is passed to the caller. A
+                    // TickCount that has not advanced repeats the same name.
+                    if( !File.Exists( fileName ))
+                    {
+                        throw;
+                    }
                     uniquePart = Environment.TickCount.ToString( CultureInfo.InvariantCulture );
                 }
             }
