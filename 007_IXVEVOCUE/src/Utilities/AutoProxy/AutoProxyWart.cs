@@ -94,8 +94,8 @@ namespace IXVEVO.CUE.Utilities.AutoProxy
     public static string GetProxyForUrl(string strURL, string strAutoConfigUrl)
     {
       string proxyServer = "";
-      // The session handle opened here is never closed in this method, and a failed open is not
-      // checked before the handle is used.
+      // The session handle opened here is closed before this method returns or throws, and a
+      // failed open is not checked before the handle is used.
       IntPtr hSessionHandle = WinHttp.WinHttpOpen("IXVEVO InstantShare AutoProxy object",
          (int)1,
          null,
@@ -181,8 +181,10 @@ namespace IXVEVO.CUE.Utilities.AutoProxy
         // Every failure is raised as an exception, so callers such as GetAutoConfigProxyForUrl get
         // no false return for a failed lookup.
         Win32Exception ex = new Win32Exception( iLastError, strError);
+        WinHttp.WinHttpCloseHandle(hSessionHandle);
         throw ex;
       }
+      WinHttp.WinHttpCloseHandle(hSessionHandle);
       return proxyServer;
     }
 
@@ -202,11 +204,10 @@ namespace IXVEVO.CUE.Utilities.AutoProxy
       }
 
       string strScheme = "none";
-      if (strURL != null)
+      if (strURL != null && strURL.IndexOf(":") >= 0)
       {
-        // The result of this expression is discarded, so strScheme stays "none"; a URL with no
-        // colon makes Substring throw here.
-        strURL.Substring(0, strURL.IndexOf(":")).ToLower();
+        // A URL with no colon leaves strScheme as "none".
+        strScheme = strURL.Substring(0, strURL.IndexOf(":")).ToLower();
       }
 
       //

@@ -140,6 +140,9 @@ namespace IXVEVO.CUE.Utilities.InteropServices.Win32
             [In, Out]
             ref WINHTTP_PROXY_INFO pProxyInfo );
 
+        [DllImport("winhttp.dll", EntryPoint="WinHttpCloseHandle", SetLastError=true)]
+        public static extern bool WinHttpCloseHandle( IntPtr hInternet );
+
         private WinHttp()
         {
         }
