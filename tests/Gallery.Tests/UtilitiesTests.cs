@@ -50,7 +50,8 @@ namespace Gallery.Tests
 			finally
 			{
 				Directory.Delete(folder, true);
-				File.Delete(Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"IXVEVO\Digital Imaging\PlugInData"), descriptor));
+				File.Delete(Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"IXVEVO\Digital Imaging\PlugInData"),
+					Path.GetFullPath(Path.Combine(folder, descriptor)).Replace(':', '_').Replace('\\', '_').Replace('/', '_')));
 			}
 		}
 

@@ -716,7 +716,7 @@ namespace IXVEVO.CUE.Utilities.Data {
  				HP_PLUGINDATA_FOLDER);
 			Directory.CreateDirectory(cachedFolderName);
 			
-			string cachedFilename = Path.GetFileName(xmlFile);
+			string cachedFilename = Path.GetFullPath(xmlFile).Replace(':', '_').Replace('\\', '_').Replace('/', '_');
 			string cachedPath = Path.Combine(cachedFolderName, cachedFilename);
 
 			DateTime lastModifiedTimeXml = File.GetLastWriteTime(xmlFile);
