@@ -294,6 +294,31 @@ namespace Gallery.Tests
 			}
 		}
 
+		// J45: a date stamp moved to another picture stamps that picture's date.
+		[Fact]
+		public void ADateStampMovedToAnotherPictureTakesItsDate()
+		{
+			string folder = NewTempFolder();
+			try
+			{
+				string first = Path.Combine(folder, "first.jpg");
+				string second = Path.Combine(folder, "second.jpg");
+				File.WriteAllText(first, "not an image");
+				File.WriteAllText(second, "not an image");
+				File.SetLastWriteTime(first, new DateTime(2004, 7, 9, 10, 20, 0));
+				File.SetLastWriteTime(second, new DateTime(2005, 3, 1, 8, 0, 0));
+
+				DateStamp stamp = new DateStamp(first);
+				Assert.Equal(new DateTime(2004, 7, 9), stamp.DateTime.Date);
+				stamp.SetFromURL(second);
+				Assert.Equal(new DateTime(2005, 3, 1), stamp.DateTime.Date);
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
 		[Fact]
 		public void PhotoSizesRejectAMissingFileAndAnUnknownSize()
 		{

@@ -76,9 +76,8 @@ namespace IXVEVO.CUE.Utilities.DateStamp
 
 		public bool SetFromURL(string URL)
 		{
-			// Unlike the Filename setter, this leaves the calculated flag alone, so an earlier
-			// date stays in use.
-			_Filename = URL;
+			// Goes through the Filename setter, so a new path clears the calculated flag.
+			Filename = URL;
 			return true;
 		}
 
