@@ -104,8 +104,7 @@ namespace IXVEVO.CUE.Utilities.Diagnostics
     }
     internal override bool UseDebug()
     {
-      // Output returns early whenever this is true, so HPDebug never writes anything even when
-      // enabled.
+      // Output writes through Debug rather than Trace whenever this is true.
       return true;
     }
   }

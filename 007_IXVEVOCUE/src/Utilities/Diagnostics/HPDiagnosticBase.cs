@@ -501,9 +501,11 @@ namespace IXVEVO.CUE.Utilities.Diagnostics
     /// use Assertion (AssertUI) dialog buttons in a non-interactive window station or process.</exception>
     private void Output( String message )
     {
-      // Debug-mode instances produce no output at all.
-      if (UseDebug()) return;
-      System.Diagnostics.Trace.WriteLine( message );
+      // Debug-mode instances write through Debug, all others through Trace.
+      if (UseDebug())
+        System.Diagnostics.Debug.WriteLine( message );
+      else
+        System.Diagnostics.Trace.WriteLine( message );
     }
 
     /// <summary>
