@@ -117,8 +117,9 @@ namespace IXVEVO.CUE.Utilities.Drawing
 				// Blocks the caller until the background load ends, then returns its result. Once
 				// the completion callback has cleared the invoker, the field is returned without
 				// waiting.
-				if(_Invoker!=null)
-					_Invoker.EndInvoke(_Result); // Will wait until the image is loaded in background
+				LoadImageInvoker invoker=_Invoker;
+				if(invoker!=null)
+					invoker.EndInvoke(_Result); // Will wait until the image is loaded in background
 				return _Image;
 			}
 		}
