@@ -78,10 +78,12 @@ namespace IXVEVO.CUE.Utilities.Imaging
       string[] names = new string[ pathNames.Count ];
       pathNames.CopyTo( names, 0 );
 
-      // The items are strings, not IImageDate, so every element counts as null and the comparer
-      // returns 0 for each pair. The order that results is whatever Array.Sort produces for
-      // all-equal keys, which is not guaranteed stable.
-      Array.Sort( names, _CompareByDate );
+      // Each path is keyed by its last write time, and empty or null paths sort first. The order
+      // of equal keys is whatever Array.Sort produces, which is not guaranteed stable.
+      DateTime[] dates = new DateTime[ names.Length ];
+      for (int i = 0; i < names.Length; i++)
+        dates[ i ] = (names[ i ] == null || names[ i ].Length <= 0) ? DateTime.MinValue : File.GetLastWriteTime( names[ i ] );
+      Array.Sort( dates, names );
 
       pathNames.Clear();
       pathNames.AddRange( names );
