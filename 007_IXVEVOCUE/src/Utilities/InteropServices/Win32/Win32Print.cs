@@ -354,7 +354,7 @@ namespace IXVEVO.CUE.Utilities.InteropServices.Win32
                     }
                     result = ValidatePrinterProperties( pd.PrinterSettings.PrinterName, lpDevmode );
                     // Unlocked before SetHdevmode, which reads the handle's memory. The global
-                    // handle from GetHdevmode is not freed here.
+                    // handle from GetHdevmode is freed once the settings have copied it.
                     Win32GDI.GlobalUnlock( hDevmode );
                     if( result == true )
                     {
@@ -362,6 +362,7 @@ namespace IXVEVO.CUE.Utilities.InteropServices.Win32
                         pd.PrinterSettings.DefaultPageSettings.SetHdevmode( hDevmode );
                         pd.DefaultPageSettings.SetHdevmode( hDevmode );
                     }
+                    Win32GDI.GlobalFree( hDevmode );
                 }
                 finally
                 {
@@ -403,6 +404,7 @@ namespace IXVEVO.CUE.Utilities.InteropServices.Win32
                         printerSettings.SetHdevmode( hDevmode );
                         printerSettings.DefaultPageSettings.SetHdevmode( hDevmode );
                     }
+                    Win32GDI.GlobalFree( hDevmode );
                 }
                 finally
                 {
