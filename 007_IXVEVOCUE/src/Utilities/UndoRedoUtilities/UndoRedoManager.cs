@@ -346,9 +346,9 @@ namespace IXVEVO.CUE.Utilities.UndoRedoUtilities
 		/// </summary>
 		public override void SelectStack()
 		{
-			// Neither SelectStack overload refreshes the UI.
 			_CurrentHandle = _DefaultHandle;
 			_CurrentStack = GetCurrentStack();
+			UpdateUndoRedoUI(_CurrentStack);	//Update the UI.
 		}
 
 		/// <summary>
@@ -366,6 +366,7 @@ namespace IXVEVO.CUE.Utilities.UndoRedoUtilities
 			{
 				_CurrentHandle = stackHandle;
 				_CurrentStack = GetCurrentStack();
+				UpdateUndoRedoUI(_CurrentStack);	//Update the UI.
 			}
 			else
 			{
@@ -413,10 +414,9 @@ namespace IXVEVO.CUE.Utilities.UndoRedoUtilities
 				if (stack != null)
 				{
 					stack.Clear();
-					// This comparison is by reference, not by value. A separately boxed equal Guid
-					// finds the stack through the Hashtable but skips the UI update, so pass back
-					// the object returned by CreateStack or DefaultStackHandle.
-					if (stackHandle == _CurrentHandle)
+					// Handles compare by Guid value, so a separately boxed equal Guid also
+					// updates the UI.
+					if (stackHandle.Equals(_CurrentHandle))
 					{
 						UpdateUndoRedoUI(stack);	//Update the UI.
 					}
@@ -444,7 +444,7 @@ namespace IXVEVO.CUE.Utilities.UndoRedoUtilities
 			{
 				// The default stack cannot be destroyed. Verify that we are
 				// not trying to destroy it.
-				if ((stackHandle == _DefaultHandle) == false)
+				if (_DefaultHandle.Equals(stackHandle) == false)
 				{
 					OperationStack stack = _StackMap[stackHandle] as OperationStack;
 					if (stack != null)
@@ -475,7 +475,7 @@ namespace IXVEVO.CUE.Utilities.UndoRedoUtilities
 					_StackMap.Remove(stackHandle);
 
 					//Verify that we haven't just destroyed the active stack.
-					if (stackHandle == _CurrentHandle)
+					if (stackHandle.Equals(_CurrentHandle))
 					{
 						//Select the default stack as the new active stack and get
 						//a reference to it.
@@ -539,7 +539,7 @@ namespace IXVEVO.CUE.Utilities.UndoRedoUtilities
 				if (stack != null)
 				{
 					stack.Push(operation);
-					if (stackHandle == _CurrentHandle)
+					if (stackHandle.Equals(_CurrentHandle))
 					{
 						UpdateUndoRedoUI(stack);	//Update the UI.
 					}
