@@ -112,13 +112,15 @@ namespace IXVEVO.CUE.Utilities.Win32
         public bool     fDirty;
         public bool     fNoScroll;
         public ComponentPos cpPos;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=260)]
+        public string pszFriendlyName;
         /// <summary>
-        /// This is a fixed inline buffer of 260 characters. Longer strings are truncated when
+        /// This is a fixed inline buffer of 2084 characters. Longer strings are truncated when
         /// marshalled.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=260)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=2084)]
         public string pszSource;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=260)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=2084)]
         public string pszSubscribedURL;
         public int      dwCurItemState;
     }
@@ -175,10 +177,10 @@ namespace IXVEVO.CUE.Utilities.Win32
         int SetWallPaperOptions(ref WallPaperOpt pwpo, int dwReserved);
 
         /// <summary>
-        /// This uses In for a buffer that the call fills, unlike GetWallpaper's Out.
+        /// This uses Out for a buffer that the call fills, like GetWallpaper.
         /// </summary>
         [PreserveSig]
-        int GetPattern([MarshalAs(UnmanagedType.LPWStr), In]StringBuilder pwszPattern,
+        int GetPattern([MarshalAs(UnmanagedType.LPWStr), Out]StringBuilder pwszPattern,
                        int cchPattern, int dwReserved);
         [PreserveSig]
         int SetPattern([MarshalAs(UnmanagedType.LPWStr), In]string pwszPattern, int dwReserved);
