@@ -157,7 +157,7 @@ namespace IXVEVO.CUE.Windows.Forms
             {
                 if ( e.AffectedProperty.Equals("Bounds") )
                 {
-                    this.UpdateLayout(e.AffectedControl);
+                    this.UpdateLayout(container);
                 }
             }
             else
