@@ -123,7 +123,7 @@ namespace IXVEVO.CUE.Gallery.Utilities
 					else if(flagSources > 1)
 					{
 						//Preselect the source in the  dialog list box
-						ssd.ScannerSrcListBox.SetSelected(selPosition, true);
+						ssd.ScannerSrcListBox.SetSelected(0, true);
 						//Give keyboard focus to this list box
 						ssd.ScannerSrcListBox.Select();
 						//Bring the dialog to the front							
@@ -241,9 +241,10 @@ namespace IXVEVO.CUE.Gallery.Utilities
 					}
 				}
 			}
-			catch
+			catch(Exception error)
 			{
-
+				try { scanner.EndSession(); } catch { }
+				IXVEVO.CUE.Windows.Controls.OneVoice.MessageDialog.Show(error.Message, "", MessageBoxButtons.OK);
 			}
 		}
 
