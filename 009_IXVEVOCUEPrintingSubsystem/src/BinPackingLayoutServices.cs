@@ -190,7 +190,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			PaperSize      psz           = pd.DefaultPageSettings.PaperSize;
 			// In landscape the paper width and height are swapped, so every later calculation
 			// works in page-up coordinates.
-			if (pd.PrinterSettings.DefaultPageSettings.Landscape)
+			if (pd.DefaultPageSettings.Landscape)
 			{
 				_PaperSize     = packData.UseEmbeddedPrintData ? new Rectangle(0, 0, packData.PaperHeight, packData.PaperWidth) : new Rectangle(0, 0, psz.Height, psz.Width);
 			}
@@ -679,7 +679,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			{
 				// This is the index of the last cell in the final complete row. Its corner marks
 				// the step of the jagged edge.
-				int i = widthcnt*(howMany/widthcnt) - 1;
+				int i = sBin.Package.Count - howMany + widthcnt*(howMany/widthcnt) - 1;
 				Rectangle penultimateLast = sBin.Package[i].RectWhere;
 				DecomposeJagged(ref sBin, aSpace
 					, new Point(last.Right, last.Bottom)
