@@ -71,7 +71,7 @@ using System.Globalization;
         xr.MoveToContent();
 
         // Read all Page elements within the XML document.
-        while (xr.Read())
+        do
         {
           // Get XML node type.
           XmlNodeType type = xr.NodeType;
@@ -86,7 +86,7 @@ using System.Globalization;
               ++numberPages;
             }
           }
-        }
+        } while (xr.Read());
       }
       finally
       {
