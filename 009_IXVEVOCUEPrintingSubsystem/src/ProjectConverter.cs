@@ -83,8 +83,8 @@ namespace IXVEVO.CUE.Printing.Subsystem
         /// <param name="parentPage">Rectangle of the physical page</param>
         private void AddLogicalPageToPrintLayoutPage( IXVEVO.CUE.Printing.PageLayoutModel.Page printLayoutPage, IXVEVO.CUE.Gallery.Projects.LogicalPage logicPage, Rectangle parentPage )
 		{
-			// success is not reset on each pass. An object that is neither Image nor Text keeps
-			// the result of the previous object.
+			// success is reset on each pass. An object that is neither Image nor Text is not
+			// counted as added.
 			bool success = false;	// tells us if the Object was successfully added
 			int numObjectsConverted = 0;
 			int index = 0;
@@ -133,6 +133,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				// Add all of the drawing objects that are on the logical Page
 				for ( index = 0 ; index < logicPage.DrawingObjects.Count ; index++ )
 				{
+					success = false;
 					// if the object is an image, add it
                     if (((IXVEVO.CUE.Gallery.Projects.DrawingObject)logicPage.DrawingObjects[index]).DrawingType == IXVEVO.CUE.Gallery.Projects.DrawingObjectType.Image)
 					{
