@@ -81,7 +81,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
                             // template branch.
                             while (reader.Read())
                             {
-                                if ((String.Compare("Name", reader.LocalName, true, _InvariantCulture) == 0) &&
+                                while ((String.Compare("Name", reader.LocalName, true, _InvariantCulture) == 0) &&
                                     (reader.NodeType == XmlNodeType.Element))
                                 {
                                    
@@ -108,8 +108,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
                         // Once templatedirfound is set, this loop also consumes the rest of the
                         // document, so the outer loop ends after it.
                         TemplateFileCollection layout = new TemplateFileCollection();
-                        while (reader.Read())
+                        bool nodeReady = false;
+                        while (nodeReady || reader.Read())
                         {
+                            nodeReady = false;
                             if ((String.Compare("Layout", reader.LocalName, true, _InvariantCulture) == 0) &&
                                 (reader.NodeType == XmlNodeType.Element))
                             {
@@ -134,14 +136,16 @@ namespace IXVEVO.CUE.Printing.Subsystem
                                 }
 
                                 // ReadElementString leaves the reader on the node after the
-                                // element, so the Layout end-element check below can see that node
-                                // in the same iteration.
+                                // element, so that node is examined in the next iteration
+                                // without another Read.
                                 xmlLocation = reader.ReadElementString(); //Reads the string;
                                 int i = xmlLocation.LastIndexOf(Path.DirectorySeparatorChar);
                                 basepath=xmlLocation.Remove(i,xmlLocation.Length-i);
                                 basepath += Path.DirectorySeparatorChar;   
                                 template.TemplateFileName = xmlLocation;
                                 layout.Add(template);
+                                nodeReady = true;
+                                continue;
 
                             }
                             if ((String.Compare("Layout", reader.LocalName, true, _InvariantCulture) == 0) &&

@@ -211,6 +211,36 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
+		/// <summary>A project page file (as the page templates are written) with one photo of the given file.</summary>
+		static string ProjectPage(string folder, string name, string photo)
+		{
+			string page = Path.Combine(folder, name);
+			File.WriteAllText(page,
+				"<HTML><HEAD><TITLE>Card</TITLE></HEAD><BODY>" +
+				"<DIV id=\"p1\" HPTYPE=\"page\" HPPAGEORIENTATION=\"portrait\" style=\"position:absolute;left:0in;top:0in;width:8in;height:10in\">" +
+				"<DIV id=\"l1\" HPTYPE=\"sub-page\" HPORIENTATION=\"0\" style=\"position:absolute;left:0in;top:0in;width:8in;height:10in\">" +
+				"<DIV id=\"photo1\" HPTYPE=\"photo-insertable\" style=\"position:absolute;left:1in;top:1in;width:4in;height:3in;z-index:1\">" +
+				"<IMG src=\"" + Path.GetFileName(photo) + "\" /></DIV></DIV></DIV></BODY></HTML>");
+			return page;
+		}
+
+		// A project written without whitespace between its elements: every page file of it becomes a page.
+		[Fact]
+		public void ProjectPlugInPrintsEveryPageOfACompactProject()
+		{
+			string folder = NewTempFolder();
+			string[] photos = { NewPhoto(folder, 600, 400), NewPhoto(folder, 600, 400), NewPhoto(folder, 600, 400) };
+			string[] pages = photos.Select((photo, i) => ProjectPage(folder, "page" + (i + 1) + ".xml", photo)).ToArray();
+			string input = "<Project><HpLayoutPlugInName>Project.1</HpLayoutPlugInName><FileNames>" +
+				string.Concat(pages.Select(page => "<Name>" + page + "</Name>")) + "</FileNames></Project>";
+			PrintServices services = new PrintServices();
+
+			Assert.Equal(3, services.PrepareImagesDocument(input, PdfDocument()));
+			PrintLayout layout = PrintLayout.DeSerialize(services.PrintJobDataObj.XmlPageLayout);
+			Assert.Equal(photos, layout.Pages.Cast<Page>().Select(page => page.DrawingObjects.OfType<LayoutImage>().Single().ImageURL));
+			Directory.Delete(folder, true);
+		}
+
 		static BinPackData PackRequest(params PhotoSizeEnum[][] sizesOfPhotos)
 		{
 			BinPackData request = new BinPackData();
