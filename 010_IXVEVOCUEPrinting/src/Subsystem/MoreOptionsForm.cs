@@ -54,7 +54,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			_OK.Click += new EventHandler(_OK_Click);
 			_Cancel.Click += new EventHandler(_Cancel_Click);
 		
-			// Every close goes through the Cancel path, including the title-bar close and the
+			// Every close applies the Cancel handling, including the title-bar close and the
 			// close started by OK.
 			this.Closing += new CancelEventHandler(_CloseButton_Click);
 		}
@@ -303,7 +303,8 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 		private void _CloseButton_Click(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			_Cancel.PerformClick();
+			if (!_OkPressed)
+				_MoreOptionsData.Canceled = true;
 		}
 
 		private void LoadOVColors()
