@@ -277,8 +277,8 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 					// If the value is different fire our change notification event
 
-					if (!String.Equals(currentSelectedPaper.ToString(),
-										              SelectedPaperSize.ToString()))
+					if (!String.Equals(currentSelectedPaper?.ToString(),
+										              SelectedPaperSize?.ToString()))
 					{
 						OnPaperSizeChanged(new PaperSizeChangedEventArgs(SelectedPaperSize));
 					}
@@ -1415,9 +1415,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 					mediaCode = dm.dmMediaType;
 
-					// Only dmMediaType is read here; the handle from GethDevmode is not freed in
-					// this getter.
+					// Only dmMediaType is read here; the handle from GethDevmode is freed once it
+					// is unlocked.
 					Win32GDI.GlobalUnlock(hDevMode);
+					Win32GDI.GlobalFree(hDevMode);
 
 					return mediaCode;
 				}
