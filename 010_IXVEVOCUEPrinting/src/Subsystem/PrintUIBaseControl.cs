@@ -2022,7 +2022,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 		/// <summary>
 		/// Runs off the UI thread. A failure is reported with a message box and leaves
-		/// _PrintSettingData as it was, possibly null, for the callback to pass on.
+		/// _PrintSettingData as it was, possibly null, in which case the callback does not initialize.
 		/// </summary>
 		private void InstanciatePrintSettings()
 		{
@@ -2041,7 +2041,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		}
 		private void PrintSettingsInstanciatedCallback(IAsyncResult ayncResult)
 		{
-			this.Initialize(_PrintSettingData);
+			if (_PrintSettingData != null)
+			{
+				this.Initialize(_PrintSettingData);
+			}
 		}
 
 		/// <summary>
