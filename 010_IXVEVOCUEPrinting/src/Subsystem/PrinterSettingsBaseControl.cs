@@ -363,9 +363,9 @@ namespace IXVEVO.CUE.Printing.Subsystem
         {
             lock (_InitLock)
             {
-                this.PrintSettingsDataInitialized = true;
+                this.PrintSettingsDataInitialized = (_TempPrintSettingData != null);
 
-                if (this.DoCallInitialize == true && this.UILoaded && !_ControlAlreadyInitialized)
+                if (this.DoCallInitialize == true && this.PrintSettingsDataInitialized && this.UILoaded && !_ControlAlreadyInitialized)
                 {
                     this.BeginInvoke(new InitializeDelgate(Initialize), new object[] { _TempPrintSettingData });
                     _ControlAlreadyInitialized = true;
