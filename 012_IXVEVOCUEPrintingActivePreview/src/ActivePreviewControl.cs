@@ -230,7 +230,10 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 		{
 			// Any page reporting a change updates the control's dirty state and may raise
 			// PreviewModified.
-			IsDirty = e.IsModified;
+			bool isModified = e.IsModified;
+			for(int i = 0; !isModified && i < this.DesignSurfaces.Count; i++)
+				isModified = this.DesignSurfaces[i].IsDirty;
+			IsDirty = isModified;
 		}
 
 		private void _ActiveDesignSurface_Enter(object sender, System.EventArgs e)
@@ -427,7 +430,8 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 		{
 			ResizeDesignSurfaceBasedOnZoom();
 			ResizeDesignSurfacePanel();
-			_ActiveDesignSurface.Refresh();
+			if (_ActiveDesignSurface != null)
+				_ActiveDesignSurface.Refresh();
 		}
 
 		/// <summary>
@@ -976,7 +980,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 				this.BeginInvoke(pam, oobj);
 				// The fitted zoom is written back into the event args so the zoom control shows
 				// the real factor instead of -1.
-				args.ZoomFactor = _ActiveDesignSurface.Zoom;
+				args.ZoomFactor = _ActiveDesignSurface != null ? _ActiveDesignSurface.Zoom : _DesignSurfaceZoom;
 			}
 			else
 			{
