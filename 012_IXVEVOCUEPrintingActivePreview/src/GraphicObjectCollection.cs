@@ -63,6 +63,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 		public void Remove ( GraphicObject obj )
 		{
 			List.Remove( obj );
+			OnGraphicObjectRemoved( new GraphicObjectCollectionEventArgs( obj ) );
 		}
 
 		/// <summary>
@@ -72,8 +73,8 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 		public void DrawObjects (Graphics g, RectangleF clipRectangle, float scale, bool doExportDrawing )
 		{
 			int i = 0;
-			GraphicsContainer gc = g.BeginContainer();
 			Matrix oldTransform = g.Transform;
+			GraphicsContainer gc = g.BeginContainer();
 			// Drawing happens in Display units scaled by the zoom factor. The clip test compares
 			// zoomed device bounds, so clipRectangle must be in zoomed device space.
 			g.PageUnit = GraphicsUnit.Display;
