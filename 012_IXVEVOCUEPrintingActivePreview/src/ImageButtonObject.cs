@@ -147,10 +147,15 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             }
             else
             {
-                // A disabled button without a slot 3 image keeps the last image it drew.
+                // A disabled button without a slot 3 image keeps the last image it drew, or uses the
+                // normal image when nothing has been drawn yet.
                 if (_ButtonImages != null && _ButtonImages.Length > 3 && _ButtonImages[3] != null)
                 {
                     Image = _ButtonImages[3];
+                }
+                else if (Image == null && _ButtonImages != null && _ButtonImages.Length > 0 && _ButtonImages[0] != null)
+                {
+                    Image = _ButtonImages[0];
                 }
             }
 
