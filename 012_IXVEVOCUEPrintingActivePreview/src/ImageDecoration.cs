@@ -43,6 +43,14 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                         {
                             // If we are doing the export, then we have to have the full size image at this point.
                             objImg = GetFullSizeImage();
+                            if (objImg != null)
+                            {
+                                using (objImg)
+                                {
+                                    g.DrawImage(objImg, new RectangleF(_Location, _Size));
+                                }
+                            }
+                            return;
                         }
                         else
                         {
