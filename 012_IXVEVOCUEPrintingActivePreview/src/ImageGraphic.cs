@@ -68,7 +68,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 			Image image = null;
 				
 			// An empty path or a missing file yields null without any attempt to decode.
-			if(ImagePath.Length < 1)
+			if(ImagePath == null || ImagePath.Length < 1)
 				return null;
 			
 			if(!File.Exists(_ImagePath))
