@@ -54,8 +54,8 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 
         public Point StartPositionInDeviceCoordinates
         {
-            // Converts through a temporary Graphics in Display units. If no Graphics can be
-            // created, the stored page point is returned unchanged.
+            // Converts through the surfaces' shared Graphics in Display units. If no Graphics can
+            // be created, the stored page point is returned unchanged.
             get 
             {
                 Graphics g = DesignSurface.CreateGraphicsSafe();
@@ -138,8 +138,8 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 		{
             get
             {
-                // Each device-coordinate property read creates its own Graphics, so this getter
-                // creates eight of them.
+                // Each device-coordinate property read converts through the shared Graphics, so
+                // this getter converts eight times.
                 Size bounds = new Size(Math.Abs(EndPositionInDeviceCoordinates.X - StartPositionInDeviceCoordinates.X) + (int)LineStyle.Width,
                                          Math.Abs(EndPositionInDeviceCoordinates.Y - StartPositionInDeviceCoordinates.Y) + (int)LineStyle.Width);
                 Point pt = new Point((EndPositionInDeviceCoordinates.X < StartPositionInDeviceCoordinates.X ? EndPositionInDeviceCoordinates.X : StartPositionInDeviceCoordinates.X),
@@ -168,14 +168,14 @@ namespace IXVEVO.CUE.Printing.ActivePreview
         }
 
         /// <summary>
-        /// Tests the point against the line's own geometry, not its pen width, so a thin line is
-        /// hard to hit.
+        /// Tests the point against the line's outline as drawn with its pen, so the hit area
+        /// matches the pen width.
         /// </summary>
         protected internal override bool HitTest(PointF pt)
         {
             GraphicsPath linePath = new GraphicsPath();
             linePath.AddLine(_StartPosition, _EndPosition);
-            return linePath.IsVisible( pt );
+            return linePath.IsOutlineVisible( pt, _Pen );
         }
     }
 }
