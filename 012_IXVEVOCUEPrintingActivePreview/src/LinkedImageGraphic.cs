@@ -512,9 +512,9 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 }
                 else if (Rotations[CurrentRotation] == RotateType.Rotate90 || Rotations[CurrentRotation] == RotateType.Rotate270)
                 {
-                    // For a quarter turn the width and height are swapped, as elsewhere in this
-                    // class.
-                    imageOffsetRect = new Rectangle(0, 0, UnrotatedFullSizeImageHeight, UnrotatedFullSizeImageWidth);
+                    // The crop is kept unrotated, so the unrotated width and height are used as
+                    // they are.
+                    imageOffsetRect = new Rectangle(0, 0, UnrotatedFullSizeImageWidth, UnrotatedFullSizeImageHeight);
                 }
 
                 UnrotatedImageOffsetRectangle = imageOffsetRect;
@@ -1176,7 +1176,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                     if (rotation == RotateType.RotateAuto)
                     {
                         rotation = RotationConversion.RotateFlipTypeToRotateType(DrawingUtil.FindBestRotation(
-                            new Rectangle(0, 0, pImage.Width, pImage.Height), 
+                            new Rectangle(Point.Empty, doExportDrawing ? originalImage.Size : pImage.Size), 
                             Rectangle.Round(RectangleInDeviceCoordinates)
                             )
                         );
