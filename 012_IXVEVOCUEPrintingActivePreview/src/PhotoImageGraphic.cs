@@ -149,6 +149,11 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 				// The old image is dropped after the new path is set, so the next Draw reloads
 				// from the new file.
 				DisposeImage();
+				if (_ThumbNail != null)
+				{
+					_ThumbNail.Dispose();
+					_ThumbNail = null;
+				}
 
 				// An empty path keeps the previous DateStamp; a null path throws here.
 				if (value.Length > 0)
@@ -373,7 +378,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 					if (rotation == RotateType.RotateAuto)
 					{
 						RotateFlipType changeRotatation = 
-							DrawingUtil.FindBestRotation(new Rectangle(0,0,imageToDraw.Width,imageToDraw.Height), Rectangle.Round(this.RectangleInDeviceCoordinates));
+							DrawingUtil.FindBestRotation(doExportDrawing ? new Rectangle(0,0,fullSizeImage.Width,fullSizeImage.Height) : new Rectangle(0,0,imageToDraw.Width,imageToDraw.Height), Rectangle.Round(this.RectangleInDeviceCoordinates));
 						
 						rotation = RotationConversion.RotateFlipTypeToRotateType(changeRotatation);
 
@@ -736,8 +741,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 			if(this.ImageRotation == RotateType.RotateAuto)
 			{
 				RotateFlipType rotFlip = DrawingUtil.FindBestRotation( imageRectangle,rectInDestCoords);
-				if(rotFlip != RotateFlipType.RotateNoneFlipNone)
-					quarterRotating = true;
+				quarterRotating = rotFlip != RotateFlipType.RotateNoneFlipNone;
 
 			}
 			return quarterRotating;

@@ -2,11 +2,15 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Framework;
 using IXVEVO.CUE.Gallery.Interfaces;
 using IXVEVO.CUE.Printing.ActivePreview;
+using IXVEVO.CUE.Printing.PageLayoutModel;
 using Xunit;
 using static Gallery.Tests.TestHelpers;
+using LayoutImage = IXVEVO.CUE.Printing.PageLayoutModel.Image;
+using Rectangle = System.Drawing.Rectangle;
 
 namespace Gallery.Tests
 {
@@ -45,6 +49,44 @@ namespace Gallery.Tests
 				Assert.True(WaitFor(() => (preview = Find<ActivePreviewControl>(window, "_ActivePreviewControl")) != null && preview.DesignSurfaces.Count > 0, 60));
 				DesignSurface page = (DesignSurface) preview.DesignSurfaces[0];
 				Assert.True(WaitFor(() => FramesShowTheirPhotos(page, colours), 30));
+			}
+			Directory.Delete(folder, true);
+		}
+
+		// J16: a frame drawn from its thumbnail (a layout printed with the thumbnail generator) shows a photo dropped on
+		// it, not the thumbnail of the photo it replaced.
+		[Fact]
+		public void ThumbnailFrameShowsThePhotoDroppedOnIt()
+		{
+			string folder = NewTempFolder();
+			string[] photos = Photos(folder, 2, Color.Orange, Color.RoyalBlue);
+			Page page = new Page();
+			page.MediaSizeWidth = 850;
+			page.MediaSizeHeight = 1100;
+			page.Orientation = PageOrientation.Portrait;
+			LayoutImage image = new LayoutImage(photos[0], new Rectangle(100, 100, 600, 400), Rotation.CCW0, true, 1);
+			image.UseThumbnailGenerator = true;
+			page.AddDrawingObject(image);
+			PrintLayout layout = new PrintLayout();
+			layout.HpLayoutPlugInName = "PassThru.1";
+			layout.AddPage(page);
+			ActivePreviewControl preview = new PageLayoutToActivePreview().CreateAndPopulateActivePreview(PrintLayout.Serialize(layout));
+
+			using (Form host = new Form())
+			{
+				host.Size = new Size(800, 800);
+				preview.Dock = DockStyle.Fill;
+				host.Controls.Add(preview);
+				host.Show();
+				Application.DoEvents();
+				DesignSurface surface = preview.DesignSurfaces[0];
+				LinkedImageGraphic frame = surface.DrawingObjects.OfType<LinkedImageGraphic>().Single();
+				Assert.True(WaitFor(() => FramesShowTheirPhotos(surface, new[] { Color.Orange }), 30));
+
+				new LinkedImageDragDropOperation(frame, frame.ImagePath, photos[1], frame.ImageRotation, frame.ImageRotation, frame.IsDirty,
+					frame.UnrotatedImageOffsetRectangle, Rectangle.Empty).Execute(false);
+				Assert.True(WaitFor(() => FramesShowTheirPhotos(surface, new[] { Color.RoyalBlue }), 30));
+				host.Close();
 			}
 			Directory.Delete(folder, true);
 		}
