@@ -84,6 +84,8 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 			get 
 			{ 
 				Graphics g = DesignSurface.CreateGraphicsSafe();
+				if(g == null)
+					return RectangleF.Empty;
 				// Callers that receive the same Graphics instance are serialized here, so PageUnit
 				// is not changed in the middle of a transform.
 				lock(g)
@@ -100,6 +102,8 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 			set 
 			{ 
 				Graphics g = DesignSurface.CreateGraphicsSafe();
+				if(g == null)
+					return;
 				lock(g)
 				{
 					g.PageUnit = GraphicsUnit.Document;
