@@ -292,10 +292,11 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                 // which closes the gap in the chain.
                 if(this.Count>index+1)
                 {
-                    ((Tab)List[index+1]).PreviousNeighbor=node.PreviousNeighbor;
+                    Tab next = (Tab)List[index+1];
+                    next.PreviousNeighbor=node.PreviousNeighbor;
 
-                    node.SetSize();
-                    node.Location= new Point(node.PreviousNeighbor.Right, this._Top);
+                    next.SetSize();
+                    next.Location= new Point(node.PreviousNeighbor!=null ? node.PreviousNeighbor.Right : this._Left, this._Top);
                 }
                 node.PreviousNeighbor=null;
                   
@@ -410,7 +411,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                 // I can resize the component if there is not enough room
                 if(List.Count <=0)
                     return ;
-                int ChevronLeft=0;
+                int ChevronLeft=((Tab)List[0]).Right;
                 if(this._ChevronMenu!=null)
                     this._ChevronMenu.MenuItems.Clear();
                 else
@@ -481,7 +482,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                             node.IsOnChevronMenu=false;
                             node.Visible=true;
                             // The chevron button sits right after the last visible tab.
-                            ChevronLeft= node.Right;
+                            ChevronLeft= node.PreviousNeighbor.Right+node.Width;
 
                         }
                     }
@@ -491,7 +492,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                     prev=node;
 
                 }	
-                prev.SizeChanged+= new EventHandler(node_SizeChanged);
+                ((Tab)List[0]).SizeChanged+= new EventHandler(node_SizeChanged);
                 if(this._ChevronMenu!=null)
                 {
                     // When no tab overflows, the menu and the panel's context menu are dropped,
@@ -722,6 +723,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                 thisnode.SizeChanged-= new EventHandler(node_SizeChanged);
                         
                 this.UpdateChevrons();
+                thisnode.SizeChanged-= new EventHandler(node_SizeChanged);
                 thisnode.SizeChanged+= new EventHandler(node_SizeChanged);
             }
         }
