@@ -89,7 +89,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 				}
 
 				String s=Text+val;
-				Int64 val64=System.Convert.ToInt32(s);
+				Int64 val64=System.Convert.ToInt64(s);
 
 				if(val64<=_Maximum && val64>=_Minimum)
 					Text=Text+val;
@@ -146,11 +146,11 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
 			int cs=0;
 
-			// Text that does not parse, such as a lone "-" or one past the Int16 range, leaves the
+			// Text that does not parse, such as a lone "-" or one past the Int32 range, leaves the
 			// value at 0 until more keys arrive.
 			try
 			{
-				cs=System.Convert.ToInt16(Text);
+				cs=System.Convert.ToInt32(Text);
 			}
 			catch
 			{
