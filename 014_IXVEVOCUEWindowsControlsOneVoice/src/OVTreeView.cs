@@ -29,7 +29,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                         /// Passed by reference to TVM_HITTEST, so the field order must stay point,
                         /// flags, item handle for the native side to fill it correctly.
                         /// </summary>
-                        [StructLayout(LayoutKind.Sequential, Pack=1)]
+                        [StructLayout(LayoutKind.Sequential)]
                         public struct TV_HITTESTINFO
                         {
                                 public Point pt;
@@ -865,6 +865,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                                                                 }
 
                                                         _PreviousNode = toBeSelect;
+                                                        _CurrentSelectedNode = toBeSelect;
                                                         CurrentSelectedNodeInfo (toBeSelect);
                                                         OnNodeSelected (toBeSelect);
                                                         }
@@ -1045,10 +1046,11 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                                 base.OnDragDrop (drgevent);
                                 string[] filePath = null;
                                 // filePath stays null when the dropped data is not a file list.
-                                // The target is the node last under the mouse, and it is null over
+                                // The target is the node under the drop point, and it is null over
                                 // empty space.
                                 if(drgevent.Data.GetDataPresent (DataFormats.FileDrop))
                                         filePath = (string[]) drgevent.Data.GetData (DataFormats.FileDrop);
+                                _CurrentNode = GetNodeAt (PointToClient (new Point (drgevent.X, drgevent.Y)));
                                 DropEventArgs e = new DropEventArgs (_CurrentNode, filePath);
                                 OnDrop (e);
                                 }
