@@ -262,11 +262,10 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
             LargeImageList.Images.RemoveAt(currentImageindex);
           }
         }
-        // With no image loaded, currentImageindex is -1 and every mapped index is above it, so
-        // each loaded entry is decremented too.
+        // With no image loaded, currentImageindex is -1 and no mapped index is shifted.
         for(i=0; i < _ItemImageMap.Count; i++)
         {
-          if((int)_ItemImageMap[i] > currentImageindex)
+          if(currentImageindex != -1 && (int)_ItemImageMap[i] > currentImageindex)
           {
             _ItemImageMap[i] = ((int)_ItemImageMap[i]) - 1;
             Items[i].ImageIndex = (int)_ItemImageMap[i];
@@ -511,14 +510,17 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
             System.Threading.Monitor.Enter(_ImageQueue.SyncRoot);
             try
             {
-              // The lock covers only the dequeue, so between the Count check and here the queue
-              // may have been cleared by the UI thread.
-              itemIndex = (int)_ImageQueue.Dequeue();
+              // The count is checked again under the lock, since the UI thread may have cleared
+              // the queue after the check above.
+              if(_ImageQueue.Count > 0)
+                itemIndex = (int)_ImageQueue.Dequeue();
             }
             finally
             {
               System.Threading.Monitor.Exit(_ImageQueue.SyncRoot);
             }
+						if(itemIndex == -1)
+							continue;
 						// Items are read from the worker thread; the item index may no longer be
 						// valid if items were removed in the meantime.
 						ImageInfo ImageInformation  = (ImageInfo) this.Items[itemIndex].Tag;
@@ -588,10 +590,8 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 					if(currentImageIndex > delRangeEnd && currentImageIndex <= delRangeBegin)
 					{
 						this._ItemImageMap[i] = -1;
-						// Removing from the image list shifts later images down, while the loop
-						// keeps working from the old indexes.
-						this.LargeImageList.Images.RemoveAt(currentImageIndex);
-						this._ImageSizes.RemoveAt(currentImageIndex);
+						// The images in the range are removed after the loop, from the highest
+						// index down, so the old indexes stay valid while removing.
 						this.Items[i].ImageIndex = -1;
 
 					}
@@ -601,6 +601,13 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 						this.Items[i].ImageIndex = (int)_ItemImageMap[i];
 						this.Refresh();
 					}
+				}
+				for(int j = delRangeBegin; j > delRangeEnd; j--)
+				{
+					if(j < this.LargeImageList.Images.Count)
+						this.LargeImageList.Images.RemoveAt(j);
+					if(j < this._ImageSizes.Count)
+						this._ImageSizes.RemoveAt(j);
 				}
 			}
 			finally
@@ -841,9 +848,9 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                 // enable the background thread to process the request
                 // signal it to continue its job .. 
                 this._eventStopThread.Set();
-                // The worker thread is created once, lazily, on the first queued image, and runs
-                // in the background so it does not keep the process alive.
-                if (_workerThread == null)
+                // The worker thread is created lazily on the first queued image, and again if the
+                // previous one has ended; it runs in the background so it does not keep the process alive.
+                if (_workerThread == null || !_workerThread.IsAlive)
                 {
                    _workerThread = new Thread(new ThreadStart(BackGroundImageLoaderThreadRun));
                    _workerThread.IsBackground = true;
