@@ -131,7 +131,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 			{
 
 				// Fraction done; for example, Minimum 0, Maximum 200 and Current 50 give 0.25.
-				float progress = (float) (_CurrentProgressVal - _Minimum) / (float) (_Maximum - _Minimum);
+				float progress = ( _Maximum == _Minimum ) ? 0f : (float) (_CurrentProgressVal - _Minimum) / (float) (_Maximum - _Minimum);
 
 				using ( Pen pen = new Pen( _ShadowColor, _BorderWidth ) )
 				{
