@@ -381,7 +381,8 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 				}
 
 				StripValidExtensionFromFileNameTextBox();
-				string path = CombinePathComponentsAndCheckValidity(_LocationTextBox.Text, _FileNameTextBox.Text, Path.GetExtension(_Filters[_TypeComboBox.SelectedIndex]));
+				string selectedExtension = (_Filters != null && _TypeComboBox.SelectedIndex >= 0) ? Path.GetExtension(_Filters[_TypeComboBox.SelectedIndex]) : string.Empty;
+				string path = CombinePathComponentsAndCheckValidity(_LocationTextBox.Text, _FileNameTextBox.Text, selectedExtension);
 				// Null means a warning was shown or the user declined to create the folder.
 				if (path == null || path == string.Empty)
 				{
@@ -579,13 +580,13 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
 				if (result != -1) 
 				{
-					// Combining with the directory part keeps any folder text typed into the name
-					// box.
-					_FileNameTextBox.Text = Path.Combine(Path.GetDirectoryName(_FileNameTextBox.Text), Path.GetFileNameWithoutExtension(_FileNameTextBox.Text));
 					if (_FileExtensionRule == FileExtensionRules.ExtensionForcesTypeChange)
 					{
 						_TypeComboBox.SelectedIndex = result;
 					}
+					// Combining with the directory part keeps any folder text typed into the name
+					// box.
+					_FileNameTextBox.Text = Path.Combine(Path.GetDirectoryName(_FileNameTextBox.Text), Path.GetFileNameWithoutExtension(_FileNameTextBox.Text));
 				}
 			}
 			catch (Exception exc)
