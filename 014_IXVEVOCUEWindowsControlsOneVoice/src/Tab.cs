@@ -325,12 +325,12 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
                     // The width is measured with the same font and graphics as the check above, so
                     // the shortened caption is compared against the same limit, fitSize.Width.
-                    while ((_TabLabel.Text.Length > 1) && (this.MeasureTabTextWidth(g) > maxTextWidth))
+                    while ((_TabLabel.Text.Length > _Ellipsis.Length + 1) && (this.MeasureTabTextWidth(g) > maxTextWidth))
                     {
                         // Each pass drops one character from the shortened caption and measures
-                        // again. The length guard stops the loop at one character, so it always
-                        // ends even when nothing fits in the width.
-                        _TabLabel.Text = _TabLabel.Text.Remove(_TabLabel.Text.Length - 2, 1);
+                        // again. The length guard stops the loop at one character before the
+                        // ellipsis, so it always ends even when nothing fits in the width.
+                        _TabLabel.Text = _TabLabel.Text.Remove(_TabLabel.Text.Length - _Ellipsis.Length - 1, 1);
                     }
                     _EllipsisTabText = _TabLabel.Text;
                     // The full caption becomes the tooltip only when no tooltip text was set, so a
