@@ -240,6 +240,21 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 			base.OnControlAdded (e);
 		}
 
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged (e);
+			// Groups are left as they were while the toolbar was hidden, so they are brought up
+			// to date with their children once it is shown again.
+			if (Visible)
+			{
+				for (int i = 0; i < Controls.Count; i++)
+				{
+					if (Controls[i] is ToolbarPanel)
+						((ToolbarPanel)Controls[i]).DetermineVisibility();
+				}
+			}
+		}
+
 		protected override void OnControlRemoved(ControlEventArgs e)
 		{
 			// Clearing a removed group panel also releases its children, and the panel's own
@@ -537,11 +552,15 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 				DetermineVisibility();
 			}
 
-			private void DetermineVisibility()
+			internal void DetermineVisibility()
 			{
 				// Setting Visible to true first and then to the computed value makes sure a
 				// VisibleChanged event is raised whenever the panel ends up hidden, even if it was
 				// already hidden.
+				// While the toolbar itself is hidden, children report hidden regardless of their
+				// own state, so the panel's state is left as it is.
+				if (Parent != null && !Parent.Visible)
+					return;
 				Visible = true;
 				bool anyVisible = false;
 				for (int i = 0; i < Controls.Count; i++)
