@@ -159,20 +159,31 @@ namespace IXVEVO.CUE.Gallery.ImageVault
                 {
                     ImageVaultLock.WaitOne();
 
-                    // Open a file and serialize the object into it in binary format.
-                    FileStream fs = new FileStream(settingsFilename, FileMode.Create);
-                    IFormatter formatter = new BinaryFormatter();
-                    formatter.Serialize(fs, settings.Count);
-                    foreach (string s in settings.Keys)
+                    FileStream fs = null;
+                    try
                     {
-                        formatter.Serialize(fs, s);
-                        formatter.Serialize(fs, settings[s]);
-                    }
+                        // Open a file and serialize the object into it in binary format.
+                        fs = new FileStream(settingsFilename, FileMode.Create);
+                        IFormatter formatter = new BinaryFormatter();
+                        formatter.Serialize(fs, settings.Count);
+                        foreach (string s in settings.Keys)
+                        {
+                            formatter.Serialize(fs, s);
+                            formatter.Serialize(fs, settings[s]);
+                        }
 
-                    // Close the file.
-                    fs.Close();
-                    dirty = false;
-                    ImageVaultLock.ReleaseMutex();
+                        // Close the file.
+                        fs.Close();
+                        dirty = false;
+                    }
+                    finally
+                    {
+                        if (fs != null)
+                        {
+                            fs.Close();
+                        }
+                        ImageVaultLock.ReleaseMutex();
+                    }
                 }
             }
             catch (Exception e)
@@ -235,10 +246,14 @@ namespace IXVEVO.CUE.Gallery.ImageVault
                 ImageVaultLock.WaitOne();
                 settings.Add(vaultKey, assetInfo);
                 dirty = true;
-                ImageVaultLock.ReleaseMutex();
             }
             catch
             {
+                throw;
+            }
+            finally
+            {
+                ImageVaultLock.ReleaseMutex();
             }
         }
 

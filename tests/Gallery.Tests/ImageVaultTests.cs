@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.Framework;
 using IXVEVO.CUE.Gallery.ImageVault;
@@ -128,6 +129,27 @@ namespace Gallery.Tests
 			finally
 			{
 				ImageVault.UpdateVaultPrefsFile(enabled, minimum);
+			}
+		}
+
+		// J36: when the vault's folder is gone, the timed save of its settings fails; the settings then stay usable
+		// from another thread (the vault's background copying), which waits for the same lock.
+		[Fact]
+		public void TheSettingsStayUsableFromAnotherThreadAfterAFailedSave()
+		{
+			string store = Path.Combine(_Folder, "store");
+			Directory.CreateDirectory(store);
+			AssetInfo info = new AssetInfo(Jpeg("lake.jpg", Color.Teal));
+			using (AppSettings settings = new AppSettings(Path.Combine(store, Guid.NewGuid().ToString("N") + ".settings")))
+			{
+				settings[info.AssetKey] = info;
+				Directory.Delete(store, true);
+				TestHelpers.WaitFor(() => false, 4);	// the settings are saved every 3 seconds
+
+				Thread other = new Thread(delegate() { settings[info.VaultKey] = info; });
+				other.IsBackground = true;
+				other.Start();
+				Assert.True(other.Join(5000), "the other thread still waits for the settings' lock");
 			}
 		}
 
