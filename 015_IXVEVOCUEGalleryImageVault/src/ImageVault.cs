@@ -1180,7 +1180,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 
 		public static void UpdateVaultAssetList( ImageVault.VaultListUpdateTypes updateType, string sourceFileName, string crcFileName )
 		{
-			if( !_VaultAssetList.ContainsKey( sourceFileName ) )
+			if( ( VaultListUpdateTypes.Add == updateType ) != _VaultAssetList.ContainsKey( sourceFileName ) )
 			{
 				switch( updateType )
 				{
@@ -1345,7 +1345,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 					if( !vaultFiles.Contains( info.VaultKey ) )
 					{
 						vaultFiles.Add( info.VaultKey, info );
-						assetFiles.Add( info.AssetFileName, info );
+						assetFiles.Add( info.AssetFileName.ToLower(), info );
 						try
 						{
 							if( !File.Exists( Path.Combine( VaultLocation, info.VaultKey ) ) )
@@ -1390,7 +1390,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 						if( !vaultFiles.Contains( info.VaultKey ) )
 						{
 							vaultFiles.Add( info.VaultKey, info );
-							assetFiles.Add( info.AssetFileName, info );
+							assetFiles.Add( info.AssetFileName.ToLower(), info );
 							try
 							{
 								if( !File.Exists( Path.Combine( VaultLocation, info.VaultKey ) ) )
@@ -1872,6 +1872,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 			{
 				Trace.WriteLine( "AH HA!   backgroundVaultRefresher() got an exception that is not based on the Exception base class!" );
 			}
+			FinishedRefreshing = true;
 		}
 
 		/// <summary>
@@ -1886,6 +1887,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 				if( fileList != null && vaultIsActive && FinishedRefreshing )
 				{
 					// copy it into position
+					FinishedRefreshing = false;
 					todoList = fileList;
 					Thread refresher = new Thread( new ThreadStart( backgroundVaultRefresher ) );
 					refresher.IsBackground = true;
