@@ -552,7 +552,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
             _StorageUsageReminderLabel.Enabled = enabled;
             _DigitalVaultLocationTextBox.Enabled = enabled;
             _VaultLocationLabel.Enabled = enabled;
-            _VaultLocationBrowseButton.Enabled = enabled;
+            _VaultLocationBrowseButton.Enabled = enabled && ImageVault.MoveVaultEnabled;
             _ImageDeletedCheckBox.Enabled = enabled;
             _ExcludeAudioAndVideoCheckBox.Enabled = enabled;
         }
