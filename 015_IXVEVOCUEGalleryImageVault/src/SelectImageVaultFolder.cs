@@ -630,9 +630,16 @@ namespace IXVEVO.CUE.Gallery.ImageVault {
                     Thread.Sleep(_MoveProgressDelay);
                     // The old vault is deleted only after every file has copied. A copy failure
                     // returns above and leaves the old vault and the prefs file as they were.
-                    Directory.Delete(oldVaultLocation, true);
                     moveProgress.Close();
                     ImageVault.UpdateVaultPrefsFile(newVaultLocation);
+                    try
+                    {
+                        Directory.Delete(oldVaultLocation, true);
+                    }
+                    catch (Exception ex)
+                    {
+                        System.Diagnostics.Trace.WriteLine("ImageVault old folder delete failed: " + ex.Message);
+                    }
                     String sMoveDoneMsg = vaultResources.StringResourceManager.GetString(Resources.MoveDone);
                     MessageDialog.Show(sMoveDoneMsg, sCaption, MessageBoxButtons.OK);
                 }
