@@ -171,13 +171,13 @@ namespace IXVEVO.CUE.ImageLibrary
 
 				// Make sure we're dealing with only JPEG or PNG
                 bool correctImageType = 
-					( 	iFmt == LEAD.Drawing.Imaging.ImageFormat.ICO ||
+					( 	iFmt == LEAD.Drawing.Imaging.ImageFormat.Jpeg ||
 						iFmt == LEAD.Drawing.Imaging.ImageFormat.PNG ||
-						iFmt == LEAD.Drawing.Imaging.ImageFormat.ICO ||
+						iFmt == LEAD.Drawing.Imaging.ImageFormat.Jpeg ||
 						iFmt == LEAD.Drawing.Imaging.ImageFormat.JFIF );
 
 				// Make sure we're not dealing with a Bilevel PNG
-				bool correctColorType = ( bmPFmt == LEAD.Drawing.Imaging.PixelFormat.Format8bppIndexed || bmPFmt == LEAD.Drawing.Imaging.PixelFormat.Format1bppIndexed );
+				bool correctColorType = ( bmPFmt == LEAD.Drawing.Imaging.PixelFormat.Format8bppIndexed || bmPFmt == LEAD.Drawing.Imaging.PixelFormat.Format24bppRgb );
                 
                 // Make sure image is below size limits for Artifact Reduction
                 bool isSmallerThanMaxARImageSize = bmSize.Width < MaximumImageWidth() && bmSize.Height < MaximumImageHeight();
