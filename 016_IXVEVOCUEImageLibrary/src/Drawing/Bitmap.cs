@@ -2384,7 +2384,10 @@ namespace IXVEVO.CUE.ImageLibrary.Drawing
 				imageProcessing.Contrast(_UnderlyingLeadBitmap, (int)(contrastShift * 1000.0 / 255));
 				// Exposure mode 1 is recorded even for a zero shift, and it is one of the flags
 				// that make NeedAutoEnhancement return false.
-				_CurrentSmartImageData.SetExposureMode(1);
+				if (_CurrentSmartImageData != null)
+				{
+					_CurrentSmartImageData.SetExposureMode(1);
+				}
 				
 				return true;
 			}
@@ -3521,9 +3524,9 @@ namespace IXVEVO.CUE.ImageLibrary.Drawing
 			float targetStep = totalRange / totalVariations;
 
 			//Starting value is the low end of the range
-			float currentClipValue = -1f * (totalRange / 2f);
-			// With 8 variations the step is 0.25, so the factor runs -1.0, -0.75 and so on,
-			// reaching 0 at i = 4 and 0.75 at i = 7.
+			float currentClipValue = 1f - (totalRange / 2f);
+			// With 8 variations the step is 0.25, so the factor runs 0, 0.25 and so on,
+			// reaching the neutral 1.0 at i = 4 and 1.75 at i = 7.
 			float target = currentClipValue + (targetStep * i);
 
 			_HPDebug.Format("Saturation: index {0} has variation value {1}", i, target);
