@@ -71,12 +71,18 @@ namespace IXVEVO.CUE.Gallery.Asset
 
 				//	determine whether image is a multiimage file
 				Codecs c1 = new Codecs();
+				String infoCompress = null;
+				int infoHeight = 0;
+				int infoWidth = 0;
 				try
 				{
 					// Multipage files are refused, since only one page would be rotated.
 					c1.GetInfo(fileName, 0, Codecs.GetInfoFlagsConstants.cgifTotalPagesOnly);
 					if (c1.InfoTotalPages > 1)
 						return RotateError.MultipageError;
+					infoCompress = c1.InfoCompress;
+					infoHeight = c1.InfoSize.Height;
+					infoWidth = c1.InfoSize.Width;
 				}
 					#region HPS EXCEPTION HANDLING
 				catch (LEAD.Exception lex)
@@ -95,6 +101,9 @@ namespace IXVEVO.CUE.Gallery.Asset
 								return RotateError.MultipageError;
 
 							isShortName = true;
+							infoCompress = c1.InfoCompress;
+							infoHeight = c1.InfoSize.Height;
+							infoWidth = c1.InfoSize.Width;
 						}
 							// short name transform failed - mark file as invalid
 						catch
@@ -112,14 +121,14 @@ namespace IXVEVO.CUE.Gallery.Asset
 				}
 				finally
 				{
-					// c1 is disposed here, yet InfoCompress and InfoSize are read from it below.
+					// c1 is disposed here; the info needed below was copied from it beforehand.
 					if (c1 != null)
 						c1.Dispose();
 				}
 				#endregion
 
-				if (String.Compare(c1.InfoCompress, "JPEG", true, CultureInfo.InvariantCulture) == 0
-					|| String.Compare(c1.InfoCompress, "CMP", true,  CultureInfo.InvariantCulture) == 0)
+				if (String.Compare(infoCompress, "JPEG", true, CultureInfo.InvariantCulture) == 0
+					|| String.Compare(infoCompress, "CMP", true,  CultureInfo.InvariantCulture) == 0)
 					losslessOp = true;
 				else
 					losslessOp = false;
@@ -131,7 +140,7 @@ namespace IXVEVO.CUE.Gallery.Asset
 				}
 				
 				// rotating a jpeg that's no good
-				if (losslessOp == true && (c1.InfoSize.Height < 8 || c1.InfoSize.Width < 8))
+				if (losslessOp == true && (infoHeight < 8 || infoWidth < 8))
 				{
 					// Lossless JPEG transforms work on 8x8 blocks, so an image under 8 pixels on
 					// either side is refused.
