@@ -39,7 +39,7 @@ namespace Interop.DeviceIOImp
     /// This dual interface is dispatched by DispId as well as by vtable, so the DispId below must
     /// stay as the type library declares it.
     /// </summary>
-    [ComImport, Guid("697F5002-0494-11D6-A2B0-0060B0FBD872"), InterfaceType((short) 1), TypeLibType(TypeLibTypeFlags.FDual)]
+    [ComImport, Guid("697F5002-0494-11D6-A2B0-0060B0FBD872"), InterfaceType((short) 0), TypeLibType(TypeLibTypeFlags.FDual)]
     public interface IHPAiODummy
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x60010000)]
