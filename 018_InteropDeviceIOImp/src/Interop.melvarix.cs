@@ -177,8 +177,30 @@ namespace Interop.DeviceIOImp
       this.m_ConnectionPointContainer = (UCOMIConnectionPointContainer) container;
     }
 
+    ~_DIHPAiODevTextEvents_EventProvider()
+    {
+      try
+      {
+        this.Dispose();
+      }
+      catch (Exception)
+      {
+      }
+    }
+
     public void Dispose()
     {
+      lock (this)
+      {
+        if (this.m_ConnectionPoint != null)
+        {
+          foreach (_DIHPAiODevTextEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+          Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
+          this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
+          this.m_aEventSinkHelpers = (ArrayList) null;
+        }
+      }
       GC.SuppressFinalize((object) this);
     }
   }
@@ -387,6 +409,17 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
+      lock (this)
+      {
+        if (this.m_ConnectionPoint != null)
+        {
+          foreach (_DIHPAiODevInitEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+          Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
+          this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
+          this.m_aEventSinkHelpers = (ArrayList) null;
+        }
+      }
       GC.SuppressFinalize((object) this);
     }
   }
@@ -651,6 +684,17 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
+      lock (this)
+      {
+        if (this.m_ConnectionPoint != null)
+        {
+          foreach (_DIHPAiOScanToDestEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+          Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
+          this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
+          this.m_aEventSinkHelpers = (ArrayList) null;
+        }
+      }
       GC.SuppressFinalize((object) this);
     }
   }
