@@ -91,6 +91,10 @@ namespace Interop.DeviceIOImp
 			{
 				// Count is read before RemoveAt. A value of 1 therefore means the sink just
 				// removed was the only one, for either event.
+				if (this.m_aEventSinkHelpers == null)
+				{
+					return;
+				}
 				int count = this.m_aEventSinkHelpers.Count;
 				for (int index = 0; index < count; index++)
 				{
@@ -155,6 +159,10 @@ namespace Interop.DeviceIOImp
 			{
 				// Same rule as the status-byte removal: Count is read before RemoveAt, so 1 means
 				// the removed sink was the last one of either event.
+				if (this.m_aEventSinkHelpers == null)
+				{
+					return;
+				}
 				int count = this.m_aEventSinkHelpers.Count;
 				for (int index = 0; index < count; index++)
 				{
@@ -414,6 +422,10 @@ namespace Interop.DeviceIOImp
 			{
 				// Same release rule as the other remove accessors: a count of 1 read before
 				// RemoveAt means the connection point is released and the list dropped.
+				if (this.m_aEventSinkHelpers == null)
+				{
+					return;
+				}
 				int count = this.m_aEventSinkHelpers.Count;
 				for (int index = 0; index < count; index++)
 				{
