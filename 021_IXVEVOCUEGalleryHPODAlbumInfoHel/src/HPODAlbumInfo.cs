@@ -27,6 +27,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 		//
 		private IXVEVO.CUE.hpodai.interop.HPODAlbumInfoClass				_albumInfo	= null;
 		private IXVEVO.CUE.hpodmpv_md.interop.HPODAIMapperClass				_mapper		= null;
+		private bool														_lastWriteFailed	= false;
 
 		// special construcor for HPODAlbumInfo
 		public HPODAlbumInfo() : base()
@@ -186,6 +187,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 		{
 
 			string									originalName	= fileNamePath;
+			_lastWriteFailed = false;
 
 			// Commit the cue asset list to the MPV file
 			try 
@@ -212,11 +214,13 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 			} 
 			catch(Exception e) 
 			{
+				_lastWriteFailed = true;
 				Trace.WriteLine("WriteToFile to create MPV file: Exception Caught - Message: " + e.Message +
 					" Inner: " + (e.InnerException != null ? e.InnerException.Message : string.Empty) + " for MPV filenamepath: " + originalName);
 			}
 			catch 
 			{
+				_lastWriteFailed = true;
 				Trace.WriteLine("WriteToFile to create MPV file: Exception Caught - for MPV filenamepath: " + originalName);
 			}
 		} // end WriteToFile
@@ -278,11 +282,8 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 				// Found a doubleslash, but its not at the front:
 				else 
 				{
-					// Replace collapses every doubled pair in the whole string, including one at
-					// index zero, so a leading "\\" survives only while it is the sole pair in the
-					// path. For example "\\server\a\\b" becomes "\server\a\b" once the later pair
-					// is found.
-					fileNamePath = fileNamePath.Replace(DOUBLE_SLASH, @"\");
+					// Only the part from this pair onward is collapsed, so a leading "\\" is kept.
+					fileNamePath = fileNamePath.Substring(0, doubleSlashIndex) + fileNamePath.Substring(doubleSlashIndex).Replace(DOUBLE_SLASH, @"\");
 					doubleSlashIndex = fileNamePath.IndexOf(DOUBLE_SLASH);
 				}
 			}
@@ -291,8 +292,8 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 
 		/// <summary>
 		/// This function is used when you just want to extract an MPV file to Manifest, maybe for further parsing.
-		/// On failure to extract the file to the Manifest, the failure is traced, but no exception
-		/// is thrown here.
+		/// On failure to extract the file to the Manifest, the failure is traced and the exception
+		/// is rethrown.
 		/// </summary>
 		/// <param name="MPVFilePath"></param>
 		private void ExtractFromManifest(string MPVFilePath)
@@ -335,6 +336,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 			catch(Exception e) 
 			{
 				Trace.WriteLine("HPODAlbumInfo.ExtractFromManifest: HPODAlbum Mapper (extractFromManifest call) fails to extract from file: " + MPVFilePath + " Message: " + e.Message); 
+				throw;
 			}
 		}
 
@@ -463,8 +465,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 				try 
 				{
 					Trace.WriteLine("HPODAlbumInfo.ReadFromMPVFile: ExtractFromManifest fails for file: " + MPVFilePath);
-					// Only reached if ExtractFromManifest itself throws, which its internal
-					// catches mostly prevent.
+					// Reached when ExtractFromManifest cannot extract the file.
 					return null;
 				} 
 				catch 
@@ -761,6 +762,10 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 			try 
 			{
 				Write_hpodAssetListToMPVFile(MPVFilePath, hpodAssetList);
+				if(_lastWriteFailed)
+				{
+					return null;
+				}
 			} 
 			catch(System.Runtime.InteropServices.COMException e) 
 			{
@@ -797,8 +802,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 
 			try 
 			{
-				// A failed extract is only traced, and reading goes on with whatever list
-				// _albumInfo already holds, which may come from an earlier call on this instance.
+				// A failed extract is traced and the method returns null.
 				// Unlike ExtractFromManifest, the path is passed here without separator correction
 				// or short-name conversion.
 				_mapper.extractFromManifest(MPVFilePath, _albumInfo);
@@ -807,6 +811,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 			{
 				Trace.WriteLine("Read_cueAssetListFromMPVFile: extractFromManifest for MPVFile, " + MPVFilePath +
 					" Message: " + e.Message);
+				return null;
 			}
 
 			try 

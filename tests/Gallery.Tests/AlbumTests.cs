@@ -123,6 +123,32 @@ namespace Gallery.Tests
 			}
 		}
 
+		// An album file that is not a manifest reads as no files and takes no appended assets, even on a
+		// helper that read another album before; an album that cannot be written reports it.
+		[Fact]
+		public void AnUnreadableOrUnwritableAlbumReportsItInsteadOfAnotherAlbumsAssets()
+		{
+			string folder = NewTempFolder();
+			string good = Path.Combine(folder, "good.mpv"), bad = Path.Combine(folder, "bad.mpv");
+			try
+			{
+				HPODAlbumInfo helper = new HPODAlbumInfo();
+				Assert.NotNull(helper.Write_cueAssetListToMPVFile(good, Stills("/p/a.jpg", "/p/b.jpg")));
+				File.WriteAllText(bad, "not an album");
+
+				Assert.Equal(new string[] { "/p/a.jpg", "/p/b.jpg" }, Strings(helper.ReadFromMPVFile(good)));
+				Assert.Empty(helper.ReadFromMPVFile(bad));
+				Assert.Null(helper.Append_cueAssetListToMPVFile(bad, Stills("/p/c.jpg")));
+				Assert.Equal("not an album", File.ReadAllText(bad));
+
+				Assert.Null(helper.Write_cueAssetListToMPVFile(Path.Combine(folder, "missing", "album.mpv"), Stills("/p/d.jpg")));
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
 		// Reading a missing album gives no files, and an empty manifest name gives no data.
 		[Fact]
 		public void AMissingAlbumReadsAsEmpty()
