@@ -566,16 +566,14 @@ namespace IXVEVO.CUE.Imaging
 						
 					if( oType.Equals( typeof(URational) ) )
 					{
-						int[] bytes = (int[]) ((IMetadata) this).Data;
-						int[] rv = (int[]) bytes.Clone();
-						returnValue.Data = rv;
+						URational bytes = (URational) ((IMetadata) this).Data;
+						returnValue.Data = new URational( (int[]) bytes.Data.Clone() );
 					}
                     
                     if( oType.Equals( typeof(Rational) ) )
 					{
-						int[] bytes = (int[]) ((IMetadata) this).Data;
-						int[] rv = (int[]) bytes.Clone();
-						returnValue.Data = rv;
+						Rational bytes = (Rational) ((IMetadata) this).Data;
+						returnValue.Data = new Rational( (int[]) bytes.Data.Clone() );
 					}
 						
 					if( oType.Equals( typeof(short[]) ) )
