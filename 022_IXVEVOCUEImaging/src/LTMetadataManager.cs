@@ -828,7 +828,7 @@ namespace IXVEVO.CUE.Imaging
                             }
                             case 0x22:
                             {
-                                Rational rational3 = (Rational) displayComments[i].Data;
+                                URational rational3 = (URational) displayComments[i].Data;
                                 if (rational3.Numerator < rational3.Denominator)
                                 {
                                     rational3.Denominator /= rational3.Numerator;
@@ -849,14 +849,17 @@ namespace IXVEVO.CUE.Imaging
                                 int num3 = rational4.Data.GetLength(0);
                                 if (num3 == 2)
                                 {
-                                    int quotient = rational4.Numerator / rational4.Denominator;
-                                    str2 = quotient.ToString(CultureInfo.CurrentCulture);
+                                    if (rational4.Denominator != 0)
+                                    {
+                                        int quotient = rational4.Numerator / rational4.Denominator;
+                                        str2 = quotient.ToString(CultureInfo.CurrentCulture);
+                                    }
                                 }
                                 else
                                 {
                                     for (int num7 = 0; num7 < num3; num7 += 2)
                                     {
-                                        if ((num3 - num7) >= 2)
+                                        if (((num3 - num7) >= 2) && (rational4.Data[num7 + 1] != 0))
                                         {
                                             int quotient = rational4.Data[num7] / rational4.Data[num7 + 1];
                                             str2 = str2 + quotient.ToString(CultureInfo.CurrentCulture) + " ";
@@ -1213,6 +1216,11 @@ namespace IXVEVO.CUE.Imaging
                             }
                             this._AppMarkerCollection = new MarkerCollection();
                             this._AppMarkerCollection.Load(filename);
+                        }
+                        else if (this._AppMarkerCollection != null)
+                        {
+                            this._AppMarkerCollection.Dispose();
+                            this._AppMarkerCollection = null;
                         }
                     }
                 }

@@ -116,6 +116,38 @@ namespace Gallery.Tests
 			}
 		}
 
+		// J26: a GPS position whose seconds are unknown (0/0, as cameras write them) is still listed, with
+		// the parts that are known.
+		[Fact]
+		public void AGpsPositionWithAnUnknownPartIsListed()
+		{
+			string folder = NewTempFolder();
+			try
+			{
+				string photo = MakeJpeg(folder, "photo.jpg", 64, 48);
+				string saved = Path.Combine(folder, "saved.jpg");
+				using (IMetadataManager manager = new MetadataManagerFactory().CreateInstance(photo))
+				{
+					IMetadata latitude = new MetadataFactory().CreateInstance();
+					latitude.ID = LTStandardComment.GpsLatitude;
+					latitude.Data = new int[] { 48, 1, 51, 1, 0, 0 };
+					manager.SetMetadataObj(latitude);
+					manager.Save(saved);
+				}
+
+				using (IMetadataManager manager = new MetadataManagerFactory().CreateInstance(saved))
+				{
+					StringCollection keys, values;
+					Assert.True(manager.GetDisplayLongMetadataList(out keys, out values));
+					Assert.Equal("48 51 ", values[keys.IndexOf("Latitude")]);
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
 		[Fact]
 		public void APlainJpegHasNoDisplayComments()
 		{
