@@ -1154,6 +1154,7 @@ namespace IXVEVO.CUE.Gallery.Thumbnails
 				}
 				// The temp file replaces the db file only if it exists. The old data file is
 				// deleted first so it is never left pointing into the new layout.
+				CloseThumbnailDBStream();
 				if (File.Exists(tempFilePath))
 				{
 					try
