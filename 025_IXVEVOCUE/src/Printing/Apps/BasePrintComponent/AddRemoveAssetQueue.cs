@@ -142,7 +142,7 @@ namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
                 }
 
                 // cant find the asset in the RemoveQ, so go ahead and queue this asset to the AddQ
-                AddToAddQueue(assetName);
+                AddToAddQueue(assetName, trayIndex);
             }
             catch (Exception ex)
             {
