@@ -386,9 +386,10 @@ namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
                 }
                 HPPrintTray = theTray;
                 ProcessTrayAssets(theTray);
-                // This is the second place events get attached. If ActivateWorkArea already
-                // registered them on the first activation, calling this afterwards adds every
-                // handler again and each tray event then reaches the plug-in twice.
+                // This is the second place events get attached. Any copy already registered by
+                // ActivateWorkArea or an earlier call is removed first, so each handler stays
+                // attached once.
+                UnRegisterEvents();
                 RegisterEvents();
 			}
             catch (Exception e) {
@@ -542,12 +543,12 @@ namespace IXVEVO.CUE.Printing.Apps.BasePrintComponent
             try {
                 msg = string.Format("{0} entered", "TerminateComponent");
                 BasePrintComponentTrace.TraceMsg(IXVEVO.CUE.Gallery.PrintTab.Tracing.GetTrace().Enter, CLASSNAME, "TerminateComponent", msg);
-                // Work area is terminated first; events are detached only when the PrintTray form
-                // of SendTrayAssets was used, so a plug-in fed only through SendTray keeps its
-                // handlers after termination.
+                // Work area is terminated first; events are then detached whichever tray form was
+                // used, and a later activation registers them again.
                 WorkAreaObj.Terminate();
+                UnRegisterEvents();
+                _FirstTimeActivated = true;
                 if (HPPrintTray != null) {
-                    UnRegisterEvents();
                     HPPrintTray = null;
                 }
             } finally {
