@@ -514,6 +514,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 				numPages = this.IndexPrintControllerObj.PrintServicesComponent.PrintJobDataObj.NumOfPages;
 				// The output length is copies times pages. With 2 copies and 3 pages the array
 				// holds 6 entries; with 0 copies it is empty.
+				this.NumCopies = this.IndexPrintUserCtrl.NumberOfCopies;
 				numOutputPages = this.NumCopies * numPages;
 
 				// Allocate Space For Final Array!
@@ -779,8 +780,8 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 				// Print Using Controller!
 				outMsg = "Print Active Preview Using Page Layout Document String.";
 				IndexPrintTrace.TraceMsg( Tracing.GetTrace().Info, CLASSNAME, MethodInfo.GetCurrentMethod().Name, outMsg );
-				// The page order comes from this control's NumCopies, which is only updated
-				// through the copies-changed event.
+				// The page order comes from this control's NumCopies, which is read from the
+				// copies control when the array is built.
 				this.IndexPrintControllerObj.PrintActivePreviewControl( e.PageLayoutDoc, finalIndexArray );
 
 				// Update Print Counters!
