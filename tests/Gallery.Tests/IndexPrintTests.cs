@@ -152,6 +152,27 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
+		// A font chosen for a paper whose sheet is already laid out (the font changed on another paper, then this paper
+		// chosen again) is the font the sheet's title is laid out in.
+		[Fact]
+		public void PageCacheLaysTheSheetOutAgainInANewFont()
+		{
+			string folder = NewTempFolder();
+			IndexPrintController controller = new IndexPrintController(Thumbnails(Photos(folder, 4, Colors)));
+			IndexPrintData sans = PrintData(PaperTypes.Letter, "Summer 2026");
+			sans.FontObj = new Font(FontFamily.GenericSansSerif, 12);
+			IndexPrintData serif = PrintData(PaperTypes.Letter, "Summer 2026");
+			serif.FontObj = new Font(FontFamily.GenericSerif, 12);
+
+			string inSans = controller.GetPageLayoutDocString(sans);
+			string inSerif = controller.GetPageLayoutDocString(serif);
+			Assert.Contains(sans.FontObj.Name, inSans);
+			Assert.DoesNotContain(serif.FontObj.Name, inSans);
+			Assert.Contains(serif.FontObj.Name, inSerif);
+			Assert.Same(serif.FontObj, controller.GetPageCacheDataObj(serif).UIFont);
+			Directory.Delete(folder, true);
+		}
+
 		// Papers: the printer's list offers only the papers Index Print has sheets for (of the PDF queue's: A4 and
 		// Letter), each paper lays out its own number of thumbnails a page, and only Letter and A4 sheets take a title
 		// and page numbers (a paper of another size counts as Letter).

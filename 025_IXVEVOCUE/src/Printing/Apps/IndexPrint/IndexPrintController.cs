@@ -261,10 +261,11 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
                     inputxmldoc = cachedPage.InputXmlDoc;
 
                     // The cache holds one entry per paper type. It is rebuilt only when the
-                    // page-number flag or the title changes, and the title check is
-                    // case-sensitive. Any other difference, such as the font, reuses the cached
+                    // page-number flag, the font or the title changes, and the title check is
+                    // case-sensitive. Any other difference reuses the cached
                     // XML as it is.
                     if ((printData.PrintPageNumFlag != cachedPage.PageNumFlag) ||
+                         !object.Equals(printData.FontObj, cachedPage.UIFont) ||
                          (string.Compare(printData.Title, cachedPage.Title,
                          false, CultureInfo.CurrentCulture)) != 0)
                     {
