@@ -270,9 +270,9 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
                 this.FullPanelUserCtrl.ResourceAssembly =
                     BasePrintComponentResources;
 
-                // Clears any existing children when more than one is present, so the panel ends up
-                // holding this full panel control.
-                if (ComponentPanel.Controls.Count > 1)
+                // Clears any existing children, so the panel ends up
+                // holding only this full panel control.
+                if (ComponentPanel.Controls.Count > 0)
                 {
                     ComponentPanel.Controls.Clear();
                 }
