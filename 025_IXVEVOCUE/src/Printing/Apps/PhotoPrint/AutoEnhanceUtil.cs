@@ -228,6 +228,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 
 		private delegate void 	StartProgressDelegate(PrintLayout   printLayout);
 		private delegate void 	UpdateProgressDelegate(int totalDigits, int digitsSoFar);
+		private delegate void 	CloseDialogDelegate();
 
 		private void        EnhanceImagesWithoutUI(PrintLayout   printLayout)
 		{
@@ -337,7 +338,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 				// thread never waits forever.
 				if (_ProgressDialog != null)
 				{
-					_ProgressDialog.Close();
+					_ProgressDialog.Invoke(new CloseDialogDelegate(_ProgressDialog.Close));
 				}
 			}
 		}
