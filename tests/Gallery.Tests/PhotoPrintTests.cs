@@ -205,6 +205,52 @@ namespace Gallery.Tests
 			return packer;
 		}
 
+		/// <summary>The sizes the customize form's boxes are labelled with, in the order of the boxes.</summary>
+		static PhotoSizeEnum[] SizesShown(CustomizeForm form)
+		{
+			return Field<SizeCollection>(form, "_LocalPhotoSizes").Cast<WorldSize>().Select(size => size.PhotoEnumVal).ToArray();
+		}
+
+		// J6, custom package: each photo's list of sizes is the list of sizes the customize boxes are labelled with, so a
+		// quantity typed into a box is the quantity of the size its label names: on a paper too small for some of the
+		// region's sizes, for photos there at the start and photos added later, and after a change to a larger paper.
+		[Fact]
+		public void CustomPackageListsTheSizesItsBoxesShow()
+		{
+			string folder = NewTempFolder();
+			string[] paths = Photos(folder, 2, Color.Red, Color.Blue);
+			PhotoPrintData printData = A4OnThePdfPrinter();
+			System.Drawing.Printing.PaperSize a4 = printData.PrintDocument.DefaultPageSettings.PaperSize;
+			printData.PrintDocument.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("4x6", 400, 600);
+			using (CustomizeForm form = new CustomizeForm())
+			{
+				CustomizeData data = new CustomizeData();
+				data.BinPackData = new BinPackData();
+				data.TemplateRegion = TemplateRegion.US;
+				form.CustomizeData = data;
+				Photo first = new Photo();
+				first.Path = paths[0];
+				data.BinPackData.PhotoList.Add(first);
+				form.InitializeBinPacking(data, printData);
+				Photo second = new Photo();
+				second.Path = paths[1];
+				data.BinPackData.PhotoList.Add(second);
+				form.InitializeNewAsset(IXVEVO.CUE.Gallery.Asset.AssetBase.CreateAsset(paths[1]), data, printData);
+				Func<Photo, PhotoSizeEnum[]> listed = photo => photo.PhotoSizeList.Cast<IXVEVO.CUE.Printing.Subsystem.PhotoSize>().Select(size => size.StandardSize).ToArray();
+
+				PhotoSizeEnum[] onSmallPaper = SizesShown(form);
+				Assert.Equal(onSmallPaper, listed(first));
+				Assert.Equal(onSmallPaper, listed(second));
+
+				printData.PrintDocument.DefaultPageSettings.PaperSize = a4;
+				form.UpdatePhotoSizeList(printData);
+				Assert.True(SizesShown(form).Length > onSmallPaper.Length);
+				Assert.Equal(SizesShown(form), listed(first));
+				Assert.Equal(SizesShown(form), listed(second));
+			}
+			Directory.Delete(folder, true);
+		}
+
 		static LayoutImage[] ImagesOf(string layout)
 		{
 			return PrintLayout.DeSerialize(layout).Pages.Cast<Page>().SelectMany(page => page.DrawingObjects.OfType<LayoutImage>()).ToArray();

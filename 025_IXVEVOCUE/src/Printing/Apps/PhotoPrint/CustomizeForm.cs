@@ -45,12 +45,12 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
         ///<summary>
         /// 1 inch = 25.4 mm
         ///</summary>
-        private const double CONVERSIONFACTOR_MM_INCH				=	25.6;
+        private const double CONVERSIONFACTOR_MM_INCH				=	25.4;
 
         ///<summary>
         /// 1 inch = 2.54 cm
         ///</summary>
-        private const double CONVERSIONFACTOR_CM_INCH				=	2.56;
+        private const double CONVERSIONFACTOR_CM_INCH				=	2.54;
 
         private const int MAX_NUMERICVALUE_FOR_NUMERIC_CTRL			= 500;
 
@@ -1156,17 +1156,17 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
         }
 
         /// <summary>
-        /// Runs one time until ResetInitializedFlag is called. The order matters: the full size
-        /// list has to exist before the per-photo lists are built and before trimming to the paper,
-        /// and the controls are labelled only after trimming.
+        /// Runs one time until ResetInitializedFlag is called. The order matters: the size list is
+        /// trimmed to the paper before the per-photo lists are built from it, so each photo's list
+        /// holds the sizes the controls show, and the controls are labelled only after trimming.
         /// </summary>
         public void InitializeBinPacking(CustomizeData settings, PhotoPrintData printData)
         {
             if ( !_Initialized)
             {
                 GetWorldPhotoSizes();
-                InitializeBinPackPhotoSizeCollection(settings);
                 RemovePhotoSizesLargerThanPaperSize(printData);
+                InitializeBinPackPhotoSizeCollection(settings);
                 InitializePhotoSizeControls();
 
                 InitCustomSizePhotoSettings();
@@ -1187,11 +1187,10 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                 if (string.Compare(photoCollection[i].Path, asset.PathName) == 0)
                 {
                     GetWorldPhotoSizes();
-                    // The per-photo list is built from the untrimmed local sizes, so it can hold
-                    // more entries than the controls later show. ResetHiddenPhotoSizeQuantities
-                    // zeroes the extra ones.
-                    InitializeBinPackPhoto( photoCollection[i].PhotoSizeList, customizeData);
+                    // The per-photo list is built from the sizes left after trimming to the
+                    // paper, so it holds the same sizes, in the same order, as the controls show.
                     RemovePhotoSizesLargerThanPaperSize(printData);
+                    InitializeBinPackPhoto( photoCollection[i].PhotoSizeList, customizeData);
                     InitializePhotoSizeControls();
 
                     return;
@@ -1326,6 +1325,27 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
         {
             GetWorldPhotoSizes();
             RemovePhotoSizesLargerThanPaperSize(printData);
+
+            // Each photo's list is built again from the sizes the new paper takes, keeping the
+            // entry of every size it already had, so the boxes stay in step with their labels.
+            PhotoCollection photoCollection = _CustomizeData.BinPackData.PhotoList;
+            for (int i = 0; i < photoCollection.Count; i++)
+            {
+                PhotoSizeCollection photoSizeCollection = photoCollection[i].PhotoSizeList;
+                PhotoSizeCollection oldPhotoSizes = (PhotoSizeCollection) photoSizeCollection.Clone();
+                photoSizeCollection.Clear();
+                InitializeBinPackPhoto( photoSizeCollection, _CustomizeData);
+                for (int j = 0; j < photoSizeCollection.Count; j++)
+                {
+                    for (int k = 0; k < oldPhotoSizes.Count; k++)
+                    {
+                        if (oldPhotoSizes[k].StandardSize == photoSizeCollection[j].StandardSize)
+                        {
+                            photoSizeCollection[j] = oldPhotoSizes[k];
+                        }
+                    }
+                }
+            }
             InitializePhotoSizeControls();
         }
 
@@ -2763,8 +2783,8 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 
         /// <summary>
         /// Converts both values from the previous unit. Writing Value throws if the result is
-        /// outside the up-down range, and the catch then leaves the rest unconverted. Example: 25.6
-        /// mm / 25.6 = 1.00 in.
+        /// outside the up-down range, and the catch then leaves the rest unconverted. Example: 25.4
+        /// mm / 25.4 = 1.00 in.
         /// </summary>
         private void ConvertToInch()
         {
