@@ -369,8 +369,8 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 		/// </returns>
 		public bool RemoveTrayAssetFromPackage(AssetBase asset, int index)
 		{
-			// Stays false when the path is not found or when the last image was removed, even
-			// though the removal itself happened.
+			// Stays false when the path is not found or when the last image was removed; the
+			// caller takes false as nothing left to print.
 			bool flag = false;
 			
 			int imageIndex = -1; 
@@ -415,14 +415,19 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 				if( _AllImages.Count > 0 )
 				{
 				
-					// Repacking is skipped for an empty set, so the old page layout and caches
-					// stay as they were.
+					// Repacking is skipped for an empty set; its page layout and caches are
+					// emptied below instead.
 					_BinPackMgr.PackItUp();
 				
 					_BinPackMgr.GetPageLayout(_PhotoPrintData);
 					_PhotoPrintController.ClearAllPageCacheData(); 
 				
 					flag = true;
+				}
+				else
+				{
+					_PhotoPrintController.ClearAllPageCacheData();
+					this._BinPackMgr.ClearBinPackCacheData();
 				}
 			}
 			
