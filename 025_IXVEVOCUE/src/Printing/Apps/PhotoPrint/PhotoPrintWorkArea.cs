@@ -405,9 +405,8 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 
         this.FullPanelUserCtrl.ResourceAssembly = this.BasePrintComponentResources;
 
-        // Clears the panel only when it holds more than one control; a single existing control is
-        // kept and the full panel is added after it.
-        if (this.ComponentPanel.Controls.Count > 1)
+        // Clears the panel whenever it holds any control, so the full panel is the only one in it.
+        if (this.ComponentPanel.Controls.Count > 0)
         {
           this.ComponentPanel.Controls.Clear();
         }
