@@ -46,14 +46,15 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
         {
             _ProgressBar = new ProgressBar();
             StartProgressDelegate del = new StartProgressDelegate(EnhanceImages);
-            // The async result is not kept, so EndInvoke is never called and an exception in
-            // EnhanceImages is not seen here.
-            del.BeginInvoke(qpData.Assets, null, null);
+            // EndInvoke runs after the dialog closes, so an exception in EnhanceImages is raised
+            // here.
+            IAsyncResult ar = del.BeginInvoke(qpData.Assets, null, null);
             _ProgressBar.ShowDialog();
             if (_ProgressBar != null)
             {
                 _ProgressBar.Dispose();
             }
+            del.EndInvoke(ar);
         }
 
         public void CreateLayout(QuickPrintData qpData, SizeF paperSize, RectangleF pageBounds,
@@ -400,15 +401,20 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
             // Waits until the dialog says it is ready, so progress updates and CloseMe never reach
             // a form that has not been shown yet.
             _ProgressBar.ProgressReadyEvent.WaitOne();
-            _ProgressBar.UpdateProgress(qpAssets.Count, 0);
-            for (int i = 0; i < qpAssets.Count; i++)
+            try
             {
-                qpAssets[i].AutoEnhancedImageURL = QuickPrintDriver._ImageEnhancer.GetAutoEnhancedVersion(qpAssets[i].OriginalImageURL);
-                // The count reported is 1-based, so the last step shows Count of Count.
-                _ProgressBar.UpdateProgress(qpAssets.Count, (i + 1));
+                _ProgressBar.UpdateProgress(qpAssets.Count, 0);
+                for (int i = 0; i < qpAssets.Count; i++)
+                {
+                    qpAssets[i].AutoEnhancedImageURL = QuickPrintDriver._ImageEnhancer.GetAutoEnhancedVersion(qpAssets[i].OriginalImageURL);
+                    // The count reported is 1-based, so the last step shows Count of Count.
+                    _ProgressBar.UpdateProgress(qpAssets.Count, (i + 1));
+                }
             }
-
-            _ProgressBar.CloseMe();
+            finally
+            {
+                _ProgressBar.CloseMe();
+            }
         }
 
         // utility to set new rotation of an Active Preview image graphic following default
