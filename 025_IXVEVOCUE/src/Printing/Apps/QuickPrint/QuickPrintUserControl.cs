@@ -412,12 +412,11 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
 		private void comboBoxPhotoSize_SelectedIndexChanged(
 			object sender, EventArgs e)
 		{
-			PhotoSizeWrapper newSize = (PhotoSizeWrapper)
-				this._ComboBoxPhotoSize.SelectedItem;
-			// SelectedItem can be null, e.g. after PopulatePhotoSizeCombo clears the items, and
-			// then Equals throws. The cast also fails while the designer's placeholder strings are
-			// still the items.
-			if (newSize.Equals(PhotoSize))
+			PhotoSizeWrapper newSize = 
+				this._ComboBoxPhotoSize.SelectedItem as PhotoSizeWrapper;
+			// SelectedItem can be null, e.g. after PopulatePhotoSizeCombo clears the items, or
+			// one of the designer's placeholder strings; neither changes the current size.
+			if (newSize == null || newSize.Equals(PhotoSize))
 			{
 				//no change
 				return;
