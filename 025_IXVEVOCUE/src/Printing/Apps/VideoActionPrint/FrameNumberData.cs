@@ -401,8 +401,9 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 				// 33.33, which becomes 33 for column 1.
 				for (int i=1; i<(framesPerPage-1); i++)
 				{
-					// Looks up the slot's position through the layout row. For these rows the
-					// position equals i.
+					// Looks up the slot's layout and position through the layout row, so shared
+					// slots are spaced by their own layout.
+					dNumImages	= (double)_NumImagesArray[ formatArray[i] ];
 					iIndex		= _NumImagesIndexArray[ formatArray[i] ];
 			        dBuffer		= (double)iIndex;
 
@@ -547,6 +548,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 
 				for (int i=1; i<(framesPerPage-1); i++)
 				{
+					dNumImages	= (double)_NumImagesArray[ formatArray[i] ];
 					iIndex		= _NumImagesIndexArray[ formatArray[i] ];
 					dIndex		= (double)iIndex;
 
