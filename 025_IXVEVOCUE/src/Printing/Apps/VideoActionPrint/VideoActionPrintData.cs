@@ -187,10 +187,9 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 				TitleFlag = printData.TitleFlag;
 				UIFont = printData.UIFont;
 				
-				// Throws if the source's VideoLocations is null, and the trace in the finally
-				// block still runs. The default constructor never creates this collection, so
-				// copying an instance built that way fails here.
-				count = printData.VideoLocations.Count;
+				// A null VideoLocations on the source is treated as an empty list. The default
+				// constructor never creates this collection, so the copy then gets an empty one.
+				count = (printData.VideoLocations == null) ? 0 : printData.VideoLocations.Count;
 				// The list is rebuilt item by item so later edits to either copy's paths do not
 				// show in the other. PrintDoc and UIFont above are shared references, not copies.
 				VideoLocations = new StringCollection();
@@ -227,8 +226,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 				// must check for it first.
 				ActiveDesignSurfaceIndex	= -1;
 				// PrintDoc, UIFont, Title, ImageFolder and VideoLocations all stay null here.
-				// ToString and the copy constructor both read VideoLocations.Count, so they throw
-				// on an object made this way until VideoLocations is set.
+				// ToString and the copy constructor treat a null VideoLocations as an empty list.
 				PrintDoc					= null;
 				FrameNumberFlag				= false;
 				FrameTimeFlag				= false;
@@ -581,8 +579,8 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 				rval += string.Format("   Image Folder      : {0}\n", ImageFolder);
 				
 				// Title and ImageFolder may be null and then format as empty text. A null
-				// VideoLocations throws here instead, after the trace in the finally block runs.
-				count = VideoLocations.Count;
+				// VideoLocations is treated as an empty list.
+				count = (VideoLocations == null) ? 0 : VideoLocations.Count;
 				for (int i = 0; i < count; i++)
 				{
 					rval += string.Format("   Video Location [{0}] : {1}\n", i, VideoLocations[i]);
