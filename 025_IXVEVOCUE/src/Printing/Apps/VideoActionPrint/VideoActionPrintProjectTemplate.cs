@@ -1014,8 +1014,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                 PrjctSerial.Serialize(projectDoc, saveResource);
 
                 // The file is read back from disk because the serializer writes to a path instead
-                // of returning the text. If it is missing, the catch below turns that into an
-                // empty result.
+                // of returning the text. If it is missing, the catch below logs and rethrows.
                 if (File.Exists(projectDoc) == false)
                 {
                     throw new System.ArgumentException("Invalid Input XML Filename.");
@@ -1049,8 +1048,8 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                 VideoActionPrintTrace.TraceMsg(Tracing.GetTrace().Info, CLASSNAME,
                     methodName, infoMsg);
 
-                // Return XML Doc String
-                return String.Empty;
+                // Pass the failure on to the caller
+                throw;
             }
             finally
             {
@@ -1096,7 +1095,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                 VideoActionPrintTrace.TraceMsg(Tracing.GetTrace().Info, CLASSNAME,
                     methodName, infoMsg);
 
-                return String.Empty;
+                throw;
             }
             finally
             {
