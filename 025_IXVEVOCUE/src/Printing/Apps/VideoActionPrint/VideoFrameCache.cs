@@ -524,9 +524,9 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                     // Update Progress Bar
                     FullPanelUserControl.PROGRESS_FORM.UpdateTaskState(TaskEnum.Video_n_of_n, Number, count, false);
 
-                    // When a clip has no frames left to extract, boolValue becomes false and every
-                    // later clip is skipped. The loop still advances the video progress counter
-                    // for those skipped clips.
+                    // Each clip is checked on its own, so a clip with no frames left to extract
+                    // does not cause later clips to be skipped.
+                    boolValue = true;
                     if (boolValue)
                     {
                         videoClipDataObj = ((VideoCacheData)VideoCacheDataArray[loopCounter]).VideoClipDataObj;
