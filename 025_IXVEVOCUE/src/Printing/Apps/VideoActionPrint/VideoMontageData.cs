@@ -75,7 +75,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 				}
 
 				// Always nine entries. ToString reads FrameNumber, time and location from every
-				// one, so all nine must be filled first.
+				// filled one and skips entries that are still empty.
 				MontageImages = new FrameImageData[9];
 				if(null == MontageImages)
 				{
@@ -136,6 +136,10 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 				// Walks the whole array rather than a filled count.
 				for(k=0; k < MontageImages.Length; k++)
 				{
+					if(null == MontageImages[k])
+					{
+						continue;
+					}
 					strReturnString += string.Format("      Frame Number : {0}\n",
 						MontageImages[k].FrameNumber.ToString(CultureInfo.InvariantCulture));
 					strReturnString += string.Format("         Frame Time: {0}\n",
