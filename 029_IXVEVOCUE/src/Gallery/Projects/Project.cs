@@ -402,9 +402,9 @@ namespace IXVEVO.CUE.Gallery.Projects
                     {
                         file = files[j] ;
 
-                        // Compares full paths, case-insensitively, and skips every entry sharing
-                        // either index with the caller, not just the one exact entry.
-                        if( i != outerIndex && j != innerIndex)
+                        // Compares full paths, case-insensitively, and skips only the one entry at
+                        // the caller's own indices.
+                        if( i != outerIndex || j != innerIndex)
                         {
                             if( string.Compare( FileName, file.TemplateFileName, true, CultureInfo.InvariantCulture)== 0)
                             {
@@ -474,14 +474,18 @@ namespace IXVEVO.CUE.Gallery.Projects
             // named in the file.
             XmlReader reader = new XmlTextReader(file) { XmlResolver = null };					
 
-            // A file whose root is not a PhysicalPage is skipped without error, yet its name stays
-            // in _FileNames.
+            // A file whose root is not a PhysicalPage is skipped without error, and its name is
+            // taken back out of _FileNames.
             if(this._PhysicalPageSerializer.CanDeserialize(reader))
             {
                 PhysicalPage p = (PhysicalPage) this._PhysicalPageSerializer.Deserialize(reader);
                 p.FileName	=	FileName;
                 p.Duplex	=	TemplateDuplex.Front;
                 this._Pages.Add(p);
+            }
+            else
+            {
+                this._FileNames.RemoveAt(this._FileNames.Count - 1);
             }
 
             file.Close();
