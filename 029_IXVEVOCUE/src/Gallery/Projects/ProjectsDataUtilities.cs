@@ -1109,11 +1109,17 @@ namespace IXVEVO.CUE.Gallery.Projects
             FileStream fs = new FileStream(xmlFile, FileMode.Open, permission);
             XmlTextReader reader = new XmlTextReader(fs);
             reader.XmlResolver = null;
-            // When CanDeserialize is false, _Project keeps its previous value, and that value is
-            // what gets passed on to the layout loading below.
+            // When CanDeserialize is false, the file is closed and an exception is thrown before
+            // any layout loading.
             if (_ProjectSerializer.CanDeserialize(reader))
             {
                 _Project = (Project)_ProjectSerializer.Deserialize(reader);
+            }
+            else
+            {
+                reader.Close();
+                fs.Close();
+                throw new System.ApplicationException("Possible problem with format of xml file.");
             }
             reader.Close();
             fs.Close();
@@ -1140,6 +1146,12 @@ namespace IXVEVO.CUE.Gallery.Projects
             if (_ProjectSerializer.CanDeserialize(reader))
             {
                 _Project = (Project)_ProjectSerializer.Deserialize(reader);
+            }
+            else
+            {
+                reader.Close();
+                fs.Close();
+                throw new System.ApplicationException("Possible problem with format of xml file.");
             }
             reader.Close();
             fs.Close();
