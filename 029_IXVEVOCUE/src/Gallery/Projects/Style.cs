@@ -34,7 +34,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 		/// <summary>
 		/// Copies the settings of this style into the given one. Setting style re-parses this text
 		/// onto the target partway through, and the later lines then set the same fields again.
-		/// FontFaces is a reference copy, so both styles share one collection afterwards.
+		/// FontFaces gets a new collection of its own, which the re-parse then fills.
 		/// </summary>
 		protected void CloneStyle(Style style)
 		{
@@ -61,7 +61,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 			style.Filter			= Filter ;
 			style.Font_Size			= Font_Size	;
 			style.Font_Style		= Font_Style ;
-			style.FontFaces			= FontFaces ;
+			style.FontFaces			= new StringCollection() ;
 			style.Height			= Height ;
 			style.Left				= Left	 ;
 			
@@ -411,6 +411,10 @@ namespace IXVEVO.CUE.Gallery.Projects
 						break;
 					case "ex":
 						lengthUnitRet.Unit= UnitType.Ex;
+						flag = true;
+						break;
+					case " %":
+						lengthUnitRet.Unit= UnitType.Percentage;
 						flag = true;
 						break;
 					default:
@@ -1041,8 +1045,8 @@ namespace IXVEVO.CUE.Gallery.Projects
 					ret = "mm";
 					break;
 				case UnitType.Percentage:
-					// A percentage is written with a space before '%'. GetValueAndUnit has no case
-					// for '%', so that value is not read back.
+					// A percentage is written with a space before '%', and GetValueAndUnit reads
+					// it back by those same two characters.
 					ret = " %";
 					break;
 				case UnitType.Pica:
