@@ -33,7 +33,7 @@ namespace IXVEVO.CUE.Printing.PageLayoutModel
 				"\nCropUnit:" + _CropUnit.ToString() +
 				"\nPreserveAspectRatio:" + _PreserveAspectRatio.ToString() +
 				"\nUsingThumbGen:" + _UsingThumbnailGenerator.ToString() +
-				"\nBorderRect:" + _BorderRect.ToString() ;
+				"\nBorderRect:" + _BorderRect ;
 		}
 
 
