@@ -205,8 +205,12 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 				}
 			}
 			// The image ID of the first listed path becomes the return value, which PopulateAlbum
-			// uses as the album cover. An empty provided list leaves pathNameCollection empty and
-			// this indexer throws, so callers pass a list with at least one asset.
+			// uses as the album cover. An empty provided list leaves pathNameCollection empty, and
+			// then 0 is returned, meaning no cover.
+			if (pathNameCollection.Count == 0)
+			{
+				return 0;
+			}
 			return ImageManager.GetImageID(pathNameCollection[0]);
 		}
 
