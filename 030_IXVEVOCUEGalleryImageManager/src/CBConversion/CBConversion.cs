@@ -55,8 +55,9 @@ namespace IXVEVO.CUE.Gallery.ImageManager.CBConversion
 
         public void ConvertDB()
         {
-            // Failures are logged and not rethrown, so the caller is not told that conversion
-            // failed. The progress bar is disposed only on failure.
+            // Failures are logged and rethrown, so the caller is told that conversion
+            // failed. On failure the progress bar is disposed and the form closed here, as the
+            // caller's own Close is skipped by the exception.
             try
             {       
                 converter.Convert();
@@ -66,12 +67,16 @@ namespace IXVEVO.CUE.Gallery.ImageManager.CBConversion
                 if (ImageManager.ErrorLog)  
                     System.Diagnostics.Trace.WriteLine("DBConversion.ConvertDB: Codebase conversion throws exception.  Message: " + ex.Message);
                 DisposeProgressBar();
+                Close();
+                throw;
             }
             catch
             {   
                 if (ImageManager.ErrorLog)  
                     System.Diagnostics.Trace.WriteLine("DBConversion.ConvertDB: Codebase conversion throws unknown exception.");
                 DisposeProgressBar();
+                Close();
+                throw;
             }
         }
 
