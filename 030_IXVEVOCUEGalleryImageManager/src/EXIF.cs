@@ -278,9 +278,14 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 
 			if ( convertedString.StartsWith(EXIF.CaptionStartHeader) )
 			{
-				// There is no check for a missing ">;" terminator; with one, captionEndIndex is -1
-				// and Substring throws.
+				// A missing ">;" terminator gives no caption and no keywords.
 				int captionEndIndex = convertedString.IndexOf(EXIF.CaptionEndHeader, 0);
+				if ( -1 == captionEndIndex )
+				{
+					caption = string.Empty;
+					keywords = new string[0];
+					return;
+				}
 				caption = convertedString.Substring(
 					EXIF.CaptionStartHeader.Length,
 					captionEndIndex - EXIF.CaptionStartHeader.Length);

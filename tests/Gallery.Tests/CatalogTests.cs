@@ -265,6 +265,23 @@ namespace Gallery.Tests
 			}
 		}
 
+		// J34: a photo whose caption comment was cut short before the caption's end reads as having no
+		// caption and no keywords.
+		[Fact]
+		public void ACaptionCommentCutShortReadsAsEmpty()
+		{
+			string photo = Jpeg(NewFolder(), "cut.jpg", exif: true);
+			byte[] comment = EXIF.ConstructUserComment("Beach", new string[] { "sun" });
+			// "IZC<Beach>;sun;" in UTF-16, cut after "Beach"
+			EXIF.WriteComment(photo, comment.Take(comment.Length - 2 * ">;sun;".Length).ToArray());
+
+			string caption;
+			string[] keywords;
+			EXIF.ReadIZCaptionKeywords(photo, out caption, out keywords);
+			Assert.Equal(string.Empty, caption);
+			Assert.Empty(keywords);
+		}
+
 		// J34: an EXIF date before 1900 is refused and the catalog keeps its date.
 		[Fact]
 		public void AnExifDateBefore1900IsNotSaved()
