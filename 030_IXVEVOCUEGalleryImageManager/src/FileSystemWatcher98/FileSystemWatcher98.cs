@@ -272,7 +272,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager.FileSystemWatcher98
 
 			int retVal = _listCac.Count;
 			EnableRaisingEvents = false;
-			_listCac = null;
+			_listCac = new SortedList();
 			return retVal;
 		}
 
