@@ -205,15 +205,15 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 			#endregion
 			#region Start()
 		/// <summary>
-		/// If already active on the same folder, a fresh watcher is still created and the old one
-		/// is left with its handlers attached.
+		/// If already active, the old watcher's handlers are removed and its events stopped before
+		/// a fresh watcher is created.
 		/// </summary>
 		public void Start()
 		{
 			// Check whether FolderMonitor is already active or not...
 			if( State == FolderMonitorTagState.Activated )
 			{
-				if( _PreviouslyMonitoredDirectory != _MonitoredDirectory && _Fsw != null )
+				if( _Fsw != null )
 				{
 					RemoveFSWHandler( _Fsw, "Created",       _Fseh );
 					RemoveFSWHandler( _Fsw, "Changed",       _Fseh );
