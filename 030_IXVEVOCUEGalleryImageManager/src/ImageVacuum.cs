@@ -185,7 +185,6 @@ namespace IXVEVO.CUE.Gallery.ImageManager
             return !foldersToBeSkipped;
         }
 
-		[MethodImpl(MethodImplOptions.Synchronized)]
 		static void ValidateFolderRecursive(CatalogValidator cv, string folderName)
 		{
 			// A trailing separator is added so the path matches entries added to the skip list
@@ -348,15 +347,17 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 		/// <param name="folderTrees">List of folder trees to be managed</param>
 		/// <param name="excludedFolders">Folders within list to be excluded from vacuum process</param>
 		/// <param name="unmanagedFolders">Folders that would be under a folderTree, but are to be handled separately as well</param>
-		[MethodImpl(MethodImplOptions.Synchronized)]
         public static void Vacuum(string[] folders, string[] folderTrees, string[] excludedFolders, string[] unmanagedFolders)
 		{
 			try
 			{
-				// Handlers are added on every call and never removed, so each additional vacuum
-				// adds another copy of each relay and events fire once per earlier call.
+				// Each relay is removed before it is added, so the validator holds one copy of
+				// each relay however many vacuums run.
+				cv.Added-=new CatalogValidator.ValidateEventHandler(GenerateAddEvent);
 				cv.Added+=new CatalogValidator.ValidateEventHandler(GenerateAddEvent);
+				cv.Modified-=new CatalogValidator.ValidateEventHandler(GenerateModEvent);
 				cv.Modified+=new CatalogValidator.ValidateEventHandler(GenerateModEvent);
+				cv.Deleted-=new CatalogValidator.ValidateEventHandler(GenerateDelEvent);
 				cv.Deleted+=new CatalogValidator.ValidateEventHandler(GenerateDelEvent);
 			}
 			catch (Exception e)
@@ -629,7 +630,6 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 			_VacuumThread.Start();
 		}
 
-		[MethodImpl(MethodImplOptions.Synchronized)]
 		public static void RefreshVacuumThread()
 		{
 			try
@@ -659,7 +659,6 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 		/// Checks the managed directories, their associated managed trees, the unmanaged folders,
 		/// and the "excluded" folders list to update the catalog with any changes.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.Synchronized)]
         public static void RefreshVacuum()
         {
             GenerateOkToAbortSignal();
@@ -679,8 +678,8 @@ namespace IXVEVO.CUE.Gallery.ImageManager
                     }
                     
                     // Cleared before and after the abort check so a request that arrives while the
-                    // folder lists are read is still seen; returning here skips the mutex release
-                    // below, which CleanUpRefreshVacuumThread then performs.
+                    // folder lists are read is still seen; returning here still releases the mutex
+                    // in the finally block below.
                     _OkToAbort = false;
                     if (_PrepareToAbort)
                         return;//exiting anyway
@@ -713,9 +712,12 @@ namespace IXVEVO.CUE.Gallery.ImageManager
             {
                 if (_ErrorLog) Trace.WriteLine("ImageVacuum.RefreshVacuum: Throws an exception. Message: " + e.Message);
             }
-            // Released before the first-scan tool starts, so that tool can take the same named
-            // mutex.
-            MutexRelease();
+            finally
+            {
+                // Released before the first-scan tool starts, so that tool can take the same named
+                // mutex.
+                MutexRelease();
+            }
             if (_DoInitialVacuum)
             {
                 try
@@ -811,6 +813,12 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 				// lock.
 				return _MutexVacuum.WaitOne(timeout, false);
 			}
+            catch (AbandonedMutexException e)
+            {
+                // The previous owner ended without releasing; ownership has passed to this thread.
+                if (ImageManager.ErrorLog) Trace.WriteLine("RefreshVacuum.MutexWait: Mutex was abandoned; ownership acquired. Message: " + e.Message);
+                return true;
+            }
             catch (Exception e)
             {
                 if (ImageManager.ErrorLog) Trace.WriteLine("RefreshVacuum.MutexWait: Throws exception. Message: " + e.Message);
