@@ -399,7 +399,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
                             return new string[0];
                         }
 
-                        keywordTitles = new string[_Keywords.Count];
+                        keywordTitles = new string[_Keywords.Count + ((string.Empty != KeywordFavorites && !_Keywords.ContainsValue(KeywordFavorites)) ? 1 : 0)];
 
                         int count;
 
@@ -417,7 +417,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 
                         string tempString = string.Empty;
 
-                        if (_Keywords.Count > 1)
+                        if (keywordTitles.Length > count)
                         {
                             // Copy the _Keywords to the newly created array. 
                             for (int i = 0; i < _Keywords.Count; i++)
@@ -1203,13 +1203,13 @@ namespace IXVEVO.CUE.Gallery.ImageManager
         {
             try
             {
+                // The handler is detached so the Modify notification raised below does not
+                // fetch the title again for an entry this method has just set. It is
+                // reattached at the end of the method, after the catch blocks.
+                ChangeManager.ChangeManagerCallbacks._KeywordListModified -= new ChangeManager.ChangeManagerCallbacks.KeywordListModifiedHandler(_KeywordListModifiedExternalEventHandler);
+
                 if (!(string.Empty == newKeywordTitle) && null != newKeywordTitle)
                 {
-
-                    // The handler is detached so the Modify notification raised below does not
-                    // fetch the title again for an entry this method has just set. It is
-                    // reattached at the end of the method, after the catch blocks.
-                    ChangeManager.ChangeManagerCallbacks._KeywordListModified -= new ChangeManager.ChangeManagerCallbacks.KeywordListModifiedHandler(_KeywordListModifiedExternalEventHandler);
 
                     // The database is updated first and the cached title second. If SetGroupInfo
                     // throws, the cache keeps the old title and no notification is raised.
