@@ -34,7 +34,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 		public static extern int GetShortPathName(String fileName,StringBuilder buffer,int cchBuffer);
 
 		[DllImport("Kernel32.dll", SetLastError=true,CharSet=CharSet.Auto)]
-		private static extern int GetFullPathName(String fileNamePath, int cchBuffer, StringBuilder pathFileName, ref StringBuilder fileName);
+		private static extern int GetFullPathName(String fileNamePath, int cchBuffer, StringBuilder pathFileName, out IntPtr filePart);
 		#endregion
 		
 		#region Public Methods
@@ -94,7 +94,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 			try
 			{
 				// if the path doesn't exist then create it
-				if (!Directory.Exists(longFileName))
+				if (!Directory.Exists(longFileName) && !File.Exists(longFileName))
 				{
 					Directory.CreateDirectory(longFileName);
 				}
@@ -139,7 +139,8 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 			int capacity = Util.MaxStringLength;
 			
 			//Call GetFullPathName API
-			GetFullPathName(fileNamePath, capacity, completePathName, ref fileNameBuffer);
+			IntPtr filePart;
+			GetFullPathName(fileNamePath, capacity, completePathName, out filePart);
 
 			fullPathName = completePathName.ToString();
 

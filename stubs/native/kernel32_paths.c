@@ -106,9 +106,8 @@ int GetLongPathName(const char *shortPath, char *buf, int cch)
 
 /*
  * The absolute form of a path, made against the current folder and with "." and ".." taken out, as
- * text (the path need not exist). filePart is left as it came: the program passes it as a
- * "ref StringBuilder", which Mono hands over as a buffer of its own and frees after the call, so a
- * pointer into buf put there would be freed twice (checked: it aborts the process).
+ * text (the path need not exist). filePart, when given, gets the place of the last name in buf, or
+ * NULL when the path ends in a separator.
  */
 int GetFullPathName(const char *name, int cch, char *buf, char **filePart)
 {
@@ -162,6 +161,10 @@ int GetFullPathName(const char *name, int cch, char *buf, char **filePart)
 		out[n++] = '/';
 		out[n] = '\0';
 	}
-	(void)filePart;
-	return copy_result(out, buf, cch);
+	n = (size_t)copy_result(out, buf, cch);
+	if (filePart != NULL && buf != NULL && (int)n < cch) {
+		p = strrchr(buf, '/');
+		*filePart = (p != NULL && p[1] != '\0') ? (char *)p + 1 : NULL;
+	}
+	return (int)n;
 }
