@@ -285,6 +285,7 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 					} // if
 					else
 					{
+						e.Cancel = true;
 						msg1 = "***** EXCEPTION ***** NOT OK To Terminate Component. Busy Can Not Close!";
 						DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "formCloseBtn_Click", msg1);
 
@@ -299,6 +300,7 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 				else
 				{
 					// Show msg box...
+					e.Cancel = true;
 					msg1 = "***** EXCEPTION ***** NOT OK To Deactivate Work Area. Busy Can Not Close!";
 					DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "formCloseBtn_Click", msg1);
 
