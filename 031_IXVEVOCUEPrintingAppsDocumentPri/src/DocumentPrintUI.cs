@@ -820,8 +820,8 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
                 {
 
                     // The button switches to cancel mode only if Print returns without throwing.
-                    // On an exception it stays a print button and the message built below is not
-                    // shown.
+                    // On an exception it stays a print button and the message built below is
+                    // traced and shown.
                     this.Print();
                     _ButtonPrint.Text = _Resources.StringResourceManager.GetString(Resources.PRINTCANCELTEXT) ;
                     _IsPrintCancelMode = true;
@@ -834,7 +834,9 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
                         "set correctly???:\n\n" +
                         "Exception:\n" + ex.Message + "\n\n" +
                         "StackTrace:\n" + ex.StackTrace;
-
+                    DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, CLASSNAME,
+                        "_ButtonPrint_Click", exceptionMessage);
+                    MessageDialog.Show(exceptionMessage);
                 }
             }
         }
