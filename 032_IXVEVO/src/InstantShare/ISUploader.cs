@@ -109,6 +109,8 @@ int m_nTimeout = 0;
             {
                 // An HTTP error status still carries a response body; taking it from the
                 // WebException lets Response hold the server's error text.
+                if ( we.Response == null )
+                    throw;
                 response = we.Response;
             }
 
