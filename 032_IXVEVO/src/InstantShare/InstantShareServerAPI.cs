@@ -986,6 +986,7 @@ namespace IXVEVO.InstantShare
                 Thread.Sleep(_DEFAULT_WEBREQUEST_TIMEOUT);
             }
             Hashtable PollCount = new Hashtable();
+            Hashtable FinishingPollCount = new Hashtable();
 
             while (true)
             {
@@ -1010,8 +1011,13 @@ namespace IXVEVO.InstantShare
                         continue;
                     }
 
+                    if (state == JobStates.Finishing)
+                    {
+                        FinishingPollCount[g] = (FinishingPollCount.Contains(g) ? (int)FinishingPollCount[g] : 0) + 1;
+                    }
+
                     if (state == JobStates.Finishing &&
-                        iPollCount > _JOB_STATUS_POLL_TIMEOUT)
+                        (int)FinishingPollCount[g] > _JOB_STATUS_POLL_TIMEOUT)
                     {
                         Jobs.SetJobState(g, JobStates.Complete);
                         continue;
