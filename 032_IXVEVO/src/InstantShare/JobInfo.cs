@@ -85,7 +85,7 @@ namespace IXVEVO.InstantShare
 							// fPercentComplete is assigned only inside the block above, so the
 							// language requires it here too; a positive percent comes from a
 							// previous call otherwise.
-							if ( this.JobPercentComplete > 0 )
+							if ( this.JobPercentComplete > 0 && fPercentComplete > 0 )
 							{
 								elapsedUpload = DateTime.Now - this.JobStateTimeStamp;
 								// Remaining time scales the elapsed upload time by remaining/done;
