@@ -217,7 +217,6 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 		public void ScannerSrcListBox_Enter(object sender, System.EventArgs e)
 		{
 			_FaxSource = Convert.ToString(ScannerSrcListBox.SelectedItem);
-			this.DialogResult		= DialogResult.OK;
 		}
 
 		private void ScannerSrcListBox_IndexChanged(object sender, System.EventArgs e)
