@@ -148,10 +148,8 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
                             //Convert the path to uppercase for use in finding index
                             strCurrentTVPath = strCurrentTVPath.ToUpper(CultureInfo.InvariantCulture);
 
-                            // IndexOf is a prefix-style match: a watched path "C:\DOCS\WORK"
-                            // matches a root node whose real path is "C:\DOCS", so the first root
-                            // whose path occurs anywhere in the watched path is taken.
-                            iPos = strUpper.IndexOf(strCurrentTVPath,0);
+                            // Only a root node whose real path equals the watched path is taken.
+                            iPos = strUpper.Equals(strCurrentTVPath) ? 0 : -1;
                         
                             tnScanner = tnScanner.NextNode;
                         }
@@ -165,7 +163,15 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
                                 // A watched folder that no longer exists on disk loses its root
                                 // node and all of its children at once.
                                 if(tnTopNode != null)
-                                    tnTopNode.Remove();
+                                {
+                                    try
+                                    {
+                                        this.Invoke(new MethodInvoker(tnTopNode.Remove));
+                                    }
+                                    catch(System.InvalidOperationException)
+                                    {
+                                    }
+                                }
                             }
                             //Directory still exists, so we need to rescan it
                             else
@@ -482,7 +488,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
                     //Made sure we are uppdating correctly...
                     if (iCountRealDrives != _DirTreeViewObj.allDriveNodesInTree.Count)
                     {
-                        return;
+                        continue;
                     }
                     
                     //Let us look at each drive in the tree view.  If it still exists,
