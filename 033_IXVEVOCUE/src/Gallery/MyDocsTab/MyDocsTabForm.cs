@@ -1464,6 +1464,9 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 									FileNamesFromScanFile.Add(ScanFileName);
 								}
 
+								if(FileNamesFromScanFile.Count == 0)
+									return false;
+
 								for(int i=0; i < FileNamesFromScanFile.Count; i++ )
 								{
 									string file = (string)FileNamesFromScanFile[i];
@@ -1522,7 +1525,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 
 				FileInfo[] fi = di.GetFiles();
 
-				Regex r = new Regex(@"scn\d\d\d\d[.][a-zA-Z]");
+				Regex r = new Regex(@"^scn\d\d\d\d[.][a-zA-Z]");
 
 				for(i=0; i < fi.Length; i++)
 				{
