@@ -229,6 +229,8 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				winSFD.FileOk -= new CancelEventHandler(winSFD_FileOk);
 			}
 
+			// the caller keeps ownership of inImage
+			_srcImage = null;
 			return retFileName;
 		}
 
@@ -248,6 +250,8 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 
 			// call the internal save function with the default color depth
 			SaveImage(outFileName, outFormat);
+			// the caller keeps ownership of inImage
+			_srcImage = null;
 
 		}
 
