@@ -278,6 +278,21 @@ namespace Gallery.Tests
 			});
 		}
 
+		// J19: cancelling the save of a changed document keeps it marked as changed, so leaving it still asks.
+		[Fact]
+		public void CancelledSaveKeepsTheDocumentChanged()
+		{
+			WithOpenDocument((tab, page, raster) =>
+			{
+				page.DocumentModified = true;
+				using (Answer(Step("DialogForm", f => f.Close())))
+				{
+					Assert.Null(page.SaveDoc());
+				}
+				Assert.True(page.DocumentModified);
+			});
+		}
+
 		// J19 rule: converting a document to a one-page format writes one numbered file a page.
 		[Fact]
 		public void ConvertingToJpegWritesOneFileAPage()

@@ -361,6 +361,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 						this.lcodecs.Dispose();
 						this.lcodecs = null;
 					}
+					throw;
 				}
 			}
 
@@ -421,8 +422,9 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			axLEADRasterView1.AutoRepaint = true;
 			axLEADRasterView1.ForceRepaint();
 			LoadAnnotations(currentPage);
-			// Set back to false even when the dialog was cancelled and ret is null.
-			docModified = false;
+			// Set back to false only when a file was written; a cancelled dialog leaves ret null.
+			if (ret != null)
+				docModified = false;
 			// If the user saved over the document that is open, it is reopened so the view shows
 			// the file as now written. This reload also resets the per-page annotation store to
 			// empty.
