@@ -146,6 +146,8 @@ namespace Interop.DeviceIOImp
         {
           // Count is read before RemoveAt, so "count <= 1" means the helper being removed was the
           // only one left.
+          if (this.m_aEventSinkHelpers == null)
+            return;
           int count = this.m_aEventSinkHelpers.Count;
           for (int index = 0; index < count; ++index)
           {
@@ -295,6 +297,8 @@ namespace Interop.DeviceIOImp
         {
           // The search runs across sinks of all three events, but only the aborted delegate field
           // is compared, so sinks for the other events never match here.
+          if (this.m_aEventSinkHelpers == null)
+            return;
           int count = this.m_aEventSinkHelpers.Count;
           for (int index = 0; index < count; ++index)
           {
@@ -338,6 +342,8 @@ namespace Interop.DeviceIOImp
         {
           // Only sinks whose completed delegate matches are removed; sinks for the other two
           // events are skipped.
+          if (this.m_aEventSinkHelpers == null)
+            return;
           int count = this.m_aEventSinkHelpers.Count;
           for (int index = 0; index < count; ++index)
           {
@@ -381,6 +387,8 @@ namespace Interop.DeviceIOImp
         {
           // Only sinks whose started delegate matches are removed; sinks for the other two events
           // are skipped.
+          if (this.m_aEventSinkHelpers == null)
+            return;
           int count = this.m_aEventSinkHelpers.Count;
           for (int index = 0; index < count; ++index)
           {
@@ -654,6 +662,8 @@ namespace Interop.DeviceIOImp
       {
         lock (this)
         {
+          if (this.m_aEventSinkHelpers == null)
+            return;
           int count = this.m_aEventSinkHelpers.Count;
           for (int index = 0; index < count; ++index)
           {
