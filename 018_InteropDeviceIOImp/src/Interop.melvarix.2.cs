@@ -77,6 +77,9 @@ namespace Interop.DeviceIOImp {
             lock(this) {
                 // The count is captured once. The loop stops at the first match, so the changed
                 // list is never walked further.
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < count)) {
@@ -143,6 +146,9 @@ namespace Interop.DeviceIOImp {
         
         remove {
             lock(this) {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < count)) {
@@ -190,6 +196,9 @@ namespace Interop.DeviceIOImp {
         
         remove {
             lock(this) {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < count)) {
@@ -237,6 +246,9 @@ namespace Interop.DeviceIOImp {
         
         remove {
             lock(this) {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < count)) {
@@ -284,6 +296,9 @@ namespace Interop.DeviceIOImp {
         
         remove {
             lock(this) {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < count)) {
@@ -331,6 +346,9 @@ namespace Interop.DeviceIOImp {
         
         remove {
             lock(this) {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < count)) {
@@ -378,6 +396,9 @@ namespace Interop.DeviceIOImp {
         
         remove {
             lock(this) {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < count)) {
@@ -425,6 +446,9 @@ namespace Interop.DeviceIOImp {
         
         remove {
             lock(this) {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < count)) {
@@ -472,6 +496,9 @@ namespace Interop.DeviceIOImp {
         
         remove {
             lock(this) {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < count)) {
@@ -519,6 +546,9 @@ namespace Interop.DeviceIOImp {
         
         remove {
             lock(this) {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < count)) {
@@ -753,6 +783,9 @@ namespace Interop.DeviceIOImp {
         
         remove {
             lock(this) {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 // When the list is empty, nothing is removed and the connection point stays as it
