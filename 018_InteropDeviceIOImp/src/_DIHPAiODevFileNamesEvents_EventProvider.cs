@@ -71,6 +71,10 @@ namespace Interop.DeviceIOImp
 			System.Threading.Monitor.Enter(this); 
 			try 
 			{ 
+				if (null == m_aEventSinkHelpers)
+				{
+					return;
+				}
 				int nCount = m_aEventSinkHelpers.Count; 
 				for (int i = 0 ; i < nCount ; ++i) 
 				{ 
