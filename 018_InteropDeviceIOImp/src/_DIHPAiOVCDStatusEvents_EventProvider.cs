@@ -155,6 +155,10 @@ namespace Interop.DeviceIOImp
 			{ 
 				// The count is taken once, and the loop stops at the first match, so removing an
 				// item inside the loop does not skip entries.
+				if (null == m_aEventSinkHelpers)
+				{
+					return;
+				}
 				int nCount = m_aEventSinkHelpers.Count; 
 				for (int i = 0 ; i < nCount ; ++i) 
 				{ 
@@ -219,6 +223,10 @@ namespace Interop.DeviceIOImp
 			System.Threading.Monitor.Enter(this); 
 			try 
 			{ 
+				if (null == m_aEventSinkHelpers)
+				{
+					return;
+				}
 				int nCount = m_aEventSinkHelpers.Count; 
 				for (int i = 0 ; i < nCount ; ++i) 
 				{ 
@@ -279,6 +287,10 @@ namespace Interop.DeviceIOImp
 			System.Threading.Monitor.Enter(this); 
 			try 
 			{ 
+				if (null == m_aEventSinkHelpers)
+				{
+					return;
+				}
 				int nCount = m_aEventSinkHelpers.Count; 
 				for (int i = 0 ; i < nCount ; ++i) 
 				{ 
@@ -339,6 +351,10 @@ namespace Interop.DeviceIOImp
 			System.Threading.Monitor.Enter(this); 
 			try 
 			{ 
+				if (null == m_aEventSinkHelpers)
+				{
+					return;
+				}
 				int nCount = m_aEventSinkHelpers.Count; 
 				for (int i = 0 ; i < nCount ; ++i) 
 				{ 
@@ -399,6 +415,10 @@ namespace Interop.DeviceIOImp
 			System.Threading.Monitor.Enter(this); 
 			try 
 			{ 
+				if (null == m_aEventSinkHelpers)
+				{
+					return;
+				}
 				int nCount = m_aEventSinkHelpers.Count; 
 				for (int i = 0 ; i < nCount ; ++i) 
 				{ 
