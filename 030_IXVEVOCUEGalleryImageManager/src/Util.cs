@@ -417,11 +417,11 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 		{
 			// Each rational is numerator/denominator scaled to milliseconds of arc; e.g. 48/1 deg,
 			// 30/1 min, 15/1 sec gives 172800000 + 1800000 + 15000 = 174615000.
-			Int64 numberValue = ((EXIFGPSValues[0]*MilliSecPerDegree)/EXIFGPSValues[1]);
+			Int64 numberValue = (0 == EXIFGPSValues[1]) ? 0 : ((EXIFGPSValues[0]*MilliSecPerDegree)/EXIFGPSValues[1]);
 			// Integer division truncates each part separately, so fractional milliseconds are
-			// dropped; a zero denominator throws DivideByZeroException.
-			numberValue += ((EXIFGPSValues[2]*MilliSecPerMinute)/EXIFGPSValues[3]);
-			numberValue += ((EXIFGPSValues[4]*MilliSec)/EXIFGPSValues[5]);
+			// dropped; a part with a zero denominator (unknown) counts as 0.
+			numberValue += (0 == EXIFGPSValues[3]) ? 0 : ((EXIFGPSValues[2]*MilliSecPerMinute)/EXIFGPSValues[3]);
+			numberValue += (0 == EXIFGPSValues[5]) ? 0 : ((EXIFGPSValues[4]*MilliSec)/EXIFGPSValues[5]);
 
 			// Lat S and Long W in EXIF EXIFGPSRef correspond to negative coordinates
 			if (0 == String.Compare(EXIFGPSRef, GPSRef, true, CultureInfo.InvariantCulture ))
