@@ -141,6 +141,33 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
+		// J7: Quick Print places each photo of a page on the paper, clear of the others: two 4 x 6 in photos on letter
+		// paper stand one above the other.
+		[Fact]
+		public void QuickPrintLaysEveryPhotoWithinThePaper()
+		{
+			string folder = NewTempFolder();
+			string[] photos = Photos(folder, 2, Color.SkyBlue, Color.Orange);
+			QuickPrintData data = new QuickPrintData();
+			for (int i = 0; i < photos.Length; i++)
+			{
+				WorldSize size = new WorldSize { PhotoEnumVal = PhotoSizeEnum.in4x6, UnitEnumVal = UnitEnum.Inches, Width = 4, Height = 6 };
+				data.AddAsset(new QuickPrintAsset { OriginalImageURL = photos[i], PhotoSize = size, UniqueIDNumber = i });
+			}
+			ActivePreviewControl preview = new ActivePreviewControl();
+			new LayoutManager().CreateLayout(data, new SizeF(850, 1100), new RectangleF(25, 25, 800, 1050), preview);
+
+			DesignSurface page = Assert.Single(preview.DesignSurfaces.Cast<DesignSurface>());
+			RectangleF paper = new RectangleF(PointF.Empty, page.PageSizeInHundredthsInch);
+			RectangleF[] placed = page.DrawingObjects.Cast<object>().OfType<LinkedImageGraphic>()
+				.Select(photo => new RectangleF(photo.LocationInHundredsInch, photo.SizeInHundredthsInch)).ToArray();
+			Assert.Equal(2, placed.Length);
+			Assert.All(placed, photo => Assert.True(paper.Contains(photo), photo + " lies outside " + paper));
+			Assert.False(placed[0].IntersectsWith(placed[1]));
+			preview.Dispose();
+			Directory.Delete(folder, true);
+		}
+
 		// J7: the modal quick-print dialog a program shows for its own photos prints them and reports that it printed.
 		[Fact]
 		public void ModalQuickPrintDialogPrintsAndReportsIt()
