@@ -205,9 +205,6 @@ namespace IXVEVO.CUE.Gallery.Utilities
 			if (this.ScannerSrcListBox.SelectedItem != null)
 			{
 				this._ScanSource = this.ScannerSrcListBox.SelectedItem.ToString();
-				// Receiving focus with an item already selected accepts it and closes the modal
-				// dialog with OK.
-				this.DialogResult = DialogResult.OK;
 			}
 		}
 
