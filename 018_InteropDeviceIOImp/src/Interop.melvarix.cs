@@ -146,6 +146,8 @@ namespace Interop.DeviceIOImp
         {
           // Count is read before RemoveAt, so "count <= 1" means the helper being removed was the
           // only one left.
+          if (this.m_aEventSinkHelpers == null)
+            return;
           int count = this.m_aEventSinkHelpers.Count;
           for (int index = 0; index < count; ++index)
           {
@@ -177,8 +179,30 @@ namespace Interop.DeviceIOImp
       this.m_ConnectionPointContainer = (UCOMIConnectionPointContainer) container;
     }
 
+    ~_DIHPAiODevTextEvents_EventProvider()
+    {
+      try
+      {
+        this.Dispose();
+      }
+      catch (Exception)
+      {
+      }
+    }
+
     public void Dispose()
     {
+      lock (this)
+      {
+        if (this.m_ConnectionPoint != null)
+        {
+          foreach (_DIHPAiODevTextEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+          Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
+          this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
+          this.m_aEventSinkHelpers = (ArrayList) null;
+        }
+      }
       GC.SuppressFinalize((object) this);
     }
   }
@@ -273,6 +297,8 @@ namespace Interop.DeviceIOImp
         {
           // The search runs across sinks of all three events, but only the aborted delegate field
           // is compared, so sinks for the other events never match here.
+          if (this.m_aEventSinkHelpers == null)
+            return;
           int count = this.m_aEventSinkHelpers.Count;
           for (int index = 0; index < count; ++index)
           {
@@ -316,6 +342,8 @@ namespace Interop.DeviceIOImp
         {
           // Only sinks whose completed delegate matches are removed; sinks for the other two
           // events are skipped.
+          if (this.m_aEventSinkHelpers == null)
+            return;
           int count = this.m_aEventSinkHelpers.Count;
           for (int index = 0; index < count; ++index)
           {
@@ -359,6 +387,8 @@ namespace Interop.DeviceIOImp
         {
           // Only sinks whose started delegate matches are removed; sinks for the other two events
           // are skipped.
+          if (this.m_aEventSinkHelpers == null)
+            return;
           int count = this.m_aEventSinkHelpers.Count;
           for (int index = 0; index < count; ++index)
           {
@@ -387,6 +417,17 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
+      lock (this)
+      {
+        if (this.m_ConnectionPoint != null)
+        {
+          foreach (_DIHPAiODevInitEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+          Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
+          this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
+          this.m_aEventSinkHelpers = (ArrayList) null;
+        }
+      }
       GC.SuppressFinalize((object) this);
     }
   }
@@ -621,6 +662,8 @@ namespace Interop.DeviceIOImp
       {
         lock (this)
         {
+          if (this.m_aEventSinkHelpers == null)
+            return;
           int count = this.m_aEventSinkHelpers.Count;
           for (int index = 0; index < count; ++index)
           {
@@ -651,6 +694,17 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
+      lock (this)
+      {
+        if (this.m_ConnectionPoint != null)
+        {
+          foreach (_DIHPAiOScanToDestEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+          Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
+          this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
+          this.m_aEventSinkHelpers = (ArrayList) null;
+        }
+      }
       GC.SuppressFinalize((object) this);
     }
   }
