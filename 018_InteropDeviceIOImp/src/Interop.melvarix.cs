@@ -37,12 +37,12 @@ namespace Interop.DeviceIOImp
     /// </summary>
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
+      UCOMIConnectionPoint ppCP = null;
       // Interface id of the outgoing event interface; it must match the id the COM object exposes
       // or no connection point is found.
       Guid guid = new Guid(new byte[] { (byte) 11, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -61,7 +61,7 @@ namespace Interop.DeviceIOImp
     /// </summary>
     public void Dispose()
     {
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -90,7 +90,7 @@ namespace Interop.DeviceIOImp
     internal _DIHPAiODevTextEvents_SinkHelper()
     {
       this.m_dwCookie = 0;
-      this.m_TransferProgressDelegate = (_DIHPAiODevTextEvents_TransferProgressEventHandler) null;
+      this.m_TransferProgressDelegate = null;
     }
   }
 
@@ -106,10 +106,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
+      UCOMIConnectionPoint ppCP = null;
       Guid guid = new Guid(new byte[] { (byte) 152, (byte) 71, (byte) 110, (byte) 33, (byte) 207, (byte) 182, (byte) 14, (byte) 79, (byte) 154, (byte) 140, (byte) 36, (byte) 68, (byte) 100, (byte) 18, (byte) 159, (byte) 80 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -132,12 +132,12 @@ namespace Interop.DeviceIOImp
           int pdwCookie;
           // The cookie returned here is the only handle for ending this subscription; Unadvise in
           // the remove accessor needs exactly this value.
-          this.m_ConnectionPoint.Advise((object) helper, out pdwCookie);
+          this.m_ConnectionPoint.Advise(helper, out pdwCookie);
           helper.m_dwCookie = pdwCookie;
           // The delegate is set after Advise, so a callback that arrives in between finds it null
           // and is ignored by the check in the sink.
           helper.m_TransferProgressDelegate = value;
-          this.m_aEventSinkHelpers.Add((object) helper);
+          this.m_aEventSinkHelpers.Add(helper);
         }
       }
       remove
@@ -155,7 +155,7 @@ namespace Interop.DeviceIOImp
             // Delegate equality is used, not reference identity, so passing an equal delegate
             // built from the same target and method removes the subscription. Only the first match
             // is removed; a handler added twice must be removed twice.
-            if (helper.m_TransferProgressDelegate != null && helper.m_TransferProgressDelegate.Equals((object) value))
+            if (helper.m_TransferProgressDelegate != null && helper.m_TransferProgressDelegate.Equals(value))
             {
               this.m_aEventSinkHelpers.RemoveAt(index);
               this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -163,9 +163,9 @@ namespace Interop.DeviceIOImp
               // The next add then runs Init again and finds a fresh connection point.
               if (count <= 1)
               {
-                Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-                this.m_aEventSinkHelpers = (ArrayList) null;
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
               }
               break;
             }
@@ -198,12 +198,12 @@ namespace Interop.DeviceIOImp
         {
           foreach (_DIHPAiODevTextEvents_SinkHelper helper in this.m_aEventSinkHelpers)
             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-          Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-          this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-          this.m_aEventSinkHelpers = (ArrayList) null;
+          Marshal.ReleaseComObject(this.m_ConnectionPoint);
+          this.m_ConnectionPoint = null;
+          this.m_aEventSinkHelpers = null;
         }
       }
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -246,9 +246,9 @@ namespace Interop.DeviceIOImp
     internal _DIHPAiODevInitEvents_SinkHelper()
     {
       this.m_dwCookie = 0;
-      this.m_InitializationAbortedDelegate = (_DIHPAiODevInitEvents_InitializationAbortedEventHandler) null;
-      this.m_InitializationCompletedDelegate = (_DIHPAiODevInitEvents_InitializationCompletedEventHandler) null;
-      this.m_InitializationStartedDelegate = (_DIHPAiODevInitEvents_InitializationStartedEventHandler) null;
+      this.m_InitializationAbortedDelegate = null;
+      this.m_InitializationCompletedDelegate = null;
+      this.m_InitializationStartedDelegate = null;
     }
   }
 
@@ -264,10 +264,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
+      UCOMIConnectionPoint ppCP = null;
       Guid guid = new Guid(new byte[] { (byte) 69, (byte) 171, (byte) 98, (byte) 74, (byte) 36, (byte) 245, (byte) 85, (byte) 79, (byte) 140, (byte) 202, (byte) 204, (byte) 228, (byte) 31, (byte) 252, (byte) 84, (byte) 214 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -285,10 +285,10 @@ namespace Interop.DeviceIOImp
             this.Init();
           _DIHPAiODevInitEvents_SinkHelper helper = new _DIHPAiODevInitEvents_SinkHelper();
           int pdwCookie;
-          this.m_ConnectionPoint.Advise((object) helper, out pdwCookie);
+          this.m_ConnectionPoint.Advise(helper, out pdwCookie);
           helper.m_dwCookie = pdwCookie;
           helper.m_InitializationAbortedDelegate = value;
-          this.m_aEventSinkHelpers.Add((object) helper);
+          this.m_aEventSinkHelpers.Add(helper);
         }
       }
       remove
@@ -303,15 +303,15 @@ namespace Interop.DeviceIOImp
           for (int index = 0; index < count; ++index)
           {
             _DIHPAiODevInitEvents_SinkHelper helper = (_DIHPAiODevInitEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-            if (helper.m_InitializationAbortedDelegate != null && helper.m_InitializationAbortedDelegate.Equals((object) value))
+            if (helper.m_InitializationAbortedDelegate != null && helper.m_InitializationAbortedDelegate.Equals(value))
             {
               this.m_aEventSinkHelpers.RemoveAt(index);
               this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
               if (count <= 1)
               {
-                Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-                this.m_aEventSinkHelpers = (ArrayList) null;
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
               }
               break;
             }
@@ -330,10 +330,10 @@ namespace Interop.DeviceIOImp
             this.Init();
           _DIHPAiODevInitEvents_SinkHelper helper = new _DIHPAiODevInitEvents_SinkHelper();
           int pdwCookie;
-          this.m_ConnectionPoint.Advise((object) helper, out pdwCookie);
+          this.m_ConnectionPoint.Advise(helper, out pdwCookie);
           helper.m_dwCookie = pdwCookie;
           helper.m_InitializationCompletedDelegate = value;
-          this.m_aEventSinkHelpers.Add((object) helper);
+          this.m_aEventSinkHelpers.Add(helper);
         }
       }
       remove
@@ -348,15 +348,15 @@ namespace Interop.DeviceIOImp
           for (int index = 0; index < count; ++index)
           {
             _DIHPAiODevInitEvents_SinkHelper helper = (_DIHPAiODevInitEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-            if (helper.m_InitializationCompletedDelegate != null && helper.m_InitializationCompletedDelegate.Equals((object) value))
+            if (helper.m_InitializationCompletedDelegate != null && helper.m_InitializationCompletedDelegate.Equals(value))
             {
               this.m_aEventSinkHelpers.RemoveAt(index);
               this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
               if (count <= 1)
               {
-                Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-                this.m_aEventSinkHelpers = (ArrayList) null;
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
               }
               break;
             }
@@ -375,10 +375,10 @@ namespace Interop.DeviceIOImp
             this.Init();
           _DIHPAiODevInitEvents_SinkHelper helper = new _DIHPAiODevInitEvents_SinkHelper();
           int pdwCookie;
-          this.m_ConnectionPoint.Advise((object) helper, out pdwCookie);
+          this.m_ConnectionPoint.Advise(helper, out pdwCookie);
           helper.m_dwCookie = pdwCookie;
           helper.m_InitializationStartedDelegate = value;
-          this.m_aEventSinkHelpers.Add((object) helper);
+          this.m_aEventSinkHelpers.Add(helper);
         }
       }
       remove
@@ -393,15 +393,15 @@ namespace Interop.DeviceIOImp
           for (int index = 0; index < count; ++index)
           {
             _DIHPAiODevInitEvents_SinkHelper helper = (_DIHPAiODevInitEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-            if (helper.m_InitializationStartedDelegate != null && helper.m_InitializationStartedDelegate.Equals((object) value))
+            if (helper.m_InitializationStartedDelegate != null && helper.m_InitializationStartedDelegate.Equals(value))
             {
               this.m_aEventSinkHelpers.RemoveAt(index);
               this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
               if (count <= 1)
               {
-                Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-                this.m_aEventSinkHelpers = (ArrayList) null;
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
               }
               break;
             }
@@ -423,12 +423,12 @@ namespace Interop.DeviceIOImp
         {
           foreach (_DIHPAiODevInitEvents_SinkHelper helper in this.m_aEventSinkHelpers)
             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-          Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-          this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-          this.m_aEventSinkHelpers = (ArrayList) null;
+          Marshal.ReleaseComObject(this.m_ConnectionPoint);
+          this.m_ConnectionPoint = null;
+          this.m_aEventSinkHelpers = null;
         }
       }
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -458,10 +458,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
+      UCOMIConnectionPoint ppCP = null;
       Guid guid = new Guid(new byte[] { (byte) 29, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -472,7 +472,7 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -498,10 +498,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
+      UCOMIConnectionPoint ppCP = null;
       Guid guid = new Guid(new byte[] { (byte) 9, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -512,7 +512,7 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -538,10 +538,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
+      UCOMIConnectionPoint ppCP = null;
       Guid guid = new Guid(new byte[] { (byte) 31, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -552,7 +552,7 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -578,10 +578,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
+      UCOMIConnectionPoint ppCP = null;
       Guid guid = new Guid(new byte[] { (byte) 17, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -592,7 +592,7 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -619,7 +619,7 @@ namespace Interop.DeviceIOImp
     internal _DIHPAiOScanToDestEvents_SinkHelper()
     {
       this.m_dwCookie = 0;
-      this.m_ScanToButtonPressedDelegate = (_DIHPAiOScanToDestEvents_ScanToButtonPressedEventHandler) null;
+      this.m_ScanToButtonPressedDelegate = null;
     }
   }
 
@@ -631,10 +631,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
+      UCOMIConnectionPoint ppCP = null;
       Guid guid = new Guid(new byte[] { (byte) 13, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -652,10 +652,10 @@ namespace Interop.DeviceIOImp
             this.Init();
           _DIHPAiOScanToDestEvents_SinkHelper helper = new _DIHPAiOScanToDestEvents_SinkHelper();
           int pdwCookie;
-          this.m_ConnectionPoint.Advise((object) helper, out pdwCookie);
+          this.m_ConnectionPoint.Advise(helper, out pdwCookie);
           helper.m_dwCookie = pdwCookie;
           helper.m_ScanToButtonPressedDelegate = value;
-          this.m_aEventSinkHelpers.Add((object) helper);
+          this.m_aEventSinkHelpers.Add(helper);
         }
       }
       remove
@@ -670,15 +670,15 @@ namespace Interop.DeviceIOImp
             _DIHPAiOScanToDestEvents_SinkHelper helper = (_DIHPAiOScanToDestEvents_SinkHelper) this.m_aEventSinkHelpers[index];
             // Delegate equality decides which sink is unadvised. With duplicates, the earliest
             // added one goes first.
-            if (helper.m_ScanToButtonPressedDelegate != null && helper.m_ScanToButtonPressedDelegate.Equals((object) value))
+            if (helper.m_ScanToButtonPressedDelegate != null && helper.m_ScanToButtonPressedDelegate.Equals(value))
             {
               this.m_aEventSinkHelpers.RemoveAt(index);
               this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
               if (count <= 1)
               {
-                Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-                this.m_aEventSinkHelpers = (ArrayList) null;
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
               }
               break;
             }
@@ -700,12 +700,12 @@ namespace Interop.DeviceIOImp
         {
           foreach (_DIHPAiOScanToDestEvents_SinkHelper helper in this.m_aEventSinkHelpers)
             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-          Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-          this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-          this.m_aEventSinkHelpers = (ArrayList) null;
+          Marshal.ReleaseComObject(this.m_ConnectionPoint);
+          this.m_ConnectionPoint = null;
+          this.m_aEventSinkHelpers = null;
         }
       }
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -731,10 +731,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
+      UCOMIConnectionPoint ppCP = null;
       Guid guid = new Guid(new byte[] { (byte) 36, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -745,7 +745,7 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -771,10 +771,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
+      UCOMIConnectionPoint ppCP = null;
       Guid guid = new Guid(new byte[] { (byte) 27, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -785,7 +785,7 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -812,7 +812,7 @@ namespace Interop.DeviceIOImp
     internal _DIHPAiODevFileNamesEvents_SinkHelper()
     {
       this.m_dwCookie = 0;
-      this.m_TransferProgressDelegate = (_DIHPAiODevFileNamesEvents_TransferProgressEventHandler) null;
+      this.m_TransferProgressDelegate = null;
     }
   }
 }
