@@ -41,7 +41,7 @@ namespace Interop.DeviceIOImp {
             // FindConnectionPoint fails if the container does not expose this interface, and then
             // no subscription is made.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guids[0], out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            this.m_ConnectionPoint = tmp;
             // The list is replaced along with the connection point, so any earlier helpers are not
             // carried over.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -640,7 +640,7 @@ namespace Interop.DeviceIOImp {
             tmp2[0] = new System.Guid(p0);
             System.Guid[] guids = tmp2;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guids[0], out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            this.m_ConnectionPoint = tmp;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -691,7 +691,7 @@ namespace Interop.DeviceIOImp {
             tmp2[0] = new System.Guid(p0);
             System.Guid[] guids = tmp2;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guids[0], out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            this.m_ConnectionPoint = tmp;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -758,7 +758,7 @@ namespace Interop.DeviceIOImp {
             tmp2[0] = new System.Guid(p0);
             System.Guid[] guids = tmp2;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref guids[0], out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            this.m_ConnectionPoint = tmp;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 

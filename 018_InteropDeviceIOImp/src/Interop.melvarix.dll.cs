@@ -48,7 +48,7 @@ namespace Interop.DeviceIOImp
 				114
 			});
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pcp);
-			this.m_ConnectionPoint = (UCOMIConnectionPoint)pcp;
+			this.m_ConnectionPoint = pcp;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -251,7 +251,7 @@ namespace Interop.DeviceIOImp
 				235
 			});
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pcp);
-			this.m_ConnectionPoint = (UCOMIConnectionPoint)pcp;
+			this.m_ConnectionPoint = pcp;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -309,7 +309,7 @@ namespace Interop.DeviceIOImp
 				30
 			});
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pcp);
-			this.m_ConnectionPoint = (UCOMIConnectionPoint)pcp;
+			this.m_ConnectionPoint = pcp;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -383,7 +383,7 @@ namespace Interop.DeviceIOImp
 				114
 			});
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pcp);
-			this.m_ConnectionPoint = (UCOMIConnectionPoint)pcp;
+			this.m_ConnectionPoint = pcp;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -505,7 +505,7 @@ namespace Interop.DeviceIOImp
 				114
 			});
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pcp);
-			this.m_ConnectionPoint = (UCOMIConnectionPoint)pcp;
+			this.m_ConnectionPoint = pcp;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
