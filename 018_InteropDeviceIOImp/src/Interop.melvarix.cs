@@ -40,7 +40,7 @@ namespace Interop.DeviceIOImp
       UCOMIConnectionPoint ppCP = null;
       // Interface id of the outgoing event interface; it must match the id the COM object exposes
       // or no connection point is found.
-      Guid guid = new Guid(new byte[] { (byte) 11, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      Guid guid = new Guid(new byte[] { 11, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
       this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
@@ -107,7 +107,7 @@ namespace Interop.DeviceIOImp
     private void Init()
     {
       UCOMIConnectionPoint ppCP = null;
-      Guid guid = new Guid(new byte[] { (byte) 152, (byte) 71, (byte) 110, (byte) 33, (byte) 207, (byte) 182, (byte) 14, (byte) 79, (byte) 154, (byte) 140, (byte) 36, (byte) 68, (byte) 100, (byte) 18, (byte) 159, (byte) 80 });
+      Guid guid = new Guid(new byte[] { 152, 71, 110, 33, 207, 182, 14, 79, 154, 140, 36, 68, 100, 18, 159, 80 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
       this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
@@ -265,7 +265,7 @@ namespace Interop.DeviceIOImp
     private void Init()
     {
       UCOMIConnectionPoint ppCP = null;
-      Guid guid = new Guid(new byte[] { (byte) 69, (byte) 171, (byte) 98, (byte) 74, (byte) 36, (byte) 245, (byte) 85, (byte) 79, (byte) 140, (byte) 202, (byte) 204, (byte) 228, (byte) 31, (byte) 252, (byte) 84, (byte) 214 });
+      Guid guid = new Guid(new byte[] { 69, 171, 98, 74, 36, 245, 85, 79, 140, 202, 204, 228, 31, 252, 84, 214 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
       this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
@@ -459,7 +459,7 @@ namespace Interop.DeviceIOImp
     private void Init()
     {
       UCOMIConnectionPoint ppCP = null;
-      Guid guid = new Guid(new byte[] { (byte) 29, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      Guid guid = new Guid(new byte[] { 29, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
       this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
@@ -499,7 +499,7 @@ namespace Interop.DeviceIOImp
     private void Init()
     {
       UCOMIConnectionPoint ppCP = null;
-      Guid guid = new Guid(new byte[] { (byte) 9, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      Guid guid = new Guid(new byte[] { 9, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
       this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
@@ -539,7 +539,7 @@ namespace Interop.DeviceIOImp
     private void Init()
     {
       UCOMIConnectionPoint ppCP = null;
-      Guid guid = new Guid(new byte[] { (byte) 31, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      Guid guid = new Guid(new byte[] { 31, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
       this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
@@ -579,7 +579,7 @@ namespace Interop.DeviceIOImp
     private void Init()
     {
       UCOMIConnectionPoint ppCP = null;
-      Guid guid = new Guid(new byte[] { (byte) 17, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      Guid guid = new Guid(new byte[] { 17, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
       this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
@@ -632,7 +632,7 @@ namespace Interop.DeviceIOImp
     private void Init()
     {
       UCOMIConnectionPoint ppCP = null;
-      Guid guid = new Guid(new byte[] { (byte) 13, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      Guid guid = new Guid(new byte[] { 13, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
       this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
@@ -732,7 +732,7 @@ namespace Interop.DeviceIOImp
     private void Init()
     {
       UCOMIConnectionPoint ppCP = null;
-      Guid guid = new Guid(new byte[] { (byte) 36, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      Guid guid = new Guid(new byte[] { 36, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
       this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
@@ -772,7 +772,7 @@ namespace Interop.DeviceIOImp
     private void Init()
     {
       UCOMIConnectionPoint ppCP = null;
-      Guid guid = new Guid(new byte[] { (byte) 27, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      Guid guid = new Guid(new byte[] { 27, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
       this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();

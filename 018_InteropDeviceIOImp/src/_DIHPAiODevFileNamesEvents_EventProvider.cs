@@ -27,8 +27,8 @@ namespace Interop.DeviceIOImp
 			// The GUID is the interface ID of the event interface; it must match what the COM
 			// component exposes or no connection point is found.
 			Guid oIID_DIHPAiODevFileNamesEvents = new 
-				Guid(new byte[] { (byte)250, (byte)202, (byte)98, (byte)104, (byte)250, (byte)127, (byte)113, (byte)76, 
-					(byte)140, (byte)233, (byte)162, (byte)153, (byte)146, (byte)35, (byte)44, (byte)196 });
+				Guid(new byte[] { 250, 202, 98, 104, 250, 127, 113, 76, 
+					140, 233, 162, 153, 146, 35, 44, 196 });
 			m_ConnectionPointContainer.FindConnectionPoint(ref oIID_DIHPAiODevFileNamesEvents , out oTempPoint) ; 
 			m_ConnectionPoint = oTempPoint ; 
 			m_aEventSinkHelpers = new ArrayList(); 

@@ -108,8 +108,8 @@ namespace Interop.DeviceIOImp
 			// Interface ID of the status event interface, passed to FindConnectionPoint to select
 			// the matching connection point.
 			Guid oIID_DIHPAiOVCDStatusEvents = new 
-				Guid(new byte[] { (byte)40, (byte)81, (byte)127, (byte)105, (byte)148, (byte)4, (byte)214, (byte)17, 
-					(byte)162, (byte)176, (byte)0, (byte)96, (byte)176, (byte)251, (byte)216, (byte)114 });
+				Guid(new byte[] { 40, 81, 127, 105, 148, 4, 214, 17, 
+					162, 176, 0, 96, 176, 251, 216, 114 });
 			m_ConnectionPointContainer.FindConnectionPoint(ref oIID_DIHPAiOVCDStatusEvents , out oTempPoint) ; 
 			m_ConnectionPoint = oTempPoint ; 
 			m_aEventSinkHelpers = new ArrayList(); 
