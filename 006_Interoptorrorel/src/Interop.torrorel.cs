@@ -105,8 +105,8 @@ namespace Interop.torrorel
             {
                 if (this.m_ConnectionPoint != null)
                 {
-                    int num = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < num; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IVideoUtilityEvent_SinkHelper helper = (_IVideoUtilityEvent_SinkHelper) this.m_aEventSinkHelpers[i];
                         this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -128,8 +128,8 @@ namespace Interop.torrorel
             UCOMIConnectionPoint ppCP = null;
             // These bytes form the IID of the event interface. FindConnectionPoint matches on it,
             // so it must equal the source interface the component exposes.
-            Guid gUID = new Guid(new byte[] { 0xaf, 140, 20, 0x98, 0x1b, 0x30, 0x70, 0x42, 0x85, 0xa4, 0xbf, 0xf1, 0x73, 0x58, 0x56, 0x5d });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref gUID, out ppCP);
+            Guid guid = new Guid(new byte[] { 0xaf, 140, 20, 0x98, 0x1b, 0x30, 0x70, 0x42, 0x85, 0xa4, 0xbf, 0xf1, 0x73, 0x58, 0x56, 0x5d });
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
             this.m_ConnectionPoint = ppCP;
             // A fresh list is made on every Init, so helpers from an earlier released connection
             // point are never mixed with the new one.
@@ -172,10 +172,10 @@ namespace Interop.torrorel
                 Monitor.Enter(this);
                 try
                 {
-                    // The count is taken before the scan. Because of this, the num check below tells
+                    // The count is taken before the scan. Because of this, the count check below tells
                     // whether this was the only subscription left.
-                    int num = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < num; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IVideoUtilityEvent_SinkHelper helper = (_IVideoUtilityEvent_SinkHelper) this.m_aEventSinkHelpers[i];
                         // Delegate equality compares target and method. Only the first matching helper
@@ -186,10 +186,10 @@ namespace Interop.torrorel
                             // throws, the list no longer references that helper.
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            // The num value was 1 before this removal, so no subscriptions remain. The
+                            // The count was 1 before this removal, so no subscriptions remain. The
                             // connection point is then released and cleared, and the next add calls
                             // Init again.
-                            if (num <= 1)
+                            if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
@@ -239,15 +239,15 @@ namespace Interop.torrorel
                 {
                     // This accessor follows the same matching and release rules as the SaveComplete
                     // remove, but compares only the progress delegates.
-                    int num = this.m_aEventSinkHelpers.Count;
-                    for (int i = 0; i < num; i++)
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
                     {
                         _IVideoUtilityEvent_SinkHelper helper = (_IVideoUtilityEvent_SinkHelper) this.m_aEventSinkHelpers[i];
                         if ((helper.m_SaveProgressDelegate != null) && helper.m_SaveProgressDelegate.Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                            if (num <= 1)
+                            if (count <= 1)
                             {
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
