@@ -46,14 +46,14 @@ namespace Interop.torrorel
         }
 
         /// <summary>
-        /// The percent value and the seconds estimate come from the native saver unchanged. No
+        /// The percent value and the frame count come from the native saver unchanged. No
         /// range is checked here.
         /// </summary>
-        public void SaveProgress(double mflPercentComplete, int lEstimatedSecondsToCompletion)
+        public void SaveProgress(double dPercentComplete, int lFrameCount)
         {
             if (this.m_SaveProgressDelegate != null)
             {
-                this.m_SaveProgressDelegate(mflPercentComplete, lEstimatedSecondsToCompletion);
+                this.m_SaveProgressDelegate(dPercentComplete, lFrameCount);
             }
         }
     }
