@@ -720,12 +720,12 @@ namespace Interop.DeviceIOImp {
         public int m_dwCookie;
 
         /// <summary>
-        /// The totals and completed counts are passed through unchanged. If no delegate is set, the
+        /// The upload flag and the byte counts are passed through unchanged. If no delegate is set, the
         /// call is ignored.
         /// </summary>
-        public void TransferProgress(int totalPages, int totalBytes, int completedPages, int completedBytes) {
+        public void TransferProgress(int bUpload, int lBytesTransfered, int lBytesTotal, int lBytesPerSecond) {
             if ((this.m_TransferProgressDelegate != null)) {
-                this.m_TransferProgressDelegate(totalPages, totalBytes, completedPages, completedBytes);
+                this.m_TransferProgressDelegate(bUpload, lBytesTransfered, lBytesTotal, lBytesPerSecond);
                 return;
             }
         }
@@ -848,20 +848,20 @@ namespace Interop.DeviceIOImp {
         /// The device identifier and both status values are passed through unchanged. With no
         /// delegate set, the call does nothing.
         /// </summary>
-        public void DeviceStatusByteChanged(string hrDeviceUri, int newStatus, int oldStatus) {
+        public void DeviceStatusByteChanged(string bstrContextID, int lFromValue, int lToValue) {
             if ((this.m_DeviceStatusByteChangedDelegate != null)) {
-                this.m_DeviceStatusByteChangedDelegate(hrDeviceUri, newStatus, oldStatus);
+                this.m_DeviceStatusByteChangedDelegate(bstrContextID, lFromValue, lToValue);
                 return;
             }
         }
         
         /// <summary>
-        /// The new state comes before the old state, matching the order of the status byte
+        /// The from state comes before the to state, matching the order of the status byte
         /// callback.
         /// </summary>
-        public void DeviceStateChange(string hrDeviceUri, ObmeLia_DeviceStateEnum newState, ObmeLia_DeviceStateEnum oldState) {
+        public void DeviceStateChange(string bstrContextID, ObmeLia_DeviceStateEnum eFromState, ObmeLia_DeviceStateEnum eToState) {
             if ((this.m_DeviceStateChangeDelegate != null)) {
-                this.m_DeviceStateChangeDelegate(hrDeviceUri, newState, oldState);
+                this.m_DeviceStateChangeDelegate(bstrContextID, eFromState, eToState);
                 return;
             }
         }

@@ -79,12 +79,12 @@ namespace Interop.DeviceIOImp
     /// The COM server calls this for each progress update. The values are signed ints, so counts
     /// above int.MaxValue arrive negative.
     /// </summary>
-    public void TransferProgress(int ulPercentCompleted, int ulBytesTransferred, int ulTotalBytes, int ulConnection)
+    public void TransferProgress(int bUpload, int lBytesTransfered, int lBytesTotal, int lBytesPerSecond)
     {
       // With no delegate set, the call from the device is ignored.
       if (this.m_TransferProgressDelegate == null)
         return;
-      this.m_TransferProgressDelegate(ulPercentCompleted, ulBytesTransferred, ulTotalBytes, ulConnection);
+      this.m_TransferProgressDelegate(bUpload, lBytesTransfered, lBytesTotal, lBytesPerSecond);
     }
 
     internal _DIHPAiODevTextEvents_SinkHelper()
@@ -219,28 +219,28 @@ namespace Interop.DeviceIOImp
     /// Aborted, completed and started callbacks each return early unless their own delegate was set
     /// by the matching add accessor.
     /// </summary>
-    public void InitializationAborted(string strQueueName, int plStatus)
+    public void InitializationAborted(string bstrContextID, int lParam)
     {
       if (this.m_InitializationAbortedDelegate == null)
         return;
-      this.m_InitializationAbortedDelegate(strQueueName, plStatus);
+      this.m_InitializationAbortedDelegate(bstrContextID, lParam);
     }
 
     /// <summary>
-    /// Completed also passes a verb handling permission value, which is forwarded unchanged.
+    /// Completed also passes a result value, which is forwarded unchanged.
     /// </summary>
-    public void InitializationCompleted(string strQueueName, int plStatus, int plVerbHandlingPermission)
+    public void InitializationCompleted(string bstrContextID, int lResult, int lParam)
     {
       if (this.m_InitializationCompletedDelegate == null)
         return;
-      this.m_InitializationCompletedDelegate(strQueueName, plStatus, plVerbHandlingPermission);
+      this.m_InitializationCompletedDelegate(bstrContextID, lResult, lParam);
     }
 
-    public void InitializationStarted(string strQueueName, int plStatus)
+    public void InitializationStarted(string bstrContextID, int lParam)
     {
       if (this.m_InitializationStartedDelegate == null)
         return;
-      this.m_InitializationStartedDelegate(strQueueName, plStatus);
+      this.m_InitializationStartedDelegate(bstrContextID, lParam);
     }
 
     internal _DIHPAiODevInitEvents_SinkHelper()
@@ -597,7 +597,7 @@ namespace Interop.DeviceIOImp
   }
 
   /// <summary>
-  /// Sink for scan button presses. The device passes the button name and a data object, both
+  /// Sink for scan button presses. The device passes the context ID and the scan-to destination, both
   /// forwarded unchanged.
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
@@ -607,13 +607,13 @@ namespace Interop.DeviceIOImp
     public int m_dwCookie;
 
     /// <summary>
-    /// The data arrives as a plain object, so handlers must check its runtime type themselves.
+    /// The destination arrives as a plain object, so handlers must check its runtime type themselves.
     /// </summary>
-    public void ScanToButtonPressed(string bstrScanToButtonName, object pData)
+    public void ScanToButtonPressed(string bstrContextID, object pdispScanToDest)
     {
       if (this.m_ScanToButtonPressedDelegate == null)
         return;
-      this.m_ScanToButtonPressedDelegate(bstrScanToButtonName, pData);
+      this.m_ScanToButtonPressedDelegate(bstrContextID, pdispScanToDest);
     }
 
     internal _DIHPAiOScanToDestEvents_SinkHelper()
@@ -802,11 +802,11 @@ namespace Interop.DeviceIOImp
     /// <summary>
     /// The values are forwarded as signed ints, so very large byte counts would appear negative.
     /// </summary>
-    public void TransferProgress(int ulPercentCompleted, int ulBytesTransferred, int ulTotalBytes, int ulConnection)
+    public void TransferProgress(int bUpload, int lBytesTransfered, int lBytesTotal, int lBytesPerSecond)
     {
       if (this.m_TransferProgressDelegate == null)
         return;
-      this.m_TransferProgressDelegate(ulPercentCompleted, ulBytesTransferred, ulTotalBytes, ulConnection);
+      this.m_TransferProgressDelegate(bUpload, lBytesTransfered, lBytesTotal, lBytesPerSecond);
     }
 
     internal _DIHPAiODevFileNamesEvents_SinkHelper()

@@ -336,11 +336,11 @@ namespace Interop.DeviceIOImp
 		/// The COM source calls this for every advised sink. A sink with no delegate set ignores
 		/// the call.
 		/// </summary>
-		public void TransferProgress(int lDirection, int lPercentComplete, int lOperation, int lAnswerCode)
+		public void TransferProgress(int bUpload, int lBytesTransfered, int lBytesTotal, int lBytesPerSecond)
 		{
 			if (this.m_TransferProgressDelegate != null)
 			{
-				this.m_TransferProgressDelegate(lDirection, lPercentComplete, lOperation, lAnswerCode);
+				this.m_TransferProgressDelegate(bUpload, lBytesTransfered, lBytesTotal, lBytesPerSecond);
 				return;
 			}
 		}

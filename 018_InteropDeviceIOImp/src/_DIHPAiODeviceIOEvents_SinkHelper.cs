@@ -78,22 +78,22 @@ namespace Interop.DeviceIOImp
 			} 
 		} 
 		/// <summary>
-		/// The size is reported in kilobytes, going by the parameter name, so handlers must not
-		/// read it as a byte count.
+		/// The size is the buffer space the event interface declares (lBufferSpaceAvailable), passed
+		/// on unchanged.
 		/// </summary>
-		public void ioWriteSpaceAvailable ( string sName , int lMessageClientId , int lKBytesAvailable , int lChannels ) 
+		public void ioWriteSpaceAvailable ( string bstrPortID , int eIOChannel , int lBufferSpaceAvailable , int wParam ) 
 		{ 
 			if(null!=m_ioWriteSpaceAvailableDelegate) 
 			{ 
-				m_ioWriteSpaceAvailableDelegate(sName , lMessageClientId , lKBytesAvailable , lChannels ); 
+				m_ioWriteSpaceAvailableDelegate(bstrPortID , eIOChannel , lBufferSpaceAvailable , wParam ); 
 				return;
 			} 
 		} 
-		public void ioReadDataAvailable ( string sName , int lMessageClientId , int lKBytesAvailable , int lChannels ) 
+		public void ioReadDataAvailable ( string bstrPortID , int eIOChannel , int lBytesAvailable , int wParam ) 
 		{ 
 			if(null!=m_ioReadDataAvailableDelegate) 
 			{ 
-				m_ioReadDataAvailableDelegate(sName , lMessageClientId , lKBytesAvailable , lChannels ); 
+				m_ioReadDataAvailableDelegate(bstrPortID , eIOChannel , lBytesAvailable , wParam ); 
 				return;
 			} 
 		} 

@@ -30,43 +30,43 @@ namespace Interop.DeviceIOImp
 		/// Callbacks whose delegate is null return without doing anything, because every sink
 		/// receives all five notifications.
 		/// </summary>
-		public void VCDStatusChangeNotification ( string pPrinterName , string pMessageLayerName , string pMsgUTF8 ) 
+		public void VCDStatusChangeNotification ( string bstrContextID , string bstrPrevStatus , string bstrCurrStatus ) 
 		{ 
 			if(null!=m_VCDStatusChangeNotificationDelegate) 
 			{ 
-				m_VCDStatusChangeNotificationDelegate(pPrinterName , pMessageLayerName , pMsgUTF8 ); 
+				m_VCDStatusChangeNotificationDelegate(bstrContextID , bstrPrevStatus , bstrCurrStatus ); 
 				return;
 			} 
 		} 
-		public void PrinterStateChangeNotification ( string pPrinterName , ObmeLia_VCDPrtStateEnum Status ) 
+		public void PrinterStateChangeNotification ( string bstrContextID , ObmeLia_VCDPrtStateEnum ePrinterState ) 
 		{ 
 			if(null!=m_PrinterStateChangeNotificationDelegate) 
 			{ 
-				m_PrinterStateChangeNotificationDelegate(pPrinterName , Status ); 
+				m_PrinterStateChangeNotificationDelegate(bstrContextID , ePrinterState ); 
 				return;
 			} 
 		} 
-		public void PenHealthNotification ( string pPrinterName , ObmeLia_VCDPSColorEnum Color  , ObmeLia_VCDPFTypeEnum FailureType , ObmeLia_VCDPHEnum Health ) 
+		public void PenHealthNotification ( string bstrContextID , ObmeLia_VCDPSColorEnum ePenSupply  , ObmeLia_VCDPFTypeEnum eID , ObmeLia_VCDPHEnum eNotificationCode ) 
 		{ 
 			if(null!=m_PenHealthNotificationDelegate) 
 			{ 
-				m_PenHealthNotificationDelegate(pPrinterName , Color  , FailureType , Health ); 
+				m_PenHealthNotificationDelegate(bstrContextID , ePenSupply  , eID , eNotificationCode ); 
 				return;
 			} 
 		} 
-		public void InkSupplyHealthNotification ( string pPrinterName , ObmeLia_VCDPSColorEnum Color      , ObmeLia_VCDPFTypeEnum FailureType , ObmeLia_VCDISHEnum Health ) 
+		public void InkSupplyHealthNotification ( string bstrContextID , ObmeLia_VCDPSColorEnum ePenSupply      , ObmeLia_VCDPFTypeEnum eID , ObmeLia_VCDISHEnum eNotificationCode ) 
 		{
 			if(null!=m_InkSupplyHealthNotificationDelegate) 
 			{ 
-				m_InkSupplyHealthNotificationDelegate(pPrinterName , Color      , FailureType , Health ); 
+				m_InkSupplyHealthNotificationDelegate(bstrContextID , ePenSupply      , eID , eNotificationCode ); 
 				return;
 			} 
 		} 
-		public void InkSupplyNotification ( string pPrinterName , ObmeLia_VCDPSColorEnum Color      , ObmeLia_VCDISLEnum InkLevel      , int Cartridge ) 
+		public void InkSupplyNotification ( string bstrContextID , ObmeLia_VCDPSColorEnum ePenSupply      , ObmeLia_VCDISLEnum eNotificationCode      , int lCurrentLevel ) 
 		{
 			if(null!=m_InkSupplyNotificationDelegate) 
 			{ 
-				m_InkSupplyNotificationDelegate(pPrinterName , Color      , InkLevel      , Cartridge ); 
+				m_InkSupplyNotificationDelegate(bstrContextID , ePenSupply      , eNotificationCode      , lCurrentLevel ); 
 				return;
 			} 
 		} 
