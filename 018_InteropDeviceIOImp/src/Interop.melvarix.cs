@@ -37,12 +37,12 @@ namespace Interop.DeviceIOImp
     /// </summary>
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
+      UCOMIConnectionPoint ppCP = null;
       // Interface id of the outgoing event interface; it must match the id the COM object exposes
       // or no connection point is found.
-      Guid guid = new Guid(new byte[] { (byte) 11, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      Guid guid = new Guid(new byte[] { 11, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -61,7 +61,7 @@ namespace Interop.DeviceIOImp
     /// </summary>
     public void Dispose()
     {
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -79,18 +79,18 @@ namespace Interop.DeviceIOImp
     /// The COM server calls this for each progress update. The values are signed ints, so counts
     /// above int.MaxValue arrive negative.
     /// </summary>
-    public void TransferProgress(int ulPercentCompleted, int ulBytesTransferred, int ulTotalBytes, int ulConnection)
+    public void TransferProgress(int bUpload, int lBytesTransfered, int lBytesTotal, int lBytesPerSecond)
     {
       // With no delegate set, the call from the device is ignored.
       if (this.m_TransferProgressDelegate == null)
         return;
-      this.m_TransferProgressDelegate(ulPercentCompleted, ulBytesTransferred, ulTotalBytes, ulConnection);
+      this.m_TransferProgressDelegate(bUpload, lBytesTransfered, lBytesTotal, lBytesPerSecond);
     }
 
     internal _DIHPAiODevTextEvents_SinkHelper()
     {
       this.m_dwCookie = 0;
-      this.m_TransferProgressDelegate = (_DIHPAiODevTextEvents_TransferProgressEventHandler) null;
+      this.m_TransferProgressDelegate = null;
     }
   }
 
@@ -106,10 +106,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
-      Guid guid = new Guid(new byte[] { (byte) 152, (byte) 71, (byte) 110, (byte) 33, (byte) 207, (byte) 182, (byte) 14, (byte) 79, (byte) 154, (byte) 140, (byte) 36, (byte) 68, (byte) 100, (byte) 18, (byte) 159, (byte) 80 });
+      UCOMIConnectionPoint ppCP = null;
+      Guid guid = new Guid(new byte[] { 152, 71, 110, 33, 207, 182, 14, 79, 154, 140, 36, 68, 100, 18, 159, 80 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -132,12 +132,12 @@ namespace Interop.DeviceIOImp
           int pdwCookie;
           // The cookie returned here is the only handle for ending this subscription; Unadvise in
           // the remove accessor needs exactly this value.
-          this.m_ConnectionPoint.Advise((object) helper, out pdwCookie);
+          this.m_ConnectionPoint.Advise(helper, out pdwCookie);
           helper.m_dwCookie = pdwCookie;
           // The delegate is set after Advise, so a callback that arrives in between finds it null
           // and is ignored by the check in the sink.
           helper.m_TransferProgressDelegate = value;
-          this.m_aEventSinkHelpers.Add((object) helper);
+          this.m_aEventSinkHelpers.Add(helper);
         }
       }
       remove
@@ -155,7 +155,7 @@ namespace Interop.DeviceIOImp
             // Delegate equality is used, not reference identity, so passing an equal delegate
             // built from the same target and method removes the subscription. Only the first match
             // is removed; a handler added twice must be removed twice.
-            if (helper.m_TransferProgressDelegate != null && helper.m_TransferProgressDelegate.Equals((object) value))
+            if (helper.m_TransferProgressDelegate != null && helper.m_TransferProgressDelegate.Equals(value))
             {
               this.m_aEventSinkHelpers.RemoveAt(index);
               this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -163,9 +163,9 @@ namespace Interop.DeviceIOImp
               // The next add then runs Init again and finds a fresh connection point.
               if (count <= 1)
               {
-                Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-                this.m_aEventSinkHelpers = (ArrayList) null;
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
               }
               break;
             }
@@ -198,12 +198,12 @@ namespace Interop.DeviceIOImp
         {
           foreach (_DIHPAiODevTextEvents_SinkHelper helper in this.m_aEventSinkHelpers)
             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-          Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-          this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-          this.m_aEventSinkHelpers = (ArrayList) null;
+          Marshal.ReleaseComObject(this.m_ConnectionPoint);
+          this.m_ConnectionPoint = null;
+          this.m_aEventSinkHelpers = null;
         }
       }
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -219,36 +219,36 @@ namespace Interop.DeviceIOImp
     /// Aborted, completed and started callbacks each return early unless their own delegate was set
     /// by the matching add accessor.
     /// </summary>
-    public void InitializationAborted(string strQueueName, int plStatus)
+    public void InitializationAborted(string bstrContextID, int lParam)
     {
       if (this.m_InitializationAbortedDelegate == null)
         return;
-      this.m_InitializationAbortedDelegate(strQueueName, plStatus);
+      this.m_InitializationAbortedDelegate(bstrContextID, lParam);
     }
 
     /// <summary>
-    /// Completed also passes a verb handling permission value, which is forwarded unchanged.
+    /// Completed also passes a result value, which is forwarded unchanged.
     /// </summary>
-    public void InitializationCompleted(string strQueueName, int plStatus, int plVerbHandlingPermission)
+    public void InitializationCompleted(string bstrContextID, int lResult, int lParam)
     {
       if (this.m_InitializationCompletedDelegate == null)
         return;
-      this.m_InitializationCompletedDelegate(strQueueName, plStatus, plVerbHandlingPermission);
+      this.m_InitializationCompletedDelegate(bstrContextID, lResult, lParam);
     }
 
-    public void InitializationStarted(string strQueueName, int plStatus)
+    public void InitializationStarted(string bstrContextID, int lParam)
     {
       if (this.m_InitializationStartedDelegate == null)
         return;
-      this.m_InitializationStartedDelegate(strQueueName, plStatus);
+      this.m_InitializationStartedDelegate(bstrContextID, lParam);
     }
 
     internal _DIHPAiODevInitEvents_SinkHelper()
     {
       this.m_dwCookie = 0;
-      this.m_InitializationAbortedDelegate = (_DIHPAiODevInitEvents_InitializationAbortedEventHandler) null;
-      this.m_InitializationCompletedDelegate = (_DIHPAiODevInitEvents_InitializationCompletedEventHandler) null;
-      this.m_InitializationStartedDelegate = (_DIHPAiODevInitEvents_InitializationStartedEventHandler) null;
+      this.m_InitializationAbortedDelegate = null;
+      this.m_InitializationCompletedDelegate = null;
+      this.m_InitializationStartedDelegate = null;
     }
   }
 
@@ -264,10 +264,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
-      Guid guid = new Guid(new byte[] { (byte) 69, (byte) 171, (byte) 98, (byte) 74, (byte) 36, (byte) 245, (byte) 85, (byte) 79, (byte) 140, (byte) 202, (byte) 204, (byte) 228, (byte) 31, (byte) 252, (byte) 84, (byte) 214 });
+      UCOMIConnectionPoint ppCP = null;
+      Guid guid = new Guid(new byte[] { 69, 171, 98, 74, 36, 245, 85, 79, 140, 202, 204, 228, 31, 252, 84, 214 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -285,10 +285,10 @@ namespace Interop.DeviceIOImp
             this.Init();
           _DIHPAiODevInitEvents_SinkHelper helper = new _DIHPAiODevInitEvents_SinkHelper();
           int pdwCookie;
-          this.m_ConnectionPoint.Advise((object) helper, out pdwCookie);
+          this.m_ConnectionPoint.Advise(helper, out pdwCookie);
           helper.m_dwCookie = pdwCookie;
           helper.m_InitializationAbortedDelegate = value;
-          this.m_aEventSinkHelpers.Add((object) helper);
+          this.m_aEventSinkHelpers.Add(helper);
         }
       }
       remove
@@ -303,15 +303,15 @@ namespace Interop.DeviceIOImp
           for (int index = 0; index < count; ++index)
           {
             _DIHPAiODevInitEvents_SinkHelper helper = (_DIHPAiODevInitEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-            if (helper.m_InitializationAbortedDelegate != null && helper.m_InitializationAbortedDelegate.Equals((object) value))
+            if (helper.m_InitializationAbortedDelegate != null && helper.m_InitializationAbortedDelegate.Equals(value))
             {
               this.m_aEventSinkHelpers.RemoveAt(index);
               this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
               if (count <= 1)
               {
-                Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-                this.m_aEventSinkHelpers = (ArrayList) null;
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
               }
               break;
             }
@@ -330,10 +330,10 @@ namespace Interop.DeviceIOImp
             this.Init();
           _DIHPAiODevInitEvents_SinkHelper helper = new _DIHPAiODevInitEvents_SinkHelper();
           int pdwCookie;
-          this.m_ConnectionPoint.Advise((object) helper, out pdwCookie);
+          this.m_ConnectionPoint.Advise(helper, out pdwCookie);
           helper.m_dwCookie = pdwCookie;
           helper.m_InitializationCompletedDelegate = value;
-          this.m_aEventSinkHelpers.Add((object) helper);
+          this.m_aEventSinkHelpers.Add(helper);
         }
       }
       remove
@@ -348,15 +348,15 @@ namespace Interop.DeviceIOImp
           for (int index = 0; index < count; ++index)
           {
             _DIHPAiODevInitEvents_SinkHelper helper = (_DIHPAiODevInitEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-            if (helper.m_InitializationCompletedDelegate != null && helper.m_InitializationCompletedDelegate.Equals((object) value))
+            if (helper.m_InitializationCompletedDelegate != null && helper.m_InitializationCompletedDelegate.Equals(value))
             {
               this.m_aEventSinkHelpers.RemoveAt(index);
               this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
               if (count <= 1)
               {
-                Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-                this.m_aEventSinkHelpers = (ArrayList) null;
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
               }
               break;
             }
@@ -375,10 +375,10 @@ namespace Interop.DeviceIOImp
             this.Init();
           _DIHPAiODevInitEvents_SinkHelper helper = new _DIHPAiODevInitEvents_SinkHelper();
           int pdwCookie;
-          this.m_ConnectionPoint.Advise((object) helper, out pdwCookie);
+          this.m_ConnectionPoint.Advise(helper, out pdwCookie);
           helper.m_dwCookie = pdwCookie;
           helper.m_InitializationStartedDelegate = value;
-          this.m_aEventSinkHelpers.Add((object) helper);
+          this.m_aEventSinkHelpers.Add(helper);
         }
       }
       remove
@@ -393,15 +393,15 @@ namespace Interop.DeviceIOImp
           for (int index = 0; index < count; ++index)
           {
             _DIHPAiODevInitEvents_SinkHelper helper = (_DIHPAiODevInitEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-            if (helper.m_InitializationStartedDelegate != null && helper.m_InitializationStartedDelegate.Equals((object) value))
+            if (helper.m_InitializationStartedDelegate != null && helper.m_InitializationStartedDelegate.Equals(value))
             {
               this.m_aEventSinkHelpers.RemoveAt(index);
               this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
               if (count <= 1)
               {
-                Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-                this.m_aEventSinkHelpers = (ArrayList) null;
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
               }
               break;
             }
@@ -423,12 +423,12 @@ namespace Interop.DeviceIOImp
         {
           foreach (_DIHPAiODevInitEvents_SinkHelper helper in this.m_aEventSinkHelpers)
             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-          Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-          this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-          this.m_aEventSinkHelpers = (ArrayList) null;
+          Marshal.ReleaseComObject(this.m_ConnectionPoint);
+          this.m_ConnectionPoint = null;
+          this.m_aEventSinkHelpers = null;
         }
       }
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -458,10 +458,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
-      Guid guid = new Guid(new byte[] { (byte) 29, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      UCOMIConnectionPoint ppCP = null;
+      Guid guid = new Guid(new byte[] { 29, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -472,7 +472,7 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -498,10 +498,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
-      Guid guid = new Guid(new byte[] { (byte) 9, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      UCOMIConnectionPoint ppCP = null;
+      Guid guid = new Guid(new byte[] { 9, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -512,7 +512,7 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -538,10 +538,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
-      Guid guid = new Guid(new byte[] { (byte) 31, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      UCOMIConnectionPoint ppCP = null;
+      Guid guid = new Guid(new byte[] { 31, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -552,7 +552,7 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -578,10 +578,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
-      Guid guid = new Guid(new byte[] { (byte) 17, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      UCOMIConnectionPoint ppCP = null;
+      Guid guid = new Guid(new byte[] { 17, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -592,12 +592,12 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
   /// <summary>
-  /// Sink for scan button presses. The device passes the button name and a data object, both
+  /// Sink for scan button presses. The device passes the context ID and the scan-to destination, both
   /// forwarded unchanged.
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
@@ -607,19 +607,19 @@ namespace Interop.DeviceIOImp
     public int m_dwCookie;
 
     /// <summary>
-    /// The data arrives as a plain object, so handlers must check its runtime type themselves.
+    /// The destination arrives as a plain object, so handlers must check its runtime type themselves.
     /// </summary>
-    public void ScanToButtonPressed(string bstrScanToButtonName, object pData)
+    public void ScanToButtonPressed(string bstrContextID, object pdispScanToDest)
     {
       if (this.m_ScanToButtonPressedDelegate == null)
         return;
-      this.m_ScanToButtonPressedDelegate(bstrScanToButtonName, pData);
+      this.m_ScanToButtonPressedDelegate(bstrContextID, pdispScanToDest);
     }
 
     internal _DIHPAiOScanToDestEvents_SinkHelper()
     {
       this.m_dwCookie = 0;
-      this.m_ScanToButtonPressedDelegate = (_DIHPAiOScanToDestEvents_ScanToButtonPressedEventHandler) null;
+      this.m_ScanToButtonPressedDelegate = null;
     }
   }
 
@@ -631,10 +631,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
-      Guid guid = new Guid(new byte[] { (byte) 13, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      UCOMIConnectionPoint ppCP = null;
+      Guid guid = new Guid(new byte[] { 13, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -652,10 +652,10 @@ namespace Interop.DeviceIOImp
             this.Init();
           _DIHPAiOScanToDestEvents_SinkHelper helper = new _DIHPAiOScanToDestEvents_SinkHelper();
           int pdwCookie;
-          this.m_ConnectionPoint.Advise((object) helper, out pdwCookie);
+          this.m_ConnectionPoint.Advise(helper, out pdwCookie);
           helper.m_dwCookie = pdwCookie;
           helper.m_ScanToButtonPressedDelegate = value;
-          this.m_aEventSinkHelpers.Add((object) helper);
+          this.m_aEventSinkHelpers.Add(helper);
         }
       }
       remove
@@ -670,15 +670,15 @@ namespace Interop.DeviceIOImp
             _DIHPAiOScanToDestEvents_SinkHelper helper = (_DIHPAiOScanToDestEvents_SinkHelper) this.m_aEventSinkHelpers[index];
             // Delegate equality decides which sink is unadvised. With duplicates, the earliest
             // added one goes first.
-            if (helper.m_ScanToButtonPressedDelegate != null && helper.m_ScanToButtonPressedDelegate.Equals((object) value))
+            if (helper.m_ScanToButtonPressedDelegate != null && helper.m_ScanToButtonPressedDelegate.Equals(value))
             {
               this.m_aEventSinkHelpers.RemoveAt(index);
               this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
               if (count <= 1)
               {
-                Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-                this.m_aEventSinkHelpers = (ArrayList) null;
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
               }
               break;
             }
@@ -700,12 +700,12 @@ namespace Interop.DeviceIOImp
         {
           foreach (_DIHPAiOScanToDestEvents_SinkHelper helper in this.m_aEventSinkHelpers)
             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-          Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-          this.m_ConnectionPoint = (UCOMIConnectionPoint) null;
-          this.m_aEventSinkHelpers = (ArrayList) null;
+          Marshal.ReleaseComObject(this.m_ConnectionPoint);
+          this.m_ConnectionPoint = null;
+          this.m_aEventSinkHelpers = null;
         }
       }
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -731,10 +731,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
-      Guid guid = new Guid(new byte[] { (byte) 36, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      UCOMIConnectionPoint ppCP = null;
+      Guid guid = new Guid(new byte[] { 36, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -745,7 +745,7 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -771,10 +771,10 @@ namespace Interop.DeviceIOImp
 
     private void Init()
     {
-      UCOMIConnectionPoint ppCP = (UCOMIConnectionPoint) null;
-      Guid guid = new Guid(new byte[] { (byte) 27, (byte) 81, (byte) 127, (byte) 105, (byte) 148, (byte) 4, (byte) 214, (byte) 17, (byte) 162, (byte) 176, (byte) 0, (byte) 96, (byte) 176, (byte) 251, (byte) 216, (byte) 114 });
+      UCOMIConnectionPoint ppCP = null;
+      Guid guid = new Guid(new byte[] { 27, 81, 127, 105, 148, 4, 214, 17, 162, 176, 0, 96, 176, 251, 216, 114 });
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (UCOMIConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -785,7 +785,7 @@ namespace Interop.DeviceIOImp
 
     public void Dispose()
     {
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 
@@ -802,17 +802,17 @@ namespace Interop.DeviceIOImp
     /// <summary>
     /// The values are forwarded as signed ints, so very large byte counts would appear negative.
     /// </summary>
-    public void TransferProgress(int ulPercentCompleted, int ulBytesTransferred, int ulTotalBytes, int ulConnection)
+    public void TransferProgress(int bUpload, int lBytesTransfered, int lBytesTotal, int lBytesPerSecond)
     {
       if (this.m_TransferProgressDelegate == null)
         return;
-      this.m_TransferProgressDelegate(ulPercentCompleted, ulBytesTransferred, ulTotalBytes, ulConnection);
+      this.m_TransferProgressDelegate(bUpload, lBytesTransfered, lBytesTotal, lBytesPerSecond);
     }
 
     internal _DIHPAiODevFileNamesEvents_SinkHelper()
     {
       this.m_dwCookie = 0;
-      this.m_TransferProgressDelegate = (_DIHPAiODevFileNamesEvents_TransferProgressEventHandler) null;
+      this.m_TransferProgressDelegate = null;
     }
   }
 }

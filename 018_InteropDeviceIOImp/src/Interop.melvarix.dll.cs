@@ -48,7 +48,7 @@ namespace Interop.DeviceIOImp
 				114
 			});
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pcp);
-			this.m_ConnectionPoint = (UCOMIConnectionPoint)pcp;
+			this.m_ConnectionPoint = pcp;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -251,7 +251,7 @@ namespace Interop.DeviceIOImp
 				235
 			});
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pcp);
-			this.m_ConnectionPoint = (UCOMIConnectionPoint)pcp;
+			this.m_ConnectionPoint = pcp;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -309,7 +309,7 @@ namespace Interop.DeviceIOImp
 				30
 			});
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pcp);
-			this.m_ConnectionPoint = (UCOMIConnectionPoint)pcp;
+			this.m_ConnectionPoint = pcp;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -336,11 +336,11 @@ namespace Interop.DeviceIOImp
 		/// The COM source calls this for every advised sink. A sink with no delegate set ignores
 		/// the call.
 		/// </summary>
-		public void TransferProgress(int lDirection, int lPercentComplete, int lOperation, int lAnswerCode)
+		public void TransferProgress(int bUpload, int lBytesTransfered, int lBytesTotal, int lBytesPerSecond)
 		{
 			if (this.m_TransferProgressDelegate != null)
 			{
-				this.m_TransferProgressDelegate(lDirection, lPercentComplete, lOperation, lAnswerCode);
+				this.m_TransferProgressDelegate(bUpload, lBytesTransfered, lBytesTotal, lBytesPerSecond);
 				return;
 			}
 		}
@@ -383,7 +383,7 @@ namespace Interop.DeviceIOImp
 				114
 			});
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pcp);
-			this.m_ConnectionPoint = (UCOMIConnectionPoint)pcp;
+			this.m_ConnectionPoint = pcp;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -505,7 +505,7 @@ namespace Interop.DeviceIOImp
 				114
 			});
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pcp);
-			this.m_ConnectionPoint = (UCOMIConnectionPoint)pcp;
+			this.m_ConnectionPoint = pcp;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
