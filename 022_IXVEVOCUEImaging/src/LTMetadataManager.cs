@@ -134,17 +134,17 @@ namespace IXVEVO.CUE.Imaging
             {
                 throw new MetadataManagerException("Cannot GetStandardComments when a file has not been loaded");
             }
-            MetadataCollection metadatas = new MetadataCollection();
+            MetadataCollection comments = new MetadataCollection();
             using (Codecs codecs = new Codecs())
             {
                 codecs.GetInfo(this._FileName, this._LastPageRequested, GetInfoFlags);
                 if (this.IsExif(codecs.InfoImageFormat))
                 {
-                    for (Comment.TypeConstants constants = (Comment.TypeConstants) 0; ((int) constants) <= 244; constants = (Comment.TypeConstants) (((int) constants) + 1))
+                    for (Comment.TypeConstants type = (Comment.TypeConstants) 0; ((int) type) <= 244; type = (Comment.TypeConstants) (((int) type) + 1))
                     {
                         try
                         {
-                            metadatas.Add(this._IMetadataManager.GetMetadataObj((int) constants));
+                            comments.Add(this._IMetadataManager.GetMetadataObj((int) type));
                         }
                         catch (Exception exception)
                         {
@@ -153,7 +153,7 @@ namespace IXVEVO.CUE.Imaging
                     }
                 }
             }
-            return metadatas;
+            return comments;
         }
 
         MetadataCollection IMetadataManager.GetDisplayComments()
@@ -166,7 +166,7 @@ namespace IXVEVO.CUE.Imaging
             {
                 throw new MetadataManagerException("Cannot GetDisplayComments when a file has not been loaded");
             }
-            MetadataCollection metadatas = new MetadataCollection();
+            MetadataCollection comments = new MetadataCollection();
             using (Codecs codecs = new Codecs())
             {
                 codecs.GetInfo(this._FileName, this._LastPageRequested, GetInfoFlags);
@@ -179,7 +179,7 @@ namespace IXVEVO.CUE.Imaging
                             IMetadata metadataObj = this._IMetadataManager.GetMetadataObj((int) LTMetadata.DisplayComments[i]);
                             if (metadataObj != null)
                             {
-                                metadatas.Add(metadataObj);
+                                comments.Add(metadataObj);
                             }
                         }
                         catch (Exception exception)
@@ -189,7 +189,7 @@ namespace IXVEVO.CUE.Imaging
                     }
                 }
             }
-            return metadatas;
+            return comments;
         }
 
         MetadataCollection IMetadataManager.GetAllSmartImageComments()
@@ -202,7 +202,7 @@ namespace IXVEVO.CUE.Imaging
             {
                 throw new MetadataManagerException("Cannot GetAllSmartImageComments when a file has not been loaded");
             }
-            MetadataCollection metadatas = new MetadataCollection();
+            MetadataCollection comments = new MetadataCollection();
             using (Codecs codecs = new Codecs())
             {
                 codecs.GetInfo(this._FileName, this._LastPageRequested, GetInfoFlags);
@@ -215,7 +215,7 @@ namespace IXVEVO.CUE.Imaging
                             IMetadata metadataObj = this._IMetadataManager.GetMetadataObj((int) LTMetadata.SmartImageComments[i]);
                             if (metadataObj != null)
                             {
-                                metadatas.Add(metadataObj);
+                                comments.Add(metadataObj);
                             }
                         }
                         catch (Exception exception)
@@ -225,7 +225,7 @@ namespace IXVEVO.CUE.Imaging
                     }
                 }
             }
-            return metadatas;
+            return comments;
         }
 
         void IMetadataManager.SetAllMetadataCollectionComments(MetadataCollection commentsToSet)
@@ -276,11 +276,11 @@ namespace IXVEVO.CUE.Imaging
                 using (Codecs codecs = new Codecs())
                 {
                     LTMetadata metadata = new LTMetadata();
-                    for (Comment.TypeConstants constants = (Comment.TypeConstants) 0; ((int) constants) <= 244; constants = (Comment.TypeConstants) (((int) constants) + 1))
+                    for (Comment.TypeConstants type = (Comment.TypeConstants) 0; ((int) type) <= 244; type = (Comment.TypeConstants) (((int) type) + 1))
                     {
                         try
                         {
-                            ((IMetadata) metadata).ID = (int) constants;
+                            ((IMetadata) metadata).ID = (int) type;
                             metadata.ClearComment(codecs);
                         }
                         catch
@@ -325,23 +325,23 @@ namespace IXVEVO.CUE.Imaging
 
         void IMetadataManager.Save(object image, string longOutputFileName, int imageFormat, int pixelFormat, int modify, Size stampSize, int page)
         {
-            Image image2 = null;
+            Image leadImage = null;
             string shortFilename = IXVEVO.CUE.IO.PathUtilities.LegacyPaths.GetShortFilename(longOutputFileName, true);
             if (image == null)
             {
                 try
                 {
-                    image2 = Image.FromFile(this._FileName);
-                    this.SaveFile(image2, shortFilename, imageFormat, pixelFormat, modify, page, stampSize);
+                    leadImage = Image.FromFile(this._FileName);
+                    this.SaveFile(leadImage, shortFilename, imageFormat, pixelFormat, modify, page, stampSize);
                 }
                 catch (UnauthorizedAccessException exception)
                 {
                     exception.Message.ToString();
                     throw;
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
-                    throw new MetadataManagerException("Couldn't save file: " + exception2.Message, exception2);
+                    throw new MetadataManagerException("Couldn't save file: " + exception.Message, exception);
                 }
                 catch
                 {
@@ -349,9 +349,9 @@ namespace IXVEVO.CUE.Imaging
                 }
                 finally
                 {
-                    if (image2 != null)
+                    if (leadImage != null)
                     {
-                        image2.Dispose();
+                        leadImage.Dispose();
                     }
                 }
             }
@@ -359,12 +359,12 @@ namespace IXVEVO.CUE.Imaging
             {
                 try
                 {
-                    image2 = Image.FromImage((System.Drawing.Image) image);
-                    this.SaveFile(image2, shortFilename, imageFormat, pixelFormat, modify, page, stampSize);
+                    leadImage = Image.FromImage((System.Drawing.Image) image);
+                    this.SaveFile(leadImage, shortFilename, imageFormat, pixelFormat, modify, page, stampSize);
                 }
-                catch (Exception exception3)
+                catch (Exception exception)
                 {
-                    throw new MetadataManagerException("Save failed: " + exception3.Message, exception3);
+                    throw new MetadataManagerException("Save failed: " + exception.Message, exception);
                 }
                 catch
                 {
@@ -372,9 +372,9 @@ namespace IXVEVO.CUE.Imaging
                 }
                 finally
                 {
-                    if (image2 != null)
+                    if (leadImage != null)
                     {
-                        image2.Dispose();
+                        leadImage.Dispose();
                     }
                 }
             }
@@ -382,8 +382,8 @@ namespace IXVEVO.CUE.Imaging
             {
                 if (typeof(Image).IsAssignableFrom(image.GetType()))
                 {
-                    image2 = (Image) image;
-                    this.SaveFile(image2, shortFilename, imageFormat, pixelFormat, modify, page, stampSize);
+                    leadImage = (Image) image;
+                    this.SaveFile(leadImage, shortFilename, imageFormat, pixelFormat, modify, page, stampSize);
                     return;
                 }
                 throw new ArgumentException("Invalid image object.", "image");
@@ -396,8 +396,8 @@ namespace IXVEVO.CUE.Imaging
             {
                 throw new ArgumentNullException("stream", "Couldn't save file.");
             }
-            Image image2 = null;
-            bool flag = false;
+            Image leadImage = null;
+            bool ownsLeadImage = false;
             if (image == null)
             {
                 throw new ArgumentNullException("image", "Image can't be null when using a stream.");
@@ -406,9 +406,9 @@ namespace IXVEVO.CUE.Imaging
             {
                 try
                 {
-                    flag = true;
-                    image2 = Image.FromImage((System.Drawing.Image) image);
-                    if (image2 == null)
+                    ownsLeadImage = true;
+                    leadImage = Image.FromImage((System.Drawing.Image) image);
+                    if (leadImage == null)
                     {
                         throw new MetadataManagerException("LEAD image is null.");
                     }
@@ -424,7 +424,7 @@ namespace IXVEVO.CUE.Imaging
             }
             else if (typeof(Image).IsAssignableFrom(image.GetType()))
             {
-                image2 = (Image) image;
+                leadImage = (Image) image;
             }
             else
             {
@@ -435,12 +435,12 @@ namespace IXVEVO.CUE.Imaging
                 using (Codecs codecs = new Codecs())
                 {
                     codecs.SavePage = page;
-                    codecs.Save(image2, stream, (ImageFormat) imageFormat, (PixelFormat) pixelFormat, (Codecs.SaveModifyConstants) modify);
+                    codecs.Save(leadImage, stream, (ImageFormat) imageFormat, (PixelFormat) pixelFormat, (Codecs.SaveModifyConstants) modify);
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                throw new MetadataManagerException(exception2.Message, exception2);
+                throw new MetadataManagerException(exception.Message, exception);
             }
             catch
             {
@@ -448,9 +448,9 @@ namespace IXVEVO.CUE.Imaging
             }
             finally
             {
-                if (flag && (image2 != null))
+                if (ownsLeadImage && (leadImage != null))
                 {
-                    image2.Dispose();
+                    leadImage.Dispose();
                 }
             }
         }
@@ -494,49 +494,49 @@ namespace IXVEVO.CUE.Imaging
 
         MetadataCollection IMetadataManager.GetAllSmartTags()
         {
-            MetadataCollection metadatas = new MetadataCollection();
+            MetadataCollection smartTags = new MetadataCollection();
             IMetadata metadataObj = this._IMetadataManager.GetMetadataObj(0xee);
             if (metadataObj != null)
             {
                 if (metadataObj.Data == null)
                 {
-                    return metadatas;
+                    return smartTags;
                 }
                 byte[] data = (byte[]) metadataObj.Data;
                 if (data.Length < 4)
                 {
-                    return metadatas;
+                    return smartTags;
                 }
-                byte[] buffer2 = new byte[] { data[1], data[0] };
-                byte[] buffer3 = new byte[] { data[3], data[2] };
-                ushort num = BitConverter.ToUInt16(buffer2, 0);
-                if (num != 1)
+                byte[] versionBytes = new byte[] { data[1], data[0] };
+                byte[] countBytes = new byte[] { data[3], data[2] };
+                ushort version = BitConverter.ToUInt16(versionBytes, 0);
+                if (version != 1)
                 {
-                    buffer2 = new byte[] { data[0], data[1] };
-                    buffer3 = new byte[] { data[2], data[3] };
-                    num = BitConverter.ToUInt16(buffer2, 0);
+                    versionBytes = new byte[] { data[0], data[1] };
+                    countBytes = new byte[] { data[2], data[3] };
+                    version = BitConverter.ToUInt16(versionBytes, 0);
                 }
-                if (num != 1)
+                if (version != 1)
                 {
-                    return metadatas;
+                    return smartTags;
                 }
-                ushort num2 = BitConverter.ToUInt16(buffer3, 0);
+                ushort tagCount = BitConverter.ToUInt16(countBytes, 0);
                 uint startindex = 4;
-                ArrayList list = new ArrayList();
-                for (int i = 0; i < num2; i++)
+                ArrayList tags = new ArrayList();
+                for (int i = 0; i < tagCount; i++)
                 {
                     byte[] tag = this.GetTag(data, ref startindex);
-                    list.Add(tag);
+                    tags.Add(tag);
                 }
-                for (int j = 0; j < list.Count; j++)
+                for (int j = 0; j < tags.Count; j++)
                 {
-                    IMetadata metadata2 = new LTMetadata();
-                    this.ParseTag((byte[]) list[j], metadata2);
+                    IMetadata smartTag = new LTMetadata();
+                    this.ParseTag((byte[]) tags[j], smartTag);
                     try
                     {
-                        if (metadata2.Data != null)
+                        if (smartTag.Data != null)
                         {
-                            metadatas.Add(metadata2);
+                            smartTags.Add(smartTag);
                         }
                     }
                     catch (Exception exception)
@@ -545,7 +545,7 @@ namespace IXVEVO.CUE.Imaging
                     }
                 }
             }
-            return metadatas;
+            return smartTags;
         }
 
         void IMetadataManager.SetAllSmartTags(MetadataCollection smartTags)
@@ -555,41 +555,41 @@ namespace IXVEVO.CUE.Imaging
                 IMetadata dataObj = new LTMetadata();
                 dataObj.IsSmartTag = false;
                 dataObj.ID = 0xee;
-                MetadataCollection metadatas = this._IMetadataManager.GetAllSmartTags();
-                MetadataCollection metadatas2 = metadatas.Clone();
+                MetadataCollection existingTags = this._IMetadataManager.GetAllSmartTags();
+                MetadataCollection mergedTags = existingTags.Clone();
                 for (int i = 0; i < smartTags.Count; i++)
                 {
-                    bool flag = false;
-                    for (int j = 0; j < metadatas2.Count; j++)
+                    bool replaced = false;
+                    for (int j = 0; j < mergedTags.Count; j++)
                     {
-                        if (metadatas2[j].ID == smartTags[i].ID)
+                        if (mergedTags[j].ID == smartTags[i].ID)
                         {
-                            metadatas2[j] = smartTags[i];
-                            flag = true;
+                            mergedTags[j] = smartTags[i];
+                            replaced = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!replaced)
                     {
-                        metadatas2.Add(smartTags[i]);
+                        mergedTags.Add(smartTags[i]);
                     }
                 }
-                ushort num3 = 1;
-                ushort count = (ushort) metadatas2.Count;
+                ushort version = 1;
+                ushort count = (ushort) mergedTags.Count;
                 int index = 0;
                 int length = (count * 0x1c) + 4;
-                byte[] buffer2 = new byte[length];
-                this.WriteUInt16(num3, buffer2, ref index);
-                this.WriteUInt16(count, buffer2, ref index);
-                for (int k = 0; k < metadatas2.Count; k++)
+                byte[] data = new byte[length];
+                this.WriteUInt16(version, data, ref index);
+                this.WriteUInt16(count, data, ref index);
+                for (int k = 0; k < mergedTags.Count; k++)
                 {
-                    byte[] buffer3 = this.MakeTag(metadatas2[k]);
-                    buffer3.CopyTo(buffer2, index);
+                    byte[] tag = this.MakeTag(mergedTags[k]);
+                    tag.CopyTo(data, index);
                     index += 0x1a;
-                    buffer2[index++] = 0;
-                    buffer2[index++] = 0;
+                    data[index++] = 0;
+                    data[index++] = 0;
                 }
-                dataObj.Data = buffer2;
+                dataObj.Data = data;
                 this._IMetadataManager.SetMetadataObj(dataObj);
             }
         }
@@ -604,18 +604,18 @@ namespace IXVEVO.CUE.Imaging
 
         private void AddAppropriateValue(string desiredTag, StringCollection tagKeys, StringCollection tagValues, ref StringCollection tagDesiredKeys, ref StringCollection tagDesiredValues, Resources resources)
         {
-            string str2 = "";
-            string str3 = "";
+            string value = "";
+            string key = "";
             if (tagKeys.Contains(desiredTag))
             {
-                str2 = tagValues[tagKeys.IndexOf(desiredTag)];
+                value = tagValues[tagKeys.IndexOf(desiredTag)];
                 if (desiredTag == "ExposureTime")
                 {
                     desiredTag = "ShutterSpeedValue";
                 }
-                str3 = resources.StringResourceManager.GetString(desiredTag, CultureInfo.CurrentUICulture);
-                tagDesiredKeys.Add(str3);
-                tagDesiredValues.Add(str2);
+                key = resources.StringResourceManager.GetString(desiredTag, CultureInfo.CurrentUICulture);
+                tagDesiredKeys.Add(key);
+                tagDesiredValues.Add(value);
             }
         }
 
@@ -659,12 +659,12 @@ namespace IXVEVO.CUE.Imaging
             Resources resources = new Resources();
             this._IMetadataManager.GetDisplayCompleteMetadataList(out tagKeys, out tagValues);
             Size infoSize = Size.Empty;
-            Size empty = Size.Empty;
+            Size resolutionSize = Size.Empty;
             using (Codecs codecs = new Codecs())
             {
                 codecs.GetInfo(this._FileName, 1, GetInfoFlags);
                 infoSize = codecs.InfoSize;
-                empty = codecs.InfoResolutionSize;
+                resolutionSize = codecs.InfoResolutionSize;
             }
             this.AddWidthAndHeightValue(infoSize, ref tagKeyCollection, ref tagValueCollection, resources);
             this.AddAppropriateValue(((Comment.TypeConstants) 34).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
@@ -673,7 +673,7 @@ namespace IXVEVO.CUE.Imaging
             this.AddAppropriateValue(((Comment.TypeConstants) 32).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
             this.AddAppropriateValue(((Comment.TypeConstants) 160).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
             this.AddAppropriateValue(((Comment.TypeConstants) 27).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddXAndYResolution(empty, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddXAndYResolution(resolutionSize, ref tagKeyCollection, ref tagValueCollection, resources);
             this.AddAppropriateValue(((Comment.TypeConstants) 30).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
             this.AddAppropriateValue(((Comment.TypeConstants) 230).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
             this.AddAppropriateValue(((Comment.TypeConstants) 235).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
@@ -703,36 +703,36 @@ namespace IXVEVO.CUE.Imaging
                 if ((displayComments[i] != null) && (displayComments[i].Data != null))
                 {
                     string friendlyName = displayComments[i].FriendlyName;
-                    string str2 = "";
+                    string value = "";
                     int id = displayComments[i].ID;
                     Type type = displayComments[i].Data.GetType();
                     if (type.Equals(typeof(string)))
                     {
                         if (id == 0x16)
                         {
-                            string s = (string) displayComments[i].Data;
-                            if (s.IndexOf(":") == 4)
+                            string dateText = (string) displayComments[i].Data;
+                            if (dateText.IndexOf(":") == 4)
                             {
-                                s = s.Remove(4, 1);
-                                s = s.Insert(4, "/");
+                                dateText = dateText.Remove(4, 1);
+                                dateText = dateText.Insert(4, "/");
                             }
-                            if (s.IndexOf(":") == 7)
+                            if (dateText.IndexOf(":") == 7)
                             {
-                                s = s.Remove(7, 1);
-                                s = s.Insert(7, "/");
+                                dateText = dateText.Remove(7, 1);
+                                dateText = dateText.Insert(7, "/");
                             }
                             try
                             {
-                                str2 = DateTime.Parse(s, CultureInfo.InvariantCulture).ToString(CultureInfo.CurrentCulture);
+                                value = DateTime.Parse(dateText, CultureInfo.InvariantCulture).ToString(CultureInfo.CurrentCulture);
                             }
                             catch
                             {
-                                str2 = (string) displayComments[i].Data;
+                                value = (string) displayComments[i].Data;
                             }
                         }
                         else
                         {
-                            str2 = (string) displayComments[i].Data;
+                            value = (string) displayComments[i].Data;
                         }
                     }
                     else if (type.Equals(typeof(int[])))
@@ -743,53 +743,53 @@ namespace IXVEVO.CUE.Imaging
                         {
                             builder.Append(data[n].ToString(CultureInfo.CurrentCulture));
                         }
-                        str2 = builder.ToString();
+                        value = builder.ToString();
                     }
                     else if (type.Equals(typeof(short[])))
                     {
-                        short[] numArray2 = (short[]) displayComments[i].Data;
+                        short[] shortValues = (short[]) displayComments[i].Data;
                         switch (id)
                         {
                             case 30:
-                                str2 = this.GetMeteringModeString(numArray2[0], resources);
+                                value = this.GetMeteringModeString(shortValues[0], resources);
                                 break;
 
                             case 0x20:
-                                str2 = this.GetFlashString(numArray2[0], resources);
+                                value = this.GetFlashString(shortValues[0], resources);
                                 break;
 
                             case 160:
-                                str2 = this.GetExposureProgString(numArray2[0], resources);
+                                value = this.GetExposureProgString(shortValues[0], resources);
                                 break;
 
                             case 0xa2:
-                                str2 = this.GetIsoSpeedRatings(numArray2[0], resources);
+                                value = this.GetIsoSpeedRatings(shortValues[0], resources);
                                 break;
 
                             case 230:
-                                str2 = this.GetWhiteBalanceString(numArray2[0], resources);
+                                value = this.GetWhiteBalanceString(shortValues[0], resources);
                                 break;
 
                             case 0xeb:
-                                str2 = this.GetContrastString(numArray2[0], resources);
+                                value = this.GetContrastString(shortValues[0], resources);
                                 break;
 
                             case 0xec:
-                                str2 = this.GetSaturationString(numArray2[0], resources);
+                                value = this.GetSaturationString(shortValues[0], resources);
                                 break;
 
                             case 0xed:
-                                str2 = this.GetSharpnessString(numArray2[0], resources);
+                                value = this.GetSharpnessString(shortValues[0], resources);
                                 break;
 
                             default:
                             {
-                                StringBuilder builder2 = new StringBuilder();
-                                for (int num3 = 0; num3 < numArray2.GetLength(0); num3++)
+                                StringBuilder builder = new StringBuilder();
+                                for (int n = 0; n < shortValues.GetLength(0); n++)
                                 {
-                                    builder2.Append(numArray2[num3].ToString(CultureInfo.CurrentCulture));
+                                    builder.Append(shortValues[n].ToString(CultureInfo.CurrentCulture));
                                 }
-                                str2 = builder2.ToString();
+                                value = builder.ToString();
                                 break;
                             }
                         }
@@ -800,69 +800,69 @@ namespace IXVEVO.CUE.Imaging
                         {
                             case 0x23:
                             {
-                                URational rational = (URational) displayComments[i].Data;
-                                if (rational.Denominator != 0)
+                                URational fNumber = (URational) displayComments[i].Data;
+                                if (fNumber.Denominator != 0)
                                 {
-                                    decimal num4 = Decimal.Divide((decimal) rational.Numerator, (decimal) rational.Denominator);
-                                    str2 = string.Format(CultureInfo.CurrentCulture, "{0:#0.0#}", new object[] { num4 });
+                                    decimal quotient = Decimal.Divide((decimal) fNumber.Numerator, (decimal) fNumber.Denominator);
+                                    value = string.Format(CultureInfo.CurrentCulture, "{0:#0.0#}", new object[] { quotient });
                                 }
                                 else
                                 {
-                                    str2 = "";
+                                    value = "";
                                 }
                                 break;
                             }
                             case 0x21:
                             {
-                                URational rational2 = (URational) displayComments[i].Data;
-                                if (rational2.Denominator != 0)
+                                URational focalLength = (URational) displayComments[i].Data;
+                                if (focalLength.Denominator != 0)
                                 {
-                                    decimal num5 = Decimal.Divide((decimal) rational2.Numerator, (decimal) rational2.Denominator);
-                                    str2 = string.Format(CultureInfo.CurrentCulture, "{0:#0.0#}", new object[] { num5 });
+                                    decimal quotient = Decimal.Divide((decimal) focalLength.Numerator, (decimal) focalLength.Denominator);
+                                    value = string.Format(CultureInfo.CurrentCulture, "{0:#0.0#}", new object[] { quotient });
                                 }
                                 else
                                 {
-                                    str2 = "";
+                                    value = "";
                                 }
                                 break;
                             }
                             case 0x22:
                             {
-                                URational rational3 = (URational) displayComments[i].Data;
-                                if (rational3.Numerator < rational3.Denominator)
+                                URational exposureTime = (URational) displayComments[i].Data;
+                                if (exposureTime.Numerator < exposureTime.Denominator)
                                 {
-                                    rational3.Denominator /= rational3.Numerator;
-                                    rational3.Numerator = 1;
+                                    exposureTime.Denominator /= exposureTime.Numerator;
+                                    exposureTime.Numerator = 1;
                                 }
-                                else if (rational3.Numerator != 0)
+                                else if (exposureTime.Numerator != 0)
                                 {
-                                    rational3.Numerator /= rational3.Denominator;
-                                    rational3.Denominator = 1;
+                                    exposureTime.Numerator /= exposureTime.Denominator;
+                                    exposureTime.Denominator = 1;
                                 }
-                                str2 = ((uint) rational3.Numerator).ToString(CultureInfo.CurrentCulture) + "/" + ((uint) rational3.Denominator).ToString(CultureInfo.CurrentCulture);
+                                value = ((uint) exposureTime.Numerator).ToString(CultureInfo.CurrentCulture) + "/" + ((uint) exposureTime.Denominator).ToString(CultureInfo.CurrentCulture);
                                 break;
                             }
                             case 0x2b:
                             case 0x2d:
                             {
-                                URational rational4 = (URational) displayComments[i].Data;
-                                int num3 = rational4.Data.GetLength(0);
-                                if (num3 == 2)
+                                URational coordinate = (URational) displayComments[i].Data;
+                                int dataLength = coordinate.Data.GetLength(0);
+                                if (dataLength == 2)
                                 {
-                                    if (rational4.Denominator != 0)
+                                    if (coordinate.Denominator != 0)
                                     {
-                                        int quotient = rational4.Numerator / rational4.Denominator;
-                                        str2 = quotient.ToString(CultureInfo.CurrentCulture);
+                                        int quotient = coordinate.Numerator / coordinate.Denominator;
+                                        value = quotient.ToString(CultureInfo.CurrentCulture);
                                     }
                                 }
                                 else
                                 {
-                                    for (int num7 = 0; num7 < num3; num7 += 2)
+                                    for (int n = 0; n < dataLength; n += 2)
                                     {
-                                        if (((num3 - num7) >= 2) && (rational4.Data[num7 + 1] != 0))
+                                        if (((dataLength - n) >= 2) && (coordinate.Data[n + 1] != 0))
                                         {
-                                            int quotient = rational4.Data[num7] / rational4.Data[num7 + 1];
-                                            str2 = str2 + quotient.ToString(CultureInfo.CurrentCulture) + " ";
+                                            int quotient = coordinate.Data[n] / coordinate.Data[n + 1];
+                                            value = value + quotient.ToString(CultureInfo.CurrentCulture) + " ";
                                         }
                                     }
                                 }
@@ -870,19 +870,19 @@ namespace IXVEVO.CUE.Imaging
                             }
                             default:
                             {
-                                URational rational5 = (URational) displayComments[i].Data;
-                                int num3 = rational5.Data.GetLength(0);
-                                if (num3 == 2)
+                                URational rational = (URational) displayComments[i].Data;
+                                int dataLength = rational.Data.GetLength(0);
+                                if (dataLength == 2)
                                 {
-                                    str2 = ((uint) rational5.Numerator).ToString(CultureInfo.CurrentCulture) + "/" + ((uint) rational5.Denominator).ToString(CultureInfo.InvariantCulture);
+                                    value = ((uint) rational.Numerator).ToString(CultureInfo.CurrentCulture) + "/" + ((uint) rational.Denominator).ToString(CultureInfo.InvariantCulture);
                                 }
                                 else
                                 {
-                                    for (int num6 = 0; num6 < num3; num6 += 2)
+                                    for (int n = 0; n < dataLength; n += 2)
                                     {
-                                        if ((num3 - num6) >= 2)
+                                        if ((dataLength - n) >= 2)
                                         {
-                                            str2 = str2 + ((uint) rational5.Data[num6]).ToString(CultureInfo.CurrentCulture) + "/" + ((uint) rational5.Data[num6 + 1]) + " ";
+                                            value = value + ((uint) rational.Data[n]).ToString(CultureInfo.CurrentCulture) + "/" + ((uint) rational.Data[n + 1]) + " ";
                                         }
                                     }
                                 }
@@ -894,36 +894,36 @@ namespace IXVEVO.CUE.Imaging
                     {
                         if (id == 0x1b)
                         {
-                            Rational rational6 = (Rational) displayComments[i].Data;
-                            if (rational6.Denominator != 0)
+                            Rational exposureBias = (Rational) displayComments[i].Data;
+                            if (exposureBias.Denominator != 0)
                             {
-                                decimal num8 = Decimal.Divide((decimal) rational6.Numerator, (decimal) rational6.Denominator);
-                                str2 = string.Format(CultureInfo.CurrentCulture, "{0:#0.0#}", new object[] { num8 });
+                                decimal quotient = Decimal.Divide((decimal) exposureBias.Numerator, (decimal) exposureBias.Denominator);
+                                value = string.Format(CultureInfo.CurrentCulture, "{0:#0.0#}", new object[] { quotient });
                             }
                             else
                             {
-                                str2 = "";
+                                value = "";
                             }
                         }
                         else
                         {
-                            Rational rational7 = (Rational) displayComments[i].Data;
-                            int num3 = rational7.Data.GetLength(0);
-                            if (num3 == 2)
+                            Rational rational = (Rational) displayComments[i].Data;
+                            int dataLength = rational.Data.GetLength(0);
+                            if (dataLength == 2)
                             {
-                                int num13 = rational7.Numerator;
-                                string str4 = num13.ToString(CultureInfo.CurrentCulture);
-                                string str5 = "/";
-                                num13 = rational7.Denominator;
-                                str2 = str4 + str5 + num13.ToString(CultureInfo.CurrentCulture);
+                                int part = rational.Numerator;
+                                string numeratorText = part.ToString(CultureInfo.CurrentCulture);
+                                string separator = "/";
+                                part = rational.Denominator;
+                                value = numeratorText + separator + part.ToString(CultureInfo.CurrentCulture);
                             }
                             else
                             {
-                                for (int num9 = 0; num9 < num3; num9 += 2)
+                                for (int n = 0; n < dataLength; n += 2)
                                 {
-                                    if ((num3 - num9) >= 2)
+                                    if ((dataLength - n) >= 2)
                                     {
-                                        str2 = rational7.Data[num9].ToString(CultureInfo.CurrentCulture) + "/" + rational7.Data[num9 + 1] + " ";
+                                        value = rational.Data[n].ToString(CultureInfo.CurrentCulture) + "/" + rational.Data[n + 1] + " ";
                                     }
                                 }
                             }
@@ -931,43 +931,43 @@ namespace IXVEVO.CUE.Imaging
                     }
                     else if (type.Equals(typeof(double[])))
                     {
-                        double[] numArray3 = (double[]) displayComments[i].Data;
-                        for (int num10 = 0; num10 < numArray3.GetLength(0); num10++)
+                        double[] doubleValues = (double[]) displayComments[i].Data;
+                        for (int n = 0; n < doubleValues.GetLength(0); n++)
                         {
-                            str2 = numArray3[num10].ToString(CultureInfo.CurrentCulture);
+                            value = doubleValues[n].ToString(CultureInfo.CurrentCulture);
                         }
                     }
                     else if (type.Equals(typeof(float[])))
                     {
-                        float[] numArray4 = (float[]) displayComments[i].Data;
-                        for (int num11 = 0; num11 < numArray4.GetLength(0); num11++)
+                        float[] floatValues = (float[]) displayComments[i].Data;
+                        for (int n = 0; n < floatValues.GetLength(0); n++)
                         {
-                            str2 = numArray4[num11].ToString(CultureInfo.CurrentCulture);
+                            value = floatValues[n].ToString(CultureInfo.CurrentCulture);
                         }
                     }
                     else if (type.Equals(typeof(byte[])))
                     {
-                        byte[] buffer = (byte[]) displayComments[i].Data;
-                        string str3 = "";
-                        int length = buffer.GetLength(0);
-                        for (int num12 = 0; num12 < length; num12++)
+                        byte[] bytes = (byte[]) displayComments[i].Data;
+                        string digits = "";
+                        int length = bytes.GetLength(0);
+                        for (int n = 0; n < length; n++)
                         {
-                            int num13 = buffer[num12] - 0x30;
-                            str3 = str3 + num13.ToString(CultureInfo.CurrentCulture);
+                            int digit = bytes[n] - 0x30;
+                            digits = digits + digit.ToString(CultureInfo.CurrentCulture);
                         }
                         if (id == 0x15)
                         {
-                            str2 = this.GetExifVersion(str3, resources);
+                            value = this.GetExifVersion(digits, resources);
                         }
                         else
                         {
-                            str2 = str3;
+                            value = digits;
                         }
                     }
-                    if ((friendlyName != null) && (str2.Length > 0))
+                    if ((friendlyName != null) && (value.Length > 0))
                     {
                         tagKeyCollection.Add(friendlyName);
-                        tagValueCollection.Add(str2);
+                        tagValueCollection.Add(value);
                     }
                 }
             }
@@ -976,26 +976,26 @@ namespace IXVEVO.CUE.Imaging
 
         private void AddWidthAndHeightValue(Size size, ref StringCollection tagKeyCollection, ref StringCollection tagValueCollection, Resources resources)
         {
-            string str = resources.StringResourceManager.GetString("IMAGEDIMENSIONS", CultureInfo.CurrentUICulture);
-            tagKeyCollection.Add(str);
-            string str2 = size.Width + "x" + size.Height;
-            tagValueCollection.Add(str2);
+            string key = resources.StringResourceManager.GetString("IMAGEDIMENSIONS", CultureInfo.CurrentUICulture);
+            tagKeyCollection.Add(key);
+            string value = size.Width + "x" + size.Height;
+            tagValueCollection.Add(value);
         }
 
         private void AddXAndYResolution(Size resolutionSize, ref StringCollection tagKeyCollection, ref StringCollection tagValueCollection, Resources resources)
         {
-            string str = resources.StringResourceManager.GetString("RESOLUTION", CultureInfo.CurrentUICulture);
-            tagKeyCollection.Add(str);
-            string str2 = "";
+            string key = resources.StringResourceManager.GetString("RESOLUTION", CultureInfo.CurrentUICulture);
+            tagKeyCollection.Add(key);
+            string value = "";
             if (resolutionSize.Width == resolutionSize.Height)
             {
-                str2 = resolutionSize.Width.ToString(CultureInfo.CurrentCulture);
+                value = resolutionSize.Width.ToString(CultureInfo.CurrentCulture);
             }
             else
             {
-                str2 = resolutionSize.Width.ToString(CultureInfo.CurrentCulture) + "x" + resolutionSize.Height.ToString(CultureInfo.CurrentCulture);
+                value = resolutionSize.Width.ToString(CultureInfo.CurrentCulture) + "x" + resolutionSize.Height.ToString(CultureInfo.CurrentCulture);
             }
-            tagValueCollection.Add(str2);
+            tagValueCollection.Add(value);
         }
 
         private string GetIsoSpeedRatings(short isoSpeedValue, Resources resources)
@@ -1254,9 +1254,9 @@ namespace IXVEVO.CUE.Imaging
                             {
                                 metadata.SetMetadata(codecs);
                             }
-                            catch (Exception exception2)
+                            catch (Exception exception)
                             {
-                                throw new MetadataManagerException(exception2.Message);
+                                throw new MetadataManagerException(exception.Message);
                             }
                         }
                     }
@@ -1288,9 +1288,9 @@ namespace IXVEVO.CUE.Imaging
                             {
                                 metadata.ClearComment(codecs);
                             }
-                            catch (Exception exception2)
+                            catch (Exception exception)
                             {
-                                throw new MetadataManagerException(exception2.Message);
+                                throw new MetadataManagerException(exception.Message);
                             }
                         }
                     }
@@ -1345,9 +1345,9 @@ namespace IXVEVO.CUE.Imaging
                         codecs.Save(image, outputFile, (ImageFormat) imageFormat, (PixelFormat) pixelFormat, stampSize, (PixelFormat) pixelFormat);
                     }
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
-                    throw new MetadataManagerException("Save failed: " + exception2.Message, "Save", exception2);
+                    throw new MetadataManagerException("Save failed: " + exception.Message, "Save", exception);
                 }
                 catch
                 {
@@ -1387,18 +1387,18 @@ namespace IXVEVO.CUE.Imaging
 
         public byte[] GetTag(byte[] fullArray, ref uint index)
         {
-            ArrayList list = new ArrayList();
+            ArrayList tagBytes = new ArrayList();
             int count = 0;
             while ((index < (fullArray.Length - 1)) && ((fullArray[index] != 0) || (fullArray[index + 1] != 0)))
             {
-                list.Add(fullArray[index]);
+                tagBytes.Add(fullArray[index]);
                 count++;
                 index += (uint) 1;
             }
             index += (uint) 2;
-            byte[] array = new byte[count];
-            list.CopyTo(0, array, 0, count);
-            return array;
+            byte[] tag = new byte[count];
+            tagBytes.CopyTo(0, tag, 0, count);
+            return tag;
         }
 
         public void ParseTag(byte[] tag, IMetadata metadata)
@@ -1407,92 +1407,92 @@ namespace IXVEVO.CUE.Imaging
             {
                 try
                 {
-                    uint num;
+                    uint subTag;
                     byte[] bytes = new byte[] { tag[0], tag[1], tag[2], tag[3] };
-                    string str = Encoding.ASCII.GetString(bytes);
-                    num = uint.Parse(str, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                    string idText = Encoding.ASCII.GetString(bytes);
+                    subTag = uint.Parse(idText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                     metadata.IsSmartTag = true;
-                    metadata.ID = (int) num;
+                    metadata.ID = (int) subTag;
                     bytes = new byte[] { tag[6], tag[7], tag[8], tag[9] };
-                    string str2 = Encoding.ASCII.GetString(bytes);
-                    ushort num2 = ushort.Parse(str2, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                    string typeText = Encoding.ASCII.GetString(bytes);
+                    ushort type = ushort.Parse(typeText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                     bytes = new byte[] { tag[12], tag[13], tag[14], tag[15] };
-                    string str3 = Encoding.ASCII.GetString(bytes);
-                    uint num3 = uint.Parse(str3, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                    string countText = Encoding.ASCII.GetString(bytes);
+                    uint count = uint.Parse(countText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                     int length = tag.Length - 0x12;
-                    byte[] buffer2 = new byte[length];
-                    Array.Copy(tag, 0x12, buffer2, 0, length);
-                    string s = Encoding.ASCII.GetString(buffer2);
+                    byte[] dataBytes = new byte[length];
+                    Array.Copy(tag, 0x12, dataBytes, 0, length);
+                    string dataText = Encoding.ASCII.GetString(dataBytes);
                     StringBuilder builder = new StringBuilder();
-                    builder.AppendFormat("subTag = {0}, type = {1}, count = {2} ", num.ToString(CultureInfo.InvariantCulture), num2.ToString(CultureInfo.InvariantCulture), num3.ToString(CultureInfo.InvariantCulture));
-                    if (num == 0)
+                    builder.AppendFormat("subTag = {0}, type = {1}, count = {2} ", subTag.ToString(CultureInfo.InvariantCulture), type.ToString(CultureInfo.InvariantCulture), count.ToString(CultureInfo.InvariantCulture));
+                    if (subTag == 0)
                     {
-                        builder.AppendFormat("data = {0}", s);
+                        builder.AppendFormat("data = {0}", dataText);
                     }
-                    switch (((DataFormat) num2))
+                    switch (((DataFormat) type))
                     {
                         case DataFormat.ASCII:
                         case DataFormat.UNDEFINED:
-                            metadata.Data = s;
+                            metadata.Data = dataText;
                             break;
 
                         case DataFormat.UBYTE:
                         {
-                            byte[] buffer3 = new byte[num3];
-                            num = 0;
-                            while (num < num3)
+                            byte[] byteValues = new byte[count];
+                            uint n = 0;
+                            while (n < count)
                             {
-                                buffer3[num] = byte.Parse(s, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-                                metadata.Data = buffer3;
-                                num += (uint) 1;
+                                byteValues[n] = byte.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                                metadata.Data = byteValues;
+                                n += (uint) 1;
                             }
                             break;
                         }
                         case DataFormat.USHORT:
                         {
-                            ushort[] numArray = new ushort[num3];
-                            num = 0;
-                            while (num < num3)
+                            ushort[] ushortValues = new ushort[count];
+                            uint n = 0;
+                            while (n < count)
                             {
-                                numArray[num] = ushort.Parse(s, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-                                metadata.Data = numArray;
-                                num += (uint) 1;
+                                ushortValues[n] = ushort.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                                metadata.Data = ushortValues;
+                                n += (uint) 1;
                             }
                             break;
                         }
                         case DataFormat.ULONG:
                         {
-                            uint[] numArray2 = new uint[num3];
-                            num = 0;
-                            while (num < num3)
+                            uint[] uintValues = new uint[count];
+                            uint n = 0;
+                            while (n < count)
                             {
-                                numArray2[num] = uint.Parse(s, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-                                metadata.Data = numArray2;
-                                num += (uint) 1;
+                                uintValues[n] = uint.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                                metadata.Data = uintValues;
+                                n += (uint) 1;
                             }
                             break;
                         }
                         case DataFormat.SSHORT:
                         {
-                            short[] numArray3 = new short[num3];
-                            num = 0;
-                            while (num < num3)
+                            short[] shortValues = new short[count];
+                            uint n = 0;
+                            while (n < count)
                             {
-                                numArray3[num] = short.Parse(s, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-                                metadata.Data = numArray3;
-                                num += (uint) 1;
+                                shortValues[n] = short.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                                metadata.Data = shortValues;
+                                n += (uint) 1;
                             }
                             break;
                         }
                         case DataFormat.SLONG:
                         {
-                            int[] numArray4 = new int[num3];
-                            num = 0;
-                            while (num < num3)
+                            int[] intValues = new int[count];
+                            uint n = 0;
+                            while (n < count)
                             {
-                                numArray4[num] = int.Parse(s, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-                                metadata.Data = numArray4;
-                                num += (uint) 1;
+                                intValues[n] = int.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                                metadata.Data = intValues;
+                                n += (uint) 1;
                             }
                             break;
                         }
@@ -1508,176 +1508,176 @@ namespace IXVEVO.CUE.Imaging
 
         private byte[] MakeTag(IMetadata newTag)
         {
-            byte[] buffer5;
+            byte[] fieldBytes;
             long index = 0L;
-            uint num2 = (uint) newTag.ID;
-            byte[] buffer2 = new byte[0x1a];
-            string s = num2.ToString("X", CultureInfo.InvariantCulture);
-            byte[] bytes = GetBytes(s);
-            int length = bytes.Length;
-            for (int i = 0; i < (4 - length); i++)
+            uint id = (uint) newTag.ID;
+            byte[] tag = new byte[0x1a];
+            string idText = id.ToString("X", CultureInfo.InvariantCulture);
+            byte[] idBytes = GetBytes(idText);
+            int idLength = idBytes.Length;
+            for (int i = 0; i < (4 - idLength); i++)
             {
-                buffer2[index++] = 0x20;
+                tag[index++] = 0x20;
             }
-            bytes.CopyTo(buffer2, index);
-            index += length;
-            this.WriteDelimiter(buffer2, ref index);
-            ushort type = this.GetType(num2);
-            string str2 = type.ToString("X", CultureInfo.InvariantCulture);
-            buffer5 = GetBytes(str2);
-            int count = buffer5.Length;
-            for (int j = 0; j < (4 - count); j++)
+            idBytes.CopyTo(tag, index);
+            index += idLength;
+            this.WriteDelimiter(tag, ref index);
+            ushort type = this.GetType(id);
+            string typeText = type.ToString("X", CultureInfo.InvariantCulture);
+            fieldBytes = GetBytes(typeText);
+            int typeLength = fieldBytes.Length;
+            for (int j = 0; j < (4 - typeLength); j++)
             {
-                buffer2[index++] = 0x20;
+                tag[index++] = 0x20;
             }
-            buffer5.CopyTo(buffer2, index);
-            index += count;
-            this.WriteDelimiter(buffer2, ref index);
-            ushort num5 = this.GetCount(num2);
-            string str3 = num5.ToString("X", CultureInfo.InvariantCulture);
-            byte[] buffer4 = GetBytes(str3);
-            int num7 = buffer4.Length;
-            for (int k = 0; k < (4 - num7); k++)
+            fieldBytes.CopyTo(tag, index);
+            index += typeLength;
+            this.WriteDelimiter(tag, ref index);
+            ushort count = this.GetCount(id);
+            string countText = count.ToString("X", CultureInfo.InvariantCulture);
+            byte[] countBytes = GetBytes(countText);
+            int countLength = countBytes.Length;
+            for (int k = 0; k < (4 - countLength); k++)
             {
-                buffer2[index++] = 0x20;
+                tag[index++] = 0x20;
             }
-            buffer4.CopyTo(buffer2, index);
-            index += num7;
-            this.WriteDelimiter(buffer2, ref index);
+            countBytes.CopyTo(tag, index);
+            index += countLength;
+            this.WriteDelimiter(tag, ref index);
             StringBuilder builder = new StringBuilder();
             switch (((DataFormat) type))
             {
                 case DataFormat.ASCII:
                 case DataFormat.UNDEFINED:
-                    buffer5 = Encoding.ASCII.GetBytes(newTag.Data.ToString());
-                    buffer5.CopyTo(buffer2, index);
-                    index += num5;
+                    fieldBytes = Encoding.ASCII.GetBytes(newTag.Data.ToString());
+                    fieldBytes.CopyTo(tag, index);
+                    index += count;
                     break;
 
                 case DataFormat.UBYTE:
                 {
-                    byte[] buffer3 = (byte[]) newTag.Data;
-                    string str4 = "";
-                    for (int m = 0; m < num5; m++)
+                    byte[] values = (byte[]) newTag.Data;
+                    string hex = "";
+                    for (int m = 0; m < count; m++)
                     {
-                        builder.Append(buffer3[m].ToString("X", CultureInfo.InvariantCulture));
+                        builder.Append(values[m].ToString("X", CultureInfo.InvariantCulture));
                     }
-                    str4 = builder.ToString();
-                    buffer5 = GetBytes(str4);
-                    for (int n = 0; n < (8 - buffer5.Length); n++)
+                    hex = builder.ToString();
+                    fieldBytes = GetBytes(hex);
+                    for (int n = 0; n < (8 - fieldBytes.Length); n++)
                     {
-                        buffer2[index++] = 0x20;
+                        tag[index++] = 0x20;
                     }
-                    buffer5.CopyTo(buffer2, index);
+                    fieldBytes.CopyTo(tag, index);
                     break;
                 }
                 case DataFormat.USHORT:
                 {
-                    ushort[] numArray = (ushort[]) newTag.Data;
-                    string str6 = "";
+                    ushort[] values = (ushort[]) newTag.Data;
+                    string hex = "";
                     builder = new StringBuilder();
-                    for (int num10 = 0; num10 < num5; num10++)
+                    for (int m = 0; m < count; m++)
                     {
-                        builder.Append(numArray[num10].ToString("X", CultureInfo.InvariantCulture));
+                        builder.Append(values[m].ToString("X", CultureInfo.InvariantCulture));
                     }
-                    str6 = builder.ToString();
-                    buffer5 = GetBytes(str6);
-                    for (int num11 = 0; num11 < (8 - buffer5.Length); num11++)
+                    hex = builder.ToString();
+                    fieldBytes = GetBytes(hex);
+                    for (int n = 0; n < (8 - fieldBytes.Length); n++)
                     {
-                        buffer2[index++] = 0x20;
+                        tag[index++] = 0x20;
                     }
-                    buffer5.CopyTo(buffer2, index);
+                    fieldBytes.CopyTo(tag, index);
                     break;
                 }
                 case DataFormat.SSHORT:
                 {
-                    short[] numArray4 = (short[]) newTag.Data;
-                    string str7 = "";
+                    short[] values = (short[]) newTag.Data;
+                    string hex = "";
                     builder = new StringBuilder();
-                    for (int num17 = 0; num17 < num5; num17++)
+                    for (int m = 0; m < count; m++)
                     {
-                        builder.Append(numArray4[num17].ToString("X", CultureInfo.InvariantCulture));
+                        builder.Append(values[m].ToString("X", CultureInfo.InvariantCulture));
                     }
-                    str7 = builder.ToString();
-                    buffer5 = GetBytes(str7);
-                    for (int num18 = 0; num18 < (8 - buffer5.Length); num18++)
+                    hex = builder.ToString();
+                    fieldBytes = GetBytes(hex);
+                    for (int n = 0; n < (8 - fieldBytes.Length); n++)
                     {
-                        buffer2[index++] = 0x20;
+                        tag[index++] = 0x20;
                     }
-                    buffer5.CopyTo(buffer2, index);
+                    fieldBytes.CopyTo(tag, index);
                     break;
                 }
                 case DataFormat.ULONG:
                 {
-                    uint[] numArray2 = (uint[]) newTag.Data;
-                    string str8 = "";
+                    uint[] values = (uint[]) newTag.Data;
+                    string hex = "";
                     builder = new StringBuilder();
-                    for (int num12 = 0; num12 < num5; num12++)
+                    for (int m = 0; m < count; m++)
                     {
-                        builder.Append(numArray2[num12].ToString("X", CultureInfo.InvariantCulture));
+                        builder.Append(values[m].ToString("X", CultureInfo.InvariantCulture));
                     }
-                    str8 = builder.ToString();
-                    buffer5 = GetBytes(str8);
-                    for (int num13 = 0; num13 < (8 - buffer5.Length); num13++)
+                    hex = builder.ToString();
+                    fieldBytes = GetBytes(hex);
+                    for (int n = 0; n < (8 - fieldBytes.Length); n++)
                     {
-                        buffer2[index++] = 0x20;
+                        tag[index++] = 0x20;
                     }
-                    buffer5.CopyTo(buffer2, index);
+                    fieldBytes.CopyTo(tag, index);
                     break;
                 }
                 case DataFormat.SLONG:
                 {
-                    int[] numArray3 = (int[]) newTag.Data;
-                    string str9 = string.Empty;
+                    int[] values = (int[]) newTag.Data;
+                    string hex = string.Empty;
                     builder = new StringBuilder();
-                    for (int num14 = 0; num14 < num5; num14++)
+                    for (int m = 0; m < count; m++)
                     {
-                        builder.Append(numArray3[num14].ToString("X", CultureInfo.InvariantCulture));
+                        builder.Append(values[m].ToString("X", CultureInfo.InvariantCulture));
                     }
-                    str9 = builder.ToString();
-                    buffer5 = GetBytes(str9);
-                    for (int num15 = 0; num15 < (8 - buffer5.Length); num15++)
+                    hex = builder.ToString();
+                    fieldBytes = GetBytes(hex);
+                    for (int n = 0; n < (8 - fieldBytes.Length); n++)
                     {
-                        buffer2[index++] = 0x20;
+                        tag[index++] = 0x20;
                     }
-                    buffer5.CopyTo(buffer2, index);
+                    fieldBytes.CopyTo(tag, index);
                     break;
                 }
                 default:
                 {
-                    for (int num16 = 0; num16 < 8; num16++)
+                    for (int n = 0; n < 8; n++)
                     {
-                        buffer2[index++] = 0x20;
+                        tag[index++] = 0x20;
                     }
                     break;
                 }
             }
-            return buffer2;
+            return tag;
         }
 
         private void WriteDelimiter(byte[] tagArray, ref long index)
         {
-            char[] chArray = new char[] { 'A', '0' };
-            for (int i = 0; i < chArray.Length; i++)
+            char[] delimiter = new char[] { 'A', '0' };
+            for (int i = 0; i < delimiter.Length; i++)
             {
-                tagArray[index++] = (byte) chArray[i];
+                tagArray[index++] = (byte) delimiter[i];
             }
         }
 
         private ushort GetType(uint id)
         {
-            ushort num = 0;
+            ushort type = 0;
             switch (((SmartTagID) ((int) id)))
             {
                 case SmartTagID.HPDSD_VERSION_IDENTIFIER:
-                    num = 7;
+                    type = 7;
                     break;
 
                 case SmartTagID.HPDSD_IQ_FACTOR:
                 case SmartTagID.HPDSD_FOCUS_LEVEL:
                 case SmartTagID.HPDSD_LC_ENHANCE_LEVEL:
                 case SmartTagID.HPDSD_REDEYE_REMOVAL_LEVEL:
-                    num = 1;
+                    type = 1;
                     break;
 
                 case SmartTagID.HPDSD_PAN_EVENT:
@@ -1688,33 +1688,33 @@ namespace IXVEVO.CUE.Imaging
                 case SmartTagID.HPDSD_STEREO_PAIR:
                 case SmartTagID.HPDSD_CAPTURE_3D_DIST:
                 case SmartTagID.HPDSD_PASSPORT_PHOTO_EVENT:
-                    num = 4;
+                    type = 4;
                     break;
 
                 case SmartTagID.HPDSD_CAPTURE_3D_LONGIT:
                 case SmartTagID.HPDSD_CAPTURE_3D_LATIT:
-                    num = 9;
+                    type = 9;
                     break;
 
                 case SmartTagID.HPDSD_TOP_LEFT_CROP_MARK:
                 case SmartTagID.HPDSD_BOTTOM_RIGHT_CROP_MARK:
-                    num = 3;
+                    type = 3;
                     break;
 
                 default:
-                    num = 0;
+                    type = 0;
                     break;
             }
-            return num;
+            return type;
         }
 
         private ushort GetCount(uint id)
         {
-            ushort num = 0;
+            ushort count = 0;
             switch (((SmartTagID) ((int) id)))
             {
                 case SmartTagID.HPDSD_VERSION_IDENTIFIER:
-                    num = 8;
+                    count = 8;
                     break;
 
                 case SmartTagID.HPDSD_IQ_FACTOR:
@@ -1731,19 +1731,19 @@ namespace IXVEVO.CUE.Imaging
                 case SmartTagID.HPDSD_CAPTURE_3D_LONGIT:
                 case SmartTagID.HPDSD_CAPTURE_3D_LATIT:
                 case SmartTagID.HPDSD_PASSPORT_PHOTO_EVENT:
-                    num = 1;
+                    count = 1;
                     break;
 
                 case SmartTagID.HPDSD_TOP_LEFT_CROP_MARK:
                 case SmartTagID.HPDSD_BOTTOM_RIGHT_CROP_MARK:
-                    num = 2;
+                    count = 2;
                     break;
 
                 default:
-                    num = 0;
+                    count = 0;
                     break;
             }
-            return num;
+            return count;
         }
 
         internal static byte[] GetBytes(string hexString)
@@ -1752,10 +1752,10 @@ namespace IXVEVO.CUE.Imaging
             return buffer;
         }
 
-        private void WriteUInt16(ushort num, byte[] dataArray, ref int index)
+        private void WriteUInt16(ushort value, byte[] dataArray, ref int index)
         {
             byte[] bytes = new byte[2];
-            bytes = BitConverter.GetBytes(num);
+            bytes = BitConverter.GetBytes(value);
             Array.Reverse(bytes);
             for (int i = 0; i < bytes.Length; i++)
             {
