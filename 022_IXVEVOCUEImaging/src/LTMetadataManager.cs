@@ -15,13 +15,13 @@ namespace IXVEVO.CUE.Imaging
     {
         private const Codecs.GetInfoFlagsConstants GetInfoFlags = (Codecs.GetInfoFlagsConstants) 1;
         private static readonly ImageFormat[] FormatsWithComments = new ImageFormat[] { (ImageFormat) 96, (ImageFormat) 98, (ImageFormat) 101, (ImageFormat) 97, (ImageFormat) 10, (ImageFormat) 11, (ImageFormat) 3, (ImageFormat) 138, (ImageFormat) 167, (ImageFormat) 17, (ImageFormat) 93, (ImageFormat) 94, (ImageFormat) 80, (ImageFormat) 82 };
-        private static readonly ImageFormat[] ExifFormats = new ImageFormat[] { (ImageFormat) 96, (ImageFormat) 98, (ImageFormat) 101, (ImageFormat) 97 };
+        private static readonly ImageFormat[] ExifFormats = new ImageFormat[] { ImageFormat.Exif, ImageFormat.ExifJpeg, ImageFormat.ExifJpeg411, ImageFormat.ExifYcc };
         private string _FileName = string.Empty;
         private MetadataCollection _CommentsToSet = new MetadataCollection();
         private MarkerCollection _AppMarkerCollection = null;
         private IMetadataManager _IMetadataManager = null;
         private int _LastPageRequested = 0;
-        private static readonly ImageFormat[] JpegFormats = new ImageFormat[] { (ImageFormat) 10, (ImageFormat) 98, (ImageFormat) 101, (ImageFormat) 97, (ImageFormat) 11 };
+        private static readonly ImageFormat[] JpegFormats = new ImageFormat[] { ImageFormat.Jpeg, ImageFormat.ExifJpeg, ImageFormat.ExifJpeg411, ImageFormat.ExifYcc, ImageFormat.JTif };
         private int _QFactor = 2;
 
         internal LTMetadataManager()
@@ -495,7 +495,7 @@ namespace IXVEVO.CUE.Imaging
         MetadataCollection IMetadataManager.GetAllSmartTags()
         {
             MetadataCollection smartTags = new MetadataCollection();
-            IMetadata metadataObj = this._IMetadataManager.GetMetadataObj(0xee);
+            IMetadata metadataObj = this._IMetadataManager.GetMetadataObj(LTStandardComment.DeviceSettingDescription);
             if (metadataObj != null)
             {
                 if (metadataObj.Data == null)
@@ -554,7 +554,7 @@ namespace IXVEVO.CUE.Imaging
             {
                 IMetadata dataObj = new LTMetadata();
                 dataObj.IsSmartTag = false;
-                dataObj.ID = 0xee;
+                dataObj.ID = LTStandardComment.DeviceSettingDescription;
                 MetadataCollection existingTags = this._IMetadataManager.GetAllSmartTags();
                 MetadataCollection mergedTags = existingTags.Clone();
                 for (int i = 0; i < smartTags.Count; i++)
@@ -638,11 +638,11 @@ namespace IXVEVO.CUE.Imaging
                 infoSize = codecs.InfoSize;
             }
             this.AddWidthAndHeightValue(infoSize, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 34).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 35).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 162).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 32).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 27).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.ExposureTime.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.FNumber.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.IsoSpeedRatings.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.Flash.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.ExposureBias.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
             return true;
         }
 
@@ -667,28 +667,28 @@ namespace IXVEVO.CUE.Imaging
                 resolutionSize = codecs.InfoResolutionSize;
             }
             this.AddWidthAndHeightValue(infoSize, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 34).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 35).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 162).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 32).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 160).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 27).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.ExposureTime.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.FNumber.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.IsoSpeedRatings.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.Flash.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.ExposureProgram.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.ExposureBias.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
             this.AddXAndYResolution(resolutionSize, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 30).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 230).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 235).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 236).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 237).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 33).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 232).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 231).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 22).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 5).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 6).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 0).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 43).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 45).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
-            this.AddAppropriateValue(((Comment.TypeConstants) 21).ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.MeteringMode.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.WhiteBalance.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.Contrast.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.Saturation.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.Sharpness.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.FocalLength.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.FocalLengthIn35mmFilm.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.DigitalZoomRatio.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.EXIFDATETIME.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.MAKER.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.MODEL.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.EXIF_ARTIST.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.GPSLATITUDE.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.GPSLONGITUDE.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
+            this.AddAppropriateValue(Comment.TypeConstants.ExifVersion.ToString(), tagKeys, tagValues, ref tagKeyCollection, ref tagValueCollection, resources);
             return true;
         }
 
@@ -708,7 +708,7 @@ namespace IXVEVO.CUE.Imaging
                     Type type = displayComments[i].Data.GetType();
                     if (type.Equals(typeof(string)))
                     {
-                        if (id == 0x16)
+                        if (id == LTStandardComment.SzDateTimeOriginal)
                         {
                             string dateText = (string) displayComments[i].Data;
                             if (dateText.IndexOf(":") == 4)
@@ -750,35 +750,35 @@ namespace IXVEVO.CUE.Imaging
                         short[] shortValues = (short[]) displayComments[i].Data;
                         switch (id)
                         {
-                            case 30:
+                            case LTStandardComment.MeteringMode:
                                 value = this.GetMeteringModeString(shortValues[0], resources);
                                 break;
 
-                            case 0x20:
+                            case LTStandardComment.Flash:
                                 value = this.GetFlashString(shortValues[0], resources);
                                 break;
 
-                            case 160:
+                            case LTStandardComment.Exposureprogram:
                                 value = this.GetExposureProgString(shortValues[0], resources);
                                 break;
 
-                            case 0xa2:
+                            case LTStandardComment.IsoSpeedRatings:
                                 value = this.GetIsoSpeedRatings(shortValues[0], resources);
                                 break;
 
-                            case 230:
+                            case LTStandardComment.WhiteBalance:
                                 value = this.GetWhiteBalanceString(shortValues[0], resources);
                                 break;
 
-                            case 0xeb:
+                            case LTStandardComment.Contrast:
                                 value = this.GetContrastString(shortValues[0], resources);
                                 break;
 
-                            case 0xec:
+                            case LTStandardComment.Saturation:
                                 value = this.GetSaturationString(shortValues[0], resources);
                                 break;
 
-                            case 0xed:
+                            case LTStandardComment.Sharpness:
                                 value = this.GetSharpnessString(shortValues[0], resources);
                                 break;
 
@@ -798,12 +798,12 @@ namespace IXVEVO.CUE.Imaging
                     {
                         switch (id)
                         {
-                            case 0x23:
+                            case LTStandardComment.FNumber:
                             {
                                 URational fNumber = (URational) displayComments[i].Data;
                                 if (fNumber.Denominator != 0)
                                 {
-                                    decimal quotient = Decimal.Divide((decimal) fNumber.Numerator, (decimal) fNumber.Denominator);
+                                    decimal quotient = Decimal.Divide(fNumber.Numerator, fNumber.Denominator);
                                     value = string.Format(CultureInfo.CurrentCulture, "{0:#0.0#}", new object[] { quotient });
                                 }
                                 else
@@ -812,12 +812,12 @@ namespace IXVEVO.CUE.Imaging
                                 }
                                 break;
                             }
-                            case 0x21:
+                            case LTStandardComment.FocalLength:
                             {
                                 URational focalLength = (URational) displayComments[i].Data;
                                 if (focalLength.Denominator != 0)
                                 {
-                                    decimal quotient = Decimal.Divide((decimal) focalLength.Numerator, (decimal) focalLength.Denominator);
+                                    decimal quotient = Decimal.Divide(focalLength.Numerator, focalLength.Denominator);
                                     value = string.Format(CultureInfo.CurrentCulture, "{0:#0.0#}", new object[] { quotient });
                                 }
                                 else
@@ -826,7 +826,7 @@ namespace IXVEVO.CUE.Imaging
                                 }
                                 break;
                             }
-                            case 0x22:
+                            case LTStandardComment.ExposureTime:
                             {
                                 URational exposureTime = (URational) displayComments[i].Data;
                                 if (exposureTime.Numerator < exposureTime.Denominator)
@@ -842,8 +842,8 @@ namespace IXVEVO.CUE.Imaging
                                 value = ((uint) exposureTime.Numerator).ToString(CultureInfo.CurrentCulture) + "/" + ((uint) exposureTime.Denominator).ToString(CultureInfo.CurrentCulture);
                                 break;
                             }
-                            case 0x2b:
-                            case 0x2d:
+                            case LTStandardComment.GpsLatitude:
+                            case LTStandardComment.GpsLongitude:
                             {
                                 URational coordinate = (URational) displayComments[i].Data;
                                 int dataLength = coordinate.Data.GetLength(0);
@@ -892,12 +892,12 @@ namespace IXVEVO.CUE.Imaging
                     }
                     else if (type.Equals(typeof(Rational)))
                     {
-                        if (id == 0x1b)
+                        if (id == LTStandardComment.ExposureBias)
                         {
                             Rational exposureBias = (Rational) displayComments[i].Data;
                             if (exposureBias.Denominator != 0)
                             {
-                                decimal quotient = Decimal.Divide((decimal) exposureBias.Numerator, (decimal) exposureBias.Denominator);
+                                decimal quotient = Decimal.Divide(exposureBias.Numerator, exposureBias.Denominator);
                                 value = string.Format(CultureInfo.CurrentCulture, "{0:#0.0#}", new object[] { quotient });
                             }
                             else
@@ -955,7 +955,7 @@ namespace IXVEVO.CUE.Imaging
                             int digit = bytes[n] - 0x30;
                             digits = digits + digit.ToString(CultureInfo.CurrentCulture);
                         }
-                        if (id == 0x15)
+                        if (id == LTStandardComment.ExifVersion)
                         {
                             value = this.GetExifVersion(digits, resources);
                         }
@@ -1393,9 +1393,9 @@ namespace IXVEVO.CUE.Imaging
             {
                 tagBytes.Add(fullArray[index]);
                 count++;
-                index += (uint) 1;
+                index += 1;
             }
-            index += (uint) 2;
+            index += 2;
             byte[] tag = new byte[count];
             tagBytes.CopyTo(0, tag, 0, count);
             return tag;
@@ -1444,7 +1444,7 @@ namespace IXVEVO.CUE.Imaging
                             {
                                 byteValues[n] = byte.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                                 metadata.Data = byteValues;
-                                n += (uint) 1;
+                                n += 1;
                             }
                             break;
                         }
@@ -1456,7 +1456,7 @@ namespace IXVEVO.CUE.Imaging
                             {
                                 ushortValues[n] = ushort.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                                 metadata.Data = ushortValues;
-                                n += (uint) 1;
+                                n += 1;
                             }
                             break;
                         }
@@ -1468,7 +1468,7 @@ namespace IXVEVO.CUE.Imaging
                             {
                                 uintValues[n] = uint.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                                 metadata.Data = uintValues;
-                                n += (uint) 1;
+                                n += 1;
                             }
                             break;
                         }
@@ -1480,7 +1480,7 @@ namespace IXVEVO.CUE.Imaging
                             {
                                 shortValues[n] = short.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                                 metadata.Data = shortValues;
-                                n += (uint) 1;
+                                n += 1;
                             }
                             break;
                         }
@@ -1492,7 +1492,7 @@ namespace IXVEVO.CUE.Imaging
                             {
                                 intValues[n] = int.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                                 metadata.Data = intValues;
-                                n += (uint) 1;
+                                n += 1;
                             }
                             break;
                         }
@@ -1667,7 +1667,7 @@ namespace IXVEVO.CUE.Imaging
         private ushort GetType(uint id)
         {
             ushort type = 0;
-            switch (((SmartTagID) ((int) id)))
+            switch (((SmartTagID) id))
             {
                 case SmartTagID.HPDSD_VERSION_IDENTIFIER:
                     type = 7;
@@ -1711,7 +1711,7 @@ namespace IXVEVO.CUE.Imaging
         private ushort GetCount(uint id)
         {
             ushort count = 0;
-            switch (((SmartTagID) ((int) id)))
+            switch (((SmartTagID) id))
             {
                 case SmartTagID.HPDSD_VERSION_IDENTIFIER:
                     count = 8;
