@@ -911,11 +911,7 @@ namespace IXVEVO.CUE.Imaging
                             int dataLength = rational.Data.GetLength(0);
                             if (dataLength == 2)
                             {
-                                int part = rational.Numerator;
-                                string numeratorText = part.ToString(CultureInfo.CurrentCulture);
-                                string separator = "/";
-                                part = rational.Denominator;
-                                value = numeratorText + separator + part.ToString(CultureInfo.CurrentCulture);
+                                value = rational.Numerator.ToString(CultureInfo.CurrentCulture) + "/" + rational.Denominator.ToString(CultureInfo.CurrentCulture);
                             }
                             else
                             {
@@ -1748,14 +1744,12 @@ namespace IXVEVO.CUE.Imaging
 
         internal static byte[] GetBytes(string hexString)
         {
-            byte[] buffer = Encoding.ASCII.GetBytes(hexString);
-            return buffer;
+            return Encoding.ASCII.GetBytes(hexString);
         }
 
         private void WriteUInt16(ushort value, byte[] dataArray, ref int index)
         {
-            byte[] bytes = new byte[2];
-            bytes = BitConverter.GetBytes(value);
+            byte[] bytes = BitConverter.GetBytes(value);
             Array.Reverse(bytes);
             for (int i = 0; i < bytes.Length; i++)
             {
