@@ -1666,14 +1666,14 @@ namespace IXVEVO.CUE.Imaging
             switch (((SmartTagID) id))
             {
                 case SmartTagID.HPDSD_VERSION_IDENTIFIER:
-                    type = 7;
+                    type = (ushort) DataFormat.UNDEFINED;
                     break;
 
                 case SmartTagID.HPDSD_IQ_FACTOR:
                 case SmartTagID.HPDSD_FOCUS_LEVEL:
                 case SmartTagID.HPDSD_LC_ENHANCE_LEVEL:
                 case SmartTagID.HPDSD_REDEYE_REMOVAL_LEVEL:
-                    type = 1;
+                    type = (ushort) DataFormat.UBYTE;
                     break;
 
                 case SmartTagID.HPDSD_PAN_EVENT:
@@ -1684,17 +1684,17 @@ namespace IXVEVO.CUE.Imaging
                 case SmartTagID.HPDSD_STEREO_PAIR:
                 case SmartTagID.HPDSD_CAPTURE_3D_DIST:
                 case SmartTagID.HPDSD_PASSPORT_PHOTO_EVENT:
-                    type = 4;
+                    type = (ushort) DataFormat.ULONG;
                     break;
 
                 case SmartTagID.HPDSD_CAPTURE_3D_LONGIT:
                 case SmartTagID.HPDSD_CAPTURE_3D_LATIT:
-                    type = 9;
+                    type = (ushort) DataFormat.SLONG;
                     break;
 
                 case SmartTagID.HPDSD_TOP_LEFT_CROP_MARK:
                 case SmartTagID.HPDSD_BOTTOM_RIGHT_CROP_MARK:
-                    type = 3;
+                    type = (ushort) DataFormat.USHORT;
                     break;
 
                 default:
