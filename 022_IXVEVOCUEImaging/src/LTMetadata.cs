@@ -387,8 +387,7 @@ namespace IXVEVO.CUE.Imaging
 					case Comment.DataTypeConstants.IntArray:
 						// Signed integer arrays come back wrapped as Rational, not as int[].
 						// Callers that need the raw array must read the Comment directly.
-						Rational slt = new Rational( _Comment.IntArray );
-						data = slt;
+						data = new Rational( _Comment.IntArray );
 						break;
 
 					case Comment.DataTypeConstants.ShortArray:
@@ -402,8 +401,7 @@ namespace IXVEVO.CUE.Imaging
                     // Unsigned data is read through IntArray, the same as when it is written, and
                     // returned as URational.
                     case Comment.DataTypeConstants.UIntArray:
-                        URational slt1 = new URational(_Comment.IntArray);
-                        data = slt1;
+                        data = new URational(_Comment.IntArray);
 						break;
 				}
 			}
@@ -615,8 +613,7 @@ namespace IXVEVO.CUE.Imaging
 							break;
 
 						case Comment.DataTypeConstants.String:
-							string strings = _Comment.String;
-							returnValue.Data = strings;
+							returnValue.Data = _Comment.String;
 							break;
                         // UIntArray is copied as int[] to match what SetDataValue expects for this
                         // type.

@@ -8,8 +8,7 @@ namespace IXVEVO.CUE.Imaging
     {
       try
       {
-        LTMetadata newMetadata = new LTMetadata();
-        return newMetadata;
+        return new LTMetadata();
       }
       catch (Exception ex)
       {

@@ -14,8 +14,7 @@ namespace IXVEVO.CUE.Imaging
       }
       try
       {
-        LTMetadataManager newMetadataManager = new LTMetadataManager(filename);
-        return newMetadataManager;
+        return new LTMetadataManager(filename);
       }
       catch (Exception ex)
       {
@@ -28,8 +27,7 @@ namespace IXVEVO.CUE.Imaging
     {
       try
       {
-        LTMetadataManager newMetadataManager = new LTMetadataManager();
-        return newMetadataManager;
+        return new LTMetadataManager();
       }
       catch (Exception ex)
       {
