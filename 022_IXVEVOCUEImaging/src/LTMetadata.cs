@@ -543,49 +543,49 @@ namespace IXVEVO.CUE.Imaging
 					
 					if( oType.Equals( typeof(byte[]) ) )
 					{
-						byte[] bytes = (byte[]) ((IMetadata) this).Data;
-						byte[] rv = (byte[]) bytes.Clone();
-						returnValue.Data = rv;
+						byte[] original = (byte[]) ((IMetadata) this).Data;
+						byte[] copy = (byte[]) original.Clone();
+						returnValue.Data = copy;
 					}
 
 					if( oType.Equals( typeof(int[]) ) )
 					{
-						int[] bytes = (int[]) ((IMetadata) this).Data;
-						int[] rv = (int[]) bytes.Clone();
-						returnValue.Data = rv;
+						int[] original = (int[]) ((IMetadata) this).Data;
+						int[] copy = (int[]) original.Clone();
+						returnValue.Data = copy;
 					}
                     
                     if( oType.Equals( typeof(uint[]) ) )
                     {
-                        uint[] bytes = (uint[]) ((IMetadata) this).Data;
-                        uint[] rv = (uint[]) bytes.Clone();
-                        returnValue.Data = rv;
+                        uint[] original = (uint[]) ((IMetadata) this).Data;
+                        uint[] copy = (uint[]) original.Clone();
+                        returnValue.Data = copy;
                     }
 						
 					if( oType.Equals( typeof(URational) ) )
 					{
-						URational bytes = (URational) ((IMetadata) this).Data;
-						returnValue.Data = new URational( (int[]) bytes.Data.Clone() );
+						URational original = (URational) ((IMetadata) this).Data;
+						returnValue.Data = new URational( (int[]) original.Data.Clone() );
 					}
                     
                     if( oType.Equals( typeof(Rational) ) )
 					{
-						Rational bytes = (Rational) ((IMetadata) this).Data;
-						returnValue.Data = new Rational( (int[]) bytes.Data.Clone() );
+						Rational original = (Rational) ((IMetadata) this).Data;
+						returnValue.Data = new Rational( (int[]) original.Data.Clone() );
 					}
 						
 					if( oType.Equals( typeof(short[]) ) )
 					{
-						short[] bytes = (short[]) ((IMetadata) this).Data;
-						short[] rv = (short[]) bytes.Clone();
-						returnValue.Data = rv;
+						short[] original = (short[]) ((IMetadata) this).Data;
+						short[] copy = (short[]) original.Clone();
+						returnValue.Data = copy;
 					}
 						
 					// Strings are immutable, so the reference is shared and not copied.
 					if( oType.Equals( typeof(string) ) )
 					{
-						string bytes = (string) ((IMetadata) this).Data;
-						returnValue.Data = bytes;
+						string original = (string) ((IMetadata) this).Data;
+						returnValue.Data = original;
 					}
 				}
 				else
@@ -618,9 +618,9 @@ namespace IXVEVO.CUE.Imaging
                         // UIntArray is copied as int[] to match what SetDataValue expects for this
                         // type.
                         case Comment.DataTypeConstants.UIntArray:
-                            int[] ints2 = new int[_Comment.IntArray.Length];
-                            _Comment.IntArray.CopyTo(ints2, 0);
-                            returnValue.Data = ints2;
+                            int[] unsignedInts = new int[_Comment.IntArray.Length];
+                            _Comment.IntArray.CopyTo(unsignedInts, 0);
+                            returnValue.Data = unsignedInts;
                             break;
 						
 					}
