@@ -89,7 +89,7 @@ namespace IXVEVO.CUE.Gallery.Asset
 				{
 					// On code -10 with an existing file, the path is retried as a short name; any
 					// other failure means the file cannot be read.
-					if (File.Exists(fileName) == true && (int)lex.Code == -10)
+					if (File.Exists(fileName) == true && lex.Code == LEAD.Exception.FileOpenError)
 					{
 						// try to get a short name
 						try
@@ -381,7 +381,7 @@ namespace IXVEVO.CUE.Gallery.Asset
 					#region HPS EXCEPTION HANDLING
 				catch (LEAD.Exception lex)
 				{
-					if (File.Exists(sourceFileName) == true && (int)lex.Code == -10)
+					if (File.Exists(sourceFileName) == true && lex.Code == LEAD.Exception.FileOpenError)
 					{
 						// try to get a short name
 						try
@@ -403,9 +403,9 @@ namespace IXVEVO.CUE.Gallery.Asset
 
 
 				MetadataManagerFactory fact = new MetadataManagerFactory();
-				// 4194304 is passed as is to the metadata manager's Save.
+				// LTPixelFormat.DontCare is passed as is to the metadata manager's Save.
 				using(IMetadataManager meta = fact.CreateInstance(sourceFileName))
-					meta.Save(rotatedImage, fileName, (int)c1.InfoImageFormat, 4194304, System.Drawing.Size.Empty, 1);
+					meta.Save(rotatedImage, fileName, (int)c1.InfoImageFormat, LTPixelFormat.DontCare, System.Drawing.Size.Empty, 1);
 					
 			}
 			catch (System.Exception)
