@@ -576,7 +576,7 @@ namespace IXVEVO.CUE.ImageLibrary.Drawing
 				{
 					metadataManager.SetSaveQFactor (qualityFactor);
 				}
-				metadataManager.Save (_UnderlyingLeadBitmap, shortFileName, (int) CalculateFormatFromFilename (longFileName), 4194304, Size.Empty, 1);
+				metadataManager.Save (_UnderlyingLeadBitmap, shortFileName, (int) CalculateFormatFromFilename (longFileName), LTPixelFormat.DontCare, Size.Empty, 1);
 				return;
 			}
 			// This is reached only when the factory returns null. This path writes neither
