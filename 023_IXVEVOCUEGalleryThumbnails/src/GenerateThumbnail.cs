@@ -541,7 +541,7 @@ namespace IXVEVO.CUE.Gallery.Thumbnails
 				{
 					// LEAD error -10 is treated as a failure to open the file, and the read is
 					// tried again through the short file name.
-					if (lex.Code == -10)  // Problem opening file
+					if (lex.Code == LEAD.Exception.FileOpenError)  // Problem opening file
 					{
 						if (System.IO.File.Exists(file))   // file exists
 						{
