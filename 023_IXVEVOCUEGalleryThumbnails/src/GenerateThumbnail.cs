@@ -620,9 +620,7 @@ namespace IXVEVO.CUE.Gallery.Thumbnails
 
 			if (IXVEVO.CUE.Gallery.Asset.AssetTypes.IsVideo(file))
 			{
-				bool isSupported = true;
-
-				return isSupported;
+				return true;
 			}
 			else
 			{
