@@ -354,7 +354,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 			IHPODAIStillAudio					singleAudioStill= null;
 			IHPODAIAudio						audio			= null;
 			IHPODAIVideoAudio					singleAudioVideo= null;
-			IHPODAIBase							basicAudio		= null;
+			IHPODAIBase							asset			= null;
 		
 			
 			// First extract the asset list from the MPV file if possible:
@@ -393,17 +393,17 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 				{
 
 					// a starting place...
-					basicAudio = (IHPODAIBase) assetList[index];
+					asset = (IHPODAIBase) assetList[index];
 					// An asset from the asset list can have either stills, audio, or video associated with it, but not
 					// more than one of these types.
 
-					tagHPODAssetTypeGroup GroupType = basicAudio.GetAssetTypeGroup();
+					tagHPODAssetTypeGroup GroupType = asset.GetAssetTypeGroup();
 
 					switch((int) GroupType) 
 					{
 						case (int) tagHPODAssetTypeGroup.hpodALBUMGROUP_STILL:
 						{
-							singleAudioStill = (IHPODAIStillAudio) basicAudio;
+							singleAudioStill = (IHPODAIStillAudio) asset;
 
 							// Then a still image has been obtained from the asset list.  Return it to the client.
 							fileList.Add(singleAudioStill.StillSourceFile);
@@ -411,7 +411,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 						}
 						case (int) tagHPODAssetTypeGroup.hpodALBUMGROUP_AUDIO:
 						{
-							audio = (IHPODAIAudio) basicAudio;
+							audio = (IHPODAIAudio) asset;
 
 							// Then a single audio stream has been obtained from the asset list.  Return it to the client.
 							fileList.Add(audio.AudioSourceFile);
@@ -419,7 +419,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 						}
 						case (int) tagHPODAssetTypeGroup.hpodALBUMGROUP_VIDEO:
 						{
-							singleAudioVideo = (IHPODAIVideoAudio) basicAudio;
+							singleAudioVideo = (IHPODAIVideoAudio) asset;
 
 							// Then a video object has been obtained from the asset list.  Return it to the client.
 							fileList.Add(singleAudioVideo.VisualSourceFile);
@@ -797,7 +797,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 		public AssetList Read_cueAssetListFromMPVFile(string MPVFilePath)
 		{
 			IHPODAIAssetList								hpodaiAssetList	= null;
-			IHPODAIBase										theAssetType	= null;
+			IHPODAIBase										asset			= null;
 			AssetList										cueAssetList	= new AssetList();
 
 			try 
@@ -824,13 +824,13 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 				// is not still, audio or video are skipped without notice.
 				for(int index = 1; index <= numAssetsInList; index++) 
 				{
-					theAssetType								= (IHPODAIBase) hpodaiAssetList[index];
-					switch((int) theAssetType.GetAssetTypeGroup())
+					asset										= (IHPODAIBase) hpodaiAssetList[index];
+					switch((int) asset.GetAssetTypeGroup())
 					{
 						case (int) tagHPODAssetTypeGroup.hpodALBUMGROUP_STILL:
 						{
 							StillImageAsset						still	= new StillImageAsset();
-							IHPODAIStillAudio					stillAudio = (IHPODAIStillAudio) theAssetType;
+							IHPODAIStillAudio					stillAudio = (IHPODAIStillAudio) asset;
 
 							still.PathName = stillAudio.StillSourceFile;
 							cueAssetList.Add(still);
@@ -838,7 +838,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 						}
 						case (int) tagHPODAssetTypeGroup.hpodALBUMGROUP_AUDIO:
 						{
-							IHPODAIAudio						audio	= (IHPODAIAudio) theAssetType;
+							IHPODAIAudio						audio	= (IHPODAIAudio) asset;
 							AudioAsset							audioAsset = new AudioAsset();
 
 							audioAsset.PathName = audio.AudioSourceFile;
@@ -847,7 +847,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 						}
 						case (int) tagHPODAssetTypeGroup.hpodALBUMGROUP_VIDEO:
 						{
-							IHPODAIVideoAudio					videoAudio	= (IHPODAIVideoAudio) theAssetType;
+							IHPODAIVideoAudio					videoAudio	= (IHPODAIVideoAudio) asset;
 							VideoAsset							video = new VideoAsset();
 
 							video.PathName = videoAudio.VisualSourceFile;
