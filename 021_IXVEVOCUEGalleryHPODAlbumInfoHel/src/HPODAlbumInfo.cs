@@ -83,7 +83,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 					try 
 					{
 						StillImageAsset			still		= new StillImageAsset();
-						still.PathName						= (string) filename;
+						still.PathName						= filename;
 						assetList.Add(still); 
 
 					} 
@@ -99,7 +99,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 					try 
 					{
 						AudioAsset			audio		= new AudioAsset();
-						audio.PathName					= (string) filename;
+						audio.PathName					= filename;
 						assetList.Add(audio);
 					} 
 					catch(Exception e) 
@@ -115,7 +115,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 					try 
 					{
 						VideoAsset			video		= new VideoAsset();
-						video.PathName					= (string) filename;
+						video.PathName					= filename;
 						assetList.Add(video);
 					} 
 					catch(Exception e) 
@@ -550,7 +550,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 					{
 						StillImageAsset					stillToConvert = (StillImageAsset) theAsset;
 						stillAudio = new HPODAIStillAudioClass();
-						stillAudio.StillSourceFile = (string) theAsset.PathName;
+						stillAudio.StillSourceFile = theAsset.PathName;
 						// assuming that only "still" or "still w/audio" combination are our choices for asset type within gallery:
 						if(stillToConvert.HasAudio) 
 						{
@@ -560,7 +560,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 						{
 							stillAudio.AssetType = tagHPODAssetType.hpodEMBEDDEDSTILL;
 						}
-						hpodaiAssetList.Add((IHPODAIBase) stillAudio);
+						hpodaiAssetList.Add(stillAudio);
 					} 
 					catch(Exception e) 
 					{
@@ -574,8 +574,8 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 					{
 						audio										= new HPODAIAudioClass();
 						audio.AssetType 							= tagHPODAssetType.hpodAUDIO;
-						audio.AudioSourceFile 						= (string) theAsset.PathName;
-						hpodaiAssetList.Add((IHPODAIBase) audio);
+						audio.AudioSourceFile 						= theAsset.PathName;
+						hpodaiAssetList.Add(audio);
 					} 
 					catch(Exception e) 
 					{
@@ -590,7 +590,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 						videoAudio									= new HPODAIVideoAudioClass();
 						videoAudio.AssetType						= tagHPODAssetType.hpodVIDEO;
 						videoAudio.VisualSourceFile					= theAsset.PathName;
-						hpodaiAssetList.Add((IHPODAIBase) videoAudio);
+						hpodaiAssetList.Add(videoAudio);
 					} 
 					catch(Exception e) 
 					{
@@ -904,7 +904,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 							// retrieve actual asset list object here:
 							originalAsStill = (IHPODAIStillAudio) hpodaiAssetList[index];
 							// add the filenames to our unbounded list:
-							bigString += (string) (originalAsStill.StillSourceFile + "|");
+							bigString += originalAsStill.StillSourceFile + "|";
 						}
 					}
 				}
