@@ -31,20 +31,20 @@ namespace IXVEVO.InstantShare
 				return strFilename;
 
 			// Default values are used in case the requested view is unknown
-			int minPixelsForLargeSize = 50000;
+			int maxPixelsForLargeSize = 50000;
 			int minPixelsForSmallSize = 50000;
 			// These defaults are overwritten by GetSettings on every path, since its default case
 			// sets the same values.
 			int qualityFactor = 2;
 
 			// Figure out the pixel limits and quality for the requested view
-			GetSettings( strViewName, ref minPixelsForLargeSize, ref minPixelsForSmallSize, ref qualityFactor );
+			GetSettings( strViewName, ref maxPixelsForLargeSize, ref minPixelsForSmallSize, ref qualityFactor );
 
 			IXVEVO.CUE.ImageLibrary.Drawing.Bitmap bmSource = new IXVEVO.CUE.ImageLibrary.Drawing.Bitmap( strFilename );
 
 			// Both sides must be under the large limit; the ref view is reset to "original" so the
 			// caller knows no new file was made.
-			if ( bmSource.Width < minPixelsForLargeSize && bmSource.Height < minPixelsForLargeSize ) 
+			if ( bmSource.Width < maxPixelsForLargeSize && bmSource.Height < maxPixelsForLargeSize ) 
 			{
 				// Nothing to downsample - use the original
 				strViewName = "original";
@@ -55,14 +55,14 @@ namespace IXVEVO.InstantShare
 			if ( bmSource.Width > bmSource.Height )
 			{
 				// Look at the long dimension first
-				if ( bmSource.Width > minPixelsForLargeSize )
+				if ( bmSource.Width > maxPixelsForLargeSize )
 				{
 					// We've got some work to do here - make the width the max and
 					// figure out the rest...
-					szOutput.Width = minPixelsForLargeSize;
+					szOutput.Width = maxPixelsForLargeSize;
 					// Integer division truncates, so the short side can come out one pixel low.
 					// Example: 3000x2000 becomes 2100x1400.
-					szOutput.Height = ( bmSource.Height * minPixelsForLargeSize ) / bmSource.Width;
+					szOutput.Height = ( bmSource.Height * maxPixelsForLargeSize ) / bmSource.Width;
 					// See if our height ends up being ok
 					if ( szOutput.Height < minPixelsForSmallSize )
 					{
@@ -79,12 +79,12 @@ namespace IXVEVO.InstantShare
 			else
 			{
 				// The height must be >= width...
-				if ( bmSource.Height > minPixelsForLargeSize )
+				if ( bmSource.Height > maxPixelsForLargeSize )
 				{
 					// We've got some work to do here - make the height the max and
 					// figure out the rest...
-					szOutput.Height = minPixelsForLargeSize;
-					szOutput.Width = ( bmSource.Width * minPixelsForLargeSize ) / bmSource.Height;
+					szOutput.Height = maxPixelsForLargeSize;
+					szOutput.Width = ( bmSource.Width * maxPixelsForLargeSize ) / bmSource.Height;
 					// See if our width ends up being ok
 					if ( szOutput.Width < minPixelsForSmallSize )
 					{
@@ -107,34 +107,34 @@ namespace IXVEVO.InstantShare
 			return strName;
 		}
 
-		private void GetSettings( string strViewName, ref int minPixLargeDim, ref int minPixSmallDim, ref int qFactor )
+		private void GetSettings( string strViewName, ref int maxPixLargeDim, ref int minPixSmallDim, ref int qFactor )
 		{
 			// Pick out the settings for the requested view
 			switch ( strViewName.ToLower() )
 			{
 				case "print-maximum":
-					minPixLargeDim = 2100;
+					maxPixLargeDim = 2100;
 					minPixSmallDim = 1500;
 					qFactor = 20;
 					break;
 				case "print-medium":
-					minPixLargeDim = 2100;
+					maxPixLargeDim = 2100;
 					minPixSmallDim = 1500;
 					qFactor = 30;
 					break;
 				case "screen-medium":
-					minPixLargeDim = 800;
+					maxPixLargeDim = 800;
 					minPixSmallDim = 600;
 					qFactor = 20;
 					break;
 				case "screen-small":
-					minPixLargeDim = 640;
+					maxPixLargeDim = 640;
 					minPixSmallDim = 480;
 					qFactor = 30;
 					break;
 				default:
 					// If we don't understand the requested view, make these big!!
-					minPixLargeDim = 50000;
+					maxPixLargeDim = 50000;
 					// At 50000 no realistic photo reaches the large limit, so an unknown view
 					// falls back to the original file.
 					minPixSmallDim = 50000;
