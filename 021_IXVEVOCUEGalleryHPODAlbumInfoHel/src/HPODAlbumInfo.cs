@@ -83,7 +83,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 					try 
 					{
 						StillImageAsset			still		= new StillImageAsset();
-						still.PathName						= (string) filename;
+						still.PathName						= filename;
 						assetList.Add(still); 
 
 					} 
@@ -99,7 +99,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 					try 
 					{
 						AudioAsset			audio		= new AudioAsset();
-						audio.PathName					= (string) filename;
+						audio.PathName					= filename;
 						assetList.Add(audio);
 					} 
 					catch(Exception e) 
@@ -115,7 +115,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 					try 
 					{
 						VideoAsset			video		= new VideoAsset();
-						video.PathName					= (string) filename;
+						video.PathName					= filename;
 						assetList.Add(video);
 					} 
 					catch(Exception e) 
@@ -354,7 +354,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 			IHPODAIStillAudio					singleAudioStill= null;
 			IHPODAIAudio						audio			= null;
 			IHPODAIVideoAudio					singleAudioVideo= null;
-			IHPODAIBase							basicAudio		= null;
+			IHPODAIBase							asset			= null;
 		
 			
 			// First extract the asset list from the MPV file if possible:
@@ -393,17 +393,17 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 				{
 
 					// a starting place...
-					basicAudio = (IHPODAIBase) assetList[index];
+					asset = (IHPODAIBase) assetList[index];
 					// An asset from the asset list can have either stills, audio, or video associated with it, but not
 					// more than one of these types.
 
-					tagHPODAssetTypeGroup GroupType = basicAudio.GetAssetTypeGroup();
+					tagHPODAssetTypeGroup GroupType = asset.GetAssetTypeGroup();
 
 					switch((int) GroupType) 
 					{
 						case (int) tagHPODAssetTypeGroup.hpodALBUMGROUP_STILL:
 						{
-							singleAudioStill = (IHPODAIStillAudio) basicAudio;
+							singleAudioStill = (IHPODAIStillAudio) asset;
 
 							// Then a still image has been obtained from the asset list.  Return it to the client.
 							fileList.Add(singleAudioStill.StillSourceFile);
@@ -411,7 +411,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 						}
 						case (int) tagHPODAssetTypeGroup.hpodALBUMGROUP_AUDIO:
 						{
-							audio = (IHPODAIAudio) basicAudio;
+							audio = (IHPODAIAudio) asset;
 
 							// Then a single audio stream has been obtained from the asset list.  Return it to the client.
 							fileList.Add(audio.AudioSourceFile);
@@ -419,7 +419,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 						}
 						case (int) tagHPODAssetTypeGroup.hpodALBUMGROUP_VIDEO:
 						{
-							singleAudioVideo = (IHPODAIVideoAudio) basicAudio;
+							singleAudioVideo = (IHPODAIVideoAudio) asset;
 
 							// Then a video object has been obtained from the asset list.  Return it to the client.
 							fileList.Add(singleAudioVideo.VisualSourceFile);
@@ -550,7 +550,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 					{
 						StillImageAsset					stillToConvert = (StillImageAsset) theAsset;
 						stillAudio = new HPODAIStillAudioClass();
-						stillAudio.StillSourceFile = (string) theAsset.PathName;
+						stillAudio.StillSourceFile = theAsset.PathName;
 						// assuming that only "still" or "still w/audio" combination are our choices for asset type within gallery:
 						if(stillToConvert.HasAudio) 
 						{
@@ -560,7 +560,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 						{
 							stillAudio.AssetType = tagHPODAssetType.hpodEMBEDDEDSTILL;
 						}
-						hpodaiAssetList.Add((IHPODAIBase) stillAudio);
+						hpodaiAssetList.Add(stillAudio);
 					} 
 					catch(Exception e) 
 					{
@@ -574,8 +574,8 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 					{
 						audio										= new HPODAIAudioClass();
 						audio.AssetType 							= tagHPODAssetType.hpodAUDIO;
-						audio.AudioSourceFile 						= (string) theAsset.PathName;
-						hpodaiAssetList.Add((IHPODAIBase) audio);
+						audio.AudioSourceFile 						= theAsset.PathName;
+						hpodaiAssetList.Add(audio);
 					} 
 					catch(Exception e) 
 					{
@@ -590,7 +590,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 						videoAudio									= new HPODAIVideoAudioClass();
 						videoAudio.AssetType						= tagHPODAssetType.hpodVIDEO;
 						videoAudio.VisualSourceFile					= theAsset.PathName;
-						hpodaiAssetList.Add((IHPODAIBase) videoAudio);
+						hpodaiAssetList.Add(videoAudio);
 					} 
 					catch(Exception e) 
 					{
@@ -797,7 +797,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 		public AssetList Read_cueAssetListFromMPVFile(string MPVFilePath)
 		{
 			IHPODAIAssetList								hpodaiAssetList	= null;
-			IHPODAIBase										theAssetType	= null;
+			IHPODAIBase										asset			= null;
 			AssetList										cueAssetList	= new AssetList();
 
 			try 
@@ -824,13 +824,13 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 				// is not still, audio or video are skipped without notice.
 				for(int index = 1; index <= numAssetsInList; index++) 
 				{
-					theAssetType								= (IHPODAIBase) hpodaiAssetList[index];
-					switch((int) theAssetType.GetAssetTypeGroup())
+					asset										= (IHPODAIBase) hpodaiAssetList[index];
+					switch((int) asset.GetAssetTypeGroup())
 					{
 						case (int) tagHPODAssetTypeGroup.hpodALBUMGROUP_STILL:
 						{
 							StillImageAsset						still	= new StillImageAsset();
-							IHPODAIStillAudio					stillAudio = (IHPODAIStillAudio) theAssetType;
+							IHPODAIStillAudio					stillAudio = (IHPODAIStillAudio) asset;
 
 							still.PathName = stillAudio.StillSourceFile;
 							cueAssetList.Add(still);
@@ -838,7 +838,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 						}
 						case (int) tagHPODAssetTypeGroup.hpodALBUMGROUP_AUDIO:
 						{
-							IHPODAIAudio						audio	= (IHPODAIAudio) theAssetType;
+							IHPODAIAudio						audio	= (IHPODAIAudio) asset;
 							AudioAsset							audioAsset = new AudioAsset();
 
 							audioAsset.PathName = audio.AudioSourceFile;
@@ -847,7 +847,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 						}
 						case (int) tagHPODAssetTypeGroup.hpodALBUMGROUP_VIDEO:
 						{
-							IHPODAIVideoAudio					videoAudio	= (IHPODAIVideoAudio) theAssetType;
+							IHPODAIVideoAudio					videoAudio	= (IHPODAIVideoAudio) asset;
 							VideoAsset							video = new VideoAsset();
 
 							video.PathName = videoAudio.VisualSourceFile;
@@ -904,7 +904,7 @@ namespace IXVEVO.CUE.Gallery.HPODAlbumInfoHelper
 							// retrieve actual asset list object here:
 							originalAsStill = (IHPODAIStillAudio) hpodaiAssetList[index];
 							// add the filenames to our unbounded list:
-							bigString += (string) (originalAsStill.StillSourceFile + "|");
+							bigString += originalAsStill.StillSourceFile + "|";
 						}
 					}
 				}

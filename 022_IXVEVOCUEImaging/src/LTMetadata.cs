@@ -387,8 +387,7 @@ namespace IXVEVO.CUE.Imaging
 					case Comment.DataTypeConstants.IntArray:
 						// Signed integer arrays come back wrapped as Rational, not as int[].
 						// Callers that need the raw array must read the Comment directly.
-						Rational slt = new Rational( _Comment.IntArray );
-						data = slt;
+						data = new Rational( _Comment.IntArray );
 						break;
 
 					case Comment.DataTypeConstants.ShortArray:
@@ -402,8 +401,7 @@ namespace IXVEVO.CUE.Imaging
                     // Unsigned data is read through IntArray, the same as when it is written, and
                     // returned as URational.
                     case Comment.DataTypeConstants.UIntArray:
-                        URational slt1 = new URational(_Comment.IntArray);
-                        data = slt1;
+                        data = new URational(_Comment.IntArray);
 						break;
 				}
 			}
@@ -545,49 +543,49 @@ namespace IXVEVO.CUE.Imaging
 					
 					if( oType.Equals( typeof(byte[]) ) )
 					{
-						byte[] bytes = (byte[]) ((IMetadata) this).Data;
-						byte[] rv = (byte[]) bytes.Clone();
-						returnValue.Data = rv;
+						byte[] original = (byte[]) ((IMetadata) this).Data;
+						byte[] copy = (byte[]) original.Clone();
+						returnValue.Data = copy;
 					}
 
 					if( oType.Equals( typeof(int[]) ) )
 					{
-						int[] bytes = (int[]) ((IMetadata) this).Data;
-						int[] rv = (int[]) bytes.Clone();
-						returnValue.Data = rv;
+						int[] original = (int[]) ((IMetadata) this).Data;
+						int[] copy = (int[]) original.Clone();
+						returnValue.Data = copy;
 					}
                     
                     if( oType.Equals( typeof(uint[]) ) )
                     {
-                        uint[] bytes = (uint[]) ((IMetadata) this).Data;
-                        uint[] rv = (uint[]) bytes.Clone();
-                        returnValue.Data = rv;
+                        uint[] original = (uint[]) ((IMetadata) this).Data;
+                        uint[] copy = (uint[]) original.Clone();
+                        returnValue.Data = copy;
                     }
 						
 					if( oType.Equals( typeof(URational) ) )
 					{
-						URational bytes = (URational) ((IMetadata) this).Data;
-						returnValue.Data = new URational( (int[]) bytes.Data.Clone() );
+						URational original = (URational) ((IMetadata) this).Data;
+						returnValue.Data = new URational( (int[]) original.Data.Clone() );
 					}
                     
                     if( oType.Equals( typeof(Rational) ) )
 					{
-						Rational bytes = (Rational) ((IMetadata) this).Data;
-						returnValue.Data = new Rational( (int[]) bytes.Data.Clone() );
+						Rational original = (Rational) ((IMetadata) this).Data;
+						returnValue.Data = new Rational( (int[]) original.Data.Clone() );
 					}
 						
 					if( oType.Equals( typeof(short[]) ) )
 					{
-						short[] bytes = (short[]) ((IMetadata) this).Data;
-						short[] rv = (short[]) bytes.Clone();
-						returnValue.Data = rv;
+						short[] original = (short[]) ((IMetadata) this).Data;
+						short[] copy = (short[]) original.Clone();
+						returnValue.Data = copy;
 					}
 						
 					// Strings are immutable, so the reference is shared and not copied.
 					if( oType.Equals( typeof(string) ) )
 					{
-						string bytes = (string) ((IMetadata) this).Data;
-						returnValue.Data = bytes;
+						string original = (string) ((IMetadata) this).Data;
+						returnValue.Data = original;
 					}
 				}
 				else
@@ -615,15 +613,14 @@ namespace IXVEVO.CUE.Imaging
 							break;
 
 						case Comment.DataTypeConstants.String:
-							string strings = _Comment.String;
-							returnValue.Data = strings;
+							returnValue.Data = _Comment.String;
 							break;
                         // UIntArray is copied as int[] to match what SetDataValue expects for this
                         // type.
                         case Comment.DataTypeConstants.UIntArray:
-                            int[] ints2 = new int[_Comment.IntArray.Length];
-                            _Comment.IntArray.CopyTo(ints2, 0);
-                            returnValue.Data = ints2;
+                            int[] unsignedInts = new int[_Comment.IntArray.Length];
+                            _Comment.IntArray.CopyTo(unsignedInts, 0);
+                            returnValue.Data = unsignedInts;
                             break;
 						
 					}
