@@ -82,12 +82,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 		public override string ToString()
 		{
-			string str1 = "";
+			string text = "";
 			for (int i=0; i<this.Count; i++)
 			{
-				str1 += "\r\n" + this[i].ToString();
+				text += "\r\n" + this[i].ToString();
 			}
-			return str1;
+			return text;
 		}
 	}
 }

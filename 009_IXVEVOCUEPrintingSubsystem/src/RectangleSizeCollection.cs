@@ -79,12 +79,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 		public override string ToString()
 		{
-			string str1 = "";
+			string text = "";
 			for (int i=0; i<this.Count; i++)
 			{
-				str1 += "\r\n" + this[i].ToString();
+				text += "\r\n" + this[i].ToString();
 			}
-			return str1;
+			return text;
 		}
 	}
 
@@ -129,10 +129,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 		public object Clone()
 		{
-			RectangleSize foo = new RectangleSize();
-			foo.RectWhere     = this.RectWhere;
-			foo.SizeWhat      = (PhotoSize)this.SizeWhat.Clone();
-			return foo;
+			RectangleSize clone = new RectangleSize();
+			clone.RectWhere   = this.RectWhere;
+			clone.SizeWhat    = (PhotoSize)this.SizeWhat.Clone();
+			return clone;
 		}
 	}
 }

@@ -78,12 +78,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 		public override string ToString()
 		{
-			string str1 = "";
+			string text = "";
 			for (int i=0; i<this.Count; i++)
 			{
-				str1 += "\r\n" + this[i].ToString();
+				text += "\r\n" + this[i].ToString();
 			}
-			return str1;
+			return text;
 		}
 
 		public int IndexOf(SizeInfo sz)
@@ -166,19 +166,19 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			{ 
 				return false;
 			}
-			SizeInfo po = (SizeInfo) obj;
-			if (this.SizeInfoPhotoSize.StandardSize != po._SizeInfoPhotoSize.StandardSize)
+			SizeInfo other = (SizeInfo) obj;
+			if (this.SizeInfoPhotoSize.StandardSize != other._SizeInfoPhotoSize.StandardSize)
 			{
 				return false;
 			}
 			if (this.SizeInfoPhotoSize.StandardSize == PhotoSizeEnum.Custom)
 			{
-				if (this.SizeInfoPhotoSize.CustomSize != po._SizeInfoPhotoSize.CustomSize)
+				if (this.SizeInfoPhotoSize.CustomSize != other._SizeInfoPhotoSize.CustomSize)
 				{
 					return false;
 				}
 			}
-			if (this.DimPlusWhite != po.DimPlusWhite)
+			if (this.DimPlusWhite != other.DimPlusWhite)
 			{
 				return false;
 			}
@@ -210,12 +210,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				throw new ArgumentException();
 			}
 
-			SizeInfo po = (SizeInfo) obj;
+			SizeInfo other = (SizeInfo) obj;
 			// Compares only by area, so two sizes with the same area, such as 400x600 and 600x400,
 			// sort as equal in an order that is not guaranteed.
-			int ar_po = po.DimPlusWhite.Height * po.DimPlusWhite.Width;
-			int ar    = this.DimPlusWhite.Height * this.DimPlusWhite.Width;
-			return ar.CompareTo(ar_po);
+			int otherArea = other.DimPlusWhite.Height * other.DimPlusWhite.Width;
+			int area      = this.DimPlusWhite.Height * this.DimPlusWhite.Width;
+			return area.CompareTo(otherArea);
 		}
 
 		public static bool operator <(SizeInfo item1, SizeInfo item2)
@@ -229,10 +229,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 		public object Clone()
 		{
-			SizeInfo foo = new SizeInfo();
-			foo.DimPlusWhite = this.DimPlusWhite;
-			foo.SizeInfoPhotoSize = (PhotoSize)this.SizeInfoPhotoSize.Clone();
-			return foo;
+			SizeInfo clone = new SizeInfo();
+			clone.DimPlusWhite = this.DimPlusWhite;
+			clone.SizeInfoPhotoSize = (PhotoSize)this.SizeInfoPhotoSize.Clone();
+			return clone;
 		}
 	}
 }
