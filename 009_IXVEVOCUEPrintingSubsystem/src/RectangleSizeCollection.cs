@@ -101,7 +101,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		{
 			set
 			{
-				this._SizeWhat = (PhotoSize) value;
+				this._SizeWhat = value;
 			}
 			get
 			{
@@ -113,7 +113,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		{
 			set
 			{
-				this._RectWhere = (Rectangle) value;
+				this._RectWhere = value;
 			}
 			get
 			{
@@ -123,8 +123,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 		public override string ToString()
 		{
-			string ret_val = string.Format("{0} {1}", this._SizeWhat.ToString(), this.RectWhere.ToString());
-			return ret_val;
+			return string.Format("{0} {1}", this._SizeWhat.ToString(), this.RectWhere.ToString());
 		}
 
 		public object Clone()

@@ -149,11 +149,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 		public override string ToString()
 		{
-			string ret_str = string.Format("[{0}] {1} {2}",
-				((int)this._SizeInfoPhotoSize.Quantity).ToString(CultureInfo.InvariantCulture),
+			return string.Format("[{0}] {1} {2}",
+				this._SizeInfoPhotoSize.Quantity.ToString(CultureInfo.InvariantCulture),
 				this._SizeInfoPhotoSize.StandardSize.ToString(),
 				this._DimPlusWhite.ToString());
-			return ret_str;
 		}
 
 		/// <summary>
