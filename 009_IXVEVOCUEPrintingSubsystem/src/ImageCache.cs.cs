@@ -576,11 +576,11 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 _ImgStreams[replaceIndex] = new System.IO.MemoryStream();
                 try
                 {  
-                    // Despite its name, this parameter uses the Transformation encoder, and encVal
-                    // selects which transform is applied.
-                    System.Drawing.Imaging.Encoder qualityEncoder = System.Drawing.Imaging.Encoder.Transformation;
+                    // This parameter uses the Transformation encoder, and encVal selects which
+                    // transform is applied.
+                    System.Drawing.Imaging.Encoder transformEncoder = System.Drawing.Imaging.Encoder.Transformation;
 
-                    System.Drawing.Imaging.EncoderParameter ratio = new System.Drawing.Imaging.EncoderParameter(qualityEncoder,
+                    System.Drawing.Imaging.EncoderParameter ratio = new System.Drawing.Imaging.EncoderParameter(transformEncoder,
                                                                                                                  (long)encVal);
                     // This is always a JPEG save, whatever the image's own format.
                     SaveJPEGToStream(img, _ImgStreams[replaceIndex], ratio);
@@ -779,18 +779,18 @@ namespace IXVEVO.CUE.Printing.Subsystem
         {
             // With all ranks at their starting value of 0, the >= test makes the last index (4)
             // win, so the first adds fill slots from the end.
-            int HighestScoreChosen = 0;
-            int ScoreChosen = 0;
+            int chosenIndex = 0;
+            int highestRank = 0;
             for (int i = 0; i < _ImgLRURank.Length; i++)
             {
                 // Using >= rather than > means ties go to the higher index.
-                if (_ImgLRURank[i] >= ScoreChosen)
+                if (_ImgLRURank[i] >= highestRank)
                 {
-                    HighestScoreChosen = i;
-                    ScoreChosen = _ImgLRURank[i];
+                    chosenIndex = i;
+                    highestRank = _ImgLRURank[i];
                 }
             }
-            return HighestScoreChosen;
+            return chosenIndex;
         }
     }
 }

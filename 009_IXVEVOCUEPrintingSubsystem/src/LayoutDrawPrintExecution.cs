@@ -691,11 +691,11 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 			// A flag per object marks it drawn; each pass of the while loop picks the lowest
 			// ZOrder among undrawn objects, so drawing is O(n²) in the object count.
-			int[] obj_index = new int[objects.Count];
+			int[] drawn = new int[objects.Count];
 			int i = 0;
-			for ( i = 0; i < obj_index.Length; i++ )
+			for ( i = 0; i < drawn.Length; i++ )
 			{
-				obj_index[i] = 0;
+				drawn[i] = 0;
 			}
 			int countdown = objects.Count;
 			int smallest_Z = 0;
@@ -706,7 +706,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				bool ready = true;
 				for ( i = 0; i < objects.Count; i++ )
 				{
-					if ( obj_index[i] == 0 )
+					if ( drawn[i] == 0 )
 					{
 						if ( ready )
 						{
@@ -724,7 +724,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 					}
 				}			//end for
 
-				obj_index[smallest_Z_index] = 1;
+				drawn[smallest_Z_index] = 1;
 				countdown--;
 
 				// Object types without a case are marked drawn but produce nothing on the page.
@@ -859,27 +859,27 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		private int GetNextValidIndex ()
 		{
 			int pageCount = _Pages;
-			int maxIndex = 0;
+			int nextIndex = 0;
 			int index = 0;
 
 			//if there are no custom pages, 
 			//simply increment the index, for each page count.
 			if ( CustomPages == null )
 			{
-				maxIndex = _CurrentIndex + 1;
-				if ( maxIndex < pageCount )
+				nextIndex = _CurrentIndex + 1;
+				if ( nextIndex < pageCount )
 				{
-					return maxIndex;
+					return nextIndex;
 				}
 				//here when exceeded page count.
 				return -1;
 			}
 
 			//custom pages being used.
-			maxIndex = _CurrentIndex + 1;
+			nextIndex = _CurrentIndex + 1;
 			// Scans forward from the next position so out-of-range entries are skipped; -1 tells
 			// NonClientPrintPage to end the job with HasMorePages false.
-			for ( int i = maxIndex; i < CustomPages.Length; i++ )
+			for ( int i = nextIndex; i < CustomPages.Length; i++ )
 			{
 				index = CustomPages[i] - 1;
 				if ( index < pageCount )
@@ -902,17 +902,17 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			}
 			
 			//custom pages
-			int index = 0;
+			int count = 0;
 			for ( int i = 0; i < CustomPages.Length; i++ )
 			{
 				// Counts with the same rule as the index scans, so the progress total matches the
 				// pages actually drawn; for {1,4,2} on 3 pages it is 2.
 				if ( CustomPages[i] <= pageCount )
 				{
-					index = index + 1;
+					count = count + 1;
 				}
 			}
-			_PagesToPrint = index;
+			_PagesToPrint = count;
 		}
 		#endregion
 	}

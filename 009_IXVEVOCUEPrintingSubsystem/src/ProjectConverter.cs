@@ -284,12 +284,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
                     // image, so it always frames the image rectangle exactly.
                     float borderLeft = Convert.ToInt32(ConvertToHundrethsOfInch(imageObject.Left.Value, imageObject.Left.Unit, 0), CultureInfo.InvariantCulture);
                     float borderTop = Convert.ToInt32(ConvertToHundrethsOfInch(imageObject.Top.Value, imageObject.Top.Unit, 0), CultureInfo.InvariantCulture);
-                    int borderWidth2 = Convert.ToInt32(ConvertToHundrethsOfInch(imageObject.Width.Value, imageObject.Width.Unit, 0), CultureInfo.InvariantCulture);
+                    int borderBoxWidth = Convert.ToInt32(ConvertToHundrethsOfInch(imageObject.Width.Value, imageObject.Width.Unit, 0), CultureInfo.InvariantCulture);
                     int borderHeight = Convert.ToInt32(ConvertToHundrethsOfInch(imageObject.Height.Value, imageObject.Height.Unit, 0), CultureInfo.InvariantCulture);
 
                     borderLeft = borderLeft + parentRect.Left;
                     borderTop = borderTop + parentRect.Top;
-                    borderBoxRect = new Rectangle((int)borderLeft, (int)borderTop, borderWidth2, borderHeight);
+                    borderBoxRect = new Rectangle((int)borderLeft, (int)borderTop, borderBoxWidth, borderHeight);
                     borderBoxRect = RotateItemOnLogicalPage(rotatedLogicalPage, borderBoxRect, parentRotation);
                     borderColor = imageObject.BorderTopColor;
                     // Only the left border width and the top color and style are read. All four
@@ -439,12 +439,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
                     // Convert the object to correct values for print engine
                     int borderLeft = Convert.ToInt32(ConvertToHundrethsOfInch(textObject.Left.Value, textObject.Left.Unit, 0), CultureInfo.InvariantCulture);
                     int borderTop = Convert.ToInt32(ConvertToHundrethsOfInch(textObject.Top.Value, textObject.Top.Unit, 0), CultureInfo.InvariantCulture);
-                    int borderWidth2 = Convert.ToInt32(ConvertToHundrethsOfInch(textObject.Width.Value, textObject.Width.Unit, 0), CultureInfo.InvariantCulture);
+                    int borderBoxWidth = Convert.ToInt32(ConvertToHundrethsOfInch(textObject.Width.Value, textObject.Width.Unit, 0), CultureInfo.InvariantCulture);
                     int borderHeight = Convert.ToInt32(ConvertToHundrethsOfInch(textObject.Height.Value, textObject.Height.Unit, 0), CultureInfo.InvariantCulture);
 
                     borderLeft = borderLeft + parentRect.Left;
                     borderTop = borderTop + parentRect.Top;
-                    borderBoxRect = new Rectangle(borderLeft, borderTop, borderWidth2, borderHeight);
+                    borderBoxRect = new Rectangle(borderLeft, borderTop, borderBoxWidth, borderHeight);
                     borderBoxRect = RotateItemOnLogicalPage(rotatedLogicalPage, borderBoxRect, parentRotation);
                     borderColor = textObject.BorderTopColor;
                     borderWidth = Convert.ToInt32(ConvertToHundrethsOfInch(textObject.BorderLeftWidth.Value, textObject.BorderLeftWidth.Unit, 0), CultureInfo.InvariantCulture);
@@ -525,23 +525,23 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				return false;
 			}
 
-			bool foundFonts = true;
+			bool stillSearching = true;
 			// The requested families are tried in list order, each compared case-insensitively
 			// with the installed names. The first requested family that is installed wins, and
-			// foundFonts going false stops the search.
+			// stillSearching going false stops the search.
 			for ( int i = 0; i < textObject.TextFontFamily.Count; i++ )
 			{
-				if ( !foundFonts )
+				if ( !stillSearching )
 					break;
 				for ( int j = 0; j < retrievedFonts.Length; j++ )
 				{
 					if ( string.Compare( textObject.TextFontFamily[i].ToString(CultureInfo.InvariantCulture), retrievedFonts[j].Name, true, _InvariantCulture ) == 0 )
 					{
-						if ( foundFonts )
+						if ( stillSearching )
 						{
 							fontFamily = new FontFamily( retrievedFonts[j].Name );
 							Trace.WriteLineIf( PrintCoreTracing.GetTrace().Info, "ProjectTemplateLayoutServices - Font found installed: " + retrievedFonts[j].Name );
-							foundFonts = false;
+							stillSearching = false;
 						}
 					}
 				}
