@@ -100,8 +100,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			// Parses the request again so that per-photo quantities can be counted down apart from
 			// the packing counts.
 			BuildPageLayout(inputXMLDocument);
-			string result = SerializePageLayoutRequest();
-			return result;
+			return SerializePageLayoutRequest();
 		}
 
     /// <summary>
@@ -245,8 +244,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		private string	SerializePageLayoutRequest()
 		{
 			// We don't care where the output goes, just old the print layout in a string.
-			string str      = PrintLayout.Serialize(this._PrintLayout);
-			return str;
+			return PrintLayout.Serialize(this._PrintLayout);
 		}
 
 		//
@@ -788,8 +786,8 @@ namespace IXVEVO.CUE.Printing.Subsystem
 				Bin cBin = _FinishedBins[b];
 				
 				Page              cPage = new Page();
-				cPage.MediaSizeWidth    = (double) this._PaperSize.Width;
-				cPage.MediaSizeHeight   = (double) this._PaperSize.Height;
+				cPage.MediaSizeWidth    = this._PaperSize.Width;
+				cPage.MediaSizeHeight   = this._PaperSize.Height;
 				Point placementPt   = new Point(_PlacementRect.X, _PlacementRect.Y);
 
 				// Package conforms to the page paper size

@@ -110,8 +110,7 @@ using System.Globalization;
     {
       // The pass-through layout reports every document as valid without parsing it. It does not
       // check for null input or a positive page count, unlike FaxDocLayout.ValidateDocument.
-      bool validateStatus = true;
-      return validateStatus;
+      return true;
     }   // END ValidateDocument ( ... return(valid) ) : returns bool.
     #endregion
   }   // END PUBLIC CLASS PassThruLayoutServices : LayoutServices.
