@@ -742,7 +742,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
             int width = 0;
             int height = 0;
 
-            //Fix for CUE1 - some media has width and height switched (makes sense when you think it through a little and don't rely on names)
+            //Some media has width and height switched (makes sense when you think it through a little and don't rely on names)
             if (_PaperSize.Width > _PaperSize.Height)
             {
                 int temp = _PaperSize.Width;
