@@ -28,19 +28,19 @@ namespace IXVEVO.CUE.Gallery.Projects
 			get 
 			{
 				// The cast is always valid because Add is the only way to put items into the list.
-				return (FontFamily)empArray[index];
+				return (FontFamily)_Items[index];
 			}
 		}
 
         public void CopyTo(Array a, int index) 
 		{
-			empArray.CopyTo(a, index);
+			_Items.CopyTo(a, index);
 		}
 
         public int Count 
 		{
 			get 
-			{ return empArray.Count; }
+			{ return _Items.Count; }
 		}
 
         public object SyncRoot 
@@ -57,12 +57,12 @@ namespace IXVEVO.CUE.Gallery.Projects
 
         public IEnumerator GetEnumerator() 
 		{
-			return empArray.GetEnumerator();
+			return _Items.GetEnumerator();
 		}
 
         public void Add(System.Drawing.FontFamily newFontFamily) 
 		{
-			empArray.Add(newFontFamily);
+			_Items.Add(newFontFamily);
 		}
 
         #endregion
@@ -74,7 +74,7 @@ namespace IXVEVO.CUE.Gallery.Projects
         /// The list is created with the object, so a new collection has Count 0 and never a null
         /// list.
         /// </summary>
-        private ArrayList empArray = new ArrayList();
+        private ArrayList _Items = new ArrayList();
 
         #endregion
 

@@ -998,7 +998,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 	public class
 	SourceTargetFilesCollection : ICollection
 	{
-		ArrayList empArray = new ArrayList();
+		ArrayList _Items = new ArrayList();
 	
 		//------------------------------------------------
 		//
@@ -1010,7 +1010,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 		{
 			get
 			{ 
-				return((SourceTargetFiles)empArray[index]);
+				return((SourceTargetFiles)_Items[index]);
 			}
 		}
 
@@ -1022,13 +1022,13 @@ namespace IXVEVO.CUE.Gallery.Projects
 
 		public void CopyTo(Array a, int index)
 		{
-			empArray.CopyTo(a, index);
+			_Items.CopyTo(a, index);
 		}
 		public int Count
 		{
 			get
 			{
-				return(empArray.Count);
+				return(_Items.Count);
 			}
 		}
 		public object SyncRoot
@@ -1047,21 +1047,21 @@ namespace IXVEVO.CUE.Gallery.Projects
 		}
 		public IEnumerator GetEnumerator()
 		{
-			return(empArray.GetEnumerator());
+			return(_Items.GetEnumerator());
 		}
 
 		public int Add(SourceTargetFiles newPair)
 		{
-			return empArray.Add(newPair);
+			return _Items.Add(newPair);
 		}
 		public void Remove(SourceTargetFiles newPair)
 		{
-			empArray.Remove(newPair);
+			_Items.Remove(newPair);
 		}
 		public void RemoveAll()
 		{
 			// Empties the list and keeps the collection instance.
-			empArray.RemoveRange(0, empArray.Count);
+			_Items.RemoveRange(0, _Items.Count);
 		}
 	}
 	#endregion
@@ -1077,7 +1077,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 			set{ _CollectionName = value; }
 		}
 
-		ArrayList empArray = new ArrayList();
+		ArrayList _Items = new ArrayList();
     
 		//------------------------------------------------
 		//
@@ -1089,7 +1089,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 		{
 			get
 			{ 
-				return((PhysicalPage)empArray[index]);
+				return((PhysicalPage)_Items[index]);
 			}
 		}
 
@@ -1101,13 +1101,13 @@ namespace IXVEVO.CUE.Gallery.Projects
 
 		public void CopyTo(Array a, int index)
 		{
-			empArray.CopyTo(a, index);
+			_Items.CopyTo(a, index);
 		}
 		public int Count
 		{
 			get
 			{
-				return(empArray.Count);
+				return(_Items.Count);
 			}
 		}
 		public object SyncRoot
@@ -1126,20 +1126,20 @@ namespace IXVEVO.CUE.Gallery.Projects
 		}
 		public IEnumerator GetEnumerator()
 		{
-			return(empArray.GetEnumerator());
+			return(_Items.GetEnumerator());
 		}
 
 		public void Add(PhysicalPage newPage)
 		{
-			empArray.Add(newPage);
+			_Items.Add(newPage);
 		}
 		public void Remove(PhysicalPage newPage)
 		{
-			empArray.Remove(newPage);
+			_Items.Remove(newPage);
 		}
 		public void RemoveAll()
 		{
-			empArray.RemoveRange(0, empArray.Count);
+			_Items.RemoveRange(0, _Items.Count);
 		}
 		/// <summary>
 		/// Deep copy of each page through PhysicalPage.Clone. CollectionName is not copied.
@@ -1147,9 +1147,9 @@ namespace IXVEVO.CUE.Gallery.Projects
 		public PhysicalPages Clone()
 		{
 			PhysicalPages pages = new PhysicalPages();
-			for (int i=0; i<this.empArray.Count; i++)
+			for (int i=0; i<this._Items.Count; i++)
 			{
-				PhysicalPage p =((PhysicalPage)empArray[i]).Clone();
+				PhysicalPage p =((PhysicalPage)_Items[i]).Clone();
 				pages.Add(p);
 			}
 			return pages;
@@ -1168,7 +1168,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 			set{ _CollectionName = value; }
 		}
 
-		ArrayList empArray = new ArrayList();
+		ArrayList _Items = new ArrayList();
     
 		//------------------------------------------------
 		//
@@ -1180,7 +1180,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 		{
 			get
 			{ 
-				return((LogicalPage)empArray[index]);
+				return((LogicalPage)_Items[index]);
 			}
 		}
 
@@ -1192,13 +1192,13 @@ namespace IXVEVO.CUE.Gallery.Projects
 
 		public void CopyTo(Array a, int index)
 		{
-			empArray.CopyTo(a, index);
+			_Items.CopyTo(a, index);
 		}
 		public int Count
 		{
 			get
 			{
-				return(empArray.Count);
+				return(_Items.Count);
 			}
 		}
 		public object SyncRoot
@@ -1217,20 +1217,20 @@ namespace IXVEVO.CUE.Gallery.Projects
 		}
 		public IEnumerator GetEnumerator()
 		{
-			return(empArray.GetEnumerator());
+			return(_Items.GetEnumerator());
 		}
 
 		public int Add(LogicalPage newPage)
 		{
-			return empArray.Add(newPage);
+			return _Items.Add(newPage);
 		}
 		public void Remove(LogicalPage newPage)
 		{
-			empArray.Remove(newPage);
+			_Items.Remove(newPage);
 		}
 		public void RemoveAll()
 		{
-			empArray.RemoveRange(0, empArray.Count);
+			_Items.RemoveRange(0, _Items.Count);
 		}
 	}
 	#endregion

@@ -26,7 +26,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 		/// <summary>
 		/// List of info items. 
 		/// </summary>
-		ArrayList empArray = new ArrayList();
+		ArrayList _Items = new ArrayList();
 
 		public LogicalPageInfoCollection() {}
 		
@@ -51,7 +51,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 		{
 			get
 			{
-				return (LogicalPageInfo)empArray[index];
+				return (LogicalPageInfo)_Items[index];
 			}
 		}
 
@@ -59,14 +59,14 @@ namespace IXVEVO.CUE.Gallery.Projects
 
 		public void CopyTo(System.Array a,int index)
 		{
-			empArray.CopyTo(a,index);
+			_Items.CopyTo(a,index);
 		}
 
 		public int Count
 		{
 			get
 			{
-				return empArray.Count;
+				return _Items.Count;
 			}
 		}
 
@@ -94,19 +94,19 @@ namespace IXVEVO.CUE.Gallery.Projects
 
 		public IEnumerator GetEnumerator()
 		{
-			return empArray.GetEnumerator();
+			return _Items.GetEnumerator();
 		}
 
 		#endregion
 
 		public void Add(LogicalPageInfo info)
 		{
-			 empArray.Add(info);
+			 _Items.Add(info);
 		}
 
 		public void Remove(LogicalPageInfo info)
 		{    
-			empArray.Remove(info); 
+			_Items.Remove(info); 
 		}
 		/// <summary>
 		/// RemoveAll
@@ -114,7 +114,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 		public void RemoveAll()
 		{
 			// Empties the collection. RemoveRange with a count of zero does nothing.
-			empArray.RemoveRange(0, empArray.Count);
+			_Items.RemoveRange(0, _Items.Count);
 		}
 
 		/// <summary>
@@ -123,7 +123,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 		/// </summary>
 		public static LogicalPageInfoCollection CreateInstance( string fileName )
 		{
-			LogicalPageInfoCollection emp = null;
+			LogicalPageInfoCollection collection = null;
 			XmlTextReader xmlReader = null;
 
 			try
@@ -141,7 +141,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 				xmlReader.WhitespaceHandling = WhitespaceHandling.None;
 				xmlReader.MoveToContent();	// CollectionElement
 			
-				emp = CreateInstance(xmlReader);
+				collection = CreateInstance(xmlReader);
 			}
 			catch
 			{
@@ -155,7 +155,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 				}
 			}			
 
-			return emp;
+			return collection;
 		}
 
 		/// <summary>
@@ -165,7 +165,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 		/// <returns></returns>
 		public static LogicalPageInfoCollection CreateInstance (XmlTextReader xmlReader)
 		{
-			LogicalPageInfoCollection empView = new LogicalPageInfoCollection();
+			LogicalPageInfoCollection collection = new LogicalPageInfoCollection();
 
 			//if MoveToContent() does not work because of any earlier node
 			//since reading is required while parsing subnodes change it to Read()
@@ -185,7 +185,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 						case _TagInfo:
 						{
 							LogicalPageInfo info = LogicalPageInfo.CreateInstance(xmlReader);
-							empView.Add(info);
+							collection.Add(info);
 							// LogicalPageInfo.CreateInstance leaves the reader on the next node,
 							// so the next pass skips Read to avoid passing over a sibling "Info"
 							// element.
@@ -200,7 +200,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 					}
 				}				
 			}
-			return empView;
+			return collection;
 		}
 	}
 
@@ -212,7 +212,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 		/// <summary>
 		/// list of fonts
 		/// </summary>
-		ArrayList empArray = new ArrayList();
+		ArrayList _Items = new ArrayList();
 		
 		/// <summary>
 		/// Name of the collection (optional).
@@ -235,20 +235,20 @@ namespace IXVEVO.CUE.Gallery.Projects
 		{
 			get
 			{
-				return (FontSettings)empArray[index];
+				return (FontSettings)_Items[index];
 			}
 		}
 		
 		public void CopyTo(System.Array a,int index)
 		{
-			empArray.CopyTo(a,index);
+			_Items.CopyTo(a,index);
 		}
 
 		public int Count
 		{
 			get
 			{
-				return empArray.Count;
+				return _Items.Count;
 			}
 		}
 
@@ -270,24 +270,24 @@ namespace IXVEVO.CUE.Gallery.Projects
 
 		public IEnumerator GetEnumerator()
 		{
-			return empArray.GetEnumerator();
+			return _Items.GetEnumerator();
 		}
 
 		#region List Add , Remove
 
 		public void Add( FontSettings fontPackage )
 		{
-			 empArray.Add( fontPackage );
+			 _Items.Add( fontPackage );
 		}
 
 		public void Remove( FontSettings fontPackage )
 		{    
-			empArray.Remove( fontPackage ); 
+			_Items.Remove( fontPackage ); 
 		}
 
 		public void RemoveAll()
 		{
-			empArray.RemoveRange(0, empArray.Count);
+			_Items.RemoveRange(0, _Items.Count);
 		}
 		#endregion
 	}
