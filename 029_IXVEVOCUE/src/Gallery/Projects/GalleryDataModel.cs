@@ -1416,7 +1416,7 @@ namespace IXVEVO.CUE.Gallery.Projects
         public StringCollection UpdateImageLocations(SourceTargetFilesCollection coll, int layoutIndex, int pageIndex, bool updateToOnlyFilename)
         {
             SourceTargetFiles p;
-            StringCollection newempty = null;
+            StringCollection renamedFiles = null;
             //Loop through page elements to collect image locations
             for (int i = 0; i < this.LogicalPages.Length; i++)
             {
@@ -1433,12 +1433,12 @@ namespace IXVEVO.CUE.Gallery.Projects
 							//If we find a file with a duplicate filename, we need to change the filename in the template xml.
 							if (CheckforDuplicateFileName(coll, Path.GetFileName(b.ImageSource)) && b.HPPageType == Projects.HPType.PhotoInsertable)
 							{
-								if (newempty == null)
-									newempty = new StringCollection();
+								if (renamedFiles == null)
+									renamedFiles = new StringCollection();
                     
 								// Tag is built from the layout, page, logical-page and element
 								// indexes.
-								string i2 = "_" + layoutIndex.ToString(CultureInfo.InvariantCulture)
+								string tag = "_" + layoutIndex.ToString(CultureInfo.InvariantCulture)
 									+ pageIndex.ToString(CultureInfo.InvariantCulture)
 									+ i.ToString(CultureInfo.InvariantCulture)
 									+ k.ToString(CultureInfo.InvariantCulture);
@@ -1450,8 +1450,8 @@ namespace IXVEVO.CUE.Gallery.Projects
 								// index sets can give the same tag (1,12,0,3 and 11,2,0,3 both
 								// give "_11203"). A name with no dot makes LastIndexOf return -1
 								// and Insert throw.
-								b.ImageSource = b.ImageSource.Insert(b.ImageSource.LastIndexOf('.'), i2);
-								newempty.Add(b.ImageSource);
+								b.ImageSource = b.ImageSource.Insert(b.ImageSource.LastIndexOf('.'), tag);
+								renamedFiles.Add(b.ImageSource);
 							}
 							else
 							{
@@ -1499,7 +1499,7 @@ namespace IXVEVO.CUE.Gallery.Projects
                     }
                 }
             }
-            return newempty;
+            return renamedFiles;
         }
         #endregion
 	}

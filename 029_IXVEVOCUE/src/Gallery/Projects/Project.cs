@@ -584,26 +584,26 @@ namespace IXVEVO.CUE.Gallery.Projects
                 futureCollection.Add(file);
             }
             string id = null;
-            string temp = null;
+            string templatePath = null;
             PhysicalPages pages = new PhysicalPages();
             for( int i = 0 ; i < futureCollection.Count ; i ++)
             {
                 // A non-null strAdjustedPath is prefixed as is, so it has to end with a separator.
                 if(strAdjustedPath!= null)
                 {
-                    temp =strAdjustedPath+ futureCollection[i].TemplateFileName;
+                    templatePath =strAdjustedPath+ futureCollection[i].TemplateFileName;
                 }
                 else
                 {
-                    temp = futureCollection[i].TemplateFileName;
+                    templatePath = futureCollection[i].TemplateFileName;
                 }
                 // The file is read from its current path, while the page and template take the
                 // unique name for later saves.
-                id = GetUniqueFileName(temp);
+                id = GetUniqueFileName(templatePath);
 
                 _PhysicalPageSerializer.UnknownAttribute  += new XmlAttributeEventHandler(Serializer_UnknownAttribute);
-                FileStream file1 = new FileStream(temp , FileMode.Open, FileAccess.Read);			
-                XmlReader reader = new XmlTextReader(file1) { XmlResolver = null };					
+                FileStream templateStream = new FileStream(templatePath , FileMode.Open, FileAccess.Read);			
+                XmlReader reader = new XmlTextReader(templateStream) { XmlResolver = null };					
 
                 if(this._PhysicalPageSerializer.CanDeserialize(reader))
                 {
@@ -618,7 +618,7 @@ namespace IXVEVO.CUE.Gallery.Projects
                     this._Pages.Add(p);
                 }
 
-                file1.Close();
+                templateStream.Close();
             } // End for
 
             // Both lists grow by one together, so indices in _LayoutCollection and _PageLayouts
@@ -1026,12 +1026,12 @@ namespace IXVEVO.CUE.Gallery.Projects
 
             for( int i = 0 ; i < this._PageLayouts.Count ; i ++)
             {
-                PhysicalPages temp = (PhysicalPages) this._PageLayouts[i];
-                for( int j = 0 ; j < temp.Count ; j ++)
+                PhysicalPages layoutPages = (PhysicalPages) this._PageLayouts[i];
+                for( int j = 0 ; j < layoutPages.Count ; j ++)
                 {
-                    if( page ==(PhysicalPage) temp[j])
+                    if( page ==(PhysicalPage) layoutPages[j])
                     {
-                        pages = temp;
+                        pages = layoutPages;
                         break;
                     }
                 }

@@ -372,7 +372,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 			// The text must be longer than two characters and start with a digit. So ".34em",
 			// "-1px" and "5px" with a leading space return false. On false, lengthUnitRet is left
 			// unchanged.
-			bool flag = false;
+			bool unitFound = false;
 			
 			//only values of type number can be parsed
 			if(st.Length > 2 && Char.IsNumber(st,0))
@@ -383,46 +383,46 @@ namespace IXVEVO.CUE.Gallery.Projects
 				{ 
 					case "in":
 						lengthUnitRet.Unit= UnitType.Inch;
-						flag = true;
+						unitFound = true;
 						break;
 					case "cm":
 						lengthUnitRet.Unit= UnitType.Cm;
-						flag = true;
+						unitFound = true;
 						break;
 					case "mm":
 						lengthUnitRet.Unit= UnitType.Mm;
-						flag = true;
+						unitFound = true;
 						break;
 					case "pt":
 						lengthUnitRet.Unit= UnitType.Point;
-						flag = true;
+						unitFound = true;
 						break;
 					case "pc":
 						lengthUnitRet.Unit= UnitType.Pica;
-						flag = true;
+						unitFound = true;
 						break;
 					case "em":
 						lengthUnitRet.Unit= UnitType.Em;
-						flag = true;
+						unitFound = true;
 						break;
 					case "px":
 						lengthUnitRet.Unit= UnitType.Pixel;
-						flag = true;
+						unitFound = true;
 						break;
 					case "ex":
 						lengthUnitRet.Unit= UnitType.Ex;
-						flag = true;
+						unitFound = true;
 						break;
 					case " %":
 						lengthUnitRet.Unit= UnitType.Percentage;
-						flag = true;
+						unitFound = true;
 						break;
 					default:
-						flag = false;
+						unitFound = false;
 						break;
 				}
 			
-				if(flag)
+				if(unitFound)
 				{
 					// remove two chars containing unit identifiers ex. 20px -> 20
 					st=st.Remove(st.Length-2,2);
@@ -431,7 +431,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 				}
 			}
 
-			return(flag);
+			return(unitFound);
 		}
 
 		/// <summary>
