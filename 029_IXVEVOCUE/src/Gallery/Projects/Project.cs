@@ -671,7 +671,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 
                 for( int p = 0 ; p < pmem.Count ; p ++)
                 {
-                    PhysicalPage mem = (PhysicalPage)pmem[p];
+                    PhysicalPage mem = pmem[p];
                     if(page == mem)
                     {
                         pmem.Remove(mem);
@@ -1006,7 +1006,7 @@ namespace IXVEVO.CUE.Gallery.Projects
 
             for(int i = 0 ; i < this._LayoutCollection.Count ; i ++)
             {
-                PhysicalPages phypages = (PhysicalPages) GetPageCollectionAt(i);
+                PhysicalPages phypages = GetPageCollectionAt(i);
 
                 total += phypages.Count;
             }
@@ -1029,7 +1029,7 @@ namespace IXVEVO.CUE.Gallery.Projects
                 PhysicalPages layoutPages = (PhysicalPages) this._PageLayouts[i];
                 for( int j = 0 ; j < layoutPages.Count ; j ++)
                 {
-                    if( page ==(PhysicalPage) layoutPages[j])
+                    if( page == layoutPages[j])
                     {
                         pages = layoutPages;
                         break;
@@ -1057,7 +1057,7 @@ namespace IXVEVO.CUE.Gallery.Projects
                 phy = (PhysicalPages) _PageLayouts[k];
                 for(int i = 0; i < phy.Count; i ++ )
                 {
-                    p = (PhysicalPage) phy[i];
+                    p = phy[i];
                     for(int j = 0 ; j < p.LogicalPages.Length; j ++ )
                     {
                         lp = p.LogicalPages[j];

@@ -28,12 +28,10 @@ namespace IXVEVO.CUE.Printing.PageLayoutModel
     public override string ToString()
     {
       // Rotation is followed directly by "ObjectRect:" with no newline between them.
-      string s = "\nDrawingObject---------------\nID:" + _ObjectId +
+      return "\nDrawingObject---------------\nID:" + _ObjectId +
                   "\nZorder:" + _ObjectZOrder +
                   "\nRotation:" + _Rotation.ToString().ToString(CultureInfo.InvariantCulture) +
                   "ObjectRect:" + _ObjectWidthHeightLocation.ToString();
-
-      return s;
     }
     
     /// <summary>
@@ -87,8 +85,7 @@ namespace IXVEVO.CUE.Printing.PageLayoutModel
       get
       {
         // Written as "x,y" in the current culture. The setter parses with the invariant culture.
-        string returnString = _ObjectWidthHeightLocation.X + "," + _ObjectWidthHeightLocation.Y;
-        return returnString;
+        return _ObjectWidthHeightLocation.X + "," + _ObjectWidthHeightLocation.Y;
       }
       set
       {

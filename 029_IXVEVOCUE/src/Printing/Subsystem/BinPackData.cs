@@ -598,9 +598,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
                 _width = tmp;
             }
 
-            System.Drawing.Size SystemPhotoSize = new System.Drawing.Size(_width, _height);
-
-            return SystemPhotoSize;
+            return new System.Drawing.Size(_width, _height);
         } 
         #endregion
     }
