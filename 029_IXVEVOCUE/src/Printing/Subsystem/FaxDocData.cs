@@ -71,7 +71,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		public FaxDocData()
 		{
 		  // One string is reused for every trace message in this constructor.
-		  string _nullString = null;
+		  string _str = null;
 
 		  // Define error location in case of errors thrown.
 		  string _className  = "FaxDocData";
@@ -82,10 +82,10 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		  try
 		  {
   	    // Trace.
-		    _nullString = "S T A R T  Default Constructor.";
+		    _str = "S T A R T  Default Constructor.";
 		    FaxDocDataTrace.TraceMsg(_className,
 		                             _methodName,
-		                             _nullString);
+		                             _str);
 
 		    // Create DocImageUrls String Collection.
 		    DocImageUrls = new StringCollection();
@@ -98,34 +98,34 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		    }
 		    
 		    // Construct Hard Coded PlugIn Name.
-        _nullString = "Assign PlugIn Name.";
+        _str = "Assign PlugIn Name.";
 		    // Every instance starts with this fixed plug-in name. LoadFromInputXmlDoc overwrites
 		    // it only when the input has a HpLayoutPlugInName element.
-		    FaxDocDataTrace.TraceMsg(_className, _methodName, _nullString);
+		    FaxDocDataTrace.TraceMsg(_className, _methodName, _str);
 		    
 		    // Assign the PlugInName.
 		    PlugInName = "FaxDoc.1";
 		    
         // Trace it.
-        _nullString = String.Format("  ... PlugIn Name [{0}]", PlugInName);
-		    FaxDocDataTrace.TraceMsg(_className, _methodName, _nullString);
+        _str = String.Format("  ... PlugIn Name [{0}]", PlugInName);
+		    FaxDocDataTrace.TraceMsg(_className, _methodName, _str);
 		    		    
 		  } // End of TRY.
       catch (NullReferenceException nullRefEx)
       {
         // Trace.
-	      _nullString = string.Format(" *** Null Reference Exception : {0}", nullRefEx.Message);
-	      FaxDocDataTrace.TraceMsg(_className, _methodName, _nullString);
+	      _str = string.Format(" *** Null Reference Exception : {0}", nullRefEx.Message);
+	      FaxDocDataTrace.TraceMsg(_className, _methodName, _str);
         // Rethrowing with "throw nullRefEx" resets the stack trace to this line.
         throw nullRefEx;
       } // End of CATCH.
       finally
       {
   	    // Trace.
-		    _nullString = "E N D  Default Constructor.";
+		    _str = "E N D  Default Constructor.";
 		    FaxDocDataTrace.TraceMsg(_className,
 		                             _methodName,
-		                             _nullString);
+		                             _str);
 		  } // End of FINALLY.
 		}
 
