@@ -1280,8 +1280,8 @@ namespace IXVEVO.CUE.Printing.ActivePreview
         private double ConvertToLength(System.Drawing.Point startPos, System.Drawing.Point endPos)
         {
             double length;
-            double temp1;
-            double temp2;
+            double deltaX;
+            double deltaY;
             string errMsg = null;
 
             // local member so it can be changed dynamically.
@@ -1290,11 +1290,11 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             {
                 // Taking Math.Abs here does not change the result because the difference is
                 // squared next. The line length is the same whichever end is the start.
-                temp1 = Math.Abs(Convert.ToDouble(endPos.X, CultureInfo.InvariantCulture) - Convert.ToDouble(startPos.X, CultureInfo.InvariantCulture));
-                temp2 = Math.Abs(Convert.ToDouble(endPos.Y, CultureInfo.InvariantCulture) - Convert.ToDouble(startPos.Y, CultureInfo.InvariantCulture));
+                deltaX = Math.Abs(Convert.ToDouble(endPos.X, CultureInfo.InvariantCulture) - Convert.ToDouble(startPos.X, CultureInfo.InvariantCulture));
+                deltaY = Math.Abs(Convert.ToDouble(endPos.Y, CultureInfo.InvariantCulture) - Convert.ToDouble(startPos.Y, CultureInfo.InvariantCulture));
                 // This is the Euclidean distance in hundredths of an inch. For example, a start of
                 // (0,0) and an end of (300,400) gives sqrt(90000+160000) = 500.
-                length = Math.Sqrt(Math.Pow(temp1, 2) + Math.Pow(temp2, 2));
+                length = Math.Sqrt(Math.Pow(deltaX, 2) + Math.Pow(deltaY, 2));
                 return length;
             }
             catch (System.Exception ex)

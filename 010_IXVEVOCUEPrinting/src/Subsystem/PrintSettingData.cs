@@ -313,12 +313,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
                     // units (hundredths of an inch), the unit PaperSize uses. The sizes must match
                     // exactly: 210 x 297 mm converts to 827 x 1169, which must equal the PaperSize
                     // width and height.
-                    Size convertedPaperSizeIngUnit0 = PrinterUnitConvert.Convert(_AllowablePaperSizes[i].PaperSize,
+                    Size convertedSize = PrinterUnitConvert.Convert(_AllowablePaperSizes[i].PaperSize,
                                                                                     _AllowablePaperSizes[i].Units,
                                                                                     PrinterUnit.Display);
 
-                    if (ps.Height == convertedPaperSizeIngUnit0.Height &&
-                        ps.Width == convertedPaperSizeIngUnit0.Width)
+                    if (ps.Height == convertedSize.Height &&
+                        ps.Width == convertedSize.Width)
                     {
                         retVal = true;
                         break;
@@ -760,12 +760,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
         private void SerializeDiskCachedBorderlessSizes(ListDictionary cachedSizes)
         {
             XmlTextWriter cacheFile = null;
-            StreamWriter fileYO = null;
+            StreamWriter cacheStream = null;
 
             try
             {
-                fileYO = new StreamWriter(_FullCachePathName);
-                cacheFile = new XmlTextWriter(fileYO);
+                cacheStream = new StreamWriter(_FullCachePathName);
+                cacheFile = new XmlTextWriter(cacheStream);
 
                 cacheFile.Formatting = Formatting.Indented;
                 cacheFile.WriteStartDocument();
@@ -802,9 +802,9 @@ namespace IXVEVO.CUE.Printing.Subsystem
                     cacheFile.Close();
                 }
 
-                if (fileYO != null)
+                if (cacheStream != null)
                 {
-                    fileYO.Close();
+                    cacheStream.Close();
                 }
             }
         }        
@@ -857,12 +857,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 							for (int j = 0; j < _AllowablePaperSizes.GetLength(0); j++)
 							{
-								Size convertedPaperSizeIngUnit0 = PrinterUnitConvert.Convert(_AllowablePaperSizes[j].PaperSize,
+								Size convertedSize = PrinterUnitConvert.Convert(_AllowablePaperSizes[j].PaperSize,
 																_AllowablePaperSizes[j].Units,
 																PrinterUnit.Display);
 
-								if (paper.Height == convertedPaperSizeIngUnit0.Height &&
-									paper.Width == convertedPaperSizeIngUnit0.Width)
+								if (paper.Height == convertedSize.Height &&
+									paper.Width == convertedSize.Width)
 								{
 									found = true;
 									break;

@@ -972,7 +972,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		public virtual void Initialize(PrintSettingData psData)
 		{
 			// Retrieve the current control word.
-			uint temp = CRTWrapper.GetFPUExceptionControlWord();	
+			uint controlWord = CRTWrapper.GetFPUExceptionControlWord();	
 
 			try 
 			{
@@ -1050,7 +1050,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			}
 			finally
 			{
-				CRTWrapper.SetFPUExceptionControlWord(temp);
+				CRTWrapper.SetFPUExceptionControlWord(controlWord);
 			}
 		}
 
@@ -1327,12 +1327,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			}
 			if (maxWidth > 0)
 			{
-				int size2 = 0;
+				int scrollBarWidth = 0;
 				if (comboBox.Items.Count > comboBox.MaxDropDownItems)
 				{
-					size2 = SystemInformation.VerticalScrollBarWidth;
+					scrollBarWidth = SystemInformation.VerticalScrollBarWidth;
 				}
-				comboBox.DropDownWidth = (int)maxWidth + size2;
+				comboBox.DropDownWidth = (int)maxWidth + scrollBarWidth;
 			}
 		}
 
