@@ -1338,11 +1338,11 @@ namespace IXVEVO.CUE.Printing.ActivePreview
         private Point ConvertToEndPosition(Point startPos, double dAngleDeg, double dLength)
         {
             double dAngleRad;
-            double dXLength;
             double dYLength;
+            double dXLength;
 
-            int iXLength;
             int iYLength;
+            int iXLength;
 
             int iXEnd;
             int iYEnd;
@@ -1360,20 +1360,20 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 // Math.Sin of a converted angle is seldom exactly zero. For example, sin(π) is a
                 // tiny nonzero value, so the rounding below is what turns such values into whole
                 // hundredths.
-                dXLength = Math.Sin(dAngleRad) * dLength;
+                dYLength = Math.Sin(dAngleRad) * dLength;
                 // The square root always returns the non-negative root. The horizontal part
                 // therefore never points left, whatever the angle.
-                dYLength = Math.Sqrt(Math.Pow(dLength, 2) - Math.Pow(dXLength, 2));
+                dXLength = Math.Sqrt(Math.Pow(dLength, 2) - Math.Pow(dYLength, 2));
 
                 // Convert.ToInt32 on a double rounds to the nearest whole number, with halves
                 // going to the even number. A part of 70.5 becomes 70 and 71.5 becomes 72.
-                iYLength = Convert.ToInt32(dYLength, CultureInfo.InvariantCulture);
                 iXLength = Convert.ToInt32(dXLength, CultureInfo.InvariantCulture);
+                iYLength = Convert.ToInt32(dYLength, CultureInfo.InvariantCulture);
 
-                // The square-root part goes on X and the sine part on Y. Swapping these names or
+                // The square-root part goes on X and the sine part on Y. Swapping these parts or
                 // signs would turn every rotated line through a different angle.
-                iXEnd = startPos.X + iYLength;
-                iYEnd = startPos.Y - iXLength;
+                iXEnd = startPos.X + iXLength;
+                iYEnd = startPos.Y - iYLength;
 
                 Point endPosition = new Point(iXEnd, iYEnd);
 
