@@ -1375,9 +1375,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 iXEnd = startPos.X + iXLength;
                 iYEnd = startPos.Y - iYLength;
 
-                Point endPosition = new Point(iXEnd, iYEnd);
-
-                return endPosition;
+                return new Point(iXEnd, iYEnd);
             }
             catch (Exception exc)
             {

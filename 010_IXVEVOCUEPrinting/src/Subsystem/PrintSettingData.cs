@@ -431,9 +431,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         private bool IsConvertTicketPrinter()
         {
             // Ask spooler if this is a ConvertTicket printer, GDI driver will answer YES
-			bool isConvertTicketPrinter = ConvertTicket.IsConvertTicketPrinter(SelectedPrinterName);
-
-			return isConvertTicketPrinter;
+			return ConvertTicket.IsConvertTicketPrinter(SelectedPrinterName);
         }
 
         private bool IsMarconiPrinter()
