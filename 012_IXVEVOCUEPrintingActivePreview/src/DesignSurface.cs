@@ -98,17 +98,15 @@ namespace IXVEVO.CUE.Printing.ActivePreview {
 
 	public static RectangleF ZoomRectangle(RectangleF origRect, float zoomFactor)
 	{
-	    RectangleF newRectF = new RectangleF(origRect.X * zoomFactor, 
+	    return new RectangleF(origRect.X * zoomFactor, 
 						 origRect.Y * zoomFactor,
 						 origRect.Width * zoomFactor,
 						 origRect.Height * zoomFactor);    
-	    return newRectF;
 	}
 	public static SizeF ZoomSize(SizeF origSize, float zoomFactor)
 	{
-	    SizeF newSizeF = new SizeF(origSize.Width * zoomFactor,
+	    return new SizeF(origSize.Width * zoomFactor,
 				       origSize.Height * zoomFactor);
-	    return newSizeF;
 	}
 
 	public static float ConvertToPixels(float val, float originalRes, float newRes) {
@@ -300,12 +298,11 @@ namespace IXVEVO.CUE.Printing.ActivePreview {
 
 		// The font size is scaled by the current zoom so the edit box text matches the zoomed
 		// page.
-		Font f = new Font (origFontInfo.FontFamily, 
+		return new Font (origFontInfo.FontFamily, 
 				   origFontInfo.FontSize * _Zoom, 
 				   origFontInfo.FontStyleObj,
 				   GraphicsUnit.Point
 				   );
-		return f;
 	    }
 
 	//====================================================================
@@ -653,9 +650,8 @@ namespace IXVEVO.CUE.Printing.ActivePreview {
 	    {
 		// Integer truncation: at zoom 2.0, screen point (5,7) maps to (2,3), so slow moves when
 		// zoomed in can lose up to a pixel.
-		Point goPT = new Point((int)(gsPT.X / Zoom), 
+		return new Point((int)(gsPT.X / Zoom), 
 				       (int)(gsPT.Y / Zoom));
-		return goPT;
 	    }
 
 
@@ -664,26 +660,23 @@ namespace IXVEVO.CUE.Printing.ActivePreview {
 	    {
 		// The result is truncated to whole units even though a PointF is returned, so it matches
 		// gscTogoc exactly.
-		PointF goPT = new PointF((int)(gsPT.X / Zoom), 
+		return new PointF((int)(gsPT.X / Zoom), 
 					 (int)(gsPT.Y / Zoom));
-		return goPT;
 	    }
 
 	////<summary>Convert from goc coordinates to gsc and zoomed coords.</summary>
 	private Point gocTogsc(Point goPT)
 	    {
-		Point gcsPT = new Point((int)(goPT.X * Zoom), 
+		return new Point((int)(goPT.X * Zoom), 
 					(int)(goPT.Y * Zoom));
-		return gcsPT;
 	    }
 
 	////<summary>Convert from goc coordinates to gsc and zoomed coords.</summary>
 	private PointF gocTogscF(PointF goPT)
 	    {
 		// Truncated to whole units like the integer version.
-		PointF gcsPT = new PointF((int)(goPT.X * Zoom), 
+		return new PointF((int)(goPT.X * Zoom), 
 					  (int)(goPT.Y * Zoom));
-		return gcsPT;
 	    }
 
 	////internally finish up text edit mode...

@@ -63,12 +63,10 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 		/// </summary>
 		protected internal override bool HitTest(PointF pt)
 		{
-			bool retVal = false;
 			// The path is not disposed after the test.
 			GraphicsPath path = new GraphicsPath();
 			path.AddRectangle(this.RectangleInDeviceCoordinates);
-			retVal  = path.IsVisible(pt);
-			return retVal;
+			return path.IsVisible(pt);
 		}
 		/// <summary>
 		/// Gets or sets the last string on which we did an undo.  
