@@ -206,12 +206,12 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 		{
 			get 
 			{
-				float mTemp;
+				float ratio;
 				lock( _SubsamplingLock )
 				{
-					mTemp = _SubsamplingRatio;
+					ratio = _SubsamplingRatio;
 				}
-				return mTemp;
+				return ratio;
 			}
 			set 
 			{
@@ -263,7 +263,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 			g.PageUnit = GraphicsUnit.Document;
 
 			Image fullSizeImage = null;
-			bool hitQuarterRotateBug = false;
+			bool noImageDrawn = false;
 			
 			Rectangle rectangleInDeviceCoords = Rectangle.Round(this.RectangleInDeviceCoordinates);
 
@@ -328,7 +328,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 							// as a placeholder.
 							if(_ThumbNail == null)
 							{
-								hitQuarterRotateBug = true;
+								noImageDrawn = true;
 								return;
 							}
 							
@@ -364,7 +364,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 				// If thumbnail not made and image not loaded, we have nothing to show - return!
 				if ((!doExportDrawing && Image == null) || (doExportDrawing && fullSizeImage == null))
 				{
-					hitQuarterRotateBug = true;
+					noImageDrawn = true;
 					return;
 				}
 
@@ -377,10 +377,10 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 					//if auto set it based on best fit
 					if (rotation == RotateType.RotateAuto)
 					{
-						RotateFlipType changeRotatation = 
+						RotateFlipType bestRotation = 
 							DrawingUtil.FindBestRotation(doExportDrawing ? new Rectangle(0,0,fullSizeImage.Width,fullSizeImage.Height) : new Rectangle(0,0,imageToDraw.Width,imageToDraw.Height), Rectangle.Round(this.RectangleInDeviceCoordinates));
 						
-						rotation = RotationConversion.RotateFlipTypeToRotateType(changeRotatation);
+						rotation = RotationConversion.RotateFlipTypeToRotateType(bestRotation);
 
 						// The chosen orientation is stored so that later draws and rotation
 						// comparisons use a fixed value instead of RotateAuto.
@@ -427,7 +427,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
 			}
 			finally
 			{
-				if ((this.GraphicBorderStyle != BorderStyle.None && this.GraphicBorderStyle != BorderStyle.NotSet) || hitQuarterRotateBug)
+				if ((this.GraphicBorderStyle != BorderStyle.None && this.GraphicBorderStyle != BorderStyle.NotSet) || noImageDrawn)
 				{
 					// Draw the bounding rectangle or line
 					DrawBorder(g, this._Location.X, this._Location.Y, this._Size.Width, this._Size.Height);
