@@ -922,7 +922,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
               
 				// The DM_MEDIATYPE bit in dmFields tells the driver that dmMediaType is set;
 				// without it, the driver ignores the new value.
-				dm.dmFields = (dm.dmFields | 0x02000000u);	// DM_MEDIATYPE
+				dm.dmFields = (dm.dmFields | (uint)Win32GDI.dmFields.MediaType);
 				dm.dmMediaType = mediaType;	
 
 				if (!SetIntPtrFromDevModeAndValidate(SelectedPrinterName, dm, pDevMode))
