@@ -79,12 +79,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 		public override string ToString()
 		{
-			string str1 = "";
+			string text = "";
 			for (int i=0; i<this.Count; i++)
 			{
-				str1 += "\r\n" + this[i].ToString();
+				text += "\r\n" + this[i].ToString();
 			}
-			return str1;
+			return text;
 		}
 	}
 
@@ -101,7 +101,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		{
 			set
 			{
-				this._SizeWhat = (PhotoSize) value;
+				this._SizeWhat = value;
 			}
 			get
 			{
@@ -113,7 +113,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		{
 			set
 			{
-				this._RectWhere = (Rectangle) value;
+				this._RectWhere = value;
 			}
 			get
 			{
@@ -123,16 +123,15 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 		public override string ToString()
 		{
-			string ret_val = string.Format("{0} {1}", this._SizeWhat.ToString(), this.RectWhere.ToString());
-			return ret_val;
+			return string.Format("{0} {1}", this._SizeWhat.ToString(), this.RectWhere.ToString());
 		}
 
 		public object Clone()
 		{
-			RectangleSize foo = new RectangleSize();
-			foo.RectWhere     = this.RectWhere;
-			foo.SizeWhat      = (PhotoSize)this.SizeWhat.Clone();
-			return foo;
+			RectangleSize clone = new RectangleSize();
+			clone.RectWhere   = this.RectWhere;
+			clone.SizeWhat    = (PhotoSize)this.SizeWhat.Clone();
+			return clone;
 		}
 	}
 }

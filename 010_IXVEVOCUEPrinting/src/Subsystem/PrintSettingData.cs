@@ -313,12 +313,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
                     // units (hundredths of an inch), the unit PaperSize uses. The sizes must match
                     // exactly: 210 x 297 mm converts to 827 x 1169, which must equal the PaperSize
                     // width and height.
-                    Size convertedPaperSizeIngUnit0 = PrinterUnitConvert.Convert(_AllowablePaperSizes[i].PaperSize,
+                    Size convertedSize = PrinterUnitConvert.Convert(_AllowablePaperSizes[i].PaperSize,
                                                                                     _AllowablePaperSizes[i].Units,
                                                                                     PrinterUnit.Display);
 
-                    if (ps.Height == convertedPaperSizeIngUnit0.Height &&
-                        ps.Width == convertedPaperSizeIngUnit0.Width)
+                    if (ps.Height == convertedSize.Height &&
+                        ps.Width == convertedSize.Width)
                     {
                         retVal = true;
                         break;
@@ -431,9 +431,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
         private bool IsConvertTicketPrinter()
         {
             // Ask spooler if this is a ConvertTicket printer, GDI driver will answer YES
-			bool isConvertTicketPrinter = ConvertTicket.IsConvertTicketPrinter(SelectedPrinterName);
-
-			return isConvertTicketPrinter;
+			return ConvertTicket.IsConvertTicketPrinter(SelectedPrinterName);
         }
 
         private bool IsMarconiPrinter()
@@ -760,12 +758,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
         private void SerializeDiskCachedBorderlessSizes(ListDictionary cachedSizes)
         {
             XmlTextWriter cacheFile = null;
-            StreamWriter fileYO = null;
+            StreamWriter cacheStream = null;
 
             try
             {
-                fileYO = new StreamWriter(_FullCachePathName);
-                cacheFile = new XmlTextWriter(fileYO);
+                cacheStream = new StreamWriter(_FullCachePathName);
+                cacheFile = new XmlTextWriter(cacheStream);
 
                 cacheFile.Formatting = Formatting.Indented;
                 cacheFile.WriteStartDocument();
@@ -802,9 +800,9 @@ namespace IXVEVO.CUE.Printing.Subsystem
                     cacheFile.Close();
                 }
 
-                if (fileYO != null)
+                if (cacheStream != null)
                 {
-                    fileYO.Close();
+                    cacheStream.Close();
                 }
             }
         }        
@@ -857,12 +855,12 @@ namespace IXVEVO.CUE.Printing.Subsystem
 
 							for (int j = 0; j < _AllowablePaperSizes.GetLength(0); j++)
 							{
-								Size convertedPaperSizeIngUnit0 = PrinterUnitConvert.Convert(_AllowablePaperSizes[j].PaperSize,
+								Size convertedSize = PrinterUnitConvert.Convert(_AllowablePaperSizes[j].PaperSize,
 																_AllowablePaperSizes[j].Units,
 																PrinterUnit.Display);
 
-								if (paper.Height == convertedPaperSizeIngUnit0.Height &&
-									paper.Width == convertedPaperSizeIngUnit0.Width)
+								if (paper.Height == convertedSize.Height &&
+									paper.Width == convertedSize.Width)
 								{
 									found = true;
 									break;
@@ -924,7 +922,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
               
 				// The DM_MEDIATYPE bit in dmFields tells the driver that dmMediaType is set;
 				// without it, the driver ignores the new value.
-				dm.dmFields = (dm.dmFields | 0x02000000u);	// DM_MEDIATYPE
+				dm.dmFields = (dm.dmFields | (uint)Win32GDI.dmFields.MediaType);
 				dm.dmMediaType = mediaType;	
 
 				if (!SetIntPtrFromDevModeAndValidate(SelectedPrinterName, dm, pDevMode))
