@@ -626,8 +626,8 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 		/// <param name="customPages">Page Numbers to Print</param>
 		public void PrintActivePreviewControl(string pageLayoutDoc, int[] customPages)
 		{
-			// Always true here, and passed as the print-to-file argument of PrintImagesDocument.
-			bool printToFile = true;
+			// Always true here, and passed as the showProgress argument of PrintImagesDocument.
+			bool showProgress = true;
 			string msg = string.Empty;
 
 			try 
@@ -651,7 +651,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 				// The caller's layout replaces the prepared layout before printing, so edits made
 				// in the preview are what get printed.
 				PrntSrvcs.PrintJobDataObj.XmlPageLayout = pageLayoutDoc;
-				PrntSrvcs.PrintImagesDocument(this.PrintExePlugInName, printToFile, customPages);
+				PrntSrvcs.PrintImagesDocument(this.PrintExePlugInName, showProgress, customPages);
 			}
 			finally 
 			{
