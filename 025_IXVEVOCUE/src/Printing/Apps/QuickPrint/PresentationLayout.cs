@@ -1135,8 +1135,8 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
 		/// <summary>
 		/// Get coordinates for a photo in absolute position.
 		/// </summary>
-		/// <param name="rowIndex"> Index of row for the given photo</param>
-		/// <param name="colIndex"> Index of column for given photo</param>
+		/// <param name="columnIndex"> Index of column for the given photo</param>
+		/// <param name="rowIndex"> Index of row for given photo</param>
 		/// <param name="xPos">x-coordinate of upper left corner of photo</param>
 		/// <param name="yPos">y-coordinate of upper left corner of photo</param>
 		/// <param name="height">height of this photo</param>
@@ -1144,8 +1144,8 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
 		public void
 		GetPhoto
 		(
+			int columnIndex, 
 			int rowIndex, 
-			int colIndex, 
 			out double xPos, 
 			out double yPos, 
 			out double height, 
@@ -1175,7 +1175,7 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
 			}
 			
 			// A position is still returned when only one of the indexes is out of range.
-			if ((rowIndex >= _NumPhotosVertical) && (colIndex >= _NumPhotosHorizontal))
+			if ((columnIndex >= _NumPhotosVertical) && (rowIndex >= _NumPhotosHorizontal))
 			{
 				return;
 			}
@@ -1187,10 +1187,10 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
 			// and that terminates at the closer/upper edge of this particular photo
 			// then just add this height and width (local function params) to complete it
 			xPos = _PageMarginLeftAdjusted
-				+ rowIndex * (_PhotoWidthAdjusted + _GapWidthAdjusted);
+				+ columnIndex * (_PhotoWidthAdjusted + _GapWidthAdjusted);
 			
 			yPos = _PageMarginTopAdjusted
-				+ colIndex * (_PhotoHeightAdjusted + _GapWidthAdjusted);
+				+ rowIndex * (_PhotoHeightAdjusted + _GapWidthAdjusted);
 				
 			width = _PhotoWidthAdjusted;
 			
