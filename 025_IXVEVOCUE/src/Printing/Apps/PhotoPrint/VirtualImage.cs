@@ -1,63 +1,39 @@
+using System.Drawing;
+using System.Runtime.InteropServices;
+
 namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 {
 	/// <summary>
-	/// Holds image data.
+	/// Holds an image name, its thumbnail and the subsystem Photo together. No field is checked or
+	/// linked to the others, and each may be null.
 	/// </summary>
+	[ComVisible(false), ClassInterface(ClassInterfaceType.None)]
 	public class VirtualImage
 	{
-		#region Class Attributes...
-		
-		/// <summary>
-		/// Holds the full file path; callers match images by this value.
-		/// </summary>
-		private string imgPath;
-		
-		private IXVEVO.CUE.Printing.Subsystem.Photo pPhoto;
-		
-		#endregion
-		
-		
-		//**********************************************************************
-		/// <summary>
-		/// VirtualImage Constructor
-		/// </summary>
+		private Printing.Subsystem.Photo _BpPhoto = null;
+		private string _ImageName = string.Empty;
+		private Image _ImageThumb = null;
+
 		public VirtualImage()
 		{
 		}
-		
-		
-		#region Class Properties...
-		
-		//**********************************************************************
-		/// <summary>
-		/// Gets or sets the image name.
-		/// </summary>
-		/// <value>
-		/// string
-		/// </value>
+
 		public string ImageName
 		{
-			get
-			{
-				return this.imgPath;
-			}
-			set
-			{
-				this.imgPath = value;
-			}
+			get{return _ImageName;}
+			set{_ImageName = value;}
 		}
-		
-		/// <summary>
-		/// The matching entry in the bin-pack photo list; PhotoPrint sets it when it creates this
-		/// image.
-		/// </summary>
-		public IXVEVO.CUE.Printing.Subsystem.Photo BpPhoto
+		public Image ImageThumb
 		{
-			get { return pPhoto; }
-			set { pPhoto = value; }
+			get{return _ImageThumb;}
+			set{_ImageThumb = value;}
 		}
-		
-		#endregion
-		
+
+		public Printing.Subsystem.Photo BpPhoto
+		{ 
+			get{return _BpPhoto;}
+			set{_BpPhoto = value;}
+		}
 	}
+
 }
