@@ -94,11 +94,8 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
             photoLayout.OkayToRotatePhotos = true;
             photoLayout.DoBestFit = true;
 
-            double temp1 = photoHeight;
-            double temp2 = photoWidth;
-
-            photoLayout.PhotoHeight = Math.Round(temp1, 2);
-            photoLayout.PhotoWidth = Math.Round(temp2, 2);
+            photoLayout.PhotoHeight = Math.Round(photoHeight, 2);
+            photoLayout.PhotoWidth = Math.Round(photoWidth, 2);
 
 			int photoCount = photoLayout.GetPhotoCount();
             int photoCountHorizontal = photoLayout.GetPhotoCountHorizontal();
@@ -362,7 +359,7 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
         {
             if (UpdateLowQuality != null)
             {
-                UpdateLowQuality((object)this, System.EventArgs.Empty);
+                UpdateLowQuality(this, System.EventArgs.Empty);
             }
         }
 
