@@ -217,7 +217,7 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
                                 //reset the rectangle based on orientation
                                 Rectangle tempRect = Rectangle.Empty;
 
-                                Codecs temp = new Codecs();
+                                Codecs codecs = new Codecs();
                                 bool destIsLandscape = graphic.SizeInHundredthsInch.Width > graphic.SizeInHundredthsInch.Height;
                                 bool destIsPortrait = !destIsLandscape;
                                 // When the stored orientation matches the new box the saved
@@ -236,8 +236,8 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
 
                                 // Reads the image's pixel size from its file so the crop can be
                                 // fitted to the new box's aspect ratio.
-                                temp.GetInfo(url, 1, LEAD.Drawing.Imaging.Codecs.Codecs.GetInfoFlagsConstants.None);
-                                Size origSize = temp.InfoSize;
+                                codecs.GetInfo(url, 1, LEAD.Drawing.Imaging.Codecs.Codecs.GetInfoFlagsConstants.None);
+                                Size origSize = codecs.InfoSize;
                                 double width = photoWidth1;
                                 double height = photoHeight1;
                                 Rectangle cropRect = tempRect;
