@@ -973,7 +973,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
         public void PrintActivePreviewControl(
             string pageLayoutDoc, int[] customPages)
         {
-            bool flagStartup = true;
+            bool showProgress = true;
 
             string tmpStr = string.Empty;
 
@@ -990,7 +990,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
                     pageLayoutDoc;
 
                 PrintServicesComponent.PrintImagesDocument(
-                   _PrintExePluginName, flagStartup, customPages);
+                   _PrintExePluginName, showProgress, customPages);
             }
             catch (Exception e)
             {

@@ -526,12 +526,12 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
         }
 
         /// <summary>
-        /// Prints the given layout document in preview mode. customPages is passed on to select the
+        /// Prints the given layout document from the preview, showing progress. customPages selects the
         /// pages.
         /// </summary>
         public void PrintActivePreviewControl(string pageLayoutDoc, int[] customPages)
         {
-            bool isInPreview = true;
+            bool showProgress = true;
             string errMsg = string.Empty;
             try
             {
@@ -541,7 +541,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 
                 PrintServicesComponent.PrintJobDataObj.XmlPageLayout = pageLayoutDoc;
                 PrintServicesComponent.PrintImagesDocument(_PrintExePluginName,
-                                                        isInPreview, customPages);
+                                                        showProgress, customPages);
             }
             catch (Exception ex)
             {
