@@ -811,8 +811,8 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 		/// <param name="e"></param>
 		private void _IP_UC_AddPageTitleFlagChanged( object sender, AddPageTitleFlagChangedEventArgs e )
 		{
-			bool equalFlag = false;
-			// An empty title is the reference value. The comparison is case-sensitive (equalFlag
+			bool ignoreCase = false;
+			// An empty title is the reference value. The comparison is case-sensitive (ignoreCase
 			// is false) and uses the current culture.
 			string defPageTitle = "";
 			IndexPrintData pData = null;
@@ -836,7 +836,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 					pData.Title = e.PageTitle;
 
 					// Compare For Equality and Exit If Matched!
-					if( 0 == string.Compare( defPageTitle, pData.Title, equalFlag, System.Threading.Thread.CurrentThread.CurrentCulture ) )
+					if( 0 == string.Compare( defPageTitle, pData.Title, ignoreCase, System.Threading.Thread.CurrentThread.CurrentCulture ) )
 					{
 						// No Changes Necessary!
 						return;
@@ -845,7 +845,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 				else 
 				{
 					// Compare For Equality and Exit If Matched!
-					if( 0 == string.Compare( defPageTitle, pData.Title, equalFlag, System.Threading.Thread.CurrentThread.CurrentCulture ) )
+					if( 0 == string.Compare( defPageTitle, pData.Title, ignoreCase, System.Threading.Thread.CurrentThread.CurrentCulture ) )
 					{
 						// No Changes Necessary!
 						return;

@@ -1121,7 +1121,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
         ActivePreviewControl activePreviewObj;
         PhotoPrintData myPrintData = new PhotoPrintData();
         string layoutXML;
-        bool bNotFirstTime = true;  // See IF-branch logic below ...
+        bool bFirstTime = true;  // See IF-branch logic below ...
         bool bConvertActivePreviewToPageLayoutNeeded = false;
 
         // Only recalculate the print layout if the data has changed
@@ -1234,16 +1234,16 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 
               if (dataNew.AutoAdjust)
               {
-                // Despite its name, bNotFirstTime starts true and is cleared after first use. So
+                // bFirstTime starts true and is cleared after first use. So
                 // only the first package in the loop that needs enhancement calls the version with
                 // UI. Every later package uses GetAutoEnhancedVersionsWithoutUI, so the user sees
                 // at most one enhancement dialog per options change.
-                if (bNotFirstTime)
+                if (bFirstTime)
                 {
                   _PhotoPrint.AutoEnhUtil.
                       GetAutoEnhancedVersions(xmlObj);
 
-                  bNotFirstTime = false;
+                  bFirstTime = false;
                 }
                 else
                 {
