@@ -138,13 +138,13 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 		public bool SwitchToTab(string[] commandLineArgs, string[] returnCommandLineArgs)
 		{
 			string errMsg = string.Empty;
-			bool bTrue = false;
+			bool switched = false;
 
 			try
 			{
 				if (_PrintFxFrame2Avail)
 				{
-					bTrue = _PrintFrameworkFrame2.SwitchToTab(commandLineArgs, returnCommandLineArgs);
+					switched = _PrintFrameworkFrame2.SwitchToTab(commandLineArgs, returnCommandLineArgs);
 				}
 			}
 			catch(Exception e)
@@ -153,7 +153,7 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 				FrameworkTrace.TraceMsg(Tracing.GetTrace().Error, CLASSNAME, "SwitchToTab", errMsg);
 			}
 
-			return bTrue;
+			return switched;
 		}
 
         /// <summary>
@@ -165,13 +165,13 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 		public bool IsTabAvailable(string wellKnownTabName)
 		{
 			string errMsg = string.Empty;
-			bool bTrue = false;
+			bool available = false;
 
 			try
 			{
 				if (_PrintFxFrame2Avail)
 				{
-					bTrue = _PrintFrameworkFrame2.IsTabAvailable(wellKnownTabName);
+					available = _PrintFrameworkFrame2.IsTabAvailable(wellKnownTabName);
 				}
 			}
 			catch(Exception e)
@@ -180,7 +180,7 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 				FrameworkTrace.TraceMsg(Tracing.GetTrace().Error, CLASSNAME, "IsTabAvailable", errMsg);
 			}
 
-			return bTrue;
+			return available;
 		}
 
 		[Browsable(false), Localizable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -77,11 +77,11 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 
 		public void TurnOnDoNotShowDialogs()
 		{
-			bool tempValue = true;
+			bool showDialogs = true;
 			
 			if (_PrintFrameworkManager != null)
 			{
-				_PrintFrameworkManager.SetDoNotShowDialogsFlagSetting(tempValue);
+				_PrintFrameworkManager.SetDoNotShowDialogsFlagSetting(showDialogs);
 			}
 		}
 		
