@@ -2945,23 +2945,23 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                 return ;
             }
 
-            double	temp1 = (double) this._CustomSize1NumericUpDown.Value;
-            double	temp2 = (double) this._CustomSize2NumericUpDown.Value;
+            double	size1 = (double) this._CustomSize1NumericUpDown.Value;
+            double	size2 = (double) this._CustomSize2NumericUpDown.Value;
 
-            if (ValidateNumericUpDownCtrl(temp1, temp2) == PhotoSizeValueStatusEnum.WithinLimits)
+            if (ValidateNumericUpDownCtrl(size1, size2) == PhotoSizeValueStatusEnum.WithinLimits)
             {
                 //-- 05_02_2005 BugFix 8160
-                PhotoSizeValueStatusEnum enuCoordRetVal = ValidateNumericUpDownCtrl(temp2, temp1);
+                PhotoSizeValueStatusEnum enuCoordRetVal = ValidateNumericUpDownCtrl(size2, size1);
                 if (enuCoordRetVal == PhotoSizeValueStatusEnum.WithinLimits)
                 {
                     this.EnableCustomSizeCtrls(true);
                 }
-                else if (temp2 != 0.0)
+                else if (size2 != 0.0)
                 {
                     this.DisplayErrorMessage(enuCoordRetVal);
                 }
                 //---------
-                _Value1 = temp1;
+                _Value1 = size1;
             }
         }
 
@@ -2972,30 +2972,30 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
         /// </summary>
         private void CustomSize1NumericUpDown_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double	temp1 = (double) this._CustomSize1NumericUpDown.Value;
-            double	temp2 = (double) this._CustomSize2NumericUpDown.Value;
+            double	size1 = (double) this._CustomSize1NumericUpDown.Value;
+            double	size2 = (double) this._CustomSize2NumericUpDown.Value;
 
-            PhotoSizeValueStatusEnum	enuRetVal = ValidateNumericUpDownCtrl(temp1, temp2);
+            PhotoSizeValueStatusEnum	enuRetVal = ValidateNumericUpDownCtrl(size1, size2);
 
             if (enuRetVal == PhotoSizeValueStatusEnum.WithinLimits)
             {
                 //-- 05_02_2005 BugFix 8160
-                PhotoSizeValueStatusEnum enuCoordRetVal = ValidateNumericUpDownCtrl(temp2, temp1);
+                PhotoSizeValueStatusEnum enuCoordRetVal = ValidateNumericUpDownCtrl(size2, size1);
                 if (enuCoordRetVal == PhotoSizeValueStatusEnum.WithinLimits)
                 {
                     this.EnableCustomSizeCtrls(true);
                 }
-                else if (temp2 != 0.0)
+                else if (size2 != 0.0)
                 {
                     this.DisplayErrorMessage(enuCoordRetVal);
                 }
                 //---------
-                _Value1 = temp1;
+                _Value1 = size1;
                 e.Cancel = false;
             }
             else
             {
-                if (temp1 == 0.0)
+                if (size1 == 0.0)
                 {
                     e.Cancel = false;
                 }
@@ -3015,30 +3015,30 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
         /// </summary>
         private void CustomSize2NumericUpDown_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double	temp1 = (double) this._CustomSize1NumericUpDown.Value;
-            double	temp2 = (double) this._CustomSize2NumericUpDown.Value;
+            double	size1 = (double) this._CustomSize1NumericUpDown.Value;
+            double	size2 = (double) this._CustomSize2NumericUpDown.Value;
 
-            PhotoSizeValueStatusEnum	enuRetVal = ValidateNumericUpDownCtrl(temp2, temp1);
+            PhotoSizeValueStatusEnum	enuRetVal = ValidateNumericUpDownCtrl(size2, size1);
 
             if (enuRetVal == PhotoSizeValueStatusEnum.WithinLimits)
             {
                 //-- 05_02_2005 BugFix 8160
-                PhotoSizeValueStatusEnum enuCoordRetVal = ValidateNumericUpDownCtrl(temp1, temp2);
+                PhotoSizeValueStatusEnum enuCoordRetVal = ValidateNumericUpDownCtrl(size1, size2);
                 if (enuCoordRetVal == PhotoSizeValueStatusEnum.WithinLimits)
                 {
                     this.EnableCustomSizeCtrls(true);
                 }
-                else if (temp1 != 0.0)
+                else if (size1 != 0.0)
                 {
                     this.DisplayErrorMessage(enuCoordRetVal);
                 }
                 //---------
-                _Value2 = temp2;
+                _Value2 = size2;
                 e.Cancel = false;
             }
             else
             {
-                if (temp2 == 0.0)
+                if (size2 == 0.0)
                 {
                     e.Cancel = false;
                 }
@@ -3054,8 +3054,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 
 
         /// <summary>
-        /// temp1 is this field and temp2 the other; the names are reversed compared with the first
-        /// handler.
+        /// Same rules as the first handler with the roles swapped.
         /// </summary>
         private void CustomSize2NumericUpDown_ValueChanged(object sender, System.EventArgs e)
         {
@@ -3064,25 +3063,25 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                 return ;
             }
 
-            double	temp1 = (double) this._CustomSize2NumericUpDown.Value;
-            double	temp2 = (double) this._CustomSize1NumericUpDown.Value;
+            double	size2 = (double) this._CustomSize2NumericUpDown.Value;
+            double	size1 = (double) this._CustomSize1NumericUpDown.Value;
 
-            if (ValidateNumericUpDownCtrl(temp1, temp2) == PhotoSizeValueStatusEnum.WithinLimits)
+            if (ValidateNumericUpDownCtrl(size2, size1) == PhotoSizeValueStatusEnum.WithinLimits)
             {
                 //-- 05_02_2005 BugFix 8160
-                PhotoSizeValueStatusEnum enuCoordRetVal = ValidateNumericUpDownCtrl(temp2, temp1);
+                PhotoSizeValueStatusEnum enuCoordRetVal = ValidateNumericUpDownCtrl(size1, size2);
 
                 if (enuCoordRetVal == PhotoSizeValueStatusEnum.WithinLimits)
                 {
                     this.EnableCustomSizeCtrls(true);
                 }
-                else if (temp2 != 0.0)
+                else if (size1 != 0.0)
                 {
                     this.DisplayErrorMessage(enuCoordRetVal);
                 }
                 //---------
 
-                _Value2 = temp1;
+                _Value2 = size2;
             }
 
         }
@@ -3207,12 +3206,12 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
         {
             if (photoSizeCollection[_CustomPos].StandardSize == PhotoSizeEnum.Custom)
             {
-                float	temp1 = (float) this._CustomSize1NumericUpDown.Value;
-                float	temp2 = (float) this._CustomSize2NumericUpDown.Value;
+                float	size1 = (float) this._CustomSize1NumericUpDown.Value;
+                float	size2 = (float) this._CustomSize2NumericUpDown.Value;
 
                 // Unit comes from casting the combo index, so 0, 1 and 2 must line up with
                 // UnitEnum's inch, cm and mm values.
-                photoSizeCollection[_CustomPos].CustomSize = new TwoDimUnits(temp1, temp2, (UnitEnum) _CurrIndex);
+                photoSizeCollection[_CustomPos].CustomSize = new TwoDimUnits(size1, size2, (UnitEnum) _CurrIndex);
             }
         }
 
