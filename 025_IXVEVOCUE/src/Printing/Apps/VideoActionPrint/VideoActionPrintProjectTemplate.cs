@@ -204,7 +204,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
             const String methodName = "AssignPaperSize()";
             String infoMsg = null;
             Int32 width,height;
-            Double oldWidth = 0.0 , oldHeight = 0.0;
+            Double pageHeight = 0.0 , pageWidth = 0.0;
             Double newWidth = 0.0 , newHeight = 0.0;
 
             try
@@ -219,25 +219,24 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                 height = PrintData.PrintDoc.DefaultPageSettings.PaperSize.Height;
                 width  = PrintData.PrintDoc.DefaultPageSettings.PaperSize.Width;
 
-                // The branches choose which paper side ends up in oldWidth and which in oldHeight.
-                // Landscape with tall paper and portrait with wide paper keep the sizes as
-                // reported, and the other two cases swap them, so together with the swap below the
+                // The branches choose which paper side becomes the page height and which the page
+                // width: landscape gives the height the short side, portrait the long side, so the
                 // page follows the chosen orientation.
                 if (PrintData.PrintDoc.DefaultPageSettings.Landscape == true)
                 {
                     // Landscape
                     if (height > width)
                     {
-                        oldWidth = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Width,
+                        pageHeight = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Width,
                             CultureInfo.InvariantCulture);
-                        oldHeight = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Height,
+                        pageWidth = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Height,
                             CultureInfo.InvariantCulture);
                     }
                     else
                     {
-                        oldWidth = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Height,
+                        pageHeight = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Height,
                             CultureInfo.InvariantCulture);
-                        oldHeight = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Width,
+                        pageWidth = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Width,
                             CultureInfo.InvariantCulture);
                     }
                 }
@@ -245,35 +244,34 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                 {
                     if (height > width)
                     {
-                        oldWidth = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Height,
+                        pageHeight = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Height,
                             CultureInfo.InvariantCulture);
-                        oldHeight = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Width,
+                        pageWidth = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Width,
                             CultureInfo.InvariantCulture);
                     }
                     else
                     {                          
-                        oldWidth = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Width,
+                        pageHeight = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Width,
                             CultureInfo.InvariantCulture);
-                        oldHeight = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Height,
+                        pageWidth = Convert.ToDouble(PrintData.PrintDoc.DefaultPageSettings.PaperSize.Height,
                             CultureInfo.InvariantCulture);
                     }
                 }
 
                 // PaperSize dimensions are in hundredths of an inch, so dividing by 100 gives
-                // inches; e.g. a width of 850 becomes 8.5 in, 21.59 cm or 215.9 mm. The page
-                // height is taken from oldWidth, so height and width are swapped here.
+                // inches; e.g. a side of 850 becomes 8.5 in, 21.59 cm or 215.9 mm.
                 switch (page.Height.Unit)
                 {
                     case System.Web.UI.WebControls.UnitType.Cm:
-                        newHeight = (oldWidth / 100.0) * 2.54;
+                        newHeight = (pageHeight / 100.0) * 2.54;
                         break;
 
                     case System.Web.UI.WebControls.UnitType.Inch:
-                        newHeight = (oldWidth / 100.0);
+                        newHeight = (pageHeight / 100.0);
                         break;
 
                     case System.Web.UI.WebControls.UnitType.Mm:
-                        newHeight = (oldWidth / 100.0) * 25.4;
+                        newHeight = (pageHeight / 100.0) * 25.4;
                         break;
 
                     // Only Cm, Inch and Mm are converted. Any other unit throws, and the catch
@@ -289,20 +287,19 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 
                 page.Height = heightNew;
 
-                // The page width is taken from oldHeight, mirroring the swap above; e.g. an
-                // oldHeight of 1100 gives 11 in or 27.94 cm.
+                // The same for the page width; e.g. a pageWidth of 1100 gives 11 in or 27.94 cm.
                 switch (page.Width.Unit)
                 {
                     case System.Web.UI.WebControls.UnitType.Cm:
-                        newWidth = (oldHeight / 100.0) * 2.54;
+                        newWidth = (pageWidth / 100.0) * 2.54;
                         break;
 
                     case System.Web.UI.WebControls.UnitType.Inch:
-                        newWidth = (oldHeight / 100.0);
+                        newWidth = (pageWidth / 100.0);
                         break;
 
                     case System.Web.UI.WebControls.UnitType.Mm:
-                        newWidth = (oldHeight / 100.0) * 25.4;
+                        newWidth = (pageWidth / 100.0) * 25.4;
                         break;
 
                     default:  
