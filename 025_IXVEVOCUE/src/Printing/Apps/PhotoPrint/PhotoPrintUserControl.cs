@@ -573,7 +573,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 				{
 					// Starts false so the flag ends up true only when the dialog reports the
 					// checkbox as ticked.
-					bool displayMessage=false;
+					bool doNotShowAgain=false;
 					string dialogCaption=ResourcesFactory.Resources.StringResourceManager.GetString(Resources._HPImageZone, System.Threading.Thread.CurrentThread.CurrentCulture);
 					string dialogMessage = string.Empty;
 					// Only the US template region gets the US wording; every other region
@@ -588,9 +588,9 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 					}
 					MessageDialog.ShowWithCheckbox(dialogMessage,
 												   dialogCaption,
-												   ref displayMessage,
+												   ref doNotShowAgain,
 												   MessageBoxButtons.OK);
-					if ( displayMessage )
+					if ( doNotShowAgain )
 					{
 						_ShowDialogsFlag = false;
 					}//end if message flag

@@ -1007,8 +1007,8 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                     methodName, infoMsg);
 
                 // Serialize Project To XML Doc and SAVE TO DISK
-                bool saveResource = true;
-                PrjctSerial.Serialize(projectDoc, saveResource);
+                bool isTemporaryFileNoImageCopy = true;
+                PrjctSerial.Serialize(projectDoc, isTemporaryFileNoImageCopy);
 
                 // The file is read back from disk because the serializer writes to a path instead
                 // of returning the text. If it is missing, the catch below logs and rethrows.
