@@ -407,10 +407,10 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 				}
 				else
 				{
-					string msgCaption = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.FileNotFound);
+					string msgText = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.FileNotFound);
 					string msgTitle = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.HPPrint);
 
-					MessageDialog.Show(msgCaption, msgTitle);
+					MessageDialog.Show(msgText, msgTitle);
 				}
 			}
 
@@ -476,10 +476,10 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 				}
 				if (bRet == false)
 				{
-                    string msgCaption = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.CannotClose);
+                    string msgText = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.CannotClose);
                     string msgTitle = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.HPPrint);
 
-                    MessageDialog.Show(msgCaption, msgTitle);
+                    MessageDialog.Show(msgText, msgTitle);
 				}
 			}
 			catch(Exception e)
@@ -535,9 +535,9 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 				}
 				if (bRet == false)
 				{
-                    string msgCaption = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.CannotClose);
+                    string msgText = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.CannotClose);
                     string msgTitle = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.HPPrint);
-                    MessageDialog.Show(msgCaption, msgTitle);
+                    MessageDialog.Show(msgText, msgTitle);
 				}
 			}
 			catch(Exception e)
@@ -630,10 +630,10 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 			}
 			else
 			{
-				string msgCaption = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.FileNotFound);
+				string msgText = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.FileNotFound);
 				string msgTitle = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.HPPrint);
 
-				MessageDialog.Show(msgCaption, msgTitle);
+				MessageDialog.Show(msgText, msgTitle);
 			}
 		}
 
@@ -662,10 +662,10 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 
 			if (printComponent == null)
 			{
-				string msgCaption = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.FileNotFound);
+				string msgText = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.FileNotFound);
 				string msgTitle = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.HPPrint);
 
-				MessageDialog.Show(msgCaption, msgTitle);
+				MessageDialog.Show(msgText, msgTitle);
 
 				return;
 			}
@@ -904,10 +904,10 @@ namespace IXVEVO.CUE.Gallery.PrintTab
 			}
 			else
 			{
-				string msgCaption = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.FileNotFound);
+				string msgText = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.FileNotFound);
 				string msgTitle = ResourcesFactory.Resources.StringResourceManager.GetString(Resources.HPPrint);
 
-				MessageDialog.Show(msgCaption, msgTitle);
+				MessageDialog.Show(msgText, msgTitle);
 			}
 		}
 		private delegate void LoadDynPlugInsDelagate ();

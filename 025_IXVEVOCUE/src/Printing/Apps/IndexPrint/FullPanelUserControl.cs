@@ -1464,18 +1464,18 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 				// Nothing To Print?
 				if( 1 > AllThumbs.Count )
 				{
-					string outTitle = string.Empty;
-					string oputMsg = string.Empty;
+					string messageText = string.Empty;
+					string captionText = string.Empty;
 
-					oputMsg = ResourceAssembly.GetString( "IndexPrint", CultureInfo.CurrentCulture );
-					outTitle = ResourceAssembly.GetString( "EmptyImageList", CultureInfo.CurrentCulture );
+					captionText = ResourceAssembly.GetString( "IndexPrint", CultureInfo.CurrentCulture );
+					messageText = ResourceAssembly.GetString( "EmptyImageList", CultureInfo.CurrentCulture );
 
 					//reset FPU exception to default mask in order
 					//to avoid subsequent errors that occur after 
 					//printing and may ultimately cause CUE to crash
 					ResetFPUExceptionMask();
 
-					MessageDialog.Show( outTitle, oputMsg );
+					MessageDialog.Show( messageText, captionText );
 
 					outMsg = "Nothing to print. Expected one or more images ... Disable All Controls and Return.";
 					IndexPrintTrace.TraceMsg( Tracing.GetTrace().Info, CLASSNAME, "PopulateThumbnailCollection ... Print Tray signature", outMsg );

@@ -655,13 +655,13 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
         {
           // Unlike add and remove, a non-image selection shows a warning dialog before being
           // ignored.
-          string strTitle = ROOTSTRINGS.ResourcesFactory.Resources.StringResourceManager.GetString(
+          string strMsg = ROOTSTRINGS.ResourcesFactory.Resources.StringResourceManager.GetString(
             ROOTSTRINGS.Resources.BadFileType_PhotoPrint);
-          string strMsg = String.Format(ROOTSTRINGS.ResourcesFactory.Resources.StringResourceManager.GetString(
+          string strTitle = String.Format(ROOTSTRINGS.ResourcesFactory.Resources.StringResourceManager.GetString(
             ROOTSTRINGS.Resources._HPImageZoneWDash),
             ROOTSTRINGS.ResourcesFactory.Resources.StringResourceManager.GetString(ROOTSTRINGS.Resources.PhotoPrint));
 
-          OneVoice.MessageDialog.Show(strTitle, strMsg,
+          OneVoice.MessageDialog.Show(strMsg, strTitle,
             System.Windows.Forms.MessageBoxButtons.OK,
             System.Windows.Forms.MessageBoxIcon.Warning);
           return;

@@ -119,10 +119,10 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
 					{
 						// The warning is raised only when the caller asks for it, so events
 						// arriving out of order do not warn twice for the same asset.
-						string title = PrintResources.ResourcesFactory.Resources.StringResourceManager.GetString(PrintResources.Resources.BadFileType);
-						string message = string.Format(PrintResources.ResourcesFactory.Resources.StringResourceManager.GetString(PrintResources.Resources._HPImageZoneWDash),
+						string message = PrintResources.ResourcesFactory.Resources.StringResourceManager.GetString(PrintResources.Resources.BadFileType);
+						string title = string.Format(PrintResources.ResourcesFactory.Resources.StringResourceManager.GetString(PrintResources.Resources._HPImageZoneWDash),
 																PrintResources.ResourcesFactory.Resources.StringResourceManager.GetString(PrintResources.Resources.QuickPrint));
-                        MessageDialog.Show(title, message,
+                        MessageDialog.Show(message, title,
 												System.Windows.Forms.MessageBoxButtons.OK,
 												System.Windows.Forms.MessageBoxIcon.Warning);
                         // Recorded after the dialog closes, so it names the asset the user was
@@ -206,10 +206,10 @@ namespace IXVEVO.CUE.Printing.Apps.QuickPrint
                 if (!AssetTypes.IsStillImage(asset.PathName))
                 {                 
                     // error
-                    string title = PrintResources.ResourcesFactory.Resources.StringResourceManager.GetString(PrintResources.Resources.BadFileType);
-                    string message = string.Format(PrintResources.ResourcesFactory.Resources.StringResourceManager.GetString(PrintResources.Resources._HPImageZoneWDash),
+                    string message = PrintResources.ResourcesFactory.Resources.StringResourceManager.GetString(PrintResources.Resources.BadFileType);
+                    string title = string.Format(PrintResources.ResourcesFactory.Resources.StringResourceManager.GetString(PrintResources.Resources._HPImageZoneWDash),
                                                         PrintResources.ResourcesFactory.Resources.StringResourceManager.GetString(PrintResources.Resources.QuickPrint));
-                    MessageDialog.Show(title, message,
+                    MessageDialog.Show(message, title,
                                             System.Windows.Forms.MessageBoxButtons.OK,
                                             System.Windows.Forms.MessageBoxIcon.Warning);
 

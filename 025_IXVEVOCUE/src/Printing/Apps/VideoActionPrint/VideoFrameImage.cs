@@ -466,7 +466,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 
             string videoLocation = String.Empty;
             string cap           = String.Empty;
-            string key           = String.Empty;
+            string text          = String.Empty;
 
             try
             {
@@ -604,11 +604,11 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                 // exception is then rethrown. Callers should not show a second message for the
                 // same error.
                 cap = this.PitResourceAssembly.StringResourceManager.GetString("VideoActionPrint", Thread.CurrentThread.CurrentCulture);
-                key = this.PitResourceAssembly.StringResourceManager.GetString("VideoFileError1", Thread.CurrentThread.CurrentCulture);
+                text = this.PitResourceAssembly.StringResourceManager.GetString("VideoFileError1", Thread.CurrentThread.CurrentCulture);
                 // videoLocation is still empty if the failure happened before it was read from the
                 // clip.
-                key = key + "\n\n" + videoLocation;
-                MessageDialog.Show(key, cap);
+                text = text + "\n\n" + videoLocation;
+                MessageDialog.Show(text, cap);
 
                 sMessage = String.Format(" *** Exception : {0}", e.Message);
                 VideoActionPrintTrace.TraceMsg(Tracing.GetTrace().Exception,
@@ -652,7 +652,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
 
             string videoLocation = String.Empty;
             string cap           = String.Empty;
-            string key           = String.Empty;
+            string text          = String.Empty;
 
             try
             {
@@ -770,9 +770,9 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
             catch (Exception e)
             {
                 cap = this.PitResourceAssembly.StringResourceManager.GetString("VideoActionPrint", Thread.CurrentThread.CurrentCulture);
-                key = this.PitResourceAssembly.StringResourceManager.GetString("VideoFileError1", Thread.CurrentThread.CurrentCulture);
-                key = key + "\n\n" + videoLocation;
-                MessageDialog.Show(key, cap);
+                text = this.PitResourceAssembly.StringResourceManager.GetString("VideoFileError1", Thread.CurrentThread.CurrentCulture);
+                text = text + "\n\n" + videoLocation;
+                MessageDialog.Show(text, cap);
 
                 sMessage = String.Format(" *** Exception : {0}", e.Message);
                 VideoActionPrintTrace.TraceMsg(Tracing.GetTrace().Exception,
