@@ -1673,7 +1673,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 		/// </summary>
 		public void UpdateActivePreviewUserControl( IndexPrintData printData )
 		{
-			string tracestr = string.Empty;
+			string pageLayoutDoc = string.Empty;
 			IndexPageCacheData cache = null;
 			string outMsg = string.Empty;
 
@@ -1692,10 +1692,10 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 				else
 				{
 					// Get Page Layout Document String!
-					tracestr = this.IndexPrintControllerObj.GetPageLayoutDocString( printData );
+					pageLayoutDoc = this.IndexPrintControllerObj.GetPageLayoutDocString( printData );
 
 					// Populate Preview Control With Updated Design Surfaces!
-					this.ActivePreviewUserCtrl.PopulateActivePreviewControl( tracestr );
+					this.ActivePreviewUserCtrl.PopulateActivePreviewControl( pageLayoutDoc );
 
 					// Get Print Page Container Cache Data!
 					cache = this.IndexPrintControllerObj.GetPageCacheDataObj( printData );

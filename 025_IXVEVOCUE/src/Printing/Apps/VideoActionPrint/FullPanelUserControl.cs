@@ -2479,7 +2479,7 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
             int gridPageSizeIdx = 0;
 
             // Saved XML design surfaces.
-            string designSrfs = String.Empty;
+            string pageLayoutDoc = String.Empty;
 
             // Trace text string.
             string strTxt = String.Empty;
@@ -2504,14 +2504,14 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                 VideoActionPrintObj.PrepareActivePreviewControl(printData);
 
                 // Retrieve Prepare Active Preview User Control Design Surfaces.
-                designSrfs = VideoActionPrintObj.PrntSrvcs.PrintJobDataObj.XmlPageLayout;
+                pageLayoutDoc = VideoActionPrintObj.PrntSrvcs.PrintJobDataObj.XmlPageLayout;
 
                 // Set Progress Form - Make Non Visible.
                 PROGRESS_FORM.ShowProgressFlag = false;
                 PROGRESS_FORM.UpdateVisibility();
 
                 // Populate Active Preview User Control.
-                ActivePreviewUserCtrl.PopulateActivePreviewControl(designSrfs);
+                ActivePreviewUserCtrl.PopulateActivePreviewControl(pageLayoutDoc);
 
                 // Store Active Preview Design Surfaces in Video Page Cache.
                 gridPageSizeIdx = VideoActionPrintObj.VideoPageCacheObj.GetPageIndex(printData.GridSize);
