@@ -263,12 +263,12 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 		{
 			string caption = string.Empty;
 			string msg = string.Empty;
-			string msg1 = string.Empty;
+			string traceMsg = string.Empty;
 
 			try
 			{
-				msg1 = String.Format("{0} entered", "formCloseBtn_Click");
-				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Enter, DocumentPrintForm.CLASSNAME, "formCloseBtn_Click", msg1);
+				traceMsg = String.Format("{0} entered", "formCloseBtn_Click");
+				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Enter, DocumentPrintForm.CLASSNAME, "formCloseBtn_Click", traceMsg);
 
 				// OK To Deactivate?
 				if (_IPrintComponent.OkToDeactivateWorkArea() == true)
@@ -286,8 +286,8 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 					else
 					{
 						e.Cancel = true;
-						msg1 = "***** EXCEPTION ***** NOT OK To Terminate Component. Busy Can Not Close!";
-						DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "formCloseBtn_Click", msg1);
+						traceMsg = "***** EXCEPTION ***** NOT OK To Terminate Component. Busy Can Not Close!";
+						DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "formCloseBtn_Click", traceMsg);
 
 						// Instantiate resource manager, assign it to resource manager.
 						msg = _Resources.StringResourceManager.GetString("BusyCanNotClose", Thread.CurrentThread.CurrentCulture);
@@ -301,8 +301,8 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 				{
 					// Show msg box...
 					e.Cancel = true;
-					msg1 = "***** EXCEPTION ***** NOT OK To Deactivate Work Area. Busy Can Not Close!";
-					DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "formCloseBtn_Click", msg1);
+					traceMsg = "***** EXCEPTION ***** NOT OK To Deactivate Work Area. Busy Can Not Close!";
+					DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "formCloseBtn_Click", traceMsg);
 
 					// Instantiate resource manager, assign it to resource manager.
 					msg = _Resources.StringResourceManager.GetString("BusyCanNotClose", Thread.CurrentThread.CurrentCulture);
@@ -314,13 +314,13 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 			}
 			catch (Exception ex)
 			{
-				msg1 = String.Format("***** EXCEPTION *****\n{0}", ex.Message);
-				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "formCloseBtn_Click", msg1);
+				traceMsg = String.Format("***** EXCEPTION *****\n{0}", ex.Message);
+				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "formCloseBtn_Click", traceMsg);
 			}
 			finally
 			{
-				msg1 = String.Format("{0} exited", "formCloseBtn_Click");
-				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exit, DocumentPrintForm.CLASSNAME, "formCloseBtn_Click", msg1);
+				traceMsg = String.Format("{0} exited", "formCloseBtn_Click");
+				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exit, DocumentPrintForm.CLASSNAME, "formCloseBtn_Click", traceMsg);
 			}
 		} // formCloseBtn_Click
 
@@ -333,12 +333,12 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 		{
 			string caption = string.Empty;
 			string msg = string.Empty;
-			string msg1 = string.Empty;
+			string traceMsg = string.Empty;
 
 			try
 			{
-				msg1 = String.Format("{0} entered", "_HelpButton_Click");
-				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Enter, DocumentPrintForm.CLASSNAME, "_HelpButton_Click", msg1);
+				traceMsg = String.Format("{0} entered", "_HelpButton_Click");
+				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Enter, DocumentPrintForm.CLASSNAME, "_HelpButton_Click", traceMsg);
 
 				// With no owner window the help call gets a zero handle and is launched without a
 				// parent.
@@ -351,8 +351,8 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 				// If we can not find the help, show msg box...
 				if (IXVEVO.CUE.Utilities.InteropServices.Tapas.LaunchHelp(parent, IntPtr.Zero, IXVEVO.CUE.Utilities.InteropServices.TapasCode.PageContentHelpEvent) == false)
 				{
-					msg1 = "***** EXCEPTION ***** Failed to Find Help!";
-					DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "_HelpButton_Click", msg1);
+					traceMsg = "***** EXCEPTION ***** Failed to Find Help!";
+					DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "_HelpButton_Click", traceMsg);
 
 					// Instantiate resource manager, assign it to resource manager.
 					msg = _Resources.StringResourceManager.GetString("CanNotLoadHelp", Thread.CurrentThread.CurrentCulture);
@@ -364,8 +364,8 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 			} // try
 			catch (Exception ex)
 			{
-				msg1 = String.Format("***** EXCEPTION ***** Failed to Launch Help!\n{0}", ex.Message);
-				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "_HelpButton_Click", msg1);
+				traceMsg = String.Format("***** EXCEPTION ***** Failed to Launch Help!\n{0}", ex.Message);
+				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "_HelpButton_Click", traceMsg);
 
 				// Instantiate resource manager, assign it to resource manager.
 				msg = _Resources.StringResourceManager.GetString("CanNotLoadHelp", Thread.CurrentThread.CurrentCulture);
@@ -376,8 +376,8 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 			} // catch
 			finally
 			{
-				msg1 = String.Format("{0} exited", "_HelpButton_Click");
-				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exit, DocumentPrintForm.CLASSNAME, "_HelpButton_Click", msg1);
+				traceMsg = String.Format("{0} exited", "_HelpButton_Click");
+				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exit, DocumentPrintForm.CLASSNAME, "_HelpButton_Click", traceMsg);
 			}
 		} // _HelpButton_Click
 
@@ -603,14 +603,14 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 		{
 			string caption = string.Empty;
 			string msg = string.Empty;
-			string msg1 = string.Empty;
+			string traceMsg = string.Empty;
 
 			try
 			{
 				_ParentWindow = parent;
 				// Init
-				msg1 = String.Format("{0} entered", "ShowDialog");
-				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Enter, DocumentPrintForm.CLASSNAME, "ShowDialog", msg1);
+				traceMsg = String.Format("{0} entered", "ShowDialog");
+				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Enter, DocumentPrintForm.CLASSNAME, "ShowDialog", traceMsg);
 
 				// Constructor must have been called...
 
@@ -644,8 +644,8 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 					{
 
 						// Error messages...
-						msg1 = "***** EXCEPTION ***** Unable to Initialize Tray!";
-						DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "ShowDialog", msg1);
+						traceMsg = "***** EXCEPTION ***** Unable to Initialize Tray!";
+						DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "ShowDialog", traceMsg);
 
 						msg = _Resources.StringResourceManager.GetString("NothingToPrint", Thread.CurrentThread.CurrentCulture);
 						caption = _Resources.StringResourceManager.GetString("MsgBoxTitle", Thread.CurrentThread.CurrentCulture);
@@ -657,8 +657,8 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 				{
 
 					// Error message...
-					msg1 = "***** EXCEPTION ***** Asset List Is Empty!";
-					DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "ShowDialog", msg1);
+					traceMsg = "***** EXCEPTION ***** Asset List Is Empty!";
+					DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "ShowDialog", traceMsg);
 
 					msg = _Resources.StringResourceManager.GetString("NothingToPrint", Thread.CurrentThread.CurrentCulture);
 					caption = _Resources.StringResourceManager.GetString("MsgBoxTitle", Thread.CurrentThread.CurrentCulture);
@@ -669,13 +669,13 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 			} // try
 			catch (Exception ex)
 			{
-				msg1 = String.Format("***** EXCEPTION *****\n{0}", ex.Message);
-				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "ShowDialog", msg1);
+				traceMsg = String.Format("***** EXCEPTION *****\n{0}", ex.Message);
+				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintForm.CLASSNAME, "ShowDialog", traceMsg);
 			}
 			finally
 			{
-				msg1 = String.Format("{0} exited", "ShowDialog");
-				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exit, DocumentPrintForm.CLASSNAME, "ShowDialog", msg1);
+				traceMsg = String.Format("{0} exited", "ShowDialog");
+				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exit, DocumentPrintForm.CLASSNAME, "ShowDialog", traceMsg);
 			}
 		} // ShowDialog
 

@@ -40,13 +40,13 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 		// bug 6161273 - Need IWin32Window interface as a parameter for object owner functionality...
 		public void LaunchDocumentPrint(IXVEVO.CUE.Gallery.Asset.AssetList assetList, System.Windows.Forms.IWin32Window parent)
 		{
-			string msg1 = String.Empty;
+			string traceMsg = String.Empty;
 
 			try
 			{
 				// Init
-				msg1 = String.Format("{0} entered", "LaunchDocumentPrint");
-				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Enter, DocumentPrintMgr.CLASSNAME, "LaunchDocumentPrint", msg1);
+				traceMsg = String.Format("{0} entered", "LaunchDocumentPrint");
+				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Enter, DocumentPrintMgr.CLASSNAME, "LaunchDocumentPrint", traceMsg);
 
 				// Launch the DocumentPrint program...
 
@@ -60,13 +60,13 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
 			}
 			catch (Exception ex)
 			{
-				msg1 = String.Format("***** EXCEPTION *****\n{0}", ex.Message);
-				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintMgr.CLASSNAME, "LaunchDocumentPrint", msg1);
+				traceMsg = String.Format("***** EXCEPTION *****\n{0}", ex.Message);
+				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exception, DocumentPrintMgr.CLASSNAME, "LaunchDocumentPrint", traceMsg);
 			}
 			finally
 			{
-				msg1 = String.Format("{0} exited", "LaunchDocumentPrint");
-				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exit, DocumentPrintMgr.CLASSNAME, "LaunchDocumentPrint", msg1);
+				traceMsg = String.Format("{0} exited", "LaunchDocumentPrint");
+				DocumentPrintTrace.TraceMsg(Tracing.GetTrace().Exit, DocumentPrintMgr.CLASSNAME, "LaunchDocumentPrint", traceMsg);
 			}
 		} // LaunchDocumentPrint
 
