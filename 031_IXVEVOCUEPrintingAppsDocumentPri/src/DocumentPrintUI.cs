@@ -727,7 +727,7 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
             // interchangeable.
             _PageLayoutDataModel.HpLayoutPlugInName = _PassThroughPlugInName;
 
-            string ss = PrintLayout.Serialize(_PageLayoutDataModel);
+            string pageLayoutDoc = PrintLayout.Serialize(_PageLayoutDataModel);
 
             if (_PrintServices == null)
             {
@@ -738,7 +738,7 @@ namespace IXVEVO.CUE.Printing.Apps.DocumentPrint
             {
                 _CancelPrintMgr = new CancelPrintJobMgr();
             }
-            _PrintServices.PrepareImagesDocument(ss, base.PrintDocument);
+            _PrintServices.PrepareImagesDocument(pageLayoutDoc, base.PrintDocument);
             // _CancelPrintMgr is passed by ref, so the print service may replace the instance. The
             // handlers below attach to whatever instance comes back.
             _PrintServices.PrintImagesDocument(_PrintExePluginName, true, ref _CancelPrintMgr);
