@@ -811,8 +811,8 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 		/// <param name="e"></param>
 		private void _IP_UC_AddPageTitleFlagChanged( object sender, AddPageTitleFlagChangedEventArgs e )
 		{
-			bool equalFlag = false;
-			// An empty title is the reference value. The comparison is case-sensitive (equalFlag
+			bool ignoreCase = false;
+			// An empty title is the reference value. The comparison is case-sensitive (ignoreCase
 			// is false) and uses the current culture.
 			string defPageTitle = "";
 			IndexPrintData pData = null;
@@ -836,7 +836,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 					pData.Title = e.PageTitle;
 
 					// Compare For Equality and Exit If Matched!
-					if( 0 == string.Compare( defPageTitle, pData.Title, equalFlag, System.Threading.Thread.CurrentThread.CurrentCulture ) )
+					if( 0 == string.Compare( defPageTitle, pData.Title, ignoreCase, System.Threading.Thread.CurrentThread.CurrentCulture ) )
 					{
 						// No Changes Necessary!
 						return;
@@ -845,7 +845,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 				else 
 				{
 					// Compare For Equality and Exit If Matched!
-					if( 0 == string.Compare( defPageTitle, pData.Title, equalFlag, System.Threading.Thread.CurrentThread.CurrentCulture ) )
+					if( 0 == string.Compare( defPageTitle, pData.Title, ignoreCase, System.Threading.Thread.CurrentThread.CurrentCulture ) )
 					{
 						// No Changes Necessary!
 						return;
@@ -1464,18 +1464,18 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 				// Nothing To Print?
 				if( 1 > AllThumbs.Count )
 				{
-					string outTitle = string.Empty;
-					string oputMsg = string.Empty;
+					string messageText = string.Empty;
+					string captionText = string.Empty;
 
-					oputMsg = ResourceAssembly.GetString( "IndexPrint", CultureInfo.CurrentCulture );
-					outTitle = ResourceAssembly.GetString( "EmptyImageList", CultureInfo.CurrentCulture );
+					captionText = ResourceAssembly.GetString( "IndexPrint", CultureInfo.CurrentCulture );
+					messageText = ResourceAssembly.GetString( "EmptyImageList", CultureInfo.CurrentCulture );
 
 					//reset FPU exception to default mask in order
 					//to avoid subsequent errors that occur after 
 					//printing and may ultimately cause CUE to crash
 					ResetFPUExceptionMask();
 
-					MessageDialog.Show( outTitle, oputMsg );
+					MessageDialog.Show( messageText, captionText );
 
 					outMsg = "Nothing to print. Expected one or more images ... Disable All Controls and Return.";
 					IndexPrintTrace.TraceMsg( Tracing.GetTrace().Info, CLASSNAME, "PopulateThumbnailCollection ... Print Tray signature", outMsg );
@@ -1673,7 +1673,7 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 		/// </summary>
 		public void UpdateActivePreviewUserControl( IndexPrintData printData )
 		{
-			string tracestr = string.Empty;
+			string pageLayoutDoc = string.Empty;
 			IndexPageCacheData cache = null;
 			string outMsg = string.Empty;
 
@@ -1692,10 +1692,10 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint
 				else
 				{
 					// Get Page Layout Document String!
-					tracestr = this.IndexPrintControllerObj.GetPageLayoutDocString( printData );
+					pageLayoutDoc = this.IndexPrintControllerObj.GetPageLayoutDocString( printData );
 
 					// Populate Preview Control With Updated Design Surfaces!
-					this.ActivePreviewUserCtrl.PopulateActivePreviewControl( tracestr );
+					this.ActivePreviewUserCtrl.PopulateActivePreviewControl( pageLayoutDoc );
 
 					// Get Print Page Container Cache Data!
 					cache = this.IndexPrintControllerObj.GetPageCacheDataObj( printData );
