@@ -97,10 +97,10 @@ namespace IXVEVO.CUE.Utilities.AutoProxy
       // The session handle opened here is closed before this method returns or throws, and a
       // failed open is not checked before the handle is used.
       IntPtr hSessionHandle = WinHttp.WinHttpOpen("IXVEVO InstantShare AutoProxy object",
-         (int)1,
-         null,
-         null,
-         (int)0);
+         WinHttp.WINHTTP_ACCESS_TYPE_NO_PROXY,
+         WinHttp.WINHTTP_NO_PROXY_NAME,
+         WinHttp.WINHTTP_NO_PROXY_BYPASS,
+         0);
       
       //
       // retrieve IE's proxy configuration and setup AutoProxy options structure
@@ -115,19 +115,19 @@ namespace IXVEVO.CUE.Utilities.AutoProxy
       if(strAutoConfigUrl != null && strAutoConfigUrl.Length > 0)
       {
         autoProxyOptions.lpszAutoConfigUrl = strAutoConfigUrl;
-        autoProxyOptions.dwFlags = (int) WinHttp.WINHTTP_AUTOPROXY_CONFIG_URL;
+        autoProxyOptions.dwFlags = WinHttp.WINHTTP_AUTOPROXY_CONFIG_URL;
       }
       else
       {
         // With no config URL, WinHTTP must discover the PAC file itself using the DHCP and DNS
         // flags set below.
-        autoProxyOptions.dwFlags = (int) WinHttp.WINHTTP_AUTOPROXY_AUTO_DETECT;
+        autoProxyOptions.dwFlags = WinHttp.WINHTTP_AUTOPROXY_AUTO_DETECT;
       }
 
       //WINHTTP_AUTO_DETECT_TYPE_DHCP - Use DHCP to locate the proxy auto-configuration file.
       //WINHTTP_AUTO_DETECT_TYPE_DNS_A - Use DNS A record to locate the proxy auto-configuration file.      
-      autoProxyOptions.dwAutoDetectFlags = (int)(WinHttp.WINHTTP_AUTO_DETECT_TYPE_DHCP
-        | WinHttp.WINHTTP_AUTO_DETECT_TYPE_DNS_A);
+      autoProxyOptions.dwAutoDetectFlags = WinHttp.WINHTTP_AUTO_DETECT_TYPE_DHCP
+        | WinHttp.WINHTTP_AUTO_DETECT_TYPE_DNS_A;
       
       // Lets WinHTTP send the user's credentials if the server hosting the PAC file asks for
       // authentication.
