@@ -163,10 +163,9 @@ namespace IXVEVO.CUE.Utilities.WorldPhoto
             // the most recent WorldSize or ASize.
             if (string.Compare(xmlReader.Name, "Name", true, CultureInfo.InvariantCulture) == 0)
             {
-              Region item = new Region();
-              item.Name = xmlReader.ReadString();
-              regionData.Regions.Add(item);
-              region = item;
+              region = new Region();
+              region.Name = xmlReader.ReadString();
+              regionData.Regions.Add(region);
             }
             else if (string.Compare(xmlReader.Name, "CountryName", true, CultureInfo.InvariantCulture) == 0)
             {
@@ -178,9 +177,8 @@ namespace IXVEVO.CUE.Utilities.WorldPhoto
             }
             else if (string.Compare(xmlReader.Name, "WorldSize", true, CultureInfo.InvariantCulture) == 0)
             {
-              WorldSize item = new WorldSize();
-              region.Sizes.Add(item);
-              size = item;
+              size = new WorldSize();
+              region.Sizes.Add(size);
             }
             else if (string.Compare(xmlReader.Name, "Enum", true, CultureInfo.InvariantCulture) == 0)
             {
