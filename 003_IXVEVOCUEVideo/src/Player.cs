@@ -961,7 +961,7 @@ AppPathUtilities.AddAppPathToEnvironment();     // so we find the DLLs we need t
         {
             AppPathUtilities.AddAppPathToEnvironment();     // so we find the DLLs we need to load
 
-            Resources resources = (Resources) ResourceFactory.Resources;
+            Resources resources = ResourceFactory.Resources;
             Interop.torrorel.VideoUtililty videoUtility = new Interop.torrorel.VideoUtililtyClass();
 
             int supportedFormats = 0;
@@ -975,13 +975,13 @@ AppPathUtilities.AddAppPathToEnvironment();     // so we find the DLLs we need t
             // never offered here, even though SaveVideo accepts it.
             if ((supportedFormats & (Int32)SAVE_TYPE.SAVE_TYPE_MPEG1) == (Int32)SAVE_TYPE.SAVE_TYPE_MPEG1)
             {
-                formatText = (string) resources.StringResourceManager.GetString ("FormatTypeMPG1");
+                formatText = resources.StringResourceManager.GetString ("FormatTypeMPG1");
                 supportedFormatsList.Add(new SaveFormat(SaveType.MPEG1, formatText, ".mpg"));
             }
            
            if ((supportedFormats & (Int32)SAVE_TYPE.SAVE_TYPE_AVI) == (Int32)SAVE_TYPE.SAVE_TYPE_AVI)
             {
-                formatText = (string) resources.StringResourceManager.GetString ("FormatTypeAVI");
+                formatText = resources.StringResourceManager.GetString ("FormatTypeAVI");
                 supportedFormatsList.Add(new SaveFormat(SaveType.AVI, formatText, ".avi"));
             }
 
