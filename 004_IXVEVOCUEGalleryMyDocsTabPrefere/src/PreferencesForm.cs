@@ -205,7 +205,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab.Preferences
 				{
 					// A case-insensitive, culture-invariant comparison finds the on-disk entry
 					// whatever casing the caller used.
-					if( 0 == String.Compare( current.FullName, ((FileSystemInfo)tempDirInfo).FullName, true, CultureInfo.InvariantCulture) )
+					if( 0 == String.Compare( current.FullName, tempDirInfo.FullName, true, CultureInfo.InvariantCulture) )
 					{
 						current = tempDirInfo;
 					}
