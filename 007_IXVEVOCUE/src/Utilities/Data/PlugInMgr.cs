@@ -340,7 +340,7 @@ namespace IXVEVO.CUE.Utilities.Data {
           PlugInMgrTrace.TraceMsg(local_strClassName, local_strMethodName, local_strMessage);
 
           // Retrieve from map.
-          local_PlugInObject = (object) PlugInObjectCache[plugInName];
+          local_PlugInObject = PlugInObjectCache[plugInName];
 
           // Trace Message.
           local_strMessage = "Return Reference to PlugIn Object.";
@@ -357,7 +357,7 @@ namespace IXVEVO.CUE.Utilities.Data {
           PlugInMgrTrace.TraceMsg(local_strClassName, local_strMethodName, local_strMessage);
 
           // Get PlugInData Object.
-          local_PlugInData = (PlugInData) GetPlugInDataObject(plugInName);
+          local_PlugInData = GetPlugInDataObject(plugInName);
           // GetPlugInDataObject reports a missing or null name as null rather than throwing.
           if (local_PlugInData == null) {
 
