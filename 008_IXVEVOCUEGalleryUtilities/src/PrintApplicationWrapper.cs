@@ -124,7 +124,7 @@ namespace IXVEVO.CUE.Gallery.Utilities
 							PrintOptionCollection pOptions = new PrintOptionCollection();
 							for( int i = 0; i < assetList.Count; i++ )
 							{
-								AssetBase asset = assetList[i] as AssetBase;
+								AssetBase asset = assetList[i];
 								string type = null;
 								bool hasAudio = false;
 								if( asset is StillImageAsset )
@@ -211,7 +211,7 @@ namespace IXVEVO.CUE.Gallery.Utilities
 			// forwarded. Every other option is passed through in order.
 			for(int i=0; printOptions != null && i < printOptions.Count; i++)
 			{
-				PrintOption op = printOptions[i] as PrintOption;
+				PrintOption op = printOptions[i];
 				if(string.Compare(op.Tag, PrintExePathPrintOption.TAG_NAME, false, System.Globalization.CultureInfo.InvariantCulture) == 0)
 				{
 					printExePathOption = op;
@@ -320,7 +320,7 @@ namespace IXVEVO.CUE.Gallery.Utilities
 			PrintOption printExePathOption			= null;
 			for(int i=0; printOptions != null && i < printOptions.Count; i++)
 			{
-				PrintOption op = printOptions[i] as PrintOption;
+				PrintOption op = printOptions[i];
 				if(string.Compare(op.Tag, PrintExePathPrintOption.TAG_NAME, false, System.Globalization.CultureInfo.InvariantCulture) == 0)
 				{
 					printExePathOption = op;
@@ -427,7 +427,7 @@ namespace IXVEVO.CUE.Gallery.Utilities
 				writer.WriteStartElement(startTag);
 				for(int i = 0; printOptions != null && i < printOptions.Count; i++)
 				{
-					PrintOption item = printOptions[i] as PrintOption;
+					PrintOption item = printOptions[i];
 					try
 					{
 						item.WriteXML(writer);
