@@ -84,10 +84,10 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
             try
             {
                 //This forces us to re-render and makes the BitmapViewer look right on WinXP.
-                ((Control)this.Owner).Refresh();
+                this.Owner.Refresh();
 
                 //Brings our parent window back to front
-                ((Control)this.Owner).BringToFront();
+                this.Owner.BringToFront();
             }
             catch { }
         }
@@ -462,7 +462,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                 // Capture is released before the message is posted to this form's handle, so the
                 // press is no longer held by the label.
                 NativeUser32.ReleaseCapture();
-                NativeUser32.PostMessage(Handle, 0xa1, (short)0x0002, 0);
+                NativeUser32.PostMessage(Handle, 0xa1, 0x0002, 0);
             }
             // Raises this form's MouseDown with coordinates relative to the label, not the form.
             base.OnMouseDown (e);

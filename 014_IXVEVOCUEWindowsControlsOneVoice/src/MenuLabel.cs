@@ -152,7 +152,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 			get
 			{
 				// Inset 1 pixel on every side, so the width and height shrink by 2.
-				Rectangle selectionArea = (Rectangle)SelectionHighlightRectangle;
+				Rectangle selectionArea = SelectionHighlightRectangle;
 				Rectangle drawfocinset = new Rectangle(
 					selectionArea.X + _ImageEdgeSpacing,
 					selectionArea.Y + _ImageEdgeSpacing, 
@@ -214,7 +214,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 				// patch to make the menu refresh pressing state
 				Pressed = true;
 				// The menu opens at the bottom-left corner of the label.
-				this.ContextMenu.Show((Control)this, new System.Drawing.Point(0, this.Height));
+				this.ContextMenu.Show(this, new System.Drawing.Point(0, this.Height));
 				Pressed = false;
 			}
 		}

@@ -221,7 +221,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice {
         /// </summary>
         private void DrawSeparator(Graphics g, Rectangle bounds) {
             // Draw in the middle of the separator
-            int y = bounds.Y + (int)(bounds.Height / 2);
+            int y = bounds.Y + bounds.Height / 2;
             using(Pen pen = new Pen(this._MenuSeparatorColor)) {
                 g.DrawLine(pen, bounds.X + BorderHeight * 2 + 1, y, bounds.X + bounds.Width - (BorderHeight * 2 + 1), y);
             }

@@ -669,7 +669,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                                                         // separators runs past the array; the empty catch
                                                         // then stops, leaving the remaining ancestors
                                                         // unchanged.
-                                                        for(int i = 0; i <= ((int) parentCount) - 1; i++)
+                                                        for(int i = 0; i <= parentCount - 1; i++)
                                                                 {
                                                                 parentNode[i + 1] = parentNode[i].Parent;
                                                                 parentNode[i + 1].NodeFont = font;

@@ -253,11 +253,11 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
           currentImageindex = (int)_ItemImageMap[itemIndex];
           // A -1 entry means no image was loaded for this item, so nothing is removed from the
           // size list or the image list.
-          if((currentImageindex != -1) && (_ImageSizes.Count > (int)currentImageindex))
+          if((currentImageindex != -1) && (_ImageSizes.Count > currentImageindex))
           {
             _ImageSizes.RemoveAt(currentImageindex);
           }
-          if((currentImageindex != -1) && (LargeImageList.Images.Count > (int)currentImageindex))
+          if((currentImageindex != -1) && (LargeImageList.Images.Count > currentImageindex))
           {
             LargeImageList.Images.RemoveAt(currentImageindex);
           }
