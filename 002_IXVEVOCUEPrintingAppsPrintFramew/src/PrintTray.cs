@@ -116,7 +116,7 @@ namespace IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces
         /// </summary>
         private void InitializeComponent()
         {
-            System.Resources.ResourceManager resources_1 = new System.Resources.ResourceManager(typeof(PrintTray));
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(PrintTray));
 
             this._TrayPanel = new IXVEVO.CUE.Windows.Controls.LimitedL10N.Panel();
             this._ImagesToPrintLabel = new IXVEVO.CUE.Windows.Controls.LimitedL10N.Label();
@@ -126,28 +126,28 @@ namespace IXVEVO.CUE.Printing.Apps.PrintFrameworkInterfaces
             this._TrayPanel.AutoScrollMargin = new System.Drawing.Size(0, 0);
             this._TrayPanel.AutoScrollMinSize = new System.Drawing.Size(0, 0);
             this._TrayPanel.Dock = DockStyle.Fill;
-            this._TrayPanel.Font = ((System.Drawing.Font)(resources_1.GetObject("_TrayPanel.Font")));
-            this._TrayPanel.Location = ((System.Drawing.Point)(resources_1.GetObject("_TrayPanel.Location")));
+            this._TrayPanel.Font = ((System.Drawing.Font)(resources.GetObject("_TrayPanel.Font")));
+            this._TrayPanel.Location = ((System.Drawing.Point)(resources.GetObject("_TrayPanel.Location")));
             this._TrayPanel.Name = "_TrayPanel";
-            this._TrayPanel.Size = ((System.Drawing.Size)(resources_1.GetObject("_TrayPanel.Size")));
+            this._TrayPanel.Size = ((System.Drawing.Size)(resources.GetObject("_TrayPanel.Size")));
             this._TrayPanel.TabIndex = 10;
             // 
             // _ImagesToPrintLabel
             // 
-            this._ImagesToPrintLabel.Font = ((System.Drawing.Font)(resources_1.GetObject("_ImagesToPrintLabel.Font")));
+            this._ImagesToPrintLabel.Font = ((System.Drawing.Font)(resources.GetObject("_ImagesToPrintLabel.Font")));
             this._ImagesToPrintLabel.Image = null;
-            this._ImagesToPrintLabel.Location = ((System.Drawing.Point)(resources_1.GetObject("_ImagesToPrintLabel.Location")));
+            this._ImagesToPrintLabel.Location = ((System.Drawing.Point)(resources.GetObject("_ImagesToPrintLabel.Location")));
             this._ImagesToPrintLabel.Name = "_ImagesToPrintLabel";
-            this._ImagesToPrintLabel.Size = ((System.Drawing.Size)(resources_1.GetObject("_ImagesToPrintLabel.Size")));
+            this._ImagesToPrintLabel.Size = ((System.Drawing.Size)(resources.GetObject("_ImagesToPrintLabel.Size")));
             this._ImagesToPrintLabel.TabIndex = 0;
-            this._ImagesToPrintLabel.Text = resources_1.GetString("_ImagesToPrintLabel.Text");
+            this._ImagesToPrintLabel.Text = resources.GetString("_ImagesToPrintLabel.Text");
             // 
             // PrintTray
             // 
-            this.Font = ((System.Drawing.Font)(resources_1.GetObject("$this.Font")));
-            this.Location = ((System.Drawing.Point)(resources_1.GetObject("$this.Location")));
+            this.Font = ((System.Drawing.Font)(resources.GetObject("$this.Font")));
+            this.Location = ((System.Drawing.Point)(resources.GetObject("$this.Location")));
             this.Name = "PrintTray";
-            this.Size = ((System.Drawing.Size)(resources_1.GetObject("$this.Size")));
+            this.Size = ((System.Drawing.Size)(resources.GetObject("$this.Size")));
 
         }
 		#endregion Form Designer generated code
