@@ -55,7 +55,7 @@ namespace IXVEVO.CUE.Utilities.Drawing
                 
                 // The previous background mode is kept in result so it can be restored after
                 // drawing.
-                int result = Win32GDI.SetBkMode(hDC, 1);
+                int result = Win32GDI.SetBkMode(hDC, (int)Win32GDI.BkMode.Transparent);
                 if (result == 0)
                 {
                     throw new Win32Exception(Marshal.GetLastWin32Error(), "Failed to SetBkMode, don't trust last error in 98/Me");
