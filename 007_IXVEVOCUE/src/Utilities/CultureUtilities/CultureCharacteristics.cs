@@ -61,17 +61,17 @@ namespace IXVEVO.CUE.Utilities.CultureUtilities
                 /////////////////////////////////////////////////////////
                 // We know the following are inch only countries...
                 ///
-                case 0:
-                case 1:
-                case 2:
+                case NativeKernel32.CTRY_DEFAULT:
+                case NativeKernel32.CTRY_UNITED_STATES:
+                case NativeKernel32.CTRY_CANADA:
                     _fRetVal = false;
                     break;
 
                 /////////////////////////////////////////////////////////
                 // We know the folowing are Metric countries...
                 ///
-                case 52:
-                case 55:
+                case NativeKernel32.CTRY_MEXICO:
+                case NativeKernel32.CTRY_BRAZIL:
                     _fRetVal = true;
                     break;
 
