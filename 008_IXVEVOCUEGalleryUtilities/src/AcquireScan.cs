@@ -54,7 +54,7 @@ namespace IXVEVO.CUE.Gallery.Utilities
 				// path below ends it again before returning.
 				scanner.InitSession( tabForm );
 				int numberOfSources;
-				string scannerIndex = "";
+				string sourceName = "";
 				try
 				{
 					// A failure while counting sources is treated the same as having none, so the
@@ -88,23 +88,23 @@ namespace IXVEVO.CUE.Gallery.Utilities
 				}
 				else
 				{
-					DialogResult return2Code = DialogResult.None;
+					DialogResult dialogResult = DialogResult.None;
 					int flagSources = 0;
 					int adFoundSource = 0;
 					int selPosition = 0;
 					//Filling up the scanner list box
-					for( int i2= 0; i2<numberOfSources; i2++)
+					for( int i= 0; i<numberOfSources; i++)
 					{
-						scannerIndex = scanner.GetSourceName(i2);
+						sourceName = scanner.GetSourceName(i);
 						// Source names containing "WIA" in any case are left out of the list and
 						// counted in flagSources, so the list holds only the other sources.
-						if(scannerIndex.ToUpper(CultureInfo.InvariantCulture).IndexOf("WIA",0,scannerIndex.Length)== -1)
+						if(sourceName.ToUpper(CultureInfo.InvariantCulture).IndexOf("WIA",0,sourceName.Length)== -1)
 						{
-						    ssd.ScannerSrcListBox.Items.Add(scannerIndex);
+						    ssd.ScannerSrcListBox.Items.Add(sourceName);
 						    // selPosition records the TWAIN index of the first listed source; it
 						    // matches the list box row only while no WIA source comes before it.
 						    if(adFoundSource == 0)
-								selPosition = i2;
+								selPosition = i;
 							adFoundSource ++;
 						}
 						else
@@ -117,8 +117,8 @@ namespace IXVEVO.CUE.Gallery.Utilities
 					// A single listed source is used directly without showing the dialog.
 					if(flagSources == 1)
 					{
-						scannerIndex = scanner.GetSourceName(selPosition);
-						return2Code = DialogResult.OK;
+						sourceName = scanner.GetSourceName(selPosition);
+						dialogResult = DialogResult.OK;
 					}
 					else if(flagSources > 1)
 					{
@@ -129,21 +129,21 @@ namespace IXVEVO.CUE.Gallery.Utilities
 						//Bring the dialog to the front							
 						ssd.BringToFront(); 					
 						ssd.GetScanSource = ssd.ScannerSrcListBox.SelectedItem.ToString();
-						return2Code = ssd.ShowDialog( tabForm );
-						if(return2Code == DialogResult.OK)
+						dialogResult = ssd.ShowDialog( tabForm );
+						if(dialogResult == DialogResult.OK)
 						{
-							scannerIndex = ssd.GetScanSource;
+							sourceName = ssd.GetScanSource;
 						}
 					}
 					
-					if(return2Code == DialogResult.OK)
+					if(dialogResult == DialogResult.OK)
 					{
 						StringBuilder sbID = new StringBuilder(256);
 						uint returnValue;
 					    // A zero result sends the scan to the external tool with the returned
 					    // context ID instead of acquiring here; the session is closed first so the
 					    // tool can open the device.
-					    returnValue = TwainUtil.GetContextIDFromTWAINDS(scannerIndex, sbID, (uint)sbID.Capacity);
+					    returnValue = TwainUtil.GetContextIDFromTWAINDS(sourceName, sbID, (uint)sbID.Capacity);
 						if(returnValue == 0)
 						{
 							//close TWAIN session
@@ -173,8 +173,8 @@ namespace IXVEVO.CUE.Gallery.Utilities
 						}
 
 						StringCollection scanImages = new StringCollection();
-						return2Code = DialogResult.None;
-						scanner.SetAcquireSourceName(scannerIndex);
+						dialogResult = DialogResult.None;
+						scanner.SetAcquireSourceName(sourceName);
 						// Each acquired page is written by OnAcquirePage to _DefaultScanFolder and
 						// _ScanFile, so both must be set before Acquire runs.
 						scanner.OnAcquirePage += new Twain.AcquirePageDelegate(this.OnAcquirePage);
@@ -194,11 +194,11 @@ namespace IXVEVO.CUE.Gallery.Utilities
 						{
 							Directory.CreateDirectory(_DefaultScanFolder);
 						}
-						return2Code = scanner.Acquire(Twain.UserInterfaceConstants.UseUI);
+						dialogResult = scanner.Acquire(Twain.UserInterfaceConstants.UseUI);
 						// The session is ended whatever Acquire returns.
 						scanner.EndSession();						
 						//Write in temp asset file
-						if(return2Code == DialogResult.OK)
+						if(dialogResult == DialogResult.OK)
 						{
 							StillImageAsset scanAsset = new StillImageAsset();
 							scanAsset.PathName = _DefaultScanFolder +
