@@ -31,10 +31,10 @@ namespace IXVEVO.CUE.Utilities.Diagnostics
 
     static private HPDebug InactiveInstance()
     {
-      HPDebug HPDebug = new HPDebug();
-      HPDebug._DiagnosticOptionSwitch = DiagnosticOptionSwitch.InactiveSwitch( false );
-      HPDebug._Enabled = false;
-      return HPDebug;
+      HPDebug hpDebug = new HPDebug();
+      hpDebug._DiagnosticOptionSwitch = DiagnosticOptionSwitch.InactiveSwitch( false );
+      hpDebug._Enabled = false;
+      return hpDebug;
     }
 
     /// <summary>

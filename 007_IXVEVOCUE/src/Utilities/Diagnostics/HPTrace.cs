@@ -35,26 +35,26 @@ namespace IXVEVO.CUE.Utilities.Diagnostics
 
     static private HPTrace InactiveInstance()
     {
-      HPTrace HPTrace = new HPTrace();
-      HPTrace._DiagnosticOptionSwitch = DiagnosticOptionSwitch.InactiveSwitch( false );
-      HPTrace._Enabled = false;
-      return HPTrace;
+      HPTrace hpTrace = new HPTrace();
+      hpTrace._DiagnosticOptionSwitch = DiagnosticOptionSwitch.InactiveSwitch( false );
+      hpTrace._Enabled = false;
+      return hpTrace;
     }
 
     static private HPTrace AppInstance()
     {
-      HPTrace HPTrace = null;
+      HPTrace hpTrace = null;
       DiagnosticOptionSwitch diagnosticOptionSwitch = DiagnosticOptionSwitch.Open( true );
       if (diagnosticOptionSwitch != null)
       {
-        HPTrace = new HPTrace();
-        HPTrace._DiagnosticOptionSwitch = diagnosticOptionSwitch;
-        HPTrace._Enabled = true;
+        hpTrace = new HPTrace();
+        hpTrace._DiagnosticOptionSwitch = diagnosticOptionSwitch;
+        hpTrace._Enabled = true;
       }
       else
-        HPTrace = _InactiveInstance;
+        hpTrace = _InactiveInstance;
 
-      return HPTrace;
+      return hpTrace;
     }
 
     /// <exception cref="System.NotSupportedException"> Security exception</exception>
@@ -78,9 +78,9 @@ namespace IXVEVO.CUE.Utilities.Diagnostics
     {
       // The dictionary is not synchronized, so two threads missing at the same time can both reach
       // Add, and the second Add throws on the duplicate key.
-      HPTrace HPTrace = (HPTrace)_HPDiagnosticDictionary[ name ];
+      HPTrace hpTrace = (HPTrace)_HPDiagnosticDictionary[ name ];
 
-      if (HPTrace == null)
+      if (hpTrace == null)
       {
         DiagnosticOptionSwitch diagnosticOptionSwitch = OpenSwitch( name + ".trcf" );
 
@@ -90,23 +90,23 @@ namespace IXVEVO.CUE.Utilities.Diagnostics
           // instance allows it: either filtering is off, or the name is listed in Assemblies.
           if ((_AppInstance != null) && (IsListed( name, _AppInstance )))
           {
-            HPTrace = _AppInstance;
+            hpTrace = _AppInstance;
           }
           else
           {
-            HPTrace = _InactiveInstance;
+            hpTrace = _InactiveInstance;
           }
         }
         else
         {
-          HPTrace = new HPTrace( diagnosticOptionSwitch );
+          hpTrace = new HPTrace( diagnosticOptionSwitch );
         }
 
         // Fallback results are cached too, so a ".trcf" file created after the first lookup is
         // never picked up.
-        _HPDiagnosticDictionary.Add( name, HPTrace );
+        _HPDiagnosticDictionary.Add( name, hpTrace );
       }
-      return HPTrace;
+      return hpTrace;
     }
 
     /// <exception cref="System.NotSupportedException"> Security exception</exception>
