@@ -42,22 +42,19 @@ namespace IXVEVO.CUE.Video
 
         public VideoProperties GetVideoProperties()
         {
-            VideoProperties vProperties = _PlayerUtility.GetVideoProperties();
-            return vProperties;
+            return _PlayerUtility.GetVideoProperties();
         }
 
         public Bitmap GetBitmapAtTime(double durationMilliSecond, EnhancementType factor)
         {
             // Rotation is fixed to none here; callers needing rotation must use the player utility
             // directly.
-            Bitmap image = _PlayerUtility.GetBitmapAtTime(durationMilliSecond, factor, System.Drawing.RotateFlipType.RotateNoneFlipNone);
-            return image;
+            return _PlayerUtility.GetBitmapAtTime(durationMilliSecond, factor, System.Drawing.RotateFlipType.RotateNoneFlipNone);
         }
 
         public Bitmap GetBitmapAtFrameNumber(long frameNumber, EnhancementType factor)
         {
-            Bitmap image = _PlayerUtility.GetBitmapAtFrameNumber(frameNumber, factor, System.Drawing.RotateFlipType.RotateNoneFlipNone);
-            return image;
+            return _PlayerUtility.GetBitmapAtFrameNumber(frameNumber, factor, System.Drawing.RotateFlipType.RotateNoneFlipNone);
 
         }
 
