@@ -24,8 +24,7 @@ namespace IXVEVO.CUE.Utilities.UndoRedoUtilities
 		/// </returns>
 		public static Manager CreateInstance()
 		{
-			Manager manager = new ManagerImplementation();
-			return manager;
+			return new ManagerImplementation();
 		}
 
 		/// <summary>
@@ -36,8 +35,7 @@ namespace IXVEVO.CUE.Utilities.UndoRedoUtilities
 		/// </returns>
 		public static Manager CreateInstance(IUndoRedoUI targetUI)
 		{
-			Manager manager = new ManagerImplementation(targetUI);
-			return manager;
+			return new ManagerImplementation(targetUI);
 		}
 	}
 
@@ -636,8 +634,7 @@ namespace IXVEVO.CUE.Utilities.UndoRedoUtilities
 		{
 			// The Hashtable indexer returns null for a missing key, so callers receive null rather
 			// than an exception.
-			OperationStack stack = _StackMap[_CurrentHandle] as OperationStack;
-			return stack;
+			return _StackMap[_CurrentHandle] as OperationStack;
 		}
 
 		/// <summary>
