@@ -471,8 +471,7 @@ namespace IXVEVO.CUE.Gallery.Utilities
 		/// <returns></returns>
 		private static string GenerateMPVName()
 		{
-			string mpvFileName = TempFileUtil.GetTempFile(IXVEVO.CUE.Utilities.PrintAppLaunchUtils.StringConstants.MPV_FILE_EXTENSION);
-			return mpvFileName;
+			return TempFileUtil.GetTempFile(IXVEVO.CUE.Utilities.PrintAppLaunchUtils.StringConstants.MPV_FILE_EXTENSION);
 		}//GenerateMPVName()
 
 		/// <summary>
