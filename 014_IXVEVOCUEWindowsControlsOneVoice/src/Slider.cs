@@ -823,9 +823,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
             // The knob is centred on the value position. Width and height are one less than the
             // image because the edges are drawn inclusively. A 9-wide knob at x = 50 spans 46 to
             // 54.
-            Rectangle rect = new Rectangle(xp - kwidth / 2, yp, kwidth - 1, kheight - 1);
-
-            return rect;
+            return new Rectangle(xp - kwidth / 2, yp, kwidth - 1, kheight - 1);
         }
 
         private Bitmap NudgerLeftBitmapAutoRTL
