@@ -53,8 +53,7 @@ public class Skin
 			{
 				if(!Path.IsPathRooted(skinBitmapPath))
 				{
-					string d = Path.Combine(_ContextManager.GetPath("$ProgramDir$"), skinBitmapPath);
-					skinBitmapPath = d;
+					skinBitmapPath = Path.Combine(_ContextManager.GetPath("$ProgramDir$"), skinBitmapPath);
 				}
 				LoadSkinDefXml();
 			}
@@ -296,8 +295,7 @@ public class Skin
 									skinBitmapPath = xr.Value;
 									if(!Path.IsPathRooted(skinBitmapPath))
 									{
-										string d = Path.Combine(_ContextManager.GetPath("$ProgramDir$"), skinBitmapPath);
-										skinBitmapPath = d;
+										skinBitmapPath = Path.Combine(_ContextManager.GetPath("$ProgramDir$"), skinBitmapPath);
 									}
 								}
 								if(String.Compare(xr.Name, "name", true, System.Globalization.CultureInfo.InvariantCulture) == 0)
@@ -363,8 +361,7 @@ public class Skin
 				_NumberOfSkinsFound	= 1;
 				if(!Path.IsPathRooted(skinBitmapPath))
 				{
-					string d = Path.Combine(_ContextManager.GetPath("$ProgramDir$"), skinBitmapPath);
-					skinBitmapPath = d;
+					skinBitmapPath = Path.Combine(_ContextManager.GetPath("$ProgramDir$"), skinBitmapPath);
 				}
 			}
 		}
@@ -453,8 +450,7 @@ public class Skin
 		{
 			if(!Path.IsPathRooted(skinBitmapPath))
 			{
-				string d = Path.Combine(_ContextManager.GetPath("$ProgramDir$"), skinBitmapPath);
-				skinBitmapPath = d;
+				skinBitmapPath = Path.Combine(_ContextManager.GetPath("$ProgramDir$"), skinBitmapPath);
 			}
 			location = Path.Combine(skinBitmapPath, skinXml);
 		}
