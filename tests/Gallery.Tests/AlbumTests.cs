@@ -29,7 +29,7 @@ namespace Gallery.Tests
 			return list;
 		}
 
-		// J32: a list of gallery files becomes an album in an MPV file; the album helper (021) and the
+		// A list of gallery files becomes an album in an MPV file; the album helper (021) and the
 		// manifest reader (024) both read back the files in order, each in its own group.
 		[Fact]
 		public void AnAlbumWrittenToAnMpvFileReadsBackThroughBothReaders()
@@ -57,7 +57,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J32: a manifest is loaded, queried, edited and written under a new name; the new file holds the
+		// A manifest is loaded, queried, edited and written under a new name; the new file holds the
 		// edited lists only.
 		[Fact]
 		public void AnEditedManifestIsWrittenWithTheEditedAssets()

@@ -59,7 +59,7 @@ namespace Gallery.Tests
 			return (int[])IM.GetListFromGroup(IM.ImageTagRead.ImageID, IM.GroupTag.Album, albumID);
 		}
 
-		// J31: the scanner program catalogues a folder in its own process; the gallery reads the result from
+		// The scanner program catalogues a folder in its own process; the gallery reads the result from
 		// the catalog on disk, and the change reaches ChangeManager's views.
 		[Fact]
 		public void TheScannerProgramCataloguesAFolderForTheGallery()
@@ -90,7 +90,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J31: an image keeps its catalog ID through a rename and a folder move, and leaves the catalog when deleted.
+		// An image keeps its catalog ID through a rename and a folder move, and leaves the catalog when deleted.
 		[Fact]
 		public void AnImageKeepsItsIDThroughRenameAndMoveUntilDeleted()
 		{
@@ -111,7 +111,7 @@ namespace Gallery.Tests
 			Assert.Equal(0, IM.GetImageID(now));
 		}
 
-		// J31: a vacuum of the managed folders leaves out the folders the catalog lists as excluded.
+		// A vacuum of the managed folders leaves out the folders the catalog lists as excluded.
 		[Fact]
 		public void UpdateVacuumSkipsExcludedFolders()
 		{
@@ -131,7 +131,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J31: a recently printed list keeps only the newest images, as many as it is limited to.
+		// A recently printed list keeps only the newest images, as many as it is limited to.
 		[Fact]
 		public void TheRecentlyPrintedListKeepsTheNewestImagesUpToItsLimit()
 		{
@@ -152,7 +152,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J32: an album made from an MPV file (021) catalogues its photos in file order; one can be taken out;
+		// An album made from an MPV file (021) catalogues its photos in file order; one can be taken out;
 		// a temporary album shows files without cataloguing them.
 		[Fact]
 		public void AnAlbumFromAnMpvFileHoldsItsPhotosAndATemporaryAlbumLeavesTheCatalogAlone()
@@ -186,7 +186,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J33: a keyword is created, assigned, renamed and searched for, then taken off and deleted; its changes
+		// A keyword is created, assigned, renamed and searched for, then taken off and deleted; its changes
 		// reach ChangeManager's keyword events.
 		[Fact]
 		public void AKeywordIsAssignedRenamedSearchedAndDeleted()
@@ -223,7 +223,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J33: the favourites keyword is made once; a second name does not replace it.
+		// The favourites keyword is made once; a second name does not replace it.
 		[Fact]
 		public void TheFavouritesKeywordIsMadeOnce()
 		{
@@ -235,7 +235,7 @@ namespace Gallery.Tests
 			Keywords.DeleteKeyword(favourites);
 		}
 
-		// J34: the caption and keywords of a photo are written into its JPEG's EXIF comment and read back; an
+		// The caption and keywords of a photo are written into its JPEG's EXIF comment and read back; an
 		// EXIF date and GPS position are saved to the catalog.
 		[Fact]
 		public void CaptionAndKeywordsGoIntoTheJpegAndExifDateAndGpsIntoTheCatalog()
@@ -265,7 +265,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J34: a photo whose caption comment was cut short before the caption's end reads as having no
+		// A photo whose caption comment was cut short before the caption's end reads as having no
 		// caption and no keywords.
 		[Fact]
 		public void ACaptionCommentCutShortReadsAsEmpty()
@@ -282,7 +282,7 @@ namespace Gallery.Tests
 			Assert.Empty(keywords);
 		}
 
-		// J34: an EXIF date before 1900 is refused and the catalog keeps its date.
+		// An EXIF date before 1900 is refused and the catalog keeps its date.
 		[Fact]
 		public void AnExifDateBefore1900IsNotSaved()
 		{
@@ -293,7 +293,7 @@ namespace Gallery.Tests
 			IM.DeleteImage(id);
 		}
 
-		// J35: at its first start on a user folder holding an old catalog, the gallery converts it through the
+		// At its first start on a user folder holding an old catalog, the gallery converts it through the
 		// conversion form. A fresh program domain whose user data folder is a new one plays that start.
 		[Fact]
 		public void AnOldCatalogIsConvertedAtTheFirstStart()
@@ -333,7 +333,7 @@ namespace Gallery.Tests
 		[DllImport("libX11")]
 		static extern IntPtr XSetErrorHandler(IntPtr handler);
 
-		// J35: the conversion's progress moves the form's bar forward only, in whole percent.
+		// The conversion's progress moves the form's bar forward only, in whole percent.
 		[Fact]
 		public void ConversionProgressOnlyMovesTheBarForward()
 		{

@@ -11,7 +11,7 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace Gallery.Tests
 {
-	/// <summary>Document Print (J12): a document's pages printed through the print subsystem to the CUPS PDF queue.</summary>
+	/// <summary>Document Print: a document's pages printed through the print subsystem to the CUPS PDF queue.</summary>
 	public class DocumentPrintTests
 	{
 		static string PdfInfo(string pdf, string tool = "pdfinfo")

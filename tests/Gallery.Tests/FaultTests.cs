@@ -21,7 +21,7 @@ namespace Gallery.Tests
 			return (Tab)window.Controls.Find(name, true)[0];
 		}
 
-		// J1/J4: the Print tab shows the item tray with the photos named at start; My Documents hides it.
+		// The Print tab shows the item tray with the photos named at start; My Documents hides it.
 		[Fact]
 		public void ThePrintTabShowsTheTrayAndMyDocumentsHidesIt()
 		{
@@ -44,7 +44,7 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// J2: after a modal dialog (the About box) the tabs switch again, and each strip shows its tab selected.
+		// After a modal dialog (the About box) the tabs switch again, and each strip shows its tab selected.
 		[Fact]
 		public void TabsSwitchAfterADialogCloses()
 		{
@@ -61,7 +61,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J7/J13: the print apps start on the printer's own default paper, not the first paper of its list.
+		// The print apps start on the printer's own default paper, not the first paper of its list.
 		[Fact]
 		public void PrintSettingsStartOnThePrintersDefaultPaper()
 		{

@@ -39,7 +39,7 @@ namespace Gallery.Tests
 			return path;
 		}
 
-		// J36: the vault keeps a copy of an original; after the original is edited, it is restored from that copy.
+		// The vault keeps a copy of an original; after the original is edited, it is restored from that copy.
 		[Fact]
 		public void AnOriginalIsKeptAndRestoredAfterAnEdit()
 		{
@@ -56,7 +56,7 @@ namespace Gallery.Tests
 			Assert.Equal(original, File.ReadAllBytes(photo));
 		}
 
-		// J36: the recover dialog lists the kept original of a deleted image, and the original is recovered
+		// The recover dialog lists the kept original of a deleted image, and the original is recovered
 		// into its folder.
 		[Fact]
 		public void TheOriginalOfADeletedImageIsListedAndRecovered()
@@ -84,7 +84,7 @@ namespace Gallery.Tests
 			Assert.Equal(original, File.ReadAllBytes(photo));
 		}
 
-		// J3 and J36: the preferences dialog shows the vault's page, and OK stores what was changed on it.
+		// The preferences dialog shows the vault's page, and OK stores what was changed on it.
 		[Fact]
 		public void ThePreferencesDialogStoresTheVaultPage()
 		{
@@ -110,7 +110,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J36: the storage reminder dialog stores whether to remind and below how many megabytes.
+		// The storage reminder dialog stores whether to remind and below how many megabytes.
 		[Fact]
 		public void TheStorageReminderIsStored()
 		{
@@ -132,7 +132,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J36: when the vault's folder is gone, the timed save of its settings fails; the settings then stay usable
+		// When the vault's folder is gone, the timed save of its settings fails; the settings then stay usable
 		// from another thread (the vault's background copying), which waits for the same lock.
 		[Fact]
 		public void TheSettingsStayUsableFromAnotherThreadAfterAFailedSave()

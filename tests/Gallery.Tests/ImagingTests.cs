@@ -37,7 +37,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J25: assets are made by file type, and a JPEG still turns a quarter turn in its file.
+		// Assets are made by file type, and a JPEG still turns a quarter turn in its file.
 		[Fact]
 		public void AJpegAssetRotatesItsFileAQuarterTurn()
 		{
@@ -82,7 +82,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J26: a camera maker set through the metadata manager is saved into the EXIF data, read
+		// A camera maker set through the metadata manager is saved into the EXIF data, read
 		// back, and shown in the long display list with the picture's dimensions.
 		[Fact]
 		public void AMakerWrittenIntoTheExifDataReadsBackAndIsListed()
@@ -116,7 +116,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J26: a GPS position whose seconds are unknown (0/0, as cameras write them) is still listed, with
+		// A GPS position whose seconds are unknown (0/0, as cameras write them) is still listed, with
 		// the parts that are known.
 		[Fact]
 		public void AGpsPositionWithAnUnknownPartIsListed()
@@ -166,7 +166,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J28: the image library loads a photo, crops, scales and rotates it, and saves the result.
+		// The image library loads a photo, crops, scales and rotates it, and saves the result.
 		[Fact]
 		public void TheImageLibraryCropsScalesRotatesAndSaves()
 		{

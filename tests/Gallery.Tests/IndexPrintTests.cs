@@ -16,7 +16,7 @@ using FullPanelUserControl = IXVEVO.CUE.Printing.Apps.IndexPrint.FullPanelUserCo
 
 namespace Gallery.Tests
 {
-	/// <summary>Index Print (J8): a contact sheet of the tray's photos, on the paper chosen.</summary>
+	/// <summary>Index Print: a contact sheet of the tray's photos, on the paper chosen.</summary>
 	public class IndexPrintTests
 	{
 		/// <summary>The PrintAppID of Index Print (Gallery/Data/PrintAppSpecs/IndexPrint.PrintAppPlugIn.xml).</summary>
@@ -66,7 +66,7 @@ namespace Gallery.Tests
 			return Run("pdfinfo", "\"" + pdf + "\"").Contains("Pages:           1\n") && PixelsOf(pdf, colors).All(count => count > 200 && count < 1500);
 		}
 
-		// J8: started with photos on the Print tab, Index Print lays the tray's photos out as thumbnails on a page of the
+		// Started with photos on the Print tab, Index Print lays the tray's photos out as thumbnails on a page of the
 		// preview, and Print sends the page to the default printer: the PDF printer stand-in writes a one-page PDF
 		// holding every tray photo.
 		[Fact]
@@ -75,7 +75,7 @@ namespace Gallery.Tests
 			PrintsEveryTrayPhotoAsAThumbnail(photos => { });
 		}
 
-		// J8: the print makes its thumbnails through the thumbnail generator, which makes none while its background thread
+		// The print makes its thumbnails through the thumbnail generator, which makes none while its background thread
 		// (My Documents' thumbnails) runs; that thread waits here for the window's thread, busy printing. The sheet still
 		// holds every tray photo.
 		[Fact]

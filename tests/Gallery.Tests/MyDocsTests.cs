@@ -67,7 +67,7 @@ namespace Gallery.Tests
 			return Field<string[]>(view, "_FolderName").Select(Path.GetFileName).OrderBy(n => n).ToArray();
 		}
 
-		// J17: choosing a folder in the tree shows its pictures and documents as thumbnails.
+		// Choosing a folder in the tree shows its pictures and documents as thumbnails.
 		[Fact]
 		public void ChosenFolderShowsItsPicturesAndDocuments()
 		{
@@ -93,7 +93,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J17: renaming a thumbnail renames its file; a name without an extension keeps the old one.
+		// Renaming a thumbnail renames its file; a name without an extension keeps the old one.
 		[Fact]
 		public void RenamingAThumbnailRenamesItsFile()
 		{
@@ -117,7 +117,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J17: deleting a thumbnail, once confirmed, takes its file away.
+		// Deleting a thumbnail, once confirmed, takes its file away.
 		[Fact]
 		public void DeletingAThumbnailRemovesItsFile()
 		{
@@ -146,7 +146,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J17: files dropped on a folder of the tree are moved there (copied with Ctrl held).
+		// Files dropped on a folder of the tree are moved there (copied with Ctrl held).
 		[Fact]
 		public void FilesDroppedOnAFolderAreMovedOrCopied()
 		{
@@ -205,7 +205,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J18: a double-clicked document opens in the page view, which pages through it and zooms.
+		// A double-clicked document opens in the page view, which pages through it and zooms.
 		[Fact]
 		public void OpenedDocumentPagesAndZooms()
 		{
@@ -227,7 +227,7 @@ namespace Gallery.Tests
 			});
 		}
 
-		// J18 rule: zooming in only works at 75 percent or less, zooming out only down to 15.
+		// Rule: zooming in only works at 75 percent or less, zooming out only down to 15.
 		[Fact]
 		public void ZoomStepsStopAtTheirLimits()
 		{
@@ -245,7 +245,7 @@ namespace Gallery.Tests
 			});
 		}
 
-		// J19: a rectangle drawn on page one is burned into that page of the saved document only.
+		// A rectangle drawn on page one is burned into that page of the saved document only.
 		[Fact]
 		public void DrawnAnnotationIsSavedIntoItsPage()
 		{
@@ -278,7 +278,7 @@ namespace Gallery.Tests
 			});
 		}
 
-		// J19: cancelling the save of a changed document keeps it marked as changed, so leaving it still asks.
+		// Cancelling the save of a changed document keeps it marked as changed, so leaving it still asks.
 		[Fact]
 		public void CancelledSaveKeepsTheDocumentChanged()
 		{
@@ -293,7 +293,7 @@ namespace Gallery.Tests
 			});
 		}
 
-		// J19 rule: converting a document to a one-page format writes one numbered file a page.
+		// Rule: converting a document to a one-page format writes one numbered file a page.
 		[Fact]
 		public void ConvertingToJpegWritesOneFileAPage()
 		{
@@ -323,7 +323,7 @@ namespace Gallery.Tests
 			return lines.Skip(2).Where(line => line.Trim().Length > 0).Select(line => line.Trim().Split(' ')[0]).Distinct().ToArray();
 		}
 
-		// J20: the fax path prints each page of the documents on the chosen (fax) printer.
+		// The fax path prints each page of the documents on the chosen (fax) printer.
 		[Fact]
 		public void FaxPrintsTheDocumentOnThePrinter()
 		{
@@ -359,7 +359,7 @@ namespace Gallery.Tests
 			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Gallery", name);
 		}
 
-		// J21: "send to a program" lets the user pick among the destinations and hands the files to it.
+		// "send to a program" lets the user pick among the destinations and hands the files to it.
 		[Fact]
 		public void SendToProgramsHandsTheFilesToTheChosenDestination()
 		{
@@ -388,7 +388,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J21: text recognition goes straight to the one text-recognition destination.
+		// Text recognition goes straight to the one text-recognition destination.
 		[Fact]
 		public void OcrSendsTheImagesToTextRecognition()
 		{
@@ -409,7 +409,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J22: a page the scanner left in its ~DEST folder is copied into My Documents\Scans\<month> under the next
+		// A page the scanner left in its ~DEST folder is copied into My Documents\Scans\<month> under the next
 		// free scnNNNN number, and that folder is shown.
 		[Fact]
 		public void ScannedPageIsFiledUnderTheNextScanNumber()
@@ -441,7 +441,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J23: the properties of a document give its name, size in bytes and dimensions.
+		// The properties of a document give its name, size in bytes and dimensions.
 		[Fact]
 		public void DocumentPropertiesShowNameSizeAndDimensions()
 		{
@@ -464,7 +464,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J24: "/scan @list" names an XML list of files; the tab opens on the folder of those files.
+		// "/scan @list" names an XML list of files; the tab opens on the folder of those files.
 		[Fact]
 		public void ScanParameterWithAListOpensTheFolderOfItsFiles()
 		{

@@ -32,7 +32,7 @@ namespace Gallery.Tests
 			this.service = service;
 		}
 
-		// J10: the sharing client has the service list from the sharing service; Order Prints asks it for the print
+		// The sharing client has the service list from the sharing service; Order Prints asks it for the print
 		// tab's service class and, finding it, asks the main window for the sharing tab; without that tab it says no
 		// online services are available and closes, handing back to the app used before (Quick Print).
 		[Fact]

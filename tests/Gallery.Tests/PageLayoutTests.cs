@@ -19,7 +19,7 @@ namespace Gallery.Tests
 {
     public class PageLayoutTests
     {
-        // J14/J15: a page layout document is written and read back the way the print engine passes it.
+        // A page layout document is written and read back the way the print engine passes it.
         [Fact]
         public void PrintLayout_RoundTripsThroughItsXml()
         {
@@ -150,7 +150,7 @@ namespace Gallery.Tests
             Assert.Equal("/photos/a.jpg", copy.PhotoList[0].Path);
         }
 
-        // J14: the bin packing request the print application writes is read back by the layout plug-in.
+        // The bin packing request the print application writes is read back by the layout plug-in.
         [Fact]
         public void BinPackRequest_RoundTripsThroughItsSerializer()
         {

@@ -131,7 +131,7 @@ namespace Gallery.Tests
 			return boxes.Select(key).OrderBy(k => k).SequenceEqual(sizes.Select(key).OrderBy(k => k));
 		}
 
-		// J6: with photos in the tray, Photo Print shows a page of the chosen package for each photo, and Print sends the
+		// With photos in the tray, Photo Print shows a page of the chosen package for each photo, and Print sends the
 		// pages to the default printer: the PDF holds a page for each photo, carrying it in the package's sizes.
 		[Fact]
 		public void PhotoPrintPrintsEachTrayPhotoInThePackageSizes()
@@ -211,7 +211,7 @@ namespace Gallery.Tests
 			return Field<SizeCollection>(form, "_LocalPhotoSizes").Cast<WorldSize>().Select(size => size.PhotoEnumVal).ToArray();
 		}
 
-		// J6, custom package: each photo's list of sizes is the list of sizes the customize boxes are labelled with, so a
+		// Custom package: each photo's list of sizes is the list of sizes the customize boxes are labelled with, so a
 		// quantity typed into a box is the quantity of the size its label names: on a paper too small for some of the
 		// region's sizes, for photos there at the start and photos added later, and after a change to a larger paper.
 		[Fact]
@@ -256,7 +256,7 @@ namespace Gallery.Tests
 			return PrintLayout.DeSerialize(layout).Pages.Cast<Page>().SelectMany(page => page.DrawingObjects.OfType<LayoutImage>()).ToArray();
 		}
 
-		// J6, custom package: each size of a photo is printed as many times as asked, at its size, on as few pages as the
+		// Custom package: each size of a photo is printed as many times as asked, at its size, on as few pages as the
 		// paper holds, inside the paper.
 		[Fact]
 		public void BinPackMgrPacksEverySizeAndQuantityOntoThePaper()

@@ -33,7 +33,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J7/J16: Quick Print's preview shows the tray's photos (JPEG files that state no resolution), each in its frame
+		// Quick Print's preview shows the tray's photos (JPEG files that state no resolution), each in its frame
 		// on the page, as the screen paints it.
 		[Fact]
 		public void QuickPrintPreviewShowsThePhotosInTheirFrames()
@@ -53,7 +53,7 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// J16: a frame drawn from its thumbnail (a layout printed with the thumbnail generator) shows a photo dropped on
+		// A frame drawn from its thumbnail (a layout printed with the thumbnail generator) shows a photo dropped on
 		// it, not the thumbnail of the photo it replaced.
 		[Fact]
 		public void ThumbnailFrameShowsThePhotoDroppedOnIt()

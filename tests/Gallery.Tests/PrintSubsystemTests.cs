@@ -22,8 +22,8 @@ using LayoutPhotoSize = IXVEVO.CUE.Printing.Subsystem.PhotoSize;
 namespace Gallery.Tests
 {
 	/// <summary>
-	/// The print subsystem: the print dialogs (J13), the layout plug-ins (J14), printing, preview and
-	/// cancel on the PDF printer of CUPS (J15), and the active preview editor (J16).
+	/// The print subsystem: the print dialogs, the layout plug-ins, printing, preview and
+	/// cancel on the PDF printer of CUPS, and the active preview editor.
 	/// </summary>
 	public class PrintSubsystemTests
 	{
@@ -95,7 +95,7 @@ namespace Gallery.Tests
 			return Pdfs().FirstOrDefault(pdf => new FileInfo(pdf).Length > 0 && Run("pdftotext", "\"" + pdf + "\" -").Contains(marker));
 		}
 
-		// ---- J13 print dialog, printer settings form, more-options form
+		// ---- Print dialog, printer settings form, more-options form
 
 		[Fact]
 		public void PrintDialogReturnsTheSettingsChosen()
@@ -174,7 +174,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// ---- J14 layout plug-ins
+		// ---- Layout plug-ins
 
 		[Fact]
 		public void PassThruPlugInHandsTheLayoutOn()
@@ -321,7 +321,7 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// ---- J15 print, preview and cancel on the CUPS PDF printer
+		// ---- Print, preview and cancel on the CUPS PDF printer
 
 		[Fact]
 		public void PrintsATwoPageLayoutToThePdfPrinter()
@@ -346,7 +346,7 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// Issue W: a landscape job's pages after the first came out turned (or cut at the portrait width): each page
+		// A landscape job's pages after the first came out turned (or cut at the portrait width): each page
 		// carries, upright on one line, its text at the left and a text beyond the portrait width.
 		[Fact]
 		public void PrintsEveryPageOfALandscapeLayoutUpright()
@@ -431,7 +431,7 @@ namespace Gallery.Tests
 			Assert.Null(completed);
 		}
 
-		// ---- J16 active preview
+		// ---- Active preview
 
 		[Fact]
 		public void ActivePreviewEditsComeBackInTheLayout()

@@ -42,7 +42,7 @@ namespace Gallery.Tests
 				Math.Abs(Math.Max(photo.SizeInHundredthsInch.Width, photo.SizeInHundredthsInch.Height) - longSide) <= longSide * 0.05f);
 		}
 
-		// J5: started with photos, the main window opens the Print tab; its print apps are buttons under the Images and
+		// Started with photos, the main window opens the Print tab; its print apps are buttons under the Images and
 		// Videos sub tabs, the default app for photos (Quick Print) is pressed and fills the work area, and choosing the
 		// print program app switches to it, which hands the photos to the program and switches back.
 		[Fact]
@@ -76,7 +76,7 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// J5: the print framework refuses to close while one of its apps objects, and says so.
+		// The print framework refuses to close while one of its apps objects, and says so.
 		[Fact]
 		public void PrintFrameworkRefusesToCloseWhileAnAppObjects()
 		{
@@ -112,7 +112,7 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// J7: Quick Print lays the tray's photos out at the photo size chosen, and Print sends the pages, as many times as
+		// Quick Print lays the tray's photos out at the photo size chosen, and Print sends the pages, as many times as
 		// the copies chosen, to the default printer: the PDF printer stand-in writes a PDF file.
 		[Fact]
 		public void QuickPrintPrintsTheTrayPhotosToThePdfPrinter()
@@ -141,7 +141,7 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// J7: Quick Print places each photo of a page on the paper, clear of the others: two 4 x 6 in photos on letter
+		// Quick Print places each photo of a page on the paper, clear of the others: two 4 x 6 in photos on letter
 		// paper stand one above the other.
 		[Fact]
 		public void QuickPrintLaysEveryPhotoWithinThePaper()
@@ -168,7 +168,7 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// J7: the modal quick-print dialog a program shows for its own photos prints them and reports that it printed.
+		// The modal quick-print dialog a program shows for its own photos prints them and reports that it printed.
 		[Fact]
 		public void ModalQuickPrintDialogPrintsAndReportsIt()
 		{

@@ -14,7 +14,7 @@ namespace Gallery.Tests
 {
 	public class SecondStartTests
 	{
-		// J22/J24: while the program's window is up, a later start with "-activate hpqmydoc -param "-scan <page>""
+		// While the program's window is up, a later start with "-activate hpqmydoc -param "-scan <page>""
 		// (as 008 AcquireScan starts it after a scan) hands its command line to that window: My Documents comes
 		// forward and shows the page, filed under Scans.
 		[Fact]

@@ -14,7 +14,7 @@ namespace Gallery.Tests
 {
 	public class SkinsAndControlsTests
 	{
-		// J29: the skin named in Data/Shared/all_skins2.xml gives palette and element colours, bitmaps and icons.
+		// The skin named in Data/Shared/all_skins2.xml gives palette and element colours, bitmaps and icons.
 		[Fact]
 		public void SkinGivesColoursBitmapsAndIcons()
 		{
@@ -107,7 +107,7 @@ namespace Gallery.Tests
 			return dialog;
 		}
 
-		// J30: the message dialog with a "don't show again" box hands back what the user chose.
+		// The message dialog with a "don't show again" box hands back what the user chose.
 		[Fact]
 		public void MessageDialogKeepsTheDoNotShowAgainChoice()
 		{
@@ -121,7 +121,7 @@ namespace Gallery.Tests
 			Assert.True(doNotShow);
 		}
 
-		// J30: saving an image as another type gives that type's extension in the chosen folder.
+		// Saving an image as another type gives that type's extension in the chosen folder.
 		[Fact]
 		public void SaveAsImageDialogSavesUnderTheChosenType()
 		{
@@ -210,7 +210,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J30: the number box hides its up and down buttons until the mouse comes over it (or it has the focus),
+		// The number box hides its up and down buttons until the mouse comes over it (or it has the focus),
 		// unless it is read-only.
 		[Fact]
 		public void NumberBoxShowsItsButtonsOnHoverUnlessReadOnly()

@@ -23,7 +23,7 @@ namespace Gallery.Tests
 			return path;
 		}
 
-		// J27: a thumbnail is made from the original, kept in the cache, read back from it, and the
+		// A thumbnail is made from the original, kept in the cache, read back from it, and the
 		// folder's cache can be deleted.
 		[Fact]
 		public void AThumbnailIsCachedReadBackAndItsCacheDeleted()

@@ -59,7 +59,7 @@ namespace Gallery.Tests
 			return null;
 		}
 
-		// J4: files added to the tray are selected, paged through with the navigation control, removed and
+		// Files added to the tray are selected, paged through with the navigation control, removed and
 		// cleared; the control follows the tray.
 		[Fact]
 		public void TrayAddsSelectsPagesRemovesAndClears()
@@ -107,7 +107,7 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// J4: the tray shows the tip dialog the active tab gives it, and folds to its header and back.
+		// The tray shows the tip dialog the active tab gives it, and folds to its header and back.
 		[Fact]
 		public void TrayShowsTheTabsTipAndFoldsToItsHeader()
 		{
@@ -133,7 +133,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J11: a print request from the tray starts the quick print program with launch data naming the files.
+		// A print request from the tray starts the quick print program with launch data naming the files.
 		[Fact]
 		public void PrintRequestFromTheTrayStartsThePrintProgramWithTheFiles()
 		{
@@ -152,7 +152,7 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// J11: the MPV route writes the files as an album and starts the print program with a launch file naming
+		// The MPV route writes the files as an album and starts the print program with a launch file naming
 		// it. No print type prefers this route, so its two steps are called directly.
 		[Fact]
 		public void MpvRouteStartsThePrintProgramWithTheAlbum()
@@ -172,7 +172,7 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// J11: the external print program plug-in prints the tray the print framework sent it, then closes.
+		// The external print program plug-in prints the tray the print framework sent it, then closes.
 		[Fact]
 		public void ExternalProgramPlugInPrintsTheTrayItWasSent()
 		{
@@ -200,7 +200,7 @@ namespace Gallery.Tests
 			Assert.Throws<ArgumentException>(() => GalleryPrintApplicationWrapper.InvokePrintRequest(null, IXVEVO.CUE.Gallery.Utilities.WellKnownPrintTypes.PhotoPrint, list, null));
 		}
 
-		// J22: a scan through the TWAIN source ends as a TIFF file of the scanned page.
+		// A scan through the TWAIN source ends as a TIFF file of the scanned page.
 		[Fact]
 		public void ScanWritesTheAcquiredPageToATiffFile()
 		{

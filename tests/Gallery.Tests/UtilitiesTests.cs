@@ -20,7 +20,7 @@ namespace Gallery.Tests
 {
 	public class UtilitiesTests
 	{
-		// J40: the plug-in manager reads the descriptors in a folder and creates the instance one names.
+		// The plug-in manager reads the descriptors in a folder and creates the instance one names.
 		[Fact]
 		public void PlugInManagerLoadsADescriptorAndCreatesItsInstance()
 		{
@@ -61,7 +61,7 @@ namespace Gallery.Tests
 			Assert.Throws<ArgumentException>(() => new PlugInMgr().PopulatePlugInDataMap(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), "*.xml", typeof(PlugInData)));
 		}
 
-		// J41: settings come from the default file, change in memory and come back on Restore.
+		// Settings come from the default file, change in memory and come back on Restore.
 		[Fact]
 		public void ConfigSettingsInitializeSetGetAndRestore()
 		{
@@ -103,7 +103,7 @@ namespace Gallery.Tests
 			Assert.Equal(42, settings.GetSetting("UserSettings", "1.0", "Missing", typeof(int), 42));
 		}
 
-		// J42: a component's trace switch comes from its .trcf file.
+		// A component's trace switch comes from its .trcf file.
 		[Fact]
 		public void TraceSwitchIsReadFromATrcfFile()
 		{
@@ -134,7 +134,7 @@ namespace Gallery.Tests
 			Assert.False(trace.IsEnabled);
 		}
 
-		// J43: the launch data a print application is started with is written and read back.
+		// The launch data a print application is started with is written and read back.
 		[Fact]
 		public void PrintAppLaunchDataIsWrittenAndReadBack()
 		{
@@ -215,7 +215,7 @@ namespace Gallery.Tests
 			public override void UnExecute() { _Counter.Value -= _Amount; }
 		}
 
-		// J44: an operation is undone and redone through the manager.
+		// An operation is undone and redone through the manager.
 		[Fact]
 		public void UndoAndRedoGoThroughTheTarget()
 		{
@@ -251,7 +251,7 @@ namespace Gallery.Tests
 			Assert.Throws<InvalidOperationException>(() => manager.Undo());
 		}
 
-		// J45: the photo-size file, the date stamp of a picture and the culture of a language code.
+		// The photo-size file, the date stamp of a picture and the culture of a language code.
 		[Fact]
 		public void PhotoSizesDateStampAndCultureMapping()
 		{
@@ -294,7 +294,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J45: a date stamp moved to another picture stamps that picture's date.
+		// A date stamp moved to another picture stamps that picture's date.
 		[Fact]
 		public void ADateStampMovedToAnotherPictureTakesItsDate()
 		{
@@ -349,7 +349,7 @@ namespace Gallery.Tests
 			Assert.Equal(270, stamp.Rotation);
 		}
 
-		// J45: the shell file operations copy, rename, move and delete through the shell library.
+		// The shell file operations copy, rename, move and delete through the shell library.
 		[Fact]
 		public void ShellFileOperationsCopyRenameMoveAndDelete()
 		{

@@ -12,7 +12,7 @@ namespace Gallery.Tests
 	// DirectoryTreeView (the My Documents tab's tree).
 	public class VaultFolderTests
 	{
-		// J36: the tree opens at the vault's folder inside its panel; a folder picked under the "/" root fills
+		// The tree opens at the vault's folder inside its panel; a folder picked under the "/" root fills
 		// the Folder box with its path; collapsing the branch that holds the picked folder selects that branch.
 		[Fact]
 		public void TheVaultFolderTreeOpensAtTheVaultAndTakesAPickedFolder()

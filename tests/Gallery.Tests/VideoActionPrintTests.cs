@@ -37,7 +37,7 @@ namespace Gallery.Tests
 			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
 		}
 
-		// J9: with a photo and a video in the tray, the Videos sub tab opens Video Action Print, which extracts frames
+		// With a photo and a video in the tray, the Videos sub tab opens Video Action Print, which extracts frames
 		// of the video and lays them out on a page; with frame numbers, times and a title asked for, Print sends the
 		// page to the PDF printer: one landscape page carrying the four frames and their captions. Closing the
 		// program empties the folder of the extracted frames.
@@ -87,7 +87,7 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// J9: the frame cache keeps the frames extracted, so a grid of more frames extracts only the frames it lacks;
+		// The frame cache keeps the frames extracted, so a grid of more frames extracts only the frames it lacks;
 		// the page cache keeps the page of each grid, so going back to a grid lays out its frames again without
 		// extracting; and once the tray's video is replaced, the pages of every grid show the new video.
 		[Fact]

@@ -13,7 +13,7 @@ namespace Gallery.Tests
 {
 	public class VideoTests
 	{
-		// J37: a video opened in the playback control plays, pauses, is moved by the slider's
+		// A video opened in the playback control plays, pauses, is moved by the slider's
 		// nudger, gets trim marks (play ends at the end mark and goes back to the start mark), is
 		// rotated, muted and unmuted, and its current frame is saved to a file.
 		[Fact]
@@ -80,7 +80,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// J38: the video utility gives the clip's properties, the bitmap at a time and at a frame
+		// The video utility gives the clip's properties, the bitmap at a time and at a frame
 		// number (the frame at 400 ms is frame 10), and saves the images of a list of frames.
 		[Fact]
 		public void TheVideoUtilityGivesPropertiesFramesAndSavesAFrameList()
@@ -151,7 +151,7 @@ namespace Gallery.Tests
 			return true;
 		}
 
-		// J38: saving a video shows the progress dialog until the engine reports the save
+		// Saving a video shows the progress dialog until the engine reports the save
 		// complete; cancelling the dialog stops the save and leaves no file.
 		[Fact]
 		public void SavingAVideoShowsItsProgressAndCanBeCancelled()
