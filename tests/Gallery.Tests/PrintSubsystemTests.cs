@@ -327,7 +327,7 @@ namespace Gallery.Tests
 		public void PrintsATwoPageLayoutToThePdfPrinter()
 		{
 			string folder = NewTempFolder();
-			string marker = "J15-" + DateTime.Now.Ticks; // digits: a random "ff" comes out as a ligature pdftotext cannot read
+			string marker = "print-" + DateTime.Now.Ticks; // digits: a random "ff" comes out as a ligature pdftotext cannot read
 			PrintServices services = new PrintServices();
 			services.PrepareImagesDocument(PrintLayout.Serialize(TwoPartLayout(2, NewPhoto(folder, 300, 200), marker)), PdfDocument());
 			CancelPrintJobMgr jobs = new CancelPrintJobMgr();
@@ -352,7 +352,7 @@ namespace Gallery.Tests
 		public void PrintsEveryPageOfALandscapeLayoutUpright()
 		{
 			string folder = NewTempFolder();
-			string marker = "W-" + DateTime.Now.Ticks; // digits: a random "ff" comes out as a ligature pdftotext cannot read
+			string marker = "L-" + DateTime.Now.Ticks; // digits: a random "ff" comes out as a ligature pdftotext cannot read
 			PrintLayout layout = TwoPartLayout(2, NewPhoto(folder, 300, 200), marker);
 			for (int i = 0; i < layout.Pages.Count; i++)
 			{
@@ -409,7 +409,7 @@ namespace Gallery.Tests
 		[Fact]
 		public void CancelsTheJobWaitingInTheQueue()
 		{
-			string title = "J15-cancel-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			string title = "cancel-" + Guid.NewGuid().ToString("N").Substring(0, 8);
 			// a job held in the queue, as a printer that has not yet taken it
 			string submitted = Run("sh", "-c \"echo cancel test | lp -d " + PdfPrinter + " -H hold -t " + title + "\"");
 			string jobId = submitted.Split(' ').First(word => word.StartsWith(PdfPrinter + "-"));
