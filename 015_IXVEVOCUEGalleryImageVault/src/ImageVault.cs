@@ -99,8 +99,8 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 		{
 
 			ulong volumeTotalNumberOfFreeBytes = 0;
-			ulong volumeTotalNumberOfKBytes = 0;
-			ulong volumeTotalNumberOfUsableBytes = 0;
+			ulong freeBytesAvailableToCaller = 0;
+			ulong volumeTotalNumberOfBytes = 0;
 			try
 			{
 				// NTFS drives have a quotas system, and potentially volumes larger than 2TB.  In these cases
@@ -113,16 +113,16 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 				path = di.Root.ToString();
 				// The first out value of GetDiskFreeSpaceEx is the space the calling user may use,
 				// so per-user quotas are taken into account.
-				GetDiskFreeSpaceEx( path, ref volumeTotalNumberOfKBytes, ref volumeTotalNumberOfUsableBytes, ref volumeTotalNumberOfFreeBytes );
+				GetDiskFreeSpaceEx( path, ref freeBytesAvailableToCaller, ref volumeTotalNumberOfBytes, ref volumeTotalNumberOfFreeBytes );
 			}
 			catch
 			{
-				volumeTotalNumberOfKBytes = 0;
-				volumeTotalNumberOfUsableBytes = 0;
+				freeBytesAvailableToCaller = 0;
+				volumeTotalNumberOfBytes = 0;
 				volumeTotalNumberOfFreeBytes = 0;
 			}
 
-			return (long)volumeTotalNumberOfKBytes;
+			return (long)freeBytesAvailableToCaller;
 
 		}
 		/// <summary>
