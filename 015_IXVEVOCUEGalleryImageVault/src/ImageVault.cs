@@ -185,24 +185,24 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 			}
 
 			double converted;
-			double max;
+			double bytesPerUnit;
 
 			switch( unitType )
 			{
 				case SizeUnitTypes.InkB:
-					max = 1024;
+					bytesPerUnit = 1024;
 					break;
 
 				case SizeUnitTypes.InMB:
-					max = 1024 * 1024;
+					bytesPerUnit = 1024 * 1024;
 					break;
 
 				default:
-					max = 1;
+					bytesPerUnit = 1;
 					break;
 			}
 
-			converted = sizeInBytes / max;
+			converted = sizeInBytes / bytesPerUnit;
 			if( roundType == AlwaysRoundTypes.Up )
 			{
 				// Math.Round is used only to see whether a fractional part remains to be rounded
@@ -1413,7 +1413,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 		public static FileInfo[] GetVaultFilesForAssetList( string[] assetFilenames )
 		{
 
-			Hashtable tempJunk = new Hashtable();
+			Hashtable vaultInfoByKey = new Hashtable();
 			foreach( string key in assetFilenames )
 			{
 				try
@@ -1421,7 +1421,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 					AssetInfo info = assetFiles[key.ToLower()] as AssetInfo;
 					if( info != null )
 					{
-						tempJunk[info.VaultKey] = info;
+						vaultInfoByKey[info.VaultKey] = info;
 					}
 				}
 				catch( System.Exception ex )
@@ -1429,9 +1429,9 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 					Trace.WriteLine( ex.Message );
 				}
 			}
-			FileInfo[] ret = new FileInfo[tempJunk.Count];
+			FileInfo[] ret = new FileInfo[vaultInfoByKey.Count];
 			int i = 0;
-			foreach( string key in tempJunk.Keys )
+			foreach( string key in vaultInfoByKey.Keys )
 			{
 				ret[i++] = new FileInfo( Path.Combine( VaultLocation, key ) );
 			}
@@ -1539,11 +1539,11 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 				try
 				{
 					Hashtable tempOrphans = new Hashtable();
-					foreach( object keys in vaultFiles.Keys )
+					foreach( object key in vaultFiles.Keys )
 					{
 						// Every vault key starts unmarked (null) and is marked true below when an
 						// existing original maps to it. Keys still null are the orphans.
-						tempOrphans[keys] = null;
+						tempOrphans[key] = null;
 					}
 					foreach( DictionaryEntry entry in assetFiles )
 					{
