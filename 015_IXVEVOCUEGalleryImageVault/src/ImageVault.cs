@@ -80,9 +80,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 
 		public static long Size()
 		{
-			SizeUnitTypes unitType = 0;
-
-			return Size( unitType );
+			return Size( SizeUnitTypes.InMB );
 		}
 		public static long RemainingDriveSpace( string path )
 		{
@@ -1201,8 +1199,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 		{
 			// Case-insensitive prefix check. The trailing separator keeps a sibling folder such as
 			// "...\Vault2" from matching.
-			bool ret = fileNamePath.ToLower().StartsWith( VaultLocation.ToLower() + Path.DirectorySeparatorChar );
-			return ret;
+			return fileNamePath.ToLower().StartsWith( VaultLocation.ToLower() + Path.DirectorySeparatorChar );
 		}
 		/* bool Remove
 		   remove asset with full path fileNamePath from Vault; deletes the saved version
