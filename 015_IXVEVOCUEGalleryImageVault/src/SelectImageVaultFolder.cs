@@ -373,7 +373,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault {
             String newVaultLocation = newLocation + Path.DirectorySeparatorChar + "Vault";
             // Collapses doubled separators, e.g. "C:\Pics\" + "\Vault" gives "C:\Pics\Vault".
             newVaultLocation = newVaultLocation.Replace(Path.DirectorySeparatorChar.ToString() + Path.DirectorySeparatorChar.ToString(), Path.DirectorySeparatorChar.ToString());
-            String newVaultLocation2;
+            String numberedVaultLocation;
             if (Directory.Exists(newVaultLocation))
             {
                 int i = 0;
@@ -382,10 +382,10 @@ namespace IXVEVO.CUE.Gallery.ImageVault {
                     // Tries Vault(1) up to Vault(1001), since i is incremented before the test and
                     // the loop ends once i passes 1000.
                     i++;
-                    newVaultLocation2 = newVaultLocation + "(" + i + ")";
-                    if (!Directory.Exists(newVaultLocation2))
+                    numberedVaultLocation = newVaultLocation + "(" + i + ")";
+                    if (!Directory.Exists(numberedVaultLocation))
                     {
-                        newLocation = newVaultLocation2;
+                        newLocation = numberedVaultLocation;
                         return newLocation;
                     }
                 } 
@@ -431,8 +431,8 @@ namespace IXVEVO.CUE.Gallery.ImageVault {
                 return;
             }
             // Path comparison is case-insensitive
-            string backupOldloc = oldVaultLocation.ToLower(CultureInfo.InvariantCulture);
-            string backupNewloc = newVaultLocation.ToLower(CultureInfo.InvariantCulture);
+            string oldLocationLower = oldVaultLocation.ToLower(CultureInfo.InvariantCulture);
+            string newLocationLower = newVaultLocation.ToLower(CultureInfo.InvariantCulture);
             // With no existing vault there is nothing to move. The dialog only records the new
             // location and creates an empty vault there.
             if (!Directory.Exists(oldVaultLocation))
@@ -486,7 +486,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault {
                 }
                 return;
             }
-            else if (String.Compare(backupOldloc, backupNewloc) == 0)
+            else if (String.Compare(oldLocationLower, newLocationLower) == 0)
             {
                 String sMovingNotifyMessage = vaultResources.StringResourceManager.GetString(Resources.KeepingSameVaultLocation);
                 MessageDialog.Show(sMovingNotifyMessage, sCaption, MessageBoxButtons.OK);
@@ -499,8 +499,8 @@ namespace IXVEVO.CUE.Gallery.ImageVault {
                 {
                     // Roots come from the lower-cased paths, so drive letters typed in either case
                     // compare equal. Only equality of the two roots is used.
-                    oldDrive = Directory.GetDirectoryRoot(backupNewloc);
-                    newDrive = Directory.GetDirectoryRoot(backupOldloc);
+                    newDrive = Directory.GetDirectoryRoot(newLocationLower);
+                    oldDrive = Directory.GetDirectoryRoot(oldLocationLower);
                     folder = new DirectoryInfo(oldVaultLocation);
                 }
                 catch (ArgumentException)
