@@ -130,8 +130,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
                         // Open the file containing the data that we want to deserialize.
                         fs = new FileStream(settingsFilename, FileMode.Open);
                         formatter = new BinaryFormatter();
-                        AssetVaultDeserializationBinder myb = new AssetVaultDeserializationBinder();
-                        formatter.Binder = myb;
+                        formatter.Binder = new AssetVaultDeserializationBinder();
 
                         count = (int)(formatter.Deserialize(fs));
                         for (int i = 0; i < count; i++)

@@ -19,8 +19,6 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 	{
 		public override Type BindToType(string assemblyName, string typeName)
 		{
-			Type typeToDeserialize = null;
-
 			string testAssemblyName = "AssetVault, Version=1.0.0.0, Culture=neutral, PublicKeyToken=a53cf5803f4c3827";
 			string testTypeName = "IXVEVO.CUE.CPC.AssetVault.AssetInfo";
 
@@ -37,16 +35,13 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 			}
 
 			// The following line of code returns the type.
-			typeToDeserialize = Type.GetType(string.Format("{0}, {1}", typeName, assemblyName));
-
-			return typeToDeserialize;
+			return Type.GetType(string.Format("{0}, {1}", typeName, assemblyName));
 
 		}	// BindTotype
 
 		public string CurrentVersion()
 		{
-			string version = Assembly.GetExecutingAssembly().GetName().Version.ToString(4);
-			return version;
+			return Assembly.GetExecutingAssembly().GetName().Version.ToString(4);
 		}	// CurrentVersion
 
 	}	// class AssertVaultDeserializationBinder

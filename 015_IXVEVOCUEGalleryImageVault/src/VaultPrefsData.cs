@@ -153,8 +153,6 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 	/// </summary>
 	public void ReadFromFileorCreate()
 	{
-		long start = DateTime.Now.Ticks;
-
 		Stream stream = null;
 		VaultPrefsData tempData = null;
 		bool needToResetToDefaults = false;
@@ -228,8 +226,6 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 
 	public void WriteToFile()
 	{
-		long start = DateTime.Now.Ticks;
-
 		Stream stream = null;
 		IXVEVO.CUE.Utilities.InteropServices.ContextManager.ContextManager cm = 
 			new IXVEVO.CUE.Utilities.InteropServices.ContextManager.ContextManager();
