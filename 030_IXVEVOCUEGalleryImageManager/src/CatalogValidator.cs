@@ -1780,13 +1780,13 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 					if (_DetailedLog)
 						Trace.WriteLine("ValidateImage: Updating the file modification time for: " + fileNamePath + " old time: " + fileModTimeInImageManager.Ticks +
 						" or " + fileModTimeInImageManager.ToString() + " new time:" + fileInfoLatest.LastWriteTime.Ticks + " or " + fileInfoLatest.LastWriteTime.ToString());
-					ImageManager.SetImageData(ImageManager.ImageTagModify.FileModTime, imageID, (object)fileInfoLatest.LastWriteTime);
+					ImageManager.SetImageData(ImageManager.ImageTagModify.FileModTime, imageID, fileInfoLatest.LastWriteTime);
 				}
 				if (sizeChanged)
 				{
 					if (_DetailedLog)
 						Trace.WriteLine("ValidateImage: Updating the file size info for: " + fileNamePath + " old size: " + fileLengthInImageManager + " new size: " + fileInfoLatest.Length);
-					ImageManager.SetImageData(ImageManager.ImageTagModify.FileSize, imageID, (object)(int)fileInfoLatest.Length);
+					ImageManager.SetImageData(ImageManager.ImageTagModify.FileSize, imageID, (int)fileInfoLatest.Length);
 				}
 				ImageManager.UpdateDisplay();
 			}
@@ -1885,13 +1885,13 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 					if (_DetailedLogStatic)
 						Trace.WriteLine("ValidateImage: Updating the file modification time for: " + fileNamePath + " old time: " + fileModTimeInImageManager.Ticks +
 						" or " + fileModTimeInImageManager.ToString() + " new time:" + fileInfoLatest.LastWriteTime.Ticks + " or " + fileInfoLatest.LastWriteTime.ToString());
-					ImageManager.SetImageData(ImageManager.ImageTagModify.FileModTime, imageID, (object)fileInfoLatest.LastWriteTime);
+					ImageManager.SetImageData(ImageManager.ImageTagModify.FileModTime, imageID, fileInfoLatest.LastWriteTime);
 				}
 				if (sizeChanged)
 				{
 					if (_DetailedLogStatic)
 						Trace.WriteLine("ValidateImage: Updating the file size info for: " + fileNamePath + " old size: " + fileLengthInImageManager + " new size: " + fileInfoLatest.Length);
-					ImageManager.SetImageData(ImageManager.ImageTagModify.FileSize, imageID, (object)(int)fileInfoLatest.Length);
+					ImageManager.SetImageData(ImageManager.ImageTagModify.FileSize, imageID, (int)fileInfoLatest.Length);
 				}
 				ImageManager.UpdateDisplay();
 			}
@@ -2031,7 +2031,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 			object tempObject;
 			tempObject = ImageManager.GetListFromGroup(ImageManager.ImageTagRead.ImageID, ImageManager.GroupTag.Album, (short)albumID);
 			if (tempObject == null)
-				return (int)0;
+				return 0;
 
 			// Get album contents and validate
 
@@ -2041,8 +2041,8 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 			// An empty album gets cover 0 and returns 0.
 			if (imageIDs.Length == 0)
 			{
-				ImageManager.SetGroupInfo(ImageManager.GroupTag.Album, (short)albumID, ImageManager.GroupTag.AlbumCoverImageID, (object)0);
-				return (int)0;
+				ImageManager.SetGroupInfo(ImageManager.GroupTag.Album, (short)albumID, ImageManager.GroupTag.AlbumCoverImageID, 0);
+				return 0;
 			}
 
 			bool coverIDValidated;
@@ -2062,7 +2062,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 			{
 				// When the cover is not in the album, the first image in the album becomes the
 				// cover.
-				ImageManager.SetGroupInfo(ImageManager.GroupTag.Album, (short)albumID, ImageManager.GroupTag.AlbumCoverImageID, (object)imageIDs[0]);
+				ImageManager.SetGroupInfo(ImageManager.GroupTag.Album, (short)albumID, ImageManager.GroupTag.AlbumCoverImageID, imageIDs[0]);
 				return (int)imageIDs[0];
 			}
 
@@ -2148,7 +2148,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 			// Get list of image IDs from the album.
 			object tempObject = ImageManager.GetListFromGroup(ImageManager.ImageTagRead.Pathname, ImageManager.GroupTag.Album, (short)albumID);
 			if (tempObject == null)
-				return (int)0;
+				return 0;
 			int imageID;
 			bool updatedDisplay;
 			System.Collections.Specialized.StringCollection vStringCollection = new StringCollection();
@@ -2157,7 +2157,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 			imageIDList = (string[])tempObject;
 
 			if (imageIDList.Length == 0)
-				return (int)0;
+				return 0;
 
 			updatedDisplay = false;
 
@@ -2189,7 +2189,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 							ImageManager.MergeDisplayUpdates();
 							updatedDisplay = true;
 						}
-						ImageManager.SetImageData(ImageManager.ImageTagModify.FileSize, imageID, (object)currentFI.Length);
+						ImageManager.SetImageData(ImageManager.ImageTagModify.FileSize, imageID, currentFI.Length);
 					}
 
 					if (Util.IsDateChanged(currentFI.LastWriteTime,lastWriteTime, Util.IsDateChangedComparisonMode.CompareWithOADateConversion))
@@ -2199,7 +2199,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 							ImageManager.MergeDisplayUpdates();
 							updatedDisplay = true;
 						}
-						ImageManager.SetImageData(ImageManager.ImageTagModify.FileModTime, imageID, (object)currentFI.LastWriteTime);
+						ImageManager.SetImageData(ImageManager.ImageTagModify.FileModTime, imageID, currentFI.LastWriteTime);
 					}
 					vStringCollection.Add(imageIDList[i1]);
 				}
@@ -2218,7 +2218,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 					// The MPV file is rewritten with the surviving paths, and its new write time
 					// is stored so later checks compare against the current file.
 					album.WriteToMPVFile(vStringCollection, fileName);
-					ImageManager.SetGroupInfo(ImageManager.GroupTag.Album, (short)albumID, ImageManager.GroupTag.AlbumMPVFileModDate, (object) System.IO.File.GetLastWriteTime(fileName));							
+					ImageManager.SetGroupInfo(ImageManager.GroupTag.Album, (short)albumID, ImageManager.GroupTag.AlbumMPVFileModDate, System.IO.File.GetLastWriteTime(fileName));							
 					albumsValid = vStringCollection.Count;
 				}
 				catch (Exception e)
