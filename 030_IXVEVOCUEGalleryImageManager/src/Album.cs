@@ -1098,8 +1098,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 		{
 			// This overload always returns an empty array, so FindAlbumID, which calls it, always
 			// returns 0.
-			short[] albumIDs = new short[0];
-			return albumIDs;
+			return new short[0];
 		}
 
 

@@ -787,10 +787,8 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 				{
 					// Created without initial ownership; ownership is taken only through
 					// MutexWait.
-					bool tempbool1=false;
-					string tempstring1=SharedVariables._MutexID;
-					bool tempbool2;
-					_MutexVacuum = new Mutex(tempbool1, tempstring1, out tempbool2);
+					bool createdNew;
+					_MutexVacuum = new Mutex(false, SharedVariables._MutexID, out createdNew);
 				}
                 catch (Exception e)
                 {

@@ -469,8 +469,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
         {
             // This reads straight from the database and does not consult the cache. The cast
             // throws if the stored value is not a string.
-            string keywordTitle = (string)ImageManager.GetGroupInfo(ImageManager.GroupTag.Keyword, keywordID, (short)ImageManager.GroupTag.KeywordTitle);
-            return keywordTitle;
+            return (string)ImageManager.GetGroupInfo(ImageManager.GroupTag.Keyword, keywordID, (short)ImageManager.GroupTag.KeywordTitle);
         }
 
         /// <summary>
@@ -824,8 +823,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
                 object objKeywordArray = ImageManager.GetImageGroups(ImageManager.GroupTag.Keyword, imageID);
                 // A result of any other type becomes null, as it does when the image has no
                 // keywords.
-                short[] keywordArray = objKeywordArray as short[];
-                return keywordArray;
+                return objKeywordArray as short[];
             }
             catch (Exception exception)
             {

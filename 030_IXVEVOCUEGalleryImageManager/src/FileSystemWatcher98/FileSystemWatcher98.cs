@@ -432,8 +432,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager.FileSystemWatcher98
 			// The current snapshot becomes the baseline only after a complete comparison.
 			_listCac = listCurrent;
 
-			int retVal = addList.Count + modList.Count + delList.Count;
-			return retVal;
+			return addList.Count + modList.Count + delList.Count;
 		}
 
 		private bool EqualStr(int compareResult)
