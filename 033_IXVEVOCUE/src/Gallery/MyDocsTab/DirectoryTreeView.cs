@@ -1227,8 +1227,8 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			// The rebuild flags are saved here and put back on every exit after this point,
 			// because the walk turns off full rebuilds while it expands nodes that may already
 			// hold checked children.
-			bool bTemp			= _bFolderTreeReBuild;
-			bool bTemp1			= _bRebuildOnAfterCollapse;
+			bool savedFolderTreeReBuild		= _bFolderTreeReBuild;
+			bool savedRebuildOnAfterCollapse	= _bRebuildOnAfterCollapse;
 			tnRoot				= new global::System.Windows.Forms.TreeNode("", 1, 1);
 			tnRoot.Tag			= NODE_HAS_NOT_EXPANDED;
 			tnLoop				= new global::System.Windows.Forms.TreeNode("", 1, 1);
@@ -1307,8 +1307,8 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				if(j==iNodeCount)
 				{
 					// can't find
-								_bFolderTreeReBuild				= bTemp;
-								_bRebuildOnAfterCollapse		= bTemp1;
+								_bFolderTreeReBuild				= savedFolderTreeReBuild;
+								_bRebuildOnAfterCollapse		= savedRebuildOnAfterCollapse;
 					return null;
 				}
 							// With rebuilding off, AddDirectories keeps a node whose children have
@@ -1320,8 +1320,8 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 							tnRoot.Tag = NODE_HAS_EXPANDED;
 			}
 
-						_bFolderTreeReBuild					= bTemp;
-						_bRebuildOnAfterCollapse			= bTemp1;
+						_bFolderTreeReBuild					= savedFolderTreeReBuild;
+						_bRebuildOnAfterCollapse			= savedRebuildOnAfterCollapse;
 
 			if(bCheck)
 			{
@@ -2768,14 +2768,14 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 								// adding up to nine "x"s.
 								if(string.Compare(strPathOld,strPathNew, true, global::System.Globalization.CultureInfo.InvariantCulture) == 0)
 								{ // only the case changes: move through a temporary name
-									string strUndergetName = strPathNew + "x";
-									for(int j = 0; global::System.IO.Directory.Exists(strUndergetName)
-										      && j<9; strUndergetName += "x", j++)
+									string strTempName = strPathNew + "x";
+									for(int j = 0; global::System.IO.Directory.Exists(strTempName)
+										      && j<9; strTempName += "x", j++)
 									 {
 										 ;
 									 } 
-									global::System.IO.Directory.Move(strPathOld, strUndergetName);
-									global::System.IO.Directory.Move(strUndergetName, strPathNew);
+									global::System.IO.Directory.Move(strPathOld, strTempName);
+									global::System.IO.Directory.Move(strTempName, strPathNew);
 								}
 								else
 								{

@@ -2429,11 +2429,11 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			}
 			else
 			{
-                string file_maiss = _MyDocsRes.StringResourceManager.GetString(MyDocsResources.Resources.FileMissing);
+                string fileMissing = _MyDocsRes.StringResourceManager.GetString(MyDocsResources.Resources.FileMissing);
                 string refresh_message = _MyDocsRes.StringResourceManager.GetString(MyDocsResources.Resources.RefreshView);
                 string err = _MyDocsRes.StringResourceManager.GetString(MyDocsResources.Resources.Error);
 
-				IXVEVO.CUE.Windows.Controls.OneVoice.MessageDialog.Show(file_maiss+"  "+refresh_message, err,MessageBoxButtons.OK,MessageBoxIcon.Error);
+				IXVEVO.CUE.Windows.Controls.OneVoice.MessageDialog.Show(fileMissing+"  "+refresh_message, err,MessageBoxButtons.OK,MessageBoxIcon.Error);
 			}
 		}
 

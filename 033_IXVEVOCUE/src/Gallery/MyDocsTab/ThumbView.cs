@@ -1734,35 +1734,35 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 		/// Removes one file from the selection, the asset list and the path array, keeping the
 		/// three in step. It then clears the tiles, which the following refresh rebuilds.
 		/// </summary>
-		private void DeleteFileFromCollection(int iCount)
+		private void DeleteFileFromCollection(int iIndex)
 		{
-			string tempArray1;
-			string tempArray2;
+			string namesBefore;
+			string namesAfter;
 			char[] splitter = {','};
-			int removeIndex = IndexOf((IXVEVO.CUE.Gallery.Asset.AssetBase)_picBoxList[iCount]);
+			int removeIndex = IndexOf((IXVEVO.CUE.Gallery.Asset.AssetBase)_picBoxList[iIndex]);
 			if (removeIndex != -1)
 			{
 				_selectedAssetList.RemoveAt(removeIndex);
 			}
-			_picBoxList.RemoveAt(iCount);
+			_picBoxList.RemoveAt(iIndex);
 			// The paths before and after the removed index are joined. For example, removing index
 			// 1 from a, b, c joins "a" and "c" and then splits them back into a, c.
-			tempArray1 = string.Join(",",_FolderName,0,iCount);
-			tempArray2 = string.Join(",",_FolderName,iCount+1,_FolderName.Length-iCount-1);
+			namesBefore = string.Join(",",_FolderName,0,iIndex);
+			namesAfter = string.Join(",",_FolderName,iIndex+1,_FolderName.Length-iIndex-1);
 
 			// Join over zero items yields an empty string, so removing the first or last entry
 			// uses only the other half.
-			if (tempArray2.Equals(string.Empty))
+			if (namesAfter.Equals(string.Empty))
 			{
-				_FolderName=tempArray1.Split(splitter);
+				_FolderName=namesBefore.Split(splitter);
 			}
-			else if (tempArray1.Equals(string.Empty))
+			else if (namesBefore.Equals(string.Empty))
 			{
-				_FolderName=tempArray2.Split(splitter);
+				_FolderName=namesAfter.Split(splitter);
 			}
 			else
 			{
-				_FolderName=(tempArray1 + "," + tempArray2).Split(splitter);
+				_FolderName=(namesBefore + "," + namesAfter).Split(splitter);
 			}
 			this._thumbnailPanel.Controls.Clear();
 		}
