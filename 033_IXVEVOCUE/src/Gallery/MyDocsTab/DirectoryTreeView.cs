@@ -1799,10 +1799,8 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			_ChangedFolder			= strOldFolder ;
 
 			string strNewFolder;
-			string strNewE;
 			string strNewFullPath = e.FullPath; 
-			strNewE				= GetNameOfFolderInAbsoluteFilePath(strNewFullPath);
-			strNewFolder		= strNewE;
+			strNewFolder		= GetNameOfFolderInAbsoluteFilePath(strNewFullPath);
 			_RenamedFolder			= strNewFolder;
 
 			_FolderChangeType		= FOLDER_RENAMED;
@@ -2331,18 +2329,15 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 		}
 		public System.Collections.ArrayList GetManangedFolderTrees()
 		{
-			System.Collections.ArrayList arr	= (System.Collections.ArrayList)_arManagedFolderTrees.Clone();
-			return arr;
+			return (System.Collections.ArrayList)_arManagedFolderTrees.Clone();
 		}
 		public System.Collections.ArrayList GetManangedFolderSingles()
 		{
-			System.Collections.ArrayList arr	= (System.Collections.ArrayList)_arManagedFolderSingles.Clone();
-			return arr;
+			return (System.Collections.ArrayList)_arManagedFolderSingles.Clone();
 		}
 		public System.Collections.ArrayList GetUnmanagedFolderSingles()
 		{
-			System.Collections.ArrayList arr	= (System.Collections.ArrayList)_arUnmanagedFolderSingles.Clone();
-			return arr;
+			return (System.Collections.ArrayList)_arUnmanagedFolderSingles.Clone();
 		}
 		private bool bRemoveRelatedItemsInThreeLists(global::System.Windows.Forms.TreeNode tn, bool bIsChecked)
 		{		
