@@ -1099,12 +1099,12 @@ namespace IXVEVO.CUE.Gallery.ImageManager
                         }
                         else if (compareResult == 0) // The names are the same, so now see if it is a mod or nothing. 
                         {
-                            IndexStorage tempfileInfoQueue;
-                            tempfileInfoQueue = (IndexStorage)sortedListImageManager.GetByIndex(indexImageManagerArrays);
-                            IndexStorage tempFilesInFolderQueue;
-                            tempFilesInFolderQueue = (IndexStorage)sortedListFilesInFolder.GetByIndex(indexFilesInFolder);
-                            indexStorage.fileInfoIndex = tempFilesInFolderQueue.fileInfoIndex;
-                            indexStorage.catalogListIndex = tempfileInfoQueue.catalogListIndex;
+                            IndexStorage catalogEntry;
+                            catalogEntry = (IndexStorage)sortedListImageManager.GetByIndex(indexImageManagerArrays);
+                            IndexStorage folderEntry;
+                            folderEntry = (IndexStorage)sortedListFilesInFolder.GetByIndex(indexFilesInFolder);
+                            indexStorage.fileInfoIndex = folderEntry.fileInfoIndex;
+                            indexStorage.catalogListIndex = catalogEntry.catalogListIndex;
                             // Mod holds both indexes, so the later size and date check can read
                             // the catalog arrays and filesInFolder together without another
                             // lookup.
@@ -1115,15 +1115,15 @@ namespace IXVEVO.CUE.Gallery.ImageManager
                         }
                         else
                         {
-                            IndexStorage tempfileInfoQueue;
-                            tempfileInfoQueue = (IndexStorage)sortedListImageManager.GetByIndex(indexImageManagerArrays);
+                            IndexStorage catalogEntry;
+                            catalogEntry = (IndexStorage)sortedListImageManager.GetByIndex(indexImageManagerArrays);
                             // The catalogListIndex saved in CreateSortedList(string[]) points back
                             // into the parallel catalog arrays, so the ID, path, size and time of
                             // one entry all come from the same position.
-                            del.Add(catalogImageIDs[tempfileInfoQueue.catalogListIndex]);
+                            del.Add(catalogImageIDs[catalogEntry.catalogListIndex]);
                             indexImageManagerArrays++;
-                            GenerateValidateEvent(_ValidatedDeleted, catalogPathNames[tempfileInfoQueue.catalogListIndex]);
-                            AddToList(AddToListTypes.Deleted, catalogPathNames[tempfileInfoQueue.catalogListIndex]);
+                            GenerateValidateEvent(_ValidatedDeleted, catalogPathNames[catalogEntry.catalogListIndex]);
+                            AddToList(AddToListTypes.Deleted, catalogPathNames[catalogEntry.catalogListIndex]);
                         }
 
                         // The walk stops as soon as either list runs out; the two branches below
@@ -1143,12 +1143,12 @@ namespace IXVEVO.CUE.Gallery.ImageManager
                         // they point at the same entry.
                         for (int i1 = indexImageManagerArrays; i1 < sortedListImageManager.Count; i1++)
                         {
-                            IndexStorage tempfileInfoQueue;
-                            tempfileInfoQueue = (IndexStorage)sortedListImageManager.GetByIndex(indexImageManagerArrays);
-                            del.Add(catalogImageIDs[tempfileInfoQueue.catalogListIndex]);
+                            IndexStorage catalogEntry;
+                            catalogEntry = (IndexStorage)sortedListImageManager.GetByIndex(indexImageManagerArrays);
+                            del.Add(catalogImageIDs[catalogEntry.catalogListIndex]);
                             indexImageManagerArrays++;
-                            GenerateValidateEvent(_ValidatedDeleted, catalogPathNames[tempfileInfoQueue.catalogListIndex]);
-                            AddToList(AddToListTypes.Deleted, catalogPathNames[tempfileInfoQueue.catalogListIndex]);
+                            GenerateValidateEvent(_ValidatedDeleted, catalogPathNames[catalogEntry.catalogListIndex]);
+                            AddToList(AddToListTypes.Deleted, catalogPathNames[catalogEntry.catalogListIndex]);
                         }
                     }
                     else if (indexFilesInFolder < sortedListFilesInFolder.Count)
