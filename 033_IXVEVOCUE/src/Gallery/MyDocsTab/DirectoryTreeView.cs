@@ -298,17 +298,17 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				AddDirectories(tn);
 			}
 
-			String[] str = global::System.IO.Directory.GetLogicalDrives();
+			String[] drives = global::System.IO.Directory.GetLogicalDrives();
 			int iIndex = 0;
-			foreach (String label in str)
+			foreach (String label in drives)
 			{
-				switch (Win32.GetDriveType(str[iIndex]))
+				switch (Win32.GetDriveType(drives[iIndex]))
 				{
 					default:
 					{
 						strDrvType = "Local Drive"; _iBitmapIdx = DrvType_Fixed;
 						vCreateOneFileSystemWatcher(label);
-						_arDrivesToWatch.Add(str[iIndex]);
+						_arDrivesToWatch.Add(drives[iIndex]);
 						break;
 					}
 					case DRIVE_CDROM	: strDrvType="Compact Disc"; _iBitmapIdx = DrvType_Cdrom;break;
@@ -327,7 +327,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 					}
 					else
 					{
-						sRVolumeName = Win32.GetVolumeName(str[iIndex]);
+						sRVolumeName = Win32.GetVolumeName(drives[iIndex]);
 					}
 					if (sRVolumeName.Length == 0) // get a blank in volume_name if no disk inserted
 					{
@@ -354,8 +354,8 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				}
 				else if(strDrvType == "Local Drive")
 				{
-					string _strLocalDriveVolName = Win32.GetVolumeName(str[iIndex]);
-					strText = label + " (" + _strLocalDriveVolName + ")";
+					string strLocalDriveVolName = Win32.GetVolumeName(drives[iIndex]);
+					strText = label + " (" + strLocalDriveVolName + ")";
 					_arAllDriveNamesInTree.Add(strText);
 				}
 				else  // Cdrom, NetDrive	
