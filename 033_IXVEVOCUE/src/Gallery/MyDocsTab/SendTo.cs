@@ -28,26 +28,26 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 		private string BuildXMLFile(string imageFile)
 		{
 			string fileName = Path.GetTempFileName();
-			XmlTextWriter _writer = new XmlTextWriter(fileName, System.Text.Encoding.Unicode);
-			_writer.Formatting=Formatting.Indented;
-			_writer.WriteStartElement("printlist");
-			_writer.WriteStartElement("paramerers");
-			_writer.WriteStartElement("files");
+			XmlTextWriter writer = new XmlTextWriter(fileName, System.Text.Encoding.Unicode);
+			writer.Formatting=Formatting.Indented;
+			writer.WriteStartElement("printlist");
+			writer.WriteStartElement("paramerers");
+			writer.WriteStartElement("files");
 			string path  = imageFile;
 			string szExt = Path.GetExtension(imageFile);
 			// Throws if the file has no extension, because GetExtension then returns an empty
 			// string.
 			szExt = szExt.Remove(0, 1);
-			_writer.WriteStartElement("file");
-			_writer.WriteAttributeString("sequence", "1");
-			_writer.WriteAttributeString("type", szExt);
-			_writer.WriteString(path);
-			_writer.WriteEndElement();
-			_writer.WriteEndElement();
-			_writer.WriteEndElement();
-			_writer.WriteEndElement();
-			_writer.Flush();
-			_writer.Close();
+			writer.WriteStartElement("file");
+			writer.WriteAttributeString("sequence", "1");
+			writer.WriteAttributeString("type", szExt);
+			writer.WriteString(path);
+			writer.WriteEndElement();
+			writer.WriteEndElement();
+			writer.WriteEndElement();
+			writer.WriteEndElement();
+			writer.Flush();
+			writer.Close();
 			return fileName;
 		}
 
