@@ -4694,15 +4694,9 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public static bool CreateImages (string[] pathNameList , int[] fileSizeList , System.DateTime [] dateList)
 		{
-			// base value accepted..
-			bool retVal = false;
-			string [] pathName = pathNameList;
-			int [] fileSize = fileSizeList;
-			DateTime [] date = dateList;
-
 			int [] tmp;
-			// retVal is still false here, so it is passed as returnIDs and no IDs are requested.
-			retVal = CreateImages (retVal , pathName , fileSize , date , out tmp );
+			// No IDs are requested (returnIDs is false).
+			bool retVal = CreateImages (false , pathNameList , fileSizeList , dateList , out tmp );
 			if (! retVal)
 			{
 				if (ErrorLog)
