@@ -484,7 +484,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
                 try
                 {
                     _MetadataMgr = _MetadataMgrFactory.CreateInstance(fileNamePath);
-                    _Metadata.ID = 37;
+                    _Metadata.ID = LTStandardComment.UserComment;
                     _Metadata.Data = userComment;
                     _MetadataMgr.SetMetadataObj(_Metadata);
                 }
@@ -578,7 +578,7 @@ namespace IXVEVO.CUE.Gallery.ImageManager
                     _Metadata = _MetadataFactory.CreateInstance();
                 }
                 _MetadataMgr = _MetadataMgrFactory.CreateInstance(fileNamePath);
-                IXVEVO.CUE.Imaging.IMetadata metaData = _MetadataMgr.GetMetadataObj(37);
+                IXVEVO.CUE.Imaging.IMetadata metaData = _MetadataMgr.GetMetadataObj(LTStandardComment.UserComment);
                 userComment = (byte[])metaData.Data;
             }
 
