@@ -81,7 +81,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault {
 
                     _TreeStartPath = ImageVault.VaultLocation;
 
-                    _DirectoryTreeView = new DirectoryTreeView(true, false);
+                    _DirectoryTreeView = new DirectoryTreeView(true, _hideHiddenFolder);
                     _DirectoryTreeView.CheckBoxes = false;
                     _DirectoryTreeView.HotTracking = true;
                     _DirectoryTreeView.LabelEdit = false;
