@@ -157,10 +157,10 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 		{
 			// curPage is 1-based and ActiveFrameIndex is 0-based, so page 1 draws frame 0.
 			curBitmap.ActiveFrameIndex = curPage-1;
-			pureImage = (System.Drawing.Image)curBitmap.ToImage();
+			pureImage = curBitmap.ToImage();
             // Each page is stretched over the paper (Mono's printer graphics has empty visible clip
             // bounds), so the aspect ratio is not kept.
-            ev.Graphics.DrawImage((System.Drawing.Image)((System.Drawing.Image)curBitmap.ToImage()).Clone(), ev.PageBounds);
+            ev.Graphics.DrawImage((System.Drawing.Image)curBitmap.ToImage().Clone(), ev.PageBounds);
 			// Stops after the last frame; a 3-frame TIFF raises PrintPage three times with curPage
 			// 1, 2, 3.
 			if (curPage == curBitmap.FrameCount)
