@@ -80,9 +80,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 
 		public static long Size()
 		{
-			SizeUnitTypes unitType = 0;
-
-			return Size( unitType );
+			return Size( SizeUnitTypes.InMB );
 		}
 		public static long RemainingDriveSpace( string path )
 		{
@@ -99,8 +97,8 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 		{
 
 			ulong volumeTotalNumberOfFreeBytes = 0;
-			ulong volumeTotalNumberOfKBytes = 0;
-			ulong volumeTotalNumberOfUsableBytes = 0;
+			ulong freeBytesAvailableToCaller = 0;
+			ulong volumeTotalNumberOfBytes = 0;
 			try
 			{
 				// NTFS drives have a quotas system, and potentially volumes larger than 2TB.  In these cases
@@ -113,16 +111,16 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 				path = di.Root.ToString();
 				// The first out value of GetDiskFreeSpaceEx is the space the calling user may use,
 				// so per-user quotas are taken into account.
-				GetDiskFreeSpaceEx( path, ref volumeTotalNumberOfKBytes, ref volumeTotalNumberOfUsableBytes, ref volumeTotalNumberOfFreeBytes );
+				GetDiskFreeSpaceEx( path, ref freeBytesAvailableToCaller, ref volumeTotalNumberOfBytes, ref volumeTotalNumberOfFreeBytes );
 			}
 			catch
 			{
-				volumeTotalNumberOfKBytes = 0;
-				volumeTotalNumberOfUsableBytes = 0;
+				freeBytesAvailableToCaller = 0;
+				volumeTotalNumberOfBytes = 0;
 				volumeTotalNumberOfFreeBytes = 0;
 			}
 
-			return (long)volumeTotalNumberOfKBytes;
+			return (long)freeBytesAvailableToCaller;
 
 		}
 		/// <summary>
@@ -185,24 +183,24 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 			}
 
 			double converted;
-			double max;
+			double bytesPerUnit;
 
 			switch( unitType )
 			{
 				case SizeUnitTypes.InkB:
-					max = 1024;
+					bytesPerUnit = 1024;
 					break;
 
 				case SizeUnitTypes.InMB:
-					max = 1024 * 1024;
+					bytesPerUnit = 1024 * 1024;
 					break;
 
 				default:
-					max = 1;
+					bytesPerUnit = 1;
 					break;
 			}
 
-			converted = sizeInBytes / max;
+			converted = sizeInBytes / bytesPerUnit;
 			if( roundType == AlwaysRoundTypes.Up )
 			{
 				// Math.Round is used only to see whether a fractional part remains to be rounded
@@ -1201,8 +1199,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 		{
 			// Case-insensitive prefix check. The trailing separator keeps a sibling folder such as
 			// "...\Vault2" from matching.
-			bool ret = fileNamePath.ToLower().StartsWith( VaultLocation.ToLower() + Path.DirectorySeparatorChar );
-			return ret;
+			return fileNamePath.ToLower().StartsWith( VaultLocation.ToLower() + Path.DirectorySeparatorChar );
 		}
 		/* bool Remove
 		   remove asset with full path fileNamePath from Vault; deletes the saved version
@@ -1413,7 +1410,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 		public static FileInfo[] GetVaultFilesForAssetList( string[] assetFilenames )
 		{
 
-			Hashtable tempJunk = new Hashtable();
+			Hashtable vaultInfoByKey = new Hashtable();
 			foreach( string key in assetFilenames )
 			{
 				try
@@ -1421,7 +1418,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 					AssetInfo info = assetFiles[key.ToLower()] as AssetInfo;
 					if( info != null )
 					{
-						tempJunk[info.VaultKey] = info;
+						vaultInfoByKey[info.VaultKey] = info;
 					}
 				}
 				catch( System.Exception ex )
@@ -1429,9 +1426,9 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 					Trace.WriteLine( ex.Message );
 				}
 			}
-			FileInfo[] ret = new FileInfo[tempJunk.Count];
+			FileInfo[] ret = new FileInfo[vaultInfoByKey.Count];
 			int i = 0;
-			foreach( string key in tempJunk.Keys )
+			foreach( string key in vaultInfoByKey.Keys )
 			{
 				ret[i++] = new FileInfo( Path.Combine( VaultLocation, key ) );
 			}
@@ -1539,11 +1536,11 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 				try
 				{
 					Hashtable tempOrphans = new Hashtable();
-					foreach( object keys in vaultFiles.Keys )
+					foreach( object key in vaultFiles.Keys )
 					{
 						// Every vault key starts unmarked (null) and is marked true below when an
 						// existing original maps to it. Keys still null are the orphans.
-						tempOrphans[keys] = null;
+						tempOrphans[key] = null;
 					}
 					foreach( DictionaryEntry entry in assetFiles )
 					{

@@ -22,8 +22,8 @@ using LayoutPhotoSize = IXVEVO.CUE.Printing.Subsystem.PhotoSize;
 namespace Gallery.Tests
 {
 	/// <summary>
-	/// The print subsystem: the print dialogs (J13), the layout plug-ins (J14), printing, preview and
-	/// cancel on the PDF printer of CUPS (J15), and the active preview editor (J16).
+	/// The print subsystem: the print dialogs, the layout plug-ins, printing, preview and
+	/// cancel on the PDF printer of CUPS, and the active preview editor.
 	/// </summary>
 	public class PrintSubsystemTests
 	{
@@ -95,7 +95,7 @@ namespace Gallery.Tests
 			return Pdfs().FirstOrDefault(pdf => new FileInfo(pdf).Length > 0 && Run("pdftotext", "\"" + pdf + "\" -").Contains(marker));
 		}
 
-		// ---- J13 print dialog, printer settings form, more-options form
+		// ---- Print dialog, printer settings form, more-options form
 
 		[Fact]
 		public void PrintDialogReturnsTheSettingsChosen()
@@ -174,7 +174,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// ---- J14 layout plug-ins
+		// ---- Layout plug-ins
 
 		[Fact]
 		public void PassThruPlugInHandsTheLayoutOn()
@@ -321,13 +321,13 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// ---- J15 print, preview and cancel on the CUPS PDF printer
+		// ---- Print, preview and cancel on the CUPS PDF printer
 
 		[Fact]
 		public void PrintsATwoPageLayoutToThePdfPrinter()
 		{
 			string folder = NewTempFolder();
-			string marker = "J15-" + DateTime.Now.Ticks; // digits: a random "ff" comes out as a ligature pdftotext cannot read
+			string marker = "print-" + DateTime.Now.Ticks; // digits: a random "ff" comes out as a ligature pdftotext cannot read
 			PrintServices services = new PrintServices();
 			services.PrepareImagesDocument(PrintLayout.Serialize(TwoPartLayout(2, NewPhoto(folder, 300, 200), marker)), PdfDocument());
 			CancelPrintJobMgr jobs = new CancelPrintJobMgr();
@@ -346,13 +346,13 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// Issue W: a landscape job's pages after the first came out turned (or cut at the portrait width): each page
+		// A landscape job's pages after the first came out turned (or cut at the portrait width): each page
 		// carries, upright on one line, its text at the left and a text beyond the portrait width.
 		[Fact]
 		public void PrintsEveryPageOfALandscapeLayoutUpright()
 		{
 			string folder = NewTempFolder();
-			string marker = "W-" + DateTime.Now.Ticks; // digits: a random "ff" comes out as a ligature pdftotext cannot read
+			string marker = "L-" + DateTime.Now.Ticks; // digits: a random "ff" comes out as a ligature pdftotext cannot read
 			PrintLayout layout = TwoPartLayout(2, NewPhoto(folder, 300, 200), marker);
 			for (int i = 0; i < layout.Pages.Count; i++)
 			{
@@ -409,7 +409,7 @@ namespace Gallery.Tests
 		[Fact]
 		public void CancelsTheJobWaitingInTheQueue()
 		{
-			string title = "J15-cancel-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			string title = "cancel-" + Guid.NewGuid().ToString("N").Substring(0, 8);
 			// a job held in the queue, as a printer that has not yet taken it
 			string submitted = Run("sh", "-c \"echo cancel test | lp -d " + PdfPrinter + " -H hold -t " + title + "\"");
 			string jobId = submitted.Split(' ').First(word => word.StartsWith(PdfPrinter + "-"));
@@ -431,7 +431,7 @@ namespace Gallery.Tests
 			Assert.Null(completed);
 		}
 
-		// ---- J16 active preview
+		// ---- Active preview
 
 		[Fact]
 		public void ActivePreviewEditsComeBackInTheLayout()

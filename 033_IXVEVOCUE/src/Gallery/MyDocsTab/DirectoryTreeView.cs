@@ -298,17 +298,17 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				AddDirectories(tn);
 			}
 
-			String[] str = global::System.IO.Directory.GetLogicalDrives();
+			String[] drives = global::System.IO.Directory.GetLogicalDrives();
 			int iIndex = 0;
-			foreach (String label in str)
+			foreach (String label in drives)
 			{
-				switch (Win32.GetDriveType(str[iIndex]))
+				switch (Win32.GetDriveType(drives[iIndex]))
 				{
 					default:
 					{
 						strDrvType = "Local Drive"; _iBitmapIdx = DrvType_Fixed;
 						vCreateOneFileSystemWatcher(label);
-						_arDrivesToWatch.Add(str[iIndex]);
+						_arDrivesToWatch.Add(drives[iIndex]);
 						break;
 					}
 					case DRIVE_CDROM	: strDrvType="Compact Disc"; _iBitmapIdx = DrvType_Cdrom;break;
@@ -327,7 +327,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 					}
 					else
 					{
-						sRVolumeName = Win32.GetVolumeName(str[iIndex]);
+						sRVolumeName = Win32.GetVolumeName(drives[iIndex]);
 					}
 					if (sRVolumeName.Length == 0) // get a blank in volume_name if no disk inserted
 					{
@@ -354,8 +354,8 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				}
 				else if(strDrvType == "Local Drive")
 				{
-					string _strLocalDriveVolName = Win32.GetVolumeName(str[iIndex]);
-					strText = label + " (" + _strLocalDriveVolName + ")";
+					string strLocalDriveVolName = Win32.GetVolumeName(drives[iIndex]);
+					strText = label + " (" + strLocalDriveVolName + ")";
 					_arAllDriveNamesInTree.Add(strText);
 				}
 				else  // Cdrom, NetDrive	
@@ -1227,8 +1227,8 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			// The rebuild flags are saved here and put back on every exit after this point,
 			// because the walk turns off full rebuilds while it expands nodes that may already
 			// hold checked children.
-			bool bTemp			= _bFolderTreeReBuild;
-			bool bTemp1			= _bRebuildOnAfterCollapse;
+			bool savedFolderTreeReBuild		= _bFolderTreeReBuild;
+			bool savedRebuildOnAfterCollapse	= _bRebuildOnAfterCollapse;
 			tnRoot				= new global::System.Windows.Forms.TreeNode("", 1, 1);
 			tnRoot.Tag			= NODE_HAS_NOT_EXPANDED;
 			tnLoop				= new global::System.Windows.Forms.TreeNode("", 1, 1);
@@ -1307,8 +1307,8 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				if(j==iNodeCount)
 				{
 					// can't find
-								_bFolderTreeReBuild				= bTemp;
-								_bRebuildOnAfterCollapse		= bTemp1;
+								_bFolderTreeReBuild				= savedFolderTreeReBuild;
+								_bRebuildOnAfterCollapse		= savedRebuildOnAfterCollapse;
 					return null;
 				}
 							// With rebuilding off, AddDirectories keeps a node whose children have
@@ -1320,8 +1320,8 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 							tnRoot.Tag = NODE_HAS_EXPANDED;
 			}
 
-						_bFolderTreeReBuild					= bTemp;
-						_bRebuildOnAfterCollapse			= bTemp1;
+						_bFolderTreeReBuild					= savedFolderTreeReBuild;
+						_bRebuildOnAfterCollapse			= savedRebuildOnAfterCollapse;
 
 			if(bCheck)
 			{
@@ -1799,10 +1799,8 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			_ChangedFolder			= strOldFolder ;
 
 			string strNewFolder;
-			string strNewE;
 			string strNewFullPath = e.FullPath; 
-			strNewE				= GetNameOfFolderInAbsoluteFilePath(strNewFullPath);
-			strNewFolder		= strNewE;
+			strNewFolder		= GetNameOfFolderInAbsoluteFilePath(strNewFullPath);
 			_RenamedFolder			= strNewFolder;
 
 			_FolderChangeType		= FOLDER_RENAMED;
@@ -2331,18 +2329,15 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 		}
 		public System.Collections.ArrayList GetManangedFolderTrees()
 		{
-			System.Collections.ArrayList arr	= (System.Collections.ArrayList)_arManagedFolderTrees.Clone();
-			return arr;
+			return (System.Collections.ArrayList)_arManagedFolderTrees.Clone();
 		}
 		public System.Collections.ArrayList GetManangedFolderSingles()
 		{
-			System.Collections.ArrayList arr	= (System.Collections.ArrayList)_arManagedFolderSingles.Clone();
-			return arr;
+			return (System.Collections.ArrayList)_arManagedFolderSingles.Clone();
 		}
 		public System.Collections.ArrayList GetUnmanagedFolderSingles()
 		{
-			System.Collections.ArrayList arr	= (System.Collections.ArrayList)_arUnmanagedFolderSingles.Clone();
-			return arr;
+			return (System.Collections.ArrayList)_arUnmanagedFolderSingles.Clone();
 		}
 		private bool bRemoveRelatedItemsInThreeLists(global::System.Windows.Forms.TreeNode tn, bool bIsChecked)
 		{		
@@ -2768,14 +2763,14 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 								// adding up to nine "x"s.
 								if(string.Compare(strPathOld,strPathNew, true, global::System.Globalization.CultureInfo.InvariantCulture) == 0)
 								{ // only the case changes: move through a temporary name
-									string strUndergetName = strPathNew + "x";
-									for(int j = 0; global::System.IO.Directory.Exists(strUndergetName)
-										      && j<9; strUndergetName += "x", j++)
+									string strTempName = strPathNew + "x";
+									for(int j = 0; global::System.IO.Directory.Exists(strTempName)
+										      && j<9; strTempName += "x", j++)
 									 {
 										 ;
 									 } 
-									global::System.IO.Directory.Move(strPathOld, strUndergetName);
-									global::System.IO.Directory.Move(strUndergetName, strPathNew);
+									global::System.IO.Directory.Move(strPathOld, strTempName);
+									global::System.IO.Directory.Move(strTempName, strPathNew);
 								}
 								else
 								{
