@@ -1,6 +1,6 @@
-// Example of the instant-share client's upload job (032's IXVEVO.InstantShare.InstantShareServerAPI): the image
+// Example of the instant-share client's upload job (IXVEVO.InstantShare.InstantShareServerAPI): the image
 // files named on the command line are queued as one photo-share job; the client logs in to the sharing service,
-// creates the job there, sends the files (downsampled by 028's ISDownsampler to the view asked for) and polls the
+// creates the job there, sends the files (downsampled by ISDownsampler to the view asked for) and polls the
 // job's status, which is printed as it changes until the job is complete or has failed.
 // The client finds the service through its registry values and hpis_defaults.xml (see the README).
 using System;

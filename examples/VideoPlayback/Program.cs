@@ -1,4 +1,4 @@
-// Example of the program's own video playback control (003's IXVEVO.CUE.Video.VideoPlaybackControl):
+// Example of the program's own video playback control (IXVEVO.CUE.Video.VideoPlaybackControl):
 // a form holding the control, which opens and plays the video file named on the command line.
 // Each change of the playing state is written to the console.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the online sharing service the instant-share client (032, InstantShareServerAPI) talks to: an HTTP
+// Stand-in for the online sharing service the instant-share client (InstantShareServerAPI) talks to: an HTTP
 // server on 127.0.0.1 answering the client's calls. Discovery (GET /discovery) tells the service status and the
 // addresses of the other calls; the ticket call (POST /ticket) logs a member in and creates an upload job, asking
 // only for the files whose hash it does not already keep; the file transfer (POST /transfer, multipart) keeps each

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows graphics device interface gdi32.dll under Mono on Linux: the device
- * context calls of 007's GDIGraphics (text and bitmaps drawn on a Graphics' HDC) and Win32Print
+ * context calls of GDIGraphics (text and bitmaps drawn on a Graphics' HDC) and Win32Print
  * (device capabilities). A device context keeps the state GDI keeps (text colour, background
  * mode, text alignment, the selected object) and gives the previous value back, and the text
  * extent is worked out from the selected font's height.

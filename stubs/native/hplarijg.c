@@ -1,4 +1,4 @@
-/* Stand-in for the vendor's native JPEG artifact reduction library HPLARIJG.DLL (called by 016's
+/* Stand-in for the vendor's native JPEG artifact reduction library HPLARIJG.DLL (called by
  * ArtifactReduction class). The vendor's algorithm is not available: cuemain reports success and
  * leaves the output buffer as it is, and the size limits are 0, so OkayToArtifactReduce finds no
  * image this stand-in could reduce. */

@@ -1,4 +1,4 @@
-/* Stand-in for the vendor's native runtime helper hpqcrtw.dll (called by 007's CRTWrapper and
+/* Stand-in for the vendor's native runtime helper hpqcrtw.dll (called by CRTWrapper and
  * DirectXUtil), doing what Linux can: the floating-point exception masks (in the Windows _EM_* bit
  * layout, through <fenv.h>), the processor's maximum speed (cpufreq or /proc/cpuinfo), the
  * physical memory (sysconf), and DirectX, which Linux does not have. */

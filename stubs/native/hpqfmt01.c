@@ -1,4 +1,4 @@
-/* Stand-in for the vendor's native photo enhancement library hpqfmt01.dll (called by 016's Fermat
+/* Stand-in for the vendor's native photo enhancement library hpqfmt01.dll (called by Fermat
  * class): automatic contrast (ACE/LACE), fade restore, red-eye, colour shifts, greyscale and art
  * filters on a 24/32-bit pixel buffer. The vendor's algorithms are not available: each function
  * here reports success and leaves the pixels as they are, and each estimate finds nothing (values

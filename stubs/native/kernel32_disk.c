@@ -1,4 +1,4 @@
-/* Stand-in for kernel32.dll GetDiskFreeSpaceEx, which the image vault (015 ImageVault) calls for the
+/* Stand-in for kernel32.dll GetDiskFreeSpaceEx, which the image vault (ImageVault) calls for the
  * free space of the drive that holds the vault. The path comes in as UTF-8; the figures are those
  * of the file system that holds it: the space this user may use, its size and its free space. */
 #include <sys/statvfs.h>

@@ -1,6 +1,6 @@
 /* Stand-in for the Windows kernel library's global memory functions (kernel32.dll GlobalAlloc,
- * GlobalLock, GlobalUnlock, GlobalFree, GlobalSize) and RtlMoveMemory, on the print path (007
- * Win32GDI: DEVMODE blocks). A handle is the block itself: every block stays where it is, so
+ * GlobalLock, GlobalUnlock, GlobalFree, GlobalSize) and RtlMoveMemory, on the print path
+ * (Win32GDI: DEVMODE blocks). A handle is the block itself: every block stays where it is, so
  * locking gives the handle back and unlocking has nothing to do. */
 #include <stdint.h>
 #include <stdlib.h>

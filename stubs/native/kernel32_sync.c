@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows kernel library (kernel32.dll) under Mono on Linux: the named event a
- * second start of 007 SingletonApplication signals the first one with (CreateEvent, OpenEvent,
+ * second start of SingletonApplication signals the first one with (CreateEvent, OpenEvent,
  * SetEvent, WaitForSingleObject, CloseHandle), and GetCurrentThreadId. A named event is a POSIX
  * named semaphore that holds at most one signal (auto-reset). Names are kept per user, as Windows
  * keeps them per session.

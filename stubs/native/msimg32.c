@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows image library msimg32.dll under Mono on Linux: TransparentBlt, called by
- * 007's GDIGraphics to draw a bitmap on a Graphics' HDC leaving out a key colour. As on Windows, it
+ * GDIGraphics to draw a bitmap on a Graphics' HDC leaving out a key colour. As on Windows, it
  * hands the work to gdi32's GdiTransparentBlt, which knows the device contexts: here the gdi32
  * stand-in beside this library (libgallerygdi32.so, which the caller's CreateCompatibleDC loaded).
  */

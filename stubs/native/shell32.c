@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows shell library (shell32.dll) under Mono on Linux: SHFileOperationW and
- * SHFreeNameMappings, as 007 Shell32/ShellFileOperations call them. It copies, moves, renames
+ * SHFreeNameMappings, as Shell32/ShellFileOperations call them. It copies, moves, renames
  * and deletes the items of the null-separated lists in pFrom/pTo on the local file system. There
  * is no user interface: every question the shell would ask (replace a file, create a folder,
  * delete) is answered yes. A delete with FOF_ALLOWUNDO moves the items to the desktop trash
@@ -37,7 +37,7 @@ typedef uint16_t WCHAR;
 #define FOF_ALLOWUNDO         0x0040
 #define FOF_FILESONLY         0x0080
 
-/* Same layouts as 007's Shell32.SHFILEOPSTRUCT and SHNAMEMAPPING (sequential, Unicode). */
+/* Same layouts as Shell32.SHFILEOPSTRUCT and SHNAMEMAPPING (sequential, Unicode). */
 typedef struct {
     void *hwnd;
     unsigned int wFunc;

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Windows user library (user32.dll) under Mono on Linux: the window functions
- * 007 SingletonApplication calls to bring the first instance's window forward, and those of 007's
- * NativeUser32 and 014's OVTreeView that the controls call. A window handle from Mono's Windows
+ * SingletonApplication calls to bring the first instance's window forward, and those of
+ * NativeUser32 and OVTreeView that the controls call. A window handle from Mono's Windows
  * Forms is an X11 window (the control's client window), so this works through Xlib on the display
  * named by DISPLAY. X has no per-thread input state, so AttachThreadInput has nothing to do, and a
  * window has no creating thread that X knows of. ShowWindow goes through Mono's own Windows Forms

@@ -1,5 +1,5 @@
 /* Stand-in for the Windows print spooler library (winspool.drv) under Mono on Linux: the spooler
- * calls on the print path (007 Win32GDI: OpenPrinter, ClosePrinter, EnumJobs, SetJob,
+ * calls on the print path (Win32GDI: OpenPrinter, ClosePrinter, EnumJobs, SetJob,
  * DocumentProperties, GetPrinterData), answered by the CUPS scheduler through libcups, which is
  * loaded when first needed. A printer handle is the CUPS queue's name; the jobs of a queue are its
  * jobs not yet completed, named by their titles (the document names). DocumentProperties knows the

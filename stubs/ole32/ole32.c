@@ -1,5 +1,5 @@
 /* Stand-in for the Windows COM runtime ole32.dll under Mono on Linux. Mono's `new XClass()` on a
- * [ComImport] coclass (006 PlayerClass, VideoUtililtyClass) calls CoCreateInstance in a library
+ * [ComImport] coclass (PlayerClass, VideoUtililtyClass) calls CoCreateInstance in a library
  * named ole32. This one hands the request, through Mono's embedding API (exported by the `mono`
  * executable that loaded it), to the static factory ComServers.ClassFactory.CreateInstance in
  * ComServers.dll beside the program, which creates the managed stand-in whose [Guid] is the CLSID

@@ -29,8 +29,8 @@ namespace Gallery.Tests
 			return list;
 		}
 
-		// A list of gallery files becomes an album in an MPV file; the album helper (021) and the
-		// manifest reader (024) both read back the files in order, each in its own group.
+		// A list of gallery files becomes an album in an MPV file; the album helper (HPODAlbumInfo) and the
+		// manifest reader (MpvAssetData) both read back the files in order, each in its own group.
 		[Fact]
 		public void AnAlbumWrittenToAnMpvFileReadsBackThroughBothReaders()
 		{

@@ -152,7 +152,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// An album made from an MPV file (021) catalogues its photos in file order; one can be taken out;
+		// An album made from an MPV file catalogues its photos in file order; one can be taken out;
 		// a temporary album shows files without cataloguing them.
 		[Fact]
 		public void AnAlbumFromAnMpvFileHoldsItsPhotosAndATemporaryAlbumLeavesTheCatalogAlone()

@@ -15,7 +15,7 @@ namespace Gallery.Tests
 	public class ExitTests
 	{
 		// The main window runs as Program.Main runs it (SingletonApplication). After a modal dialog (Help > About),
-		// a print's progress window runs its own message loop on its own thread, as 009 LayoutDrawPrintExecution runs it,
+		// a print's progress window runs its own message loop on its own thread, as LayoutDrawPrintExecution runs it,
 		// and closes when the print ends: the program keeps running and keeps its single-instance lock, which it gives up
 		// when its window closes.
 		[Fact]

@@ -197,7 +197,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// 028: a photo is downsampled to each sharing size; a small one and "original" stay as they are.
+		// A photo is downsampled to each sharing size; a small one and "original" stay as they are.
 		[Fact]
 		public void APhotoIsDownsampledToEachSharingSize()
 		{

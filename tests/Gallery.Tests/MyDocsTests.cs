@@ -543,7 +543,7 @@ namespace Gallery.Tests
 			}
 		}
 
-		// 004: with no OCR dictionaries installed the language list stays empty and the choice is stored as none (-1).
+		// With no OCR dictionaries installed the language list stays empty and the choice is stored as none (-1).
 		[Fact]
 		public void PreferencesStoreNoOcrLanguageWithoutDictionaries()
 		{

@@ -14,7 +14,7 @@ using Rectangle = System.Drawing.Rectangle;
 
 namespace Gallery.Tests
 {
-	/// <summary>The print preview (012's active preview) as the screen shows it.</summary>
+	/// <summary>The print preview (active preview) as the screen shows it.</summary>
 	public class PreviewTests
 	{
 		/// <summary>Whether the page, painted into a bitmap as on screen, shows each photo's colour in the middle of its frame.</summary>

@@ -15,7 +15,7 @@ namespace Gallery.Tests
 	public class SecondStartTests
 	{
 		// While the program's window is up, a later start with "-activate hpqmydoc -param "-scan <page>""
-		// (as 008 AcquireScan starts it after a scan) hands its command line to that window: My Documents comes
+		// (as AcquireScan starts it after a scan) hands its command line to that window: My Documents comes
 		// forward and shows the page, filed under Scans.
 		[Fact]
 		public void LaterStartHandsItsCommandLineToTheRunningWindow()

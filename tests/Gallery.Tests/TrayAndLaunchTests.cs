@@ -234,7 +234,7 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// 008's shell file operations copy, move and recycle the files of an asset list.
+		// shell file operations copy, move and recycle the files of an asset list.
 		[Fact]
 		public void ShellFileOperationsCopyMoveAndRecycleAnAssetList()
 		{

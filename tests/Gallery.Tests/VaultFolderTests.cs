@@ -8,7 +8,7 @@ using static Gallery.Tests.TestHelpers;
 
 namespace Gallery.Tests
 {
-	// Preferences > Digital Negative > Browse... opens the vault folder dialog, whose folder tree is 033's
+	// Preferences > Digital Negative > Browse... opens the vault folder dialog, whose folder tree is
 	// DirectoryTreeView (the My Documents tab's tree).
 	public class VaultFolderTests
 	{

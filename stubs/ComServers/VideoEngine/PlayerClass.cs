@@ -1,4 +1,4 @@
-// Stand-in for the native video engine's player (006's Interop.torrorel.PlayerClass, a COM server
+// Stand-in for the native video engine's player (Interop.torrorel.PlayerClass, a COM server
 // that renders into a window). Plain: it draws nothing. It keeps the open file, the window, the
 // state, the position (100-ns units), the volume and the rotation, and "plays" by moving the
 // position on a timer in real time up to the stop position (the end of the file).

@@ -1,4 +1,4 @@
-// Stand-in for the native video engine behind 006's interop (Interop.torrorel): what the engine
+// Stand-in for the native video engine behind interop (Interop.torrorel): what the engine
 // learns about a media file. An AVI file's own header gives its size, frame rate, frame count and
 // whether it has a sound stream; any other file gets the stated defaults below.
 using System;

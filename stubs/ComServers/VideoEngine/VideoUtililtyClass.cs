@@ -1,5 +1,5 @@
-// Stand-in for the native video engine's processing utility (006's
-// Interop.torrorel.VideoUtililtyClass, a COM server). It answers the properties of the opened file
+// Stand-in for the native video engine's processing utility
+// (Interop.torrorel.VideoUtililtyClass, a COM server). It answers the properties of the opened file
 // (VideoFile: from an AVI file's header, else the stated defaults), hands back a frame for a time
 // or a frame number as a 32-bit top-down bitmap drawn with that frame's number and time (the
 // enhancement factor changes nothing here), reports the formats it saves, and "saves" a video by

@@ -95,7 +95,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
 		{
 			// The older copy is deleted after one read, so it is consulted at most once whether or
 			// not it loaded. Only the file goes: the store (user and assembly) also holds My
-			// Documents' preferences (033 MyDocsPrefsData).
+			// Documents' preferences (MyDocsPrefsData).
 			try
 			{
 				isoStore.DeleteFile("VaultPrefs.dat");

@@ -13,7 +13,7 @@ namespace IXVEVO.CUE.Windows.Controls.LimitedL10N
 	public class ComboBox : System.Windows.Forms.ComboBox
 	{
 		// Windows drops the list at least as wide as the box, whatever DropDownWidth says; Mono takes DropDownWidth
-		// as it is (010 sets it to the widest item's width, so "PDF" dropped a list 20 pixels wide).
+		// as it is (the print settings panel sets it to the widest item's width, so "PDF" dropped a list 20 pixels wide).
 		public new int DropDownWidth
 		{
 			get { return base.DropDownWidth; }
