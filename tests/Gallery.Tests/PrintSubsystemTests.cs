@@ -188,29 +188,6 @@ namespace Gallery.Tests
 			Assert.Equal(4, prepared.Pages[1].DrawingObjects.Count);
 		}
 
-		[Fact]
-		public void ProjectPlugInTurnsTheProjectPagesIntoALayout()
-		{
-			string folder = NewTempFolder();
-			string photo = NewPhoto(folder, 600, 400);
-			string page = Path.Combine(folder, "page1.xml");
-			File.WriteAllText(page,
-				"<HTML><HEAD><TITLE>Card</TITLE></HEAD><BODY>" +
-				"<DIV id=\"p1\" HPTYPE=\"page\" HPPAGEORIENTATION=\"portrait\" style=\"position:absolute;left:0in;top:0in;width:8in;height:10in\">" +
-				"<DIV id=\"l1\" HPTYPE=\"sub-page\" HPORIENTATION=\"0\" style=\"position:absolute;left:0in;top:0in;width:8in;height:10in\">" +
-				"<DIV id=\"photo1\" HPTYPE=\"photo-insertable\" style=\"position:absolute;left:1in;top:1in;width:4in;height:3in;z-index:1\">" +
-				"<IMG src=\"" + Path.GetFileName(photo) + "\" /></DIV></DIV></DIV></BODY></HTML>");
-			string input = "<Project><HpLayoutPlugInName>Project.1</HpLayoutPlugInName><FileNames><Name>" + page + "</Name></FileNames></Project>";
-			PrintServices services = new PrintServices();
-
-			Assert.Equal(1, services.PrepareImagesDocument(input, PdfDocument()));
-			LayoutImage image = PrintLayout.DeSerialize(services.PrintJobDataObj.XmlPageLayout).Pages[0].DrawingObjects.OfType<LayoutImage>().Single();
-			Assert.Equal(photo, image.ImageURL);
-			Assert.Equal(new Rectangle(100, 100, 400, 300), image.SizeAndLocation);
-			Assert.Equal("photo1", image.ObjectId);
-			Directory.Delete(folder, true);
-		}
-
 		/// <summary>A project page file (as the page templates are written) with one photo of the given file.</summary>
 		static string ProjectPage(string folder, string name, string photo)
 		{
@@ -222,6 +199,23 @@ namespace Gallery.Tests
 				"<DIV id=\"photo1\" HPTYPE=\"photo-insertable\" style=\"position:absolute;left:1in;top:1in;width:4in;height:3in;z-index:1\">" +
 				"<IMG src=\"" + Path.GetFileName(photo) + "\" /></DIV></DIV></DIV></BODY></HTML>");
 			return page;
+		}
+
+		[Fact]
+		public void ProjectPlugInTurnsTheProjectPagesIntoALayout()
+		{
+			string folder = NewTempFolder();
+			string photo = NewPhoto(folder, 600, 400);
+			string page = ProjectPage(folder, "page1.xml", photo);
+			string input = "<Project><HpLayoutPlugInName>Project.1</HpLayoutPlugInName><FileNames><Name>" + page + "</Name></FileNames></Project>";
+			PrintServices services = new PrintServices();
+
+			Assert.Equal(1, services.PrepareImagesDocument(input, PdfDocument()));
+			LayoutImage image = PrintLayout.DeSerialize(services.PrintJobDataObj.XmlPageLayout).Pages[0].DrawingObjects.OfType<LayoutImage>().Single();
+			Assert.Equal(photo, image.ImageURL);
+			Assert.Equal(new Rectangle(100, 100, 400, 300), image.SizeAndLocation);
+			Assert.Equal("photo1", image.ObjectId);
+			Directory.Delete(folder, true);
 		}
 
 		// A project written without whitespace between its elements: every page file of it becomes a page.
