@@ -960,9 +960,8 @@ namespace IXVEVO.CUE.Gallery.ImageManager
                     break;
                 case (ValidateFolderOperationalModes.DeleteAll):
                     cvStart = DateTime.Now.Ticks;
-                    // Every catalog row for the folder is deleted at once. Paths are reported only
-                    // when a per-file delete handler exists, and the list is filled in the same
-                    // branch.
+                    // Every catalog row for the folder is deleted at once. Paths are reported to
+                    // the per-file delete handlers and added to the deleted list.
                     if (catalogImageIDs != null && catalogImageIDs.Length > 0)
                     {
                         ImageManager.DeleteImages(catalogImageIDs);
@@ -984,9 +983,9 @@ namespace IXVEVO.CUE.Gallery.ImageManager
                                 }
                                 GenerateValidateEvent(_ValidatedDeleted, catalogPathNames[index]);
                             }
-                            // do this in one big swoop
-                            AddToList(AddToListTypes.Deleted, catalogPathNames);
                         }
+                        // do this in one big swoop
+                        AddToList(AddToListTypes.Deleted, catalogPathNames);
                     }
                     else
                         NumOfUpdatedAssets = 0;
