@@ -255,7 +255,7 @@ namespace IXVEVO.CUE.Gallery.Utilities
 
 		/// <summary>
 		/// Runs once per scanned page. A new picture box is made on every call, so LEADImage starts
-		/// empty and each page is saved on its own, over the same file.
+		/// empty and each page is appended on its own to the same file.
 		/// </summary>
 		private void OnAcquirePage(object sender, AcquirePageEventArgs e) 
 		{
@@ -273,14 +273,13 @@ namespace IXVEVO.CUE.Gallery.Utilities
 				}
 				// Select the new page
 				_PictureBoxScan.LEADImage.ActiveFrameIndex = (_PictureBoxScan.LEADImage.FrameCount - 1);
-				// SingleFile mode writes one page, so with several pages only the last one stays
-				// in _ScanFile.
+				// Append adds each page to _ScanFile, so a feeder's pages all stay in one file.
 				_LEADCodec		= new Codecs();
 				_LEADCodec.Save(e.Image , _DefaultScanFolder +
 					Path.DirectorySeparatorChar+ _ScanFile , 
 					ImageFormat.Tiff, 
 					PixelFormat.Format24bppRgb, 
-					Codecs.SaveModifyConstants.SingleFile);
+					Codecs.SaveModifyConstants.Append);
 			}
 			catch(Exception excp)
 			{
