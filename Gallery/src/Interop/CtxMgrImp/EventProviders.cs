@@ -53,6 +53,9 @@ namespace Interop.CtxMgrImp {
 		remove {
 			Monitor.Enter(this);
 			try {
+				if (this.m_aEventSinkHelpers == null) {
+					return;
+				}
 				int count = this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++) {
 					_DIHPCUECtxMgrEvents_SinkHelper sinkHelper = (_DIHPCUECtxMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -104,6 +107,9 @@ namespace Interop.CtxMgrImp {
 		remove {
 			Monitor.Enter(this);
 			try {
+				if (this.m_aEventSinkHelpers == null) {
+					return;
+				}
 				int count = this.m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++) {
 					_DIHPCUECtxMgrEvents_SinkHelper sinkHelper = (_DIHPCUECtxMgrEvents_SinkHelper)this.m_aEventSinkHelpers[i];
