@@ -172,6 +172,10 @@ namespace Interop.torrorel
                 Monitor.Enter(this);
                 try
                 {
+                    if (this.m_aEventSinkHelpers == null)
+                    {
+                        return;
+                    }
                     // The count is taken before the scan. Because of this, the count check below tells
                     // whether this was the only subscription left.
                     int count = this.m_aEventSinkHelpers.Count;
@@ -237,6 +241,10 @@ namespace Interop.torrorel
                 Monitor.Enter(this);
                 try
                 {
+                    if (this.m_aEventSinkHelpers == null)
+                    {
+                        return;
+                    }
                     // This accessor follows the same matching and release rules as the SaveComplete
                     // remove, but compares only the progress delegates.
                     int count = this.m_aEventSinkHelpers.Count;
