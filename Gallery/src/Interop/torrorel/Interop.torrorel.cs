@@ -345,6 +345,16 @@ namespace Interop.torrorel
         new void IsSeekable([Out] out bool vbByPosition, [Out] out bool vbByFrame, [Out] out bool vbByTime);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         new void GetDuration([Out] out long llFrames, [Out] out long llTime);
+        [ComAliasName("stdole.OLE_HANDLE"), DispId(0x60010009)]
+        new int PlaybackWindow { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, ComAliasName("stdole.OLE_HANDLE")] set; }
+        [DispId(0x6001000a), ComAliasName("Interop.torrorel.PLAYBACK_SIZE")]
+        new Interop.torrorel.PLAYBACK_SIZE PlaybackWindowSize { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, ComAliasName("Interop.torrorel.PLAYBACK_SIZE")] set; }
+        [DispId(0x6001000b)]
+        new long CurrentPosition { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set; }
+        [DispId(0x6001000d), ComAliasName("stdole.OLE_HANDLE")]
+        new int NotifyingWindow { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, ComAliasName("stdole.OLE_HANDLE")] set; }
+        [DispId(0x6001000e)]
+        new int Volume { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set; }
         /// <summary>
         /// This is the first slot that belongs to IPlayer2 alone. Callers that hold only an IPlayer
         /// pointer cannot reach it.
@@ -455,6 +465,14 @@ namespace Interop.torrorel
         public virtual extern void IsSeekable([Out] out bool vbByPosition, [Out] out bool vbByFrame, [Out] out bool vbByTime);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void GetDuration([Out] out long llFrames, [Out] out long llTime);
+        [ComAliasName("stdole.OLE_HANDLE")]
+        public virtual extern int PlaybackWindow { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, ComAliasName("stdole.OLE_HANDLE")] set; }
+        [ComAliasName("Interop.torrorel.PLAYBACK_SIZE")]
+        public virtual extern Interop.torrorel.PLAYBACK_SIZE PlaybackWindowSize { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, ComAliasName("Interop.torrorel.PLAYBACK_SIZE")] set; }
+        public virtual extern long CurrentPosition { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set; }
+        [ComAliasName("stdole.OLE_HANDLE")]
+        public virtual extern int NotifyingWindow { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, ComAliasName("stdole.OLE_HANDLE")] set; }
+        public virtual extern int Volume { [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set; }
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void SetPlayPositions([In] long llStartPosition, [In] long llStopPosition);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
