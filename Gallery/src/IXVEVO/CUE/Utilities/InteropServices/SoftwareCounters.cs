@@ -100,14 +100,14 @@ namespace IXVEVO.CUE.Utilities.InteropServices
     ObmeLia_SWCCopyFastQualitySelection,
 
     // added more in NOV 2002
-    ObmeLia_SWCDirUploadLaunches = 48,
-    ObmeLia_SWCDirShoppingLaunches = 49,
-    ObmeLia_SWCDirUpdateLaunches = 50,
-    ObmeLia_SWCDirSupportLaunches = 51,
-    ObmeLia_SWCDirCreativeLaunches = 52,
+    ObmeLia_SWCDirUploadLaunches,
+    ObmeLia_SWCDirShoppingLaunches,
+    ObmeLia_SWCDirUpdateLaunches,
+    ObmeLia_SWCDirSupportLaunches,
+    ObmeLia_SWCDirCreativeLaunches,
     
     // Update when adding new counter
-    ObmeLia_SWCHighestIndex = 53
+    ObmeLia_SWCHighestIndex
  
     
   };//public enum SoftwareCounters
