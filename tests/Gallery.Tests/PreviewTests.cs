@@ -90,5 +90,40 @@ namespace Gallery.Tests
 			}
 			Directory.Delete(folder, true);
 		}
+
+		/// <summary>The preview's line for a layout line from (400, 500), 200 long, at the rotation.</summary>
+		static LineGraphic PreviewLine(Rotation rotation)
+		{
+			Page page = new Page();
+			page.MediaSizeWidth = 850;
+			page.MediaSizeHeight = 1100;
+			page.AddDrawingObject(new Line(200, 4, LineStyle.SingleLine, Color.Red, new Point(400, 500), 1, rotation));
+			PrintLayout layout = new PrintLayout();
+			layout.HpLayoutPlugInName = "PassThru.1";
+			layout.AddPage(page);
+			ActivePreviewControl preview = new PageLayoutToActivePreview().CreateAndPopulateActivePreview(PrintLayout.Serialize(layout));
+			return preview.DesignSurfaces[0].DrawingObjects.OfType<LineGraphic>().Single();
+		}
+
+		// A line turned half about runs left from its start, as the printed page draws it.
+		[Fact]
+		public void HalfTurnedLineRunsLeft()
+		{
+			Assert.Equal(new Point(200, 500), PreviewLine(Rotation.CCW180).EndPositionInHundredthsInch);
+		}
+
+		// A line turned a quarter counterclockwise runs up from its start, as the printed page draws it.
+		[Fact]
+		public void QuarterTurnedLineRunsUp()
+		{
+			Assert.Equal(new Point(400, 300), PreviewLine(Rotation.CCW90).EndPositionInHundredthsInch);
+		}
+
+		// AutoRotate names no angle: the printed page draws such a line unturned, and so does the preview.
+		[Fact]
+		public void AutoRotatedLineRunsUnturned()
+		{
+			Assert.Equal(new Point(600, 500), PreviewLine(Rotation.AutoRotate).EndPositionInHundredthsInch);
+		}
 	}
 }

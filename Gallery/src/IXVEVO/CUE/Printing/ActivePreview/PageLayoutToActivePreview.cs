@@ -842,9 +842,9 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                 activePreviewObj.ObjectRotationAngle = ConvertObjectRotation(lineObj.Rotation);
                 activePreviewObj.StartPositionInHundredthsInch = lineObj.Location;
 
-                // The angle is read back from the converted rotation, so a 45-degree layout line
-                // arrives here as -1.
-                double dAngle = Convert.ToDouble(activePreviewObj.ObjectRotationAngle, CultureInfo.InvariantCulture);
+                // The angle is read back from the converted rotation. AutoRotate arrives here as -1,
+                // which names no angle, so the line is drawn unturned, as the printed page draws it.
+                double dAngle = Convert.ToDouble(Math.Max(0, activePreviewObj.ObjectRotationAngle), CultureInfo.InvariantCulture);
                 double dLength = Convert.ToDouble(lineObj.Length, CultureInfo.InvariantCulture);
 
 
@@ -1235,8 +1235,9 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             }
         }
         /// <summary>
-        /// Maps the layout rotation to whole degrees for the preview objects. Angle45 maps to -1,
-        /// not 45. This value also feeds the line end-point arithmetic in ConvertToEndPosition.
+        /// Maps the layout rotation to whole (clockwise) degrees for the preview objects. AutoRotate
+        /// maps to -1, which names no angle. This value also feeds the line end-point arithmetic in
+        /// ConvertToEndPosition.
         /// </summary>
         private int ConvertObjectRotation(
             IXVEVO.CUE.Printing.PageLayoutModel.Rotation pageLayoutRotation)
@@ -1261,8 +1262,7 @@ namespace IXVEVO.CUE.Printing.ActivePreview
                         return 270;
 
                     case IXVEVO.CUE.Printing.PageLayoutModel.Rotation.AutoRotate:
-                        // This -1 is passed on unchanged as ObjectRotationAngle, and for lines it
-                        // is used as a degree value.
+                        // This -1 is passed on unchanged as ObjectRotationAngle; lines take it as 0.
                         return -1;
 
                     default:
@@ -1329,11 +1329,10 @@ namespace IXVEVO.CUE.Printing.ActivePreview
         }
         /// <summary>
         /// Works out the far end of a line from its start point, its rotation in degrees and its
-        /// length, all in hundredths of an inch. The horizontal part comes from the cosine side,
-        /// found as the square root of length² minus (length·sin)², so it is never negative. The
-        /// vertical part is length·sin, taken away from Y because screen Y grows downwards. For
-        /// angle 0 and length 100 the start (10, 50) gives end (110, 50). For angle 90 it gives end
-        /// (10, -50).
+        /// length, all in hundredths of an inch. The horizontal part is length·cos, negative past a
+        /// quarter turn. The vertical part is length·sin, added to Y: the angle turns clockwise, as
+        /// screen Y grows downwards. For angle 0 and length 100 the start (10, 50) gives end
+        /// (110, 50). For angle 90 it gives end (10, 150), for angle 180 end (-90, 50).
         /// </summary>
         private Point ConvertToEndPosition(Point startPos, double dAngleDeg, double dLength)
         {
@@ -1353,27 +1352,24 @@ namespace IXVEVO.CUE.Printing.ActivePreview
             try
             {
                 // The rotation reaching this method is a whole number of degrees from
-                // ConvertObjectRotation. That is 0, 90, 180 or 270, or -1 for Angle45, so a
-                // 45-degree line is worked out here as -1 degrees.
+                // ConvertObjectRotation: 0, 90, 180 or 270 (AutoRotate's -1 comes as 0).
                 dAngleRad = dAngleDeg * (dPi / 180);                   // Convert To Radians
 
                 // Math.Sin of a converted angle is seldom exactly zero. For example, sin(π) is a
                 // tiny nonzero value, so the rounding below is what turns such values into whole
                 // hundredths.
                 dYLength = Math.Sin(dAngleRad) * dLength;
-                // The square root always returns the non-negative root. The horizontal part
-                // therefore never points left, whatever the angle.
-                dXLength = Math.Sqrt(Math.Pow(dLength, 2) - Math.Pow(dYLength, 2));
+                dXLength = Math.Cos(dAngleRad) * dLength;
 
                 // Convert.ToInt32 on a double rounds to the nearest whole number, with halves
                 // going to the even number. A part of 70.5 becomes 70 and 71.5 becomes 72.
                 iXLength = Convert.ToInt32(dXLength, CultureInfo.InvariantCulture);
                 iYLength = Convert.ToInt32(dYLength, CultureInfo.InvariantCulture);
 
-                // The square-root part goes on X and the sine part on Y. Swapping these parts or
+                // The cosine part goes on X and the sine part on Y. Swapping these parts or
                 // signs would turn every rotated line through a different angle.
                 iXEnd = startPos.X + iXLength;
-                iYEnd = startPos.Y - iYLength;
+                iYEnd = startPos.Y + iYLength;
 
                 return new Point(iXEnd, iYEnd);
             }
