@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
@@ -207,6 +208,22 @@ namespace Gallery.Tests
 				Assert.Equal(new[] { "Last 4" }, requests);
 				Assert.Equal(4, navigation.CurrentIndex);
 				Assert.Equal("5 of 5", navigation.Controls.Find("_CurrentPositionLabel", true)[0].Text);
+			}
+		}
+
+		// The slider's number box takes a value typed digit by digit when its range starts at 10.
+		[Fact]
+		public void SliderTakesATypedValueAboveAMinimumOfTen()
+		{
+			using (SliderCombo slider = new SliderCombo())
+			{
+				slider.Minimum = 10;
+				NumericBox box = Find<NumericBox>(slider, "_NumericBox");
+				foreach (char key in "25\r")
+				{
+					typeof(NumericBox).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs(key) });
+				}
+				Assert.Equal(25, slider.Value);
 			}
 		}
 

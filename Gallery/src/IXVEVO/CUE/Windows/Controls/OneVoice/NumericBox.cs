@@ -65,8 +65,10 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 
 			e.Handled=true;
 		
-			// A digit is appended only if the resulting number stays within Minimum..Maximum, so
-			// with Maximum 100 and text "10", typing "5" is dropped because 105 is over the limit.
+			// A digit is appended only if the resulting number stays within the bound it grows
+			// towards (Maximum, or Minimum for a negative number), so with Maximum 100 and text "10",
+			// typing "5" is dropped because 105 is over the limit; a first digit below a Minimum of
+			// 10 is kept, as more digits can still bring it into range.
 			if(val=='0'||val=='1'||val=='2'||val=='3'||val=='4'||val=='5'||val=='6'||val=='7'||val=='8'||val=='9')
 			{
 				if(NextKeyStarts==true)
@@ -91,7 +93,7 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
 				String s=Text+val;
 				Int64 val64=System.Convert.ToInt64(s);
 
-				if(val64<=_Maximum && val64>=_Minimum)
+				if(val64>=0 ? val64<=_Maximum : val64>=_Minimum)
 					Text=Text+val;
 
                 NextKeyStarts = false;
