@@ -1631,11 +1631,12 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			}
 
 			global::System.IO.DirectoryInfo dirInfoChange = new global::System.IO.DirectoryInfo(e.FullPath);
+			// A changed folder is handled as created, which adds its node only if it is missing.
+			_FolderChangeType = FOLDER_CREATED;
 			if(_bHideHiddenFolder)
 			{
 				// With hidden folders hidden, a folder that becomes hidden is handled as deleted
-				// and one that becomes visible as created. When hidden folders are shown, the
-				// change type is left from the previous event.
+				// and one that becomes visible as created.
 				if( (dirInfoChange.Attributes & global::System.IO.FileAttributes.Hidden) == global::System.IO.FileAttributes.Hidden)
 				{
 					_FolderChangeType = FOLDER_DELETED;
@@ -3510,7 +3511,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			{
 				bAddDrvInsertedOnRoadOrMyDocs = true;
 			}
-			else if( (strTmp.Substring(1, strTmp.Length)) != @":") // desktop or mydocuments
+			else if( strTmp != global::System.IO.Path.GetPathRoot(strTmp)) // desktop or mydocuments
 			{
 				bAddDrvInsertedOnRoadOrMyDocs = true;
 			}
@@ -3535,11 +3536,11 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 
 			base.EndUpdate();
 
-			// j minus 2 turns the tree position back into a drive-list index; it is only right
-			// when Desktop and My Documents are both shown.
-			_arAllDriveNamesInTree.Insert(j-2, _strDriveNameFromDriveScanner); // the lists don't hold the two first root items, so fix indicies 
-			_arAllDriveNodesInTree.Insert(j-2, tnFirst);
-			_arAllDriveTypesInTree.Insert(j-2, _iDriveTypeFromDriveScanner);
+			// The lists don't hold the Desktop and My Documents root items, so the drives go in at
+			// their drive-list position i.
+			_arAllDriveNamesInTree.Insert(i, _strDriveNameFromDriveScanner);
+			_arAllDriveNodesInTree.Insert(i, tnFirst);
+			_arAllDriveTypesInTree.Insert(i, _iDriveTypeFromDriveScanner);
 
 
 			if(Changed != null)
