@@ -45,10 +45,12 @@ namespace IXVEVO.CUE.Utilities.Shell
                 /// </summary>
                 /// <param name="fileSourceName">Original name of file/folder (FQDN)</param>
                 /// <param name="fileNewName">New name of file/folder (FQDN)</param>
-                public static void RenameFile(String fileSourceName, String fileNewName)
+                /// <returns>Returns true if the file/folder is successfully renamed.</returns>
+                public static bool RenameFile(String fileSourceName, String fileNewName)
                 {
-			// This method returns nothing. The shell's result code is not read and any exception
-			// is discarded, so a caller cannot tell whether the rename happened.
+                    // Same result rule as MoveFile: false on a non-zero shell result or an
+                    // exception.
+                    bool returnValue = true;
 			try
 			{
                                 _Active = true;
@@ -64,15 +66,19 @@ namespace IXVEVO.CUE.Utilities.Shell
                                 FileOp.pFrom = fileSourceName + '\0';
                                 FileOp.pTo = fileNewName + '\0';
 
-                                Shell32.SHFileOperation(ref FileOp);
+                                if (Shell32.SHFileOperation(ref FileOp) != 0)
+                                returnValue = false;
 			}
 			catch
 			{
+                                returnValue = false;
 			}
                         finally
                         {
                             _Active = false;
                         }
+
+                        return returnValue;
                     }
 
                 /// <summary>
