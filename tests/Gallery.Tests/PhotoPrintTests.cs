@@ -175,6 +175,42 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
+		// More options on a package: photos cropped to fill their boxes get the date stamped as well.
+		[Fact]
+		public void PackageStampsTheDateOnPhotosCroppedToFill()
+		{
+			string folder = NewTempFolder();
+			VirtualImageCollection images = new VirtualImageCollection();
+			images.Add(new VirtualImage());
+			images[0].ImageName = Photos(folder, 1, Color.Red)[0];
+			PhotoPrintData printData = A4OnThePdfPrinter();
+			printData.PackageSelectionOption = PackageSelectionOption.PACKAGE_1;
+			MoreOptionsData options = new MoreOptionsData();
+			options.CropSetting = CropEnum.CropImagesToFitPage;
+			options.PrintDate = true;
+
+			LayoutImage[] photos = ImagesOf(new PhotoPrintController(images).GetPageLayoutDocString(printData, options, null));
+			Assert.NotEmpty(photos);
+			Assert.All(photos, photo => Assert.Single(photo.DrawingObjects.OfType<Text>()));
+			Directory.Delete(folder, true);
+		}
+
+		// A layout printed as soon as the controller is made is printed: Print waits for the controller's print services.
+		[Fact]
+		public void PhotoPrintControllerPrintsAsSoonAsItIsMade()
+		{
+			string folder = NewTempFolder();
+			PhotoPrintData printData = A4OnThePdfPrinter();
+			Photo photo = new Photo();
+			photo.Path = Photos(folder, 1, Color.Red)[0];
+			PrintLayout layout = PrintLayout.DeSerialize(Packer(printData, photo, PrintSize(PhotoSizeEnum.cm10x15, 1)).GetPageLayout(printData));
+			DateTime start = DateTime.Now.AddSeconds(-1);
+
+			new PhotoPrintController(new VirtualImageCollection()).Print(layout, printData);
+			Assert.True(WaitFor(() => PdfsSince(start).Length > 0, 120));
+			Directory.Delete(folder, true);
+		}
+
 		static PhotoPrintData A4OnThePdfPrinter()
 		{
 			PhotoPrintData printData = new PhotoPrintData();

@@ -121,11 +121,13 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                     for (int dObjCounter = 0; dObjCounter < designSurfaces[pCounter].DrawingObjects.Count; dObjCounter++)
                     {
                         imageGraphic = designSurfaces[pCounter].DrawingObjects[dObjCounter] as LinkedImageGraphic;
+                        // Drawing objects other than linked images, such as text, are left as they are.
+                        if (imageGraphic == null)
+                            continue;
 
                         #region crop
                         // With cropping on, images fill their frames and have their rotation
-                        // reset. The date stamp branch is taken only when cropping is
-                        // off.
+                        // reset. The date stamp is set as well when it was asked for.
                         if (options.CropSetting == CropEnum.CropImagesToFitPage)
                         {
                            imageGraphic.InitialImageCropOption = InitialImageCropOption.CropToFit;
@@ -133,7 +135,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                             RotateType.RotateNone); 
                         }
                         #endregion
-                        else
+                        if (options.PrintDate == true)
                         {
                             (imageGraphic as PhotoImageGraphic).SetDateStampEnabled(options.PrintDate);
                         }
@@ -496,12 +498,12 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 
                 printLayout.HpLayoutPlugInName = _PassThroughPlugInName;  
                 string docString = IXVEVO.CUE.Printing.PageLayoutModel.PrintLayout.Serialize(printLayout);
-                PrintServicesComponent.PrintJobDataObj.XmlPageLayout = docString;
                   
                 if (_PrintServicesComponent == null)
                 {
                     _MethodInvoker.EndInvoke(_IAsyncResult);
                 }
+                PrintServicesComponent.PrintJobDataObj.XmlPageLayout = docString;
 
                 _PrintServicesComponent.PrepareImagesDocument(
                                     docString, printData.PrintDocument);
@@ -539,6 +541,10 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                 PhotoPrintTrace.TraceMsg(Tracing.GetTrace().Enter, CLASSNAME,                
                     "PrintActivePreviewControl", errMsg);
 
+                if (_PrintServicesComponent == null)
+                {
+                    _MethodInvoker.EndInvoke(_IAsyncResult);
+                }
                 PrintServicesComponent.PrintJobDataObj.XmlPageLayout = pageLayoutDoc;
                 PrintServicesComponent.PrintImagesDocument(_PrintExePluginName,
                                                         showProgress, customPages);
