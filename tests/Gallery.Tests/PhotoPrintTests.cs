@@ -350,10 +350,9 @@ namespace Gallery.Tests
 			Assert.Equal(1, packer.NumPages);
 		}
 
-		// More options on the custom package: cropping to fill the photo boxes and stamping the date exclude each other;
-		// the date is stamped on every photo only when the photos are not cropped to fill.
+		// More options on the custom package: the date is stamped on every photo, cropped to fill the photo boxes or not.
 		[Fact]
-		public void BinPackMgrStampsTheDateOnlyWhenNotCroppingToFill()
+		public void BinPackMgrStampsTheDateWhetherCroppingToFillOrNot()
 		{
 			PhotoPrintData printData = A4OnThePdfPrinter();
 			Photo photo = new Photo();
@@ -368,7 +367,26 @@ namespace Gallery.Tests
 			LayoutImage[] stamped = ImagesOf(packer.ApplyMoreOptionsData(printData, options, null));
 
 			Assert.Equal(2, cropped.Length);
-			Assert.All(cropped, image => Assert.True(image.DrawingObjects == null || image.DrawingObjects.OfType<Text>().Count() == 0));
+			Assert.All(cropped, image => Assert.Single(image.DrawingObjects.OfType<Text>()));
+			Assert.Equal(2, stamped.Length);
+			Assert.All(stamped, image => Assert.Single(image.DrawingObjects.OfType<Text>()));
+		}
+
+		// More options on a custom layout that holds a shape besides the photos: the date is still stamped on every photo.
+		[Fact]
+		public void BinPackMgrStampsTheDateBesideAShape()
+		{
+			PhotoPrintData printData = A4OnThePdfPrinter();
+			Photo photo = new Photo();
+			photo.Path = "/photos/one.jpg";
+			BinPackMgr packer = Packer(printData, photo, PrintSize(PhotoSizeEnum.cm10x15, 2));
+			PrintLayout layout = PrintLayout.DeSerialize(packer.GetPageLayout(printData));
+			((Page)layout.Pages[0]).AddDrawingObject(new Line(100, 2, LineStyle.SingleLine, Color.Black, new Point(10, 10), 1, Rotation.CCW0));
+			packer.UpdateInputXmlDocString(layout);
+			MoreOptionsData options = new MoreOptionsData();
+			options.PrintDate = true;
+
+			LayoutImage[] stamped = ImagesOf(packer.ApplyMoreOptionsData(printData, options, null));
 			Assert.Equal(2, stamped.Length);
 			Assert.All(stamped, image => Assert.Single(image.DrawingObjects.OfType<Text>()));
 		}

@@ -95,8 +95,8 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 			_BinPackingLayoutServices = new BinPackingLayoutServices();
 
 			// Print services are built on a thread-pool thread so the constructor does not wait
-			// for them. _PrintServices stays null until that call finishes, and nothing here waits
-			// on _IAsyncResult.
+			// for them. _PrintServices stays null until that call finishes; printing waits on
+			// _IAsyncResult for it.
 			_MethodInvoker = new MethodInvoker(InstantiatePrintServices);
 			_IAsyncResult = _MethodInvoker.BeginInvoke(null, null);
 
@@ -209,8 +209,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 
 				DesignSurfaceCollection surfaceCollection = activeControl.DesignSurfaces;
 
-				// Crop and date stamp are exclusive here. When cropping to ShortestPossible, the
-				// date-stamp setting is never applied.
+				// Cropping to ShortestPossible and the date stamp are each applied when set.
 				if ((options.CropSetting == CropEnum.ShortestPossible) || (options.PrintDate != false))
 				{
 					for (int i = 0; i < surfaceCollection.Count; i++)
@@ -218,9 +217,10 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 						for (int j = 0; j < surfaceCollection[i].DrawingObjects.Count; j++)
 						{
 							// The cast yields null for any drawing object that is not a
-							// LinkedImageGraphic. The next call then throws and falls through to
-							// the catch.
+							// LinkedImageGraphic, such as text or a shape; it is left as it is.
 							linkedImage = surfaceCollection[i].DrawingObjects[j] as LinkedImageGraphic;
+							if (linkedImage == null)
+								continue;
 
 							if (options.CropSetting == CropEnum.ShortestPossible)
 							{
@@ -228,7 +228,7 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 								//   Force Crop
 								linkedImage.SetImagePathRotation(linkedImage.ImagePath, RotateType.RotateNone);
 							}
-							else
+							if (options.PrintDate != false)
 							{
 								linkedImage.SetDateStampEnabled(options.PrintDate);
 							}
@@ -417,7 +417,11 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
 				msg = string.Format("{0} entered", "PrintActivePreviewControl");
 
 				// Relies on the print services created asynchronously in the constructor. Until
-				// that call has finished, _PrintServices is null.
+				// that call has finished, _PrintServices is null, so it is waited for.
+				if (_PrintServices == null)
+				{
+					_MethodInvoker.EndInvoke(_IAsyncResult);
+				}
 				_PrintServices.PrintJobDataObj.XmlPageLayout = pageLayoutDoc;
 				_PrintServices.PrintImagesDocument(LAYOUT_DRAW_VERSION, true);
 			}
