@@ -354,6 +354,29 @@ namespace Gallery.Tests
 			}
 		}
 
+		// A print helper made for a bitmap prints that bitmap.
+		[Fact]
+		public void PrintHelperPrintsTheBitmapItIsGiven()
+		{
+			string output = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+			string[] before = Directory.Exists(output) ? Directory.GetFiles(output) : new string[0];
+			using (Bitmap page = new Bitmap(400, 500))
+			using (Graphics g = Graphics.FromImage(page))
+			{
+				g.Clear(Color.Blue);
+				new PrintHelper(new LEAD.Drawing.Bitmap(LEAD.Drawing.Image.FromImage(page))).Print();
+			}
+			string printed = null;
+			for (int i = 0; i < 100 && printed == null; i++)
+			{
+				Pump(200);
+				printed = Directory.Exists(output) ? Directory.GetFiles(output).Except(before).FirstOrDefault() : null;
+			}
+			Assert.NotNull(printed);
+			Pump(1000);
+			Assert.Equal(new[] { "1" }, PagesWithImages(printed));
+		}
+
 		private static string UserData(string name)
 		{
 			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Gallery", name);

@@ -42,6 +42,12 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 
 		public void Print()
 		{
+			// A helper made for a bitmap has no files: it prints that bitmap.
+			if (imageFiles == null)
+			{
+				PrintDoc(null);
+				return;
+			}
 			foreach(string filename in imageFiles)
 			{
 				PrintDoc(filename);
@@ -50,12 +56,15 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 
 		/// <summary>
 		/// Only .jpg, .tif and .pdf files load; any other extension leaves curBitmap null and the
-		/// file is skipped without printing.
+		/// file is skipped without printing. A null file prints the bitmap already held.
 		/// </summary>
 		private void PrintDoc(string imageFile)
 		{
 			curFile = imageFile;
-			LoadImage(curFile);
+			if (curFile != null)
+			{
+				LoadImage(curFile);
+			}
 			curPage = 1;
 				try
 				{
