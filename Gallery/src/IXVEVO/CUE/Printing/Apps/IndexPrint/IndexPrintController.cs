@@ -986,6 +986,10 @@ namespace IXVEVO.CUE.Printing.Apps.IndexPrint {
 
                 // The given layout replaces the one held by the component. Only the listed custom
                 // pages are then printed.
+                if (_PrintServicesComponent == null)
+                {
+                    _MethodInvoker.EndInvoke(_IAsyncResult);
+                }
                 PrintServicesComponent.PrintJobDataObj.XmlPageLayout =
                     pageLayoutDoc;
 
