@@ -93,6 +93,35 @@ namespace Gallery.Tests
 			}
 		}
 
+		// A repaint (here a scroll) while a picture is made in the background leaves each picture on its own tile.
+		[Fact]
+		public void RepaintDuringAThumbnailJobKeepsEachPictureOnItsTile()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				for (int i = 0; i < 30; i++)
+					Picture(Path.Combine(folder, i.ToString("00") + ".jpg"), i == 0 ? 120 : 60, i == 0 ? 60 : 120, Color.Red);
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab, "-activate", "hpqmydoc", "-param", "-scan", Path.Combine(folder, "00.jpg")))
+				{
+					ThumbView view = Field<ThumbView>(tab, "thumbView1");
+					Panel panel = Field<Panel>(view, "_thumbnailPanel");
+					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					view.RefreshThumbViewPanel(null);
+					panel.AutoScrollPosition = new Point(0, 800);
+					panel.Refresh();
+					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					Assert.All(panel.Controls.Cast<Control>().Where(t => t.Controls.Count > 0),
+						t => Assert.Equal(60, ((HPPictureBox)t.Controls[0].Controls[0])._pictureBox.LEADImage.Width));
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
 		// Renaming a thumbnail renames its file; a name without an extension keeps the old one.
 		[Fact]
 		public void RenamingAThumbnailRenamesItsFile()

@@ -346,11 +346,18 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 
 		/// <summary>
 		/// This is the callback for a background thumbnail job. It reads the image the job left in
-		/// Thumbnails.GenerateThumbnail.ThumbnailImage and hands it on as a one-page thumbnail.
+		/// Thumbnails.GenerateThumbnail.ThumbnailImage and hands it on as a one-page thumbnail. If a
+		/// repaint moved the counter to another tile while the job ran, the image is not that
+		/// tile's, so the chain goes on from the counter instead.
 		/// </summary>
 		private void GenerateThumbnailDone()
 		{
 			int thumbnailPages = 1;
+			if (_Folder != null && Thumbnails.GenerateThumbnail.UserData != _ThumbnailCounter)
+			{
+				GeneratingThumbnail();
+				return;
+			}
 			AddImagesToTheThumbnailPanel(Thumbnails.GenerateThumbnail.ThumbnailImage, thumbnailPages);
 		}
 
