@@ -93,6 +93,36 @@ namespace Gallery.Tests
 			}
 		}
 
+		// Scrolled down, every tile in view gets its picture, also at a width where 169-pixel columns would count 5 but 4 are laid out.
+		[Fact]
+		public void TilesScrolledIntoViewGetTheirPictures()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				for (int i = 0; i < 40; i++)
+					Picture(Path.Combine(folder, i.ToString("00") + ".jpg"), 60, 120, Color.Red);
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab))
+				{
+					ThumbView view = Field<ThumbView>(tab, "thumbView1");
+					Panel panel = Field<Panel>(view, "_thumbnailPanel");
+					window.Width += 870 - view.Parent.Width;
+					Field<DirectoryTreeView>(tab, "_directoryTree").ExpandPath(folder, true);
+					Pump(300);
+					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					panel.AutoScrollPosition = new Point(0, 1300);
+					panel.Refresh();
+					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					Assert.All(panel.Controls.Cast<Control>().Where(t => t.Bounds.IntersectsWith(panel.ClientRectangle)), t => Assert.NotEmpty(t.Controls));
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
 		// A repaint (here a scroll) while a picture is made in the background leaves each picture on its own tile.
 		[Fact]
 		public void RepaintDuringAThumbnailJobKeepsEachPictureOnItsTile()

@@ -820,11 +820,11 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 		private void _thumbnailPanel_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			// The scrolled distance divided by one row pitch (188 + 4 = 192 pixels) gives the
-			// number of whole rows above the view, and multiplying by the columns that fit
-			// (Parent.Width / 169) gives the index of the first visible tile. For example, a
-			// scroll of 400 pixels at a parent width of 700 gives 400 / 192 = 2 rows times 4
-			// columns, so _first is 8.
-			_first = ((-_thumbnailPanel.AutoScrollPosition.Y)/(_height+_spacing)) * ((Parent.Width)/169);
+			// number of whole rows above the view, and multiplying by the columns AddPictureBox
+			// laid out (174-pixel pitch, up to 16 pixels from the right edge of the width it had)
+			// gives the index of the first visible tile. For example, a scroll of 400 pixels at a
+			// width of 700 gives 400 / 192 = 2 rows times 3 columns, so _first is 6.
+			_first = ((-_thumbnailPanel.AutoScrollPosition.Y)/(_height+_spacing)) * ((_parentWidth - 16 - _margin - _width)/(_width+_widthSpacing) + 1);
 			_ThumbnailCounter = _first;
 
 			// The generation pass starts from _first, so this falls back to the first file when
