@@ -286,21 +286,24 @@ namespace Gallery.Tests
 			});
 		}
 
-		// Rule: zooming in only works at 75 percent or less, zooming out only down to 15.
+		// Rule: zooming in only works at 750 percent or less, zooming out only down to 15.
 		[Fact]
 		public void ZoomStepsStopAtTheirLimits()
 		{
 			WithOpenDocument((tab, page, raster) =>
 			{
 				page.ZoomIn();
-				Assert.Equal(100f, raster.PaintZoomFactor);
+				Assert.Equal(120f, raster.PaintZoomFactor);
 				page.ZoomOut();
 				page.ZoomOut();
 				page.ZoomIn();
-				Assert.Equal(76f, raster.PaintZoomFactor);
+				Assert.Equal(92f, raster.PaintZoomFactor);
+				for (int i = 0; i < 20; i++)
+					page.ZoomIn();
+				Assert.Equal(807f, raster.PaintZoomFactor);
 				for (int i = 0; i < 20; i++)
 					page.ZoomOut();
-				Assert.Equal(14f, raster.PaintZoomFactor);
+				Assert.Equal(13f, raster.PaintZoomFactor);
 			});
 		}
 

@@ -518,14 +518,13 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			this.axLEADRasterView1.ForceRepaint();
 		}
 		/// <summary>
-		/// Grows by a fifth and does nothing above 75 percent. For example 50 becomes 60, then 72,
-		/// then 86, and it stops there because 86 is over 75. A factor of 0 would never grow, since
-		/// 0/5 is 0.
+		/// Grows by a fifth and does nothing above 750 percent. For example 100 becomes 120, then
+		/// 144, then 172. A factor of 0 would never grow, since 0/5 is 0.
 		/// </summary>
 		public void ZoomIn()
 		{
 			int zoom = (int)this.axLEADRasterView1.PaintZoomFactor;
-			if (zoom > 75)
+			if (zoom > 750)
 				return;
 			this.axLEADRasterView1.AutoRepaint = false;
 			this.axLEADRasterView1.PaintZoomFactor = zoom + zoom / 5;
