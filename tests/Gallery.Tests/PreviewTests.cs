@@ -60,17 +60,9 @@ namespace Gallery.Tests
 		{
 			string folder = NewTempFolder();
 			string[] photos = Photos(folder, 2, Color.Orange, Color.RoyalBlue);
-			Page page = new Page();
-			page.MediaSizeWidth = 850;
-			page.MediaSizeHeight = 1100;
-			page.Orientation = PageOrientation.Portrait;
 			LayoutImage image = new LayoutImage(photos[0], new Rectangle(100, 100, 600, 400), Rotation.CCW0, true, 1);
 			image.UseThumbnailGenerator = true;
-			page.AddDrawingObject(image);
-			PrintLayout layout = new PrintLayout();
-			layout.HpLayoutPlugInName = "PassThru.1";
-			layout.AddPage(page);
-			ActivePreviewControl preview = new PageLayoutToActivePreview().CreateAndPopulateActivePreview(PrintLayout.Serialize(layout));
+			ActivePreviewControl preview = PreviewOf(image);
 
 			using (Form host = new Form())
 			{
@@ -91,18 +83,25 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		/// <summary>The preview's line for a layout line from (400, 500), 200 long, at the rotation.</summary>
-		static LineGraphic PreviewLine(Rotation rotation)
+		/// <summary>The active preview of a one-page layout (a portrait letter page) that holds the object.</summary>
+		static ActivePreviewControl PreviewOf(DrawingObject drawingObject)
 		{
 			Page page = new Page();
 			page.MediaSizeWidth = 850;
 			page.MediaSizeHeight = 1100;
-			page.AddDrawingObject(new Line(200, 4, LineStyle.SingleLine, Color.Red, new Point(400, 500), 1, rotation));
+			page.Orientation = PageOrientation.Portrait;
+			page.AddDrawingObject(drawingObject);
 			PrintLayout layout = new PrintLayout();
 			layout.HpLayoutPlugInName = "PassThru.1";
 			layout.AddPage(page);
-			ActivePreviewControl preview = new PageLayoutToActivePreview().CreateAndPopulateActivePreview(PrintLayout.Serialize(layout));
-			return preview.DesignSurfaces[0].DrawingObjects.OfType<LineGraphic>().Single();
+			return new PageLayoutToActivePreview().CreateAndPopulateActivePreview(PrintLayout.Serialize(layout));
+		}
+
+		/// <summary>The preview's line for a layout line from (400, 500), 200 long, at the rotation.</summary>
+		static LineGraphic PreviewLine(Rotation rotation)
+		{
+			return PreviewOf(new Line(200, 4, LineStyle.SingleLine, Color.Red, new Point(400, 500), 1, rotation))
+				.DesignSurfaces[0].DrawingObjects.OfType<LineGraphic>().Single();
 		}
 
 		// A line turned half about runs left from its start, as the printed page draws it.
