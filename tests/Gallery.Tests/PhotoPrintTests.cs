@@ -195,6 +195,35 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
+		// A photo removed from a package laid out with the date stamp: the package's other photos keep the stamp.
+		[Fact]
+		public void PackageKeepsTheDateStampWhenAPhotoIsRemoved()
+		{
+			string folder = NewTempFolder();
+			string[] paths = Photos(folder, 2, Color.Red, Color.Blue);
+			VirtualImageCollection images = new VirtualImageCollection();
+			foreach (string path in paths)
+			{
+				VirtualImage image = new VirtualImage();
+				image.ImageName = path;
+				images.Add(image);
+			}
+			PhotoPrintData printData = A4OnThePdfPrinter();
+			printData.PackageSelectionOption = PackageSelectionOption.PACKAGE_1;
+			MoreOptionsData options = new MoreOptionsData();
+			options.PrintDate = true;
+			PhotoPrintController controller = new PhotoPrintController(images);
+			Assert.Equal(2, ImagesOf(controller.GetPageLayoutDocString(printData, options, null)).Length);
+
+			controller.RemoveAssetPhysicalPages(IXVEVO.CUE.Gallery.Asset.AssetBase.CreateAsset(paths[1]), 1);
+			images.Remove(1);
+
+			LayoutImage[] photos = ImagesOf(controller.GetPageLayoutDocString(printData, options, null));
+			Assert.Equal(new[] { paths[0] }, photos.Select(photo => photo.ImageURL));
+			Assert.All(photos, photo => Assert.Single(photo.DrawingObjects.OfType<Text>()));
+			Directory.Delete(folder, true);
+		}
+
 		// A layout printed as soon as the controller is made is printed: Print waits for the controller's print services.
 		[Fact]
 		public void PhotoPrintControllerPrintsAsSoonAsItIsMade()

@@ -565,8 +565,8 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
         }
 
         /// <summary>
-        /// Removes the page that shows the given asset from every cached package and reserializes
-        /// each changed project. A page matches when its first drawing object's ImageSource equals
+        /// Removes the page that shows the given asset from every cached package's project and
+        /// layout. A page matches when its first drawing object's ImageSource equals
         /// the asset path, compared case-sensitively under the current culture.
         /// </summary>
         public void RemoveAssetPhysicalPages(IXVEVO.CUE.Gallery.Asset.AssetBase asset, int index)
@@ -597,8 +597,13 @@ namespace IXVEVO.CUE.Printing.Apps.PhotoPrint
                                 System.Globalization.CultureInfo.CurrentCulture) == 0)
                             {
                                 cacheData.PhotoPrj.RemovePage(phyPages[j], false);
+                                // The cached document is the package's layout with its options and
+                                // edits applied, a page for each project page; its page goes too.
+                                IXVEVO.CUE.Printing.PageLayoutModel.PrintLayout printLayout =
+                                    IXVEVO.CUE.Printing.PageLayoutModel.PrintLayout.DeSerialize(cacheData.InputXmlDoc);
+                                printLayout.Pages.Remove(j);
                                 cacheData.InputXmlDoc = 
-                                    this.SerializeProjectObjectModel(cacheData.PhotoPrj);
+                                    IXVEVO.CUE.Printing.PageLayoutModel.PrintLayout.Serialize(printLayout);
                                 // Ends the inner loop after the first match, so at most one page
                                 // is removed per cached package.
                                 j = phyPages.Count;
