@@ -132,6 +132,32 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
+		// A video added to Video Action Print while the pages of two grids are cached comes back laid out for the
+		// grid shown, not for the last grid cached.
+		[Fact]
+		public void AnAddedVideoIsLaidOutForTheGridShown()
+		{
+			string folder = NewTempFolder();
+			string first = WriteAvi(folder, "first.avi");
+			string second = WriteAvi(folder, "second.avi");
+			using (GalleryFramework window = new GalleryFramework(new string[] { first, "/activate", WellKnownTabNames.Print }))
+			using (new MessageAnswerer(window))
+			{
+				window.Show();
+				FullPanelUserControl panel = null;
+				Assert.True(WaitFor(() => (panel = Find<FullPanelUserControl>(window, "FullPanelUserControl")) != null && Frames(panel).Length == 4, 60));
+				ComboBox grids = (ComboBox)Find<Control>(panel, "comboBoxNumberOfFrames");
+				grids.SelectedIndex = 1;
+				Assert.True(WaitFor(() => Frames(panel).Length == 9, 60));
+				grids.SelectedIndex = 0;
+				Assert.True(WaitFor(() => Frames(panel).Length == 4, 60));
+
+				DesignSurface page = panel.VideoActionPrintObj.ModifyAddAsset(second, panel.RetrieveVideoActionPrintData());
+				Assert.Equal(4, page.DrawingObjects.Cast<object>().OfType<LinkedImageGraphic>().Count());
+			}
+			Directory.Delete(folder, true);
+		}
+
 		static System.Collections.Generic.IEnumerable<Control> AllControls(Control root)
 		{
 			yield return root;

@@ -208,13 +208,11 @@ namespace IXVEVO.CUE.Printing.Apps.VideoActionPrint
                         // grid.
                         assetPrintData.GridSize = videoPageDataObj.GridSize;
 
-                        activeDS = CreateAssetDesignSurface(assetPathName, assetPrintData);
-                        videoPageDataObj.DesignSurfaces.Add(activeDS);
+                        videoPageDataObj.DesignSurfaces.Add(CreateAssetDesignSurface(assetPathName, assetPrintData));
                     }
                 }
 
-                // The surface returned is the one built for the last cached grid size. If no page
-                // is cached, it is the surface built above from the caller's own grid size.
+                // The surface returned is the one built above from the caller's own grid size.
                 return activeDS;
             }
             catch (Exception e)
