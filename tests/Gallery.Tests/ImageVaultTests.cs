@@ -173,5 +173,18 @@ namespace Gallery.Tests
 			Assert.False(ImageVault.Add(DigitalNegative.PathInVault(photo)));
 			Assert.False(ImageVault.RestoreAsset(Path.Combine(_Folder, "never-kept.jpg")));
 		}
+
+		// A cleared list of originals stays cleared when the vault is opened again (as on the next start), so an
+		// original kept before the clear is kept afresh.
+		[Fact]
+		public void AClearedListOfOriginalsStaysClearedWhenTheVaultOpensAgain()
+		{
+			string photo = Jpeg("harbour.jpg", Color.Navy);
+			Assert.True(ImageVault.Add(photo));
+			TestHelpers.WaitFor(() => false, 4);	// the settings are saved every 3 seconds
+			DigitalNegative.ClearNegativesList();
+			ImageVault.Create();
+			Assert.True(ImageVault.Add(photo));
+		}
 	}
 }

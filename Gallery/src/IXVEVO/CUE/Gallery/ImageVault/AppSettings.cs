@@ -262,6 +262,7 @@ namespace IXVEVO.CUE.Gallery.ImageVault
         public void Clear()
         {
             settings.Clear();
+            dirty = true;
         }
 
         /// <summary>
