@@ -227,5 +227,43 @@ namespace Gallery.Tests
 				Directory.Delete(folder, true);
 			}
 		}
+
+		// Crop marks (two numbers each) set as smart tags are saved into the photo and read back as they were.
+		[Fact]
+		public void CropMarksSetAsSmartTagsReadBackAsTheyWere()
+		{
+			string folder = NewTempFolder();
+			try
+			{
+				string photo = MakeJpeg(folder, "photo.jpg", 64, 48);
+				string saved = Path.Combine(folder, "saved.jpg");
+				using (IMetadataManager manager = new MetadataManagerFactory().CreateInstance(photo))
+				{
+					MetadataCollection tags = new MetadataCollection();
+					foreach (SmartTagID id in new SmartTagID[] { SmartTagID.HPDSD_TOP_LEFT_CROP_MARK, SmartTagID.HPDSD_BOTTOM_RIGHT_CROP_MARK })
+					{
+						IMetadata mark = new MetadataFactory().CreateInstance();
+						mark.IsSmartTag = true;
+						mark.ID = (int) id;
+						mark.Data = id == SmartTagID.HPDSD_TOP_LEFT_CROP_MARK ? new ushort[] { 100, 200 } : new ushort[] { 1000, 4000 };
+						tags.Add(mark);
+					}
+					manager.SetAllSmartTags(tags);
+					manager.Save(saved);
+				}
+
+				using (IMetadataManager manager = new MetadataManagerFactory().CreateInstance(saved))
+				{
+					MetadataCollection tags = manager.GetAllSmartTags();
+					Assert.Equal(2, tags.Count);
+					Assert.Equal(new ushort[] { 100, 200 }, tags[0].Data);
+					Assert.Equal(new ushort[] { 1000, 4000 }, tags[1].Data);
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
 	}
 }

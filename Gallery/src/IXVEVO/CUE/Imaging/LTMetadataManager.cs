@@ -1438,7 +1438,7 @@ namespace IXVEVO.CUE.Imaging
                             uint n = 0;
                             while (n < count)
                             {
-                                byteValues[n] = byte.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                                byteValues[n] = byte.Parse(dataText.Substring((int) (n * length / count), (int) (length / count)), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                                 metadata.Data = byteValues;
                                 n += 1;
                             }
@@ -1450,7 +1450,7 @@ namespace IXVEVO.CUE.Imaging
                             uint n = 0;
                             while (n < count)
                             {
-                                ushortValues[n] = ushort.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                                ushortValues[n] = ushort.Parse(dataText.Substring((int) (n * length / count), (int) (length / count)), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                                 metadata.Data = ushortValues;
                                 n += 1;
                             }
@@ -1462,7 +1462,7 @@ namespace IXVEVO.CUE.Imaging
                             uint n = 0;
                             while (n < count)
                             {
-                                uintValues[n] = uint.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                                uintValues[n] = uint.Parse(dataText.Substring((int) (n * length / count), (int) (length / count)), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                                 metadata.Data = uintValues;
                                 n += 1;
                             }
@@ -1474,7 +1474,7 @@ namespace IXVEVO.CUE.Imaging
                             uint n = 0;
                             while (n < count)
                             {
-                                shortValues[n] = short.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                                shortValues[n] = short.Parse(dataText.Substring((int) (n * length / count), (int) (length / count)), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                                 metadata.Data = shortValues;
                                 n += 1;
                             }
@@ -1486,7 +1486,7 @@ namespace IXVEVO.CUE.Imaging
                             uint n = 0;
                             while (n < count)
                             {
-                                intValues[n] = int.Parse(dataText, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                                intValues[n] = int.Parse(dataText.Substring((int) (n * length / count), (int) (length / count)), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                                 metadata.Data = intValues;
                                 n += 1;
                             }
@@ -1574,7 +1574,7 @@ namespace IXVEVO.CUE.Imaging
                     builder = new StringBuilder();
                     for (int m = 0; m < count; m++)
                     {
-                        builder.Append(values[m].ToString("X", CultureInfo.InvariantCulture));
+                        builder.Append(values[m].ToString("X4", CultureInfo.InvariantCulture));
                     }
                     hex = builder.ToString();
                     fieldBytes = GetBytes(hex);
