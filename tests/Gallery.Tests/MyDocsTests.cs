@@ -668,5 +668,30 @@ namespace Gallery.Tests
 					File.WriteAllBytes(vaultFile, vaultPreferences);
 			}
 		}
+
+		// Saving a changed document as a PDF fails (a locked feature of the imaging toolkit): the error is shown and
+		// the document stays marked as changed, so leaving it still asks.
+		[Fact]
+		public void FailedSaveKeepsTheDocumentChanged()
+		{
+			WithOpenDocument((tab, page, raster) =>
+			{
+				page.DocumentModified = true;
+				string folder = Path.GetDirectoryName(Field<string>(page, "curDoc"));
+				using (Answer(Step("DialogForm", f =>
+					{
+						ComboBox[] boxes = f.Controls.OfType<ComboBox>().ToArray();
+						ComboBox types = boxes.First(b => b.Items.Count > 0);
+						types.SelectedIndex = types.Items.IndexOf("PDF color");
+						boxes.First(b => b != types).Text = Path.Combine(folder, "letter.pdf");
+						f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+					}),
+					Step("MessageBoxForm", f => f.Close())))
+				{
+					Assert.Null(page.SaveDoc());
+				}
+				Assert.True(page.DocumentModified);
+			});
+		}
 	}
 }

@@ -221,7 +221,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 					iFileType=winSFD.FilterIndex-1;
 
 				// SaveImage may append an extension. It returns the final path, or null when it
-				// refuses to save.
+				// refuses to save or the save fails.
 				retFileName = SaveImage(retFileName,
 					_FileTypeList[iFileType].FormatType,
 					_FileTypeList[iFileType].PixelType);
@@ -281,7 +281,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 		/// <param name="outFileName">Path of file to write.</param>
 		/// <param name="outFormat">File type to write.</param>
 		/// <param name="pixels">Color depth to save the image at.</param>
-		/// <returns>filename written to, or null if saving was refused</returns>
+		/// <returns>filename written to, or null if saving was refused or failed</returns>
 		private string SaveImage(string outFileName,  ImageFormat outFormat,
 			PixelFormat pixels)
 		{
@@ -534,6 +534,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 						File.Copy(backupFileName, outFileName,true);
 				}
 				MessageBox.Show(exp.Message);
+				outFileName = null;
 			}
 			finally
 			{
@@ -546,8 +547,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				}
 			}
 
-			// Also returned after a failed save whose error was shown; null comes only from the
-			// refusals above.
+			// null after the refusals above or a failed save whose error was shown.
 			return outFileName;
 		}
 
