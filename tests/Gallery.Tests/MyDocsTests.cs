@@ -152,6 +152,48 @@ namespace Gallery.Tests
 			}
 		}
 
+		// Shift-click in a folder with fewer files than the one where the last tile was clicked selects the clicked file.
+		[Fact]
+		public void ShiftClickAfterShowingASmallerFolderSelectsTheClickedFile()
+		{
+			string first = NewDocsFolder(), second = NewDocsFolder();
+			// Shift held as the X11 keyboard of Mono's Windows Forms records it
+			object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			byte[] keys = Field<byte[]>(keyboard, "key_state_table");
+			try
+			{
+				for (int i = 0; i < 3; i++)
+					Picture(Path.Combine(first, i + ".jpg"), 60, 120, Color.Red);
+				Picture(Path.Combine(second, "a.jpg"), 60, 120, Color.Green);
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab))
+				{
+					ThumbView view = Field<ThumbView>(tab, "thumbView1");
+					Panel panel = Field<Panel>(view, "_thumbnailPanel");
+					DirectoryTreeView tree = Field<DirectoryTreeView>(tab, "_directoryTree");
+					MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+					MethodInfo mouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
+					tree.ExpandPath(first, true);
+					Pump(300);
+					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					mouseUp.Invoke(((HPPictureBox)panel.Controls[2].Controls[0].Controls[0])._pictureBox, new object[] { click });
+					tree.ExpandPath(second, true);
+					Pump(300);
+					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					keys[0x10] = 0x80;
+					mouseUp.Invoke(((HPPictureBox)panel.Controls[0].Controls[0].Controls[0])._pictureBox, new object[] { click });
+					keys[0x10] = 0;
+					Assert.Equal(Path.Combine(second, "a.jpg"), view.SelectedAssetList.Cast<IXVEVO.CUE.Gallery.Asset.AssetBase>().Single().PathName);
+				}
+			}
+			finally
+			{
+				keys[0x10] = 0;
+				Directory.Delete(first, true);
+				Directory.Delete(second, true);
+			}
+		}
+
 		// Renaming a thumbnail renames its file; a name without an extension keeps the old one.
 		[Fact]
 		public void RenamingAThumbnailRenamesItsFile()

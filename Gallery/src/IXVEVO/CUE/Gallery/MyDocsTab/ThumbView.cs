@@ -2279,6 +2279,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			// the marker, so opening a file does not also toggle its selection.
 			if ((_LastPanelDoubleClicked != -1) 
 				&& (_LastPanelDoubleClicked < _picBoxList.Count)
+				&& (((Panel)this._thumbnailPanel.Controls[_LastPanelDoubleClicked]).Controls.Count > 0)
 				&& (((HPPictureBox)((Panel)((Panel)this._thumbnailPanel.Controls[_LastPanelDoubleClicked]).Controls[0]).Controls[0])._pictureBox == sender))
 			{
 				_LastPanelDoubleClicked = -1;
@@ -2287,9 +2288,11 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 
 			LEAD.Windows.Forms.PictureBox picBox = (LEAD.Windows.Forms.PictureBox) sender;
 
-			// Shift-click selects a range only when the anchor tile is itself checked. Otherwise
-			// the click is handled as a plain toggle below.
+			// Shift-click selects a range only when the anchor is a built tile of this view and is
+			// itself checked. Otherwise the click is handled as a plain toggle below.
 			if ((Control.ModifierKeys == Keys.Shift) && (_CurrentActiveFileIndex != -1) 
+				&& (_CurrentActiveFileIndex < _picBoxList.Count)
+				&& (((Panel)this._thumbnailPanel.Controls[_CurrentActiveFileIndex]).Controls.Count > 0)
 				&& (((HPPictureBox)((Panel)((Panel)this._thumbnailPanel.Controls[_CurrentActiveFileIndex]).Controls[0]).Controls[0]).Checked))
 			{
 				for (i=0; i<this._thumbnailPanel.Controls.Count; i++)
