@@ -686,9 +686,10 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			else
 				_PixelsPerPage = 0;
 
-			// Each layout starts a new generation chain at the first file.
+			// Each layout starts a new generation chain at the first file, when there is one.
 			_ThumbnailCounter = 0;
-			GeneratingThumbnail();
+			if (_Folder.Length > 0)
+				GeneratingThumbnail();
 
 			#endregion
 		}
