@@ -152,6 +152,42 @@ namespace Gallery.Tests
 			}
 		}
 
+		// Showing another folder disposes the tiles of the last one and their pictures.
+		[Fact]
+		public void ShowingAnotherFolderReleasesTheTilesOfTheLast()
+		{
+			string first = NewDocsFolder(), second = NewDocsFolder();
+			try
+			{
+				for (int i = 0; i < 3; i++)
+					Picture(Path.Combine(first, i + ".jpg"), 60, 120, Color.Red);
+				Picture(Path.Combine(second, "a.jpg"), 60, 120, Color.Green);
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab))
+				{
+					ThumbView view = Field<ThumbView>(tab, "thumbView1");
+					Panel panel = Field<Panel>(view, "_thumbnailPanel");
+					DirectoryTreeView tree = Field<DirectoryTreeView>(tab, "_directoryTree");
+					tree.ExpandPath(first, true);
+					Pump(300);
+					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					Control[] tiles = panel.Controls.Cast<Control>().ToArray();
+					LEAD.Drawing.Image[] pictures = tiles.Select(t => ((HPPictureBox)t.Controls[0].Controls[0])._pictureBox.LEADImage).ToArray();
+					tree.ExpandPath(second, true);
+					Pump(300);
+					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					Assert.Single(panel.Controls);
+					Assert.All(tiles, t => Assert.True(t.IsDisposed));
+					Assert.All(pictures, p => Assert.Equal(0, p.FrameCount));
+				}
+			}
+			finally
+			{
+				Directory.Delete(first, true);
+				Directory.Delete(second, true);
+			}
+		}
+
 		// Shift-click in a folder with fewer files than the one where the last tile was clicked selects the clicked file.
 		[Fact]
 		public void ShiftClickAfterShowingASmallerFolderSelectsTheClickedFile()

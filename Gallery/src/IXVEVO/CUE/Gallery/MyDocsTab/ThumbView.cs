@@ -706,6 +706,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			_TextContextMenu = menu;
 			_picBoxList.Clear();
 			_GenerateThumbnailRepeat = true;
+			DisposeTiles();
 			_thumbnailPanel.Controls.Clear();
 			_thumbnailPanel.Size = new Size (Parent.Width, Parent.Height-55);
 			_selectAllCheckBox.Checked = false;
@@ -1125,6 +1126,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			_Folder = null;
 			_picBoxList.Clear();
 			_GenerateThumbnailRepeat = true;
+			DisposeTiles();
 			this._thumbnailPanel.Controls.Clear();
 
 			this._thumbnailPanel.MouseEnter -= new EventHandler(pBox_MouseEnter);
@@ -1772,7 +1774,24 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			{
 				_FolderName=(namesBefore + "," + namesAfter).Split(splitter);
 			}
+			DisposeTiles();
 			this._thumbnailPanel.Controls.Clear();
+		}
+
+		/// <summary>
+		/// Disposes the tiles and the pictures on the built ones. Removing a tile from the panel
+		/// releases neither its windows nor its picture.
+		/// </summary>
+		private void DisposeTiles()
+		{
+			for (int i=this._thumbnailPanel.Controls.Count-1; i>=0; i--)
+			{
+				if (((Panel)this._thumbnailPanel.Controls[i]).Controls.Count > 0)
+				{
+					((HPPictureBox)((Panel)((Panel)this._thumbnailPanel.Controls[i]).Controls[0]).Controls[0])._pictureBox.LEADImage.Dispose();
+				}
+				this._thumbnailPanel.Controls[i].Dispose();
+			}
 		}
 
 		/// <summary>
