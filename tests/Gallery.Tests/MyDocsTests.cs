@@ -152,6 +152,43 @@ namespace Gallery.Tests
 			}
 		}
 
+		// A thumbnail made for a tile that already shows one, or for a tile out of view that shows none, is released.
+		[Fact]
+		public void ThumbnailsNotPutOnATileAreReleased()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				for (int i = 0; i < 40; i++)
+					Picture(Path.Combine(folder, i.ToString("00") + ".jpg"), 60, 120, Color.Red);
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab))
+				{
+					ThumbView view = Field<ThumbView>(tab, "thumbView1");
+					Panel panel = Field<Panel>(view, "_thumbnailPanel");
+					Field<DirectoryTreeView>(tab, "_directoryTree").ExpandPath(folder, true);
+					Pump(300);
+					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					// the last file's tile is out of view and not built
+					Assert.Empty(panel.Controls[39].Controls);
+					Assert.Equal(0, IXVEVO.CUE.Gallery.Thumbnails.GenerateThumbnail.ThumbnailImage.FrameCount);
+					panel.AutoScrollPosition = new Point(0, 10000);
+					for (int pass = 0; pass < 2; pass++)
+					{
+						panel.Refresh();
+						Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					}
+					// the second pass found the last tile showing its picture
+					Assert.Equal(0, IXVEVO.CUE.Gallery.Thumbnails.GenerateThumbnail.ThumbnailImage.FrameCount);
+					Assert.Equal(1, ((HPPictureBox)panel.Controls[39].Controls[0].Controls[0])._pictureBox.LEADImage.FrameCount);
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
 		// Showing another folder disposes the tiles of the last one and their pictures.
 		[Fact]
 		public void ShowingAnotherFolderReleasesTheTilesOfTheLast()

@@ -348,13 +348,15 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 		/// This is the callback for a background thumbnail job. It reads the image the job left in
 		/// Thumbnails.GenerateThumbnail.ThumbnailImage and hands it on as a one-page thumbnail. If a
 		/// repaint moved the counter to another tile while the job ran, the image is not that
-		/// tile's, so the chain goes on from the counter instead.
+		/// tile's, so it is released and the chain goes on from the counter instead.
 		/// </summary>
 		private void GenerateThumbnailDone()
 		{
 			int thumbnailPages = 1;
 			if (_Folder != null && Thumbnails.GenerateThumbnail.UserData != _ThumbnailCounter)
 			{
+				if (Thumbnails.GenerateThumbnail.ThumbnailImage != null)
+					Thumbnails.GenerateThumbnail.ThumbnailImage.Dispose();
 				GeneratingThumbnail();
 				return;
 			}
@@ -559,14 +561,16 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 					
 					#region Adding Image to picturebox
 					// isItCached stops a tile that already has a picture from being given a new
-					// one on every repaint pass. The cleanup branch clears the flag when the
-					// picture is released.
+					// one on every repaint pass, and the new one is then released. The cleanup
+					// branch clears the flag when the picture is released.
 					if (!((HPPictureBox)((Panel)((Panel)this._thumbnailPanel.Controls[_ThumbnailCounter]).Controls[0]).Controls[0]).isItCached)
 					{
 						((HPPictureBox)((Panel)((Panel)this._thumbnailPanel.Controls[_ThumbnailCounter]).Controls[0]).Controls[0])._pictureBox.LEADImage = thumb; 
 						((HPPictureBox)((Panel)((Panel)this._thumbnailPanel.Controls[_ThumbnailCounter]).Controls[0]).Controls[0]).isItCached = true;
 						((HPPictureBox)((Panel)((Panel)this._thumbnailPanel.Controls[_ThumbnailCounter]).Controls[0]).Controls[0])._borderPanel.BackColor = _BorderPanelColor;
 					}
+					else if (thumb != null)
+						thumb.Dispose();
 
 					#endregion
 
@@ -605,6 +609,8 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 						((HPPictureBox)((Panel)((Panel)this._thumbnailPanel.Controls[_ThumbnailCounter]).Controls[0]).Controls[0]).isItCached = false;
 						thumb.Dispose();
 					}
+					else if (thumb != null)
+						thumb.Dispose();
 				}
 				
 				// Every path through this method must advance the counter. The next step of the
