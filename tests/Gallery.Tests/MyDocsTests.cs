@@ -808,5 +808,30 @@ namespace Gallery.Tests
 				Assert.True(page.DocumentModified);
 			});
 		}
+
+		// A folder renamed through the tree's label edit keeps its place, under its new name.
+		[Fact]
+		public void AFolderRenamedInTheTreeStaysInItsFolder()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				Directory.CreateDirectory(Path.Combine(folder, "old"));
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab))
+				{
+					DirectoryTreeView tree = Field<DirectoryTreeView>(tab, "_directoryTree");
+					TreeNode node = tree.ExpandPath(Path.Combine(folder, "old"), true);
+					node.BeginEdit();
+					tree.Controls.OfType<TextBox>().Single().Text = "new";
+					node.EndEdit(false);
+					Assert.Equal(new string[] { "new" }, Directory.GetDirectories(folder).Select(Path.GetFileName).ToArray());
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
 	}
 }

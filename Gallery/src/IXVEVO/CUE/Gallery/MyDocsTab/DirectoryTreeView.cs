@@ -2735,7 +2735,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 							int iBCnt, i;
 							string strSubPath;
 							char[] charsSepr = new char[1];
-							charsSepr[0] = '\\';
+							charsSepr[0] = global::System.IO.Path.DirectorySeparatorChar;
 							arrayStr = strPathNew.Split(charsSepr);
 							iBCnt = arrayStr.Length;
 							strPathNew = "";
@@ -2743,7 +2743,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 							// replaced.
 							for(i=0; i<iBCnt-1; i++)
 							{
-								strPathNew = strPathNew + arrayStr[i] + "\\";
+								strPathNew = strPathNew + arrayStr[i] + global::System.IO.Path.DirectorySeparatorChar;
 							}
 							strSubPath = strRemoveLeadingAndTrailingSpaces(tvea.Label);
 							strPathNew = strPathNew + strSubPath;
