@@ -833,5 +833,32 @@ namespace Gallery.Tests
 				Directory.Delete(folder, true);
 			}
 		}
+
+		// A checked (managed) folder renamed through the tree's label edit stays managed under its new name.
+		[Fact]
+		public void AManagedFolderRenamedInTheTreeStaysManaged()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				Directory.CreateDirectory(Path.Combine(folder, "old"));
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab))
+				{
+					DirectoryTreeView tree = Field<DirectoryTreeView>(tab, "_directoryTree");
+					tree.CheckBoxes = true;
+					TreeNode node = tree.ExpandPath(Path.Combine(folder, "old"), true);
+					node.Checked = true;
+					node.BeginEdit();
+					tree.Controls.OfType<TextBox>().Single().Text = "new";
+					node.EndEdit(false);
+					Assert.Equal(new object[] { Path.Combine(folder, "new").ToUpperInvariant() }, tree.GetManangedFolderTrees().ToArray());
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
 	}
 }

@@ -2857,6 +2857,9 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 								bEnableRaisingEventsForOneFSW(strPathOld, true);
 								return;
 							}
+							// The paused watcher reports no rename, so the managed lists follow
+							// the folder here.
+							bRenameRelatedItemsInAllThreeLists(strPathOld, strPathNew);
 						
 							if(Renamed != null)
 							{
