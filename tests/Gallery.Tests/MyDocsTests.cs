@@ -860,5 +860,64 @@ namespace Gallery.Tests
 				Directory.Delete(folder, true);
 			}
 		}
+
+		// In the checkbox tree, a checked folder whose name begins with a checked sibling's name is managed on
+		// its own, and stays managed when that sibling is unchecked.
+		[Fact]
+		public void UncheckingAFolderKeepsASiblingWithALongerNameManaged()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				Directory.CreateDirectory(Path.Combine(folder, "A"));
+				Directory.CreateDirectory(Path.Combine(folder, "AB"));
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab))
+				{
+					DirectoryTreeView tree = Field<DirectoryTreeView>(tab, "_directoryTree");
+					tree.CheckBoxes = true;
+					TreeNode ab = tree.ExpandPath(Path.Combine(folder, "AB"), true);
+					TreeNode a = ab.Parent.Nodes.Cast<TreeNode>().Single(n => n.Text == "A");
+					a.Checked = true;
+					ab.Checked = true;
+					Assert.Equal(2, tree.GetManangedFolderTrees().Count);
+					a.Checked = false;
+					Assert.Equal(new object[] { Path.Combine(folder, "AB").ToUpperInvariant() }, tree.GetManangedFolderTrees().ToArray());
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		// Renaming a folder in the tree leaves the managed entry of a sibling whose name begins with the same text.
+		[Fact]
+		public void RenamingAFolderKeepsASiblingWithALongerNameManaged()
+		{
+			string folder = NewDocsFolder();
+			try
+			{
+				Directory.CreateDirectory(Path.Combine(folder, "A"));
+				Directory.CreateDirectory(Path.Combine(folder, "AB"));
+				MyDocsTabForm tab;
+				using (GalleryFramework window = Window(out tab))
+				{
+					DirectoryTreeView tree = Field<DirectoryTreeView>(tab, "_directoryTree");
+					tree.CheckBoxes = true;
+					TreeNode ab = tree.ExpandPath(Path.Combine(folder, "AB"), true);
+					ab.Checked = true;
+					TreeNode a = ab.Parent.Nodes.Cast<TreeNode>().Single(n => n.Text == "A");
+					a.BeginEdit();
+					tree.Controls.OfType<TextBox>().Single().Text = "C";
+					a.EndEdit(false);
+					Assert.Equal(new object[] { Path.Combine(folder, "AB").ToUpperInvariant() }, tree.GetManangedFolderTrees().ToArray());
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
 	}
 }

@@ -2340,6 +2340,13 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 		{
 			return (System.Collections.ArrayList)_arUnmanagedFolderSingles.Clone();
 		}
+		// True when strPath is strFolder or lies below it, taken at whole folder names: "C:\AB" is
+		// not below "C:\A".
+		private static bool bIsSameOrBelow(string strPath, string strFolder)
+		{
+			char chSep					= global::System.IO.Path.DirectorySeparatorChar;
+			return (strPath + chSep).StartsWith(strFolder.TrimEnd(chSep) + chSep);
+		}
 		private bool bRemoveRelatedItemsInThreeLists(global::System.Windows.Forms.TreeNode tn, bool bIsChecked)
 		{		
 			string strPath				= strRootNodesFromLabelToRealPath(tn.FullPath);// bIsChecked is for nothing in this method
@@ -2352,9 +2359,9 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			// MANAGED TREES
 			for(iIndex = 0; iIndex<iCount; iIndex++)
 			{
-				// StartsWith on upper-cased paths drops the path and everything below it. A
-				// sibling with a longer name is dropped too: "C:\A" also matches "C:\AB".
-				if(_arManagedFolderTrees[iIndex].ToString().StartsWith(strPath) == true)
+				// The upper-cased path and everything below it are dropped; a sibling with a
+				// longer name, "C:\AB" for "C:\A", is kept.
+				if(bIsSameOrBelow(_arManagedFolderTrees[iIndex].ToString(), strPath) == true)
 				{
 					_arManagedFolderTrees.RemoveAt(iIndex);
 					iCount				-= 1;
@@ -2367,7 +2374,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			// MANAGED SINGLES
 			for(iIndex = 0; iIndex<iCount; iIndex++)
 			{
-				if(_arManagedFolderSingles[iIndex].ToString().StartsWith(strPath) == true)
+				if(bIsSameOrBelow(_arManagedFolderSingles[iIndex].ToString(), strPath) == true)
 				{
 					_arManagedFolderSingles.RemoveAt(iIndex);
 					iCount				-= 1;
@@ -2378,7 +2385,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			// UNMANAGED SINGLES
 			for(iIndex = 0; iIndex<iCount; iIndex++)
 			{
-				if(_arUnmanagedFolderSingles[iIndex].ToString().StartsWith(strPath) == true)
+				if(bIsSameOrBelow(_arUnmanagedFolderSingles[iIndex].ToString(), strPath) == true)
 				{
 					_arUnmanagedFolderSingles.RemoveAt(iIndex);
 					iCount				-= 1;
@@ -2405,7 +2412,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			for(iIndex = 0; iIndex<iCount; iIndex++)
 			{
 				string strTemp			= _arManagedFolderTrees[iIndex].ToString();
-				if(strTemp.StartsWith(strPathOld) == true)
+				if(bIsSameOrBelow(strTemp, strPathOld) == true)
 				{
 					strMid				= strTemp.Substring(iLengthOld);
 					strFinal			= strPathChanged + strMid;
@@ -2420,7 +2427,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			for(iIndex = 0; iIndex<iCount; iIndex++)
 			{
 				string strTemp			= _arManagedFolderSingles[iIndex].ToString();
-				if(strTemp.StartsWith(strPathOld) == true)
+				if(bIsSameOrBelow(strTemp, strPathOld) == true)
 				{
 					strMid				= strTemp.Substring(iLengthOld);
 					strFinal			= strPathChanged + strMid;
@@ -2433,7 +2440,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			for(iIndex = 0; iIndex<iCount; iIndex++)
 			{
 				string strTemp			= _arUnmanagedFolderSingles[iIndex].ToString();
-				if(strTemp.StartsWith(strPathOld) == true)
+				if(bIsSameOrBelow(strTemp, strPathOld) == true)
 				{
 					strMid				= strTemp.Substring(iLengthOld);
 					strFinal			= strPathChanged + strMid;
@@ -2452,7 +2459,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 			string strPathUnchecked		= strPathUpper.ToUpper(global::System.Globalization.CultureInfo.InvariantCulture);
 			for(iIndex = 0; iIndex<iCount; iIndex++)
 			{	// decide if this node's ancestor is a Managed Tree
-				if(strPathUnchecked.StartsWith(_arManagedFolderTrees[iIndex].ToString()) == true)
+				if(bIsSameOrBelow(strPathUnchecked, _arManagedFolderTrees[iIndex].ToString()) == true)
 				{
 					bIsAncestorAMgdTree	= true; // case 1 , example this is a child of [c:\Norway\NORWAY\Alesund]
 					break;
@@ -2473,7 +2480,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 
 			for(iIndex = 0; iIndex<iCount; iIndex++)
 			{	// decide if this node's ancestor is a Managed Tree
-				if(strPathChecked.StartsWith(_arManagedFolderTrees[iIndex].ToString()) == true)
+				if(bIsSameOrBelow(strPathChecked, _arManagedFolderTrees[iIndex].ToString()) == true)
 				{
 					bIsAncestorAMgdTree	= true; // case 1 , example this is a child of [c:\Norway\NORWAY\Alesund]
 					break;
@@ -2486,7 +2493,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 				for(iIndex = 0; iIndex<iCount; iIndex++)
 				{	// example this is c:\Norway, [c:\Norway\NORWAY\Alesund] is in this list,
 					// so we remove [c:\Norway\NORWAY\Alesund]
-					if(_arManagedFolderTrees[iIndex].ToString().StartsWith(strPathChecked) == true)
+					if(bIsSameOrBelow(_arManagedFolderTrees[iIndex].ToString(), strPathChecked) == true)
 					{
 						_arManagedFolderTrees.RemoveAt(iIndex);
 						iCount		-= 1;
@@ -2507,7 +2514,7 @@ namespace IXVEVO.CUE.Gallery.MyDocsTab
 
 			for(iIndex = 0; iIndex<iCount; iIndex++)
 			{	// decide if this node or its ancestor is a Managed Tree
-				if(strPath.StartsWith(_arManagedFolderTrees[iIndex].ToString()) == true)
+				if(bIsSameOrBelow(strPath, _arManagedFolderTrees[iIndex].ToString()) == true)
 				{
 					bIsSelfOrAncestorAMgdTree	= true; // case 1 , example this is a child of [c:\Norway\NORWAY\Alesund]
 					break;
