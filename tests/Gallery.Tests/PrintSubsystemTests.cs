@@ -218,6 +218,23 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
+		// A photo placed in pixels is measured at 96 to the inch.
+		[Fact]
+		public void ProjectPlugInPlacesAPhotoMeasuredInPixels()
+		{
+			string folder = NewTempFolder();
+			string photo = NewPhoto(folder, 600, 400);
+			string page = ProjectPage(folder, "page1.xml", photo);
+			File.WriteAllText(page, File.ReadAllText(page).Replace("left:1in;top:1in;width:4in;height:3in", "left:96px;top:96px;width:384px;height:288px"));
+			string input = "<Project><HpLayoutPlugInName>Project.1</HpLayoutPlugInName><FileNames><Name>" + page + "</Name></FileNames></Project>";
+			PrintServices services = new PrintServices();
+
+			Assert.Equal(1, services.PrepareImagesDocument(input, PdfDocument()));
+			LayoutImage image = PrintLayout.DeSerialize(services.PrintJobDataObj.XmlPageLayout).Pages[0].DrawingObjects.OfType<LayoutImage>().Single();
+			Assert.Equal(new Rectangle(100, 100, 400, 300), image.SizeAndLocation);
+			Directory.Delete(folder, true);
+		}
+
 		// A project written without whitespace between its elements: every page file of it becomes a page.
 		[Fact]
 		public void ProjectPlugInPrintsEveryPageOfACompactProject()

@@ -622,7 +622,7 @@ namespace IXVEVO.CUE.Printing.Subsystem
 		/// </summary>
 		/// <param name="val">double value of the css measurement</param>
 		/// <param name="units">an enum specifying which unit type we are dealing with</param>
-		/// <param name="extraValue">reference value used by relative units and pixels</param>
+		/// <param name="extraValue">reference value used by relative units</param>
 		/// <returns>returns the converted value, in hundredths of an inch</returns>
 
 		private double ConvertToHundrethsOfInch( double val, UnitType units, double extraValue )
@@ -670,7 +670,8 @@ namespace IXVEVO.CUE.Printing.Subsystem
 			}
 			if ( UnitType.Pixel == units )
 			{
-				return ( val * 100 / extraValue );
+				// 96 pixels make an inch, so 96 px gives 100.
+				return ( val * 100 / 96 );
 			}
 
 			// Any unit not listed throws. Callers that are inside a try block lose that object or
