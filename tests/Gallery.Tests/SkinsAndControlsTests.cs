@@ -211,6 +211,41 @@ namespace Gallery.Tests
 			}
 		}
 
+		// A tab strip too narrow for its tabs lists the hidden ones on its chevron menu; choosing one selects it.
+		[Fact]
+		public void TabChosenFromTheChevronMenuIsSelected()
+		{
+			using (Form host = new Form())
+			{
+				Panel strip = new Panel();
+				strip.Width = 150;
+				host.Controls.Add(strip);
+				TabCollection tabs = new TabCollection();
+				tabs.ContainerPanel = strip;
+				Tab print = new Tab();
+				print.Text = "Print";
+				print.TabState = TabStateEnum.Selected;
+				Tab documents = new Tab();
+				documents.Text = "My Documents";
+				foreach (Tab tab in new[] { print, documents })
+				{
+					tab.TabButtonStyle = TabButtonStyleEnum.PrimaryTab;
+					strip.Controls.Add(tab);
+					tabs.Add(tab);
+				}
+				host.Show();
+				tabs.ShowChevronsIfNotFit = true;
+				List<Tab> selected = new List<Tab>();
+				tabs.SelectedTabChanged += (sender, args) => selected.Add(args.NewTab);
+
+				strip.ContextMenu.MenuItems.Cast<MenuItem>().Single(item => item.Text == "My Documents").PerformClick();
+
+				Assert.Equal(new[] { documents }, selected);
+				Assert.Equal(TabStateEnum.Selected, documents.TabState);
+				Assert.Equal(TabStateEnum.Normal, print.TabState);
+			}
+		}
+
 		// The slider's number box takes a value typed digit by digit when its range starts at 10.
 		[Fact]
 		public void SliderTakesATypedValueAboveAMinimumOfTen()

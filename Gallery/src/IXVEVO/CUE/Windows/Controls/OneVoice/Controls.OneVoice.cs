@@ -237,6 +237,8 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                                 this._ContainerPanel.ContextMenu = new OVContextMenu();
                             // The menu item is taken from the tab's own ChevronMenu and moved onto
                             // the panel's context menu.
+                            node.ChevronMenu.MenuItems[0].Tag = node;
+                            node.ChevronMenu.MenuItems[0].Click += new EventHandler(ChevronMenuItem_Click);
                             this._ContainerPanel.ContextMenu.MenuItems.Add(node.ChevronMenu.MenuItems[0]);
                             node.Visible=false;
                             System.Diagnostics.Trace.WriteLine("Hiding Node "+ node.Text);
@@ -464,7 +466,8 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                             }
                             if(node.ChevronMenu!=null)
                             {
-                                MenuItem menu = new MenuItem(node.Text);
+                                MenuItem menu = new MenuItem(node.Text, new EventHandler(ChevronMenuItem_Click));
+                                menu.Tag = node;
                                 this._ChevronMenu.MenuItems.Add(menu);	
                             }
                             
@@ -516,6 +519,13 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
                 else
                     this._ContainerPanelSizeNeeded =this._ContainerPanel.Width; 
             }
+        }
+        /// <summary>
+        /// A tab chosen from the chevron menu is selected as a click on it selects it.
+        /// </summary>
+        private void ChevronMenuItem_Click(object sender, EventArgs e)
+        {
+            ((Tab)((MenuItem)sender).Tag).PerformClick();
         }
         protected void node_TabStateToggling(object sender, TabStateToggledEventArgs e)
         {
@@ -931,8 +941,8 @@ namespace IXVEVO.CUE.Windows.Controls.OneVoice
         {
             Tab newtab = args.NewTab;
             
-            // ViewChanging is raised only when there is a new tab. Changes that come from the
-            // chevron menu carry no new tab.
+            // ViewChanging is raised only when there is a new tab. Changes that come from a
+            // tab of a type derived from Tab carry no new tab.
             if(newtab !=null)
                 OnViewChanging(args);
         }
