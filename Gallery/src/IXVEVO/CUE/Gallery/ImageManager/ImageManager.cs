@@ -4668,9 +4668,9 @@ namespace IXVEVO.CUE.Gallery.ImageManager
 			// back.
 			CreateImages (true , pathNameList , fileSizeList , dateList , out imageID);
 
-			// A null array covers both a failed creation and IDs not being returned. Either way
-			// the result is 0.
-			if (imageID == null )
+			// A null or empty array covers a failed creation, IDs not being returned and no image
+			// being created. Each way the result is 0.
+			if (imageID == null || imageID.Length == 0)
 			{
 				return 0;
 			}
