@@ -93,6 +93,14 @@ namespace Gallery.Tests
 			}
 		}
 
+		// Shows a folder through the tab's tree and waits until its thumbnails are made.
+		private static void ShowFolder(MyDocsTabForm tab, string folder)
+		{
+			Field<DirectoryTreeView>(tab, "_directoryTree").ExpandPath(folder, true);
+			Pump(300);
+			Assert.True(WaitFor(() => !Field<bool>(Field<ThumbView>(tab, "thumbView1"), "_GenerateThumbnailRepeat"), 20));
+		}
+
 		// Scrolled down, every tile in view gets its picture, also at a width where 169-pixel columns would count 5 but 4 are laid out.
 		[Fact]
 		public void TilesScrolledIntoViewGetTheirPictures()
@@ -108,9 +116,7 @@ namespace Gallery.Tests
 					ThumbView view = Field<ThumbView>(tab, "thumbView1");
 					Panel panel = Field<Panel>(view, "_thumbnailPanel");
 					window.Width += 870 - view.Parent.Width;
-					Field<DirectoryTreeView>(tab, "_directoryTree").ExpandPath(folder, true);
-					Pump(300);
-					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					ShowFolder(tab, folder);
 					panel.AutoScrollPosition = new Point(0, 1300);
 					panel.Refresh();
 					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
@@ -166,9 +172,7 @@ namespace Gallery.Tests
 				{
 					ThumbView view = Field<ThumbView>(tab, "thumbView1");
 					Panel panel = Field<Panel>(view, "_thumbnailPanel");
-					Field<DirectoryTreeView>(tab, "_directoryTree").ExpandPath(folder, true);
-					Pump(300);
-					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					ShowFolder(tab, folder);
 					// the last file's tile is out of view and not built
 					Assert.Empty(panel.Controls[39].Controls);
 					Assert.Equal(0, IXVEVO.CUE.Gallery.Thumbnails.GenerateThumbnail.ThumbnailImage.FrameCount);
@@ -204,15 +208,10 @@ namespace Gallery.Tests
 				{
 					ThumbView view = Field<ThumbView>(tab, "thumbView1");
 					Panel panel = Field<Panel>(view, "_thumbnailPanel");
-					DirectoryTreeView tree = Field<DirectoryTreeView>(tab, "_directoryTree");
-					tree.ExpandPath(first, true);
-					Pump(300);
-					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					ShowFolder(tab, first);
 					Control[] tiles = panel.Controls.Cast<Control>().ToArray();
 					LEAD.Drawing.Image[] pictures = tiles.Select(t => ((HPPictureBox)t.Controls[0].Controls[0])._pictureBox.LEADImage).ToArray();
-					tree.ExpandPath(second, true);
-					Pump(300);
-					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					ShowFolder(tab, second);
 					Assert.Single(panel.Controls);
 					Assert.All(tiles, t => Assert.True(t.IsDisposed));
 					Assert.All(pictures, p => Assert.Equal(0, p.FrameCount));
@@ -243,16 +242,11 @@ namespace Gallery.Tests
 				{
 					ThumbView view = Field<ThumbView>(tab, "thumbView1");
 					Panel panel = Field<Panel>(view, "_thumbnailPanel");
-					DirectoryTreeView tree = Field<DirectoryTreeView>(tab, "_directoryTree");
 					MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
 					MethodInfo mouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
-					tree.ExpandPath(first, true);
-					Pump(300);
-					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					ShowFolder(tab, first);
 					mouseUp.Invoke(((HPPictureBox)panel.Controls[2].Controls[0].Controls[0])._pictureBox, new object[] { click });
-					tree.ExpandPath(second, true);
-					Pump(300);
-					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+					ShowFolder(tab, second);
 					keys[0x10] = 0x80;
 					mouseUp.Invoke(((HPPictureBox)panel.Controls[0].Controls[0].Controls[0])._pictureBox, new object[] { click });
 					keys[0x10] = 0;
@@ -809,23 +803,18 @@ namespace Gallery.Tests
 			});
 		}
 
-		// A folder renamed through the tree's label edit keeps its place, under its new name.
-		[Fact]
-		public void AFolderRenamedInTheTreeStaysInItsFolder()
+		// The My Documents tab's folder tree over a new folder that holds the given folders.
+		private static void WithTree(Action<DirectoryTreeView, string> test, params string[] folders)
 		{
 			string folder = NewDocsFolder();
 			try
 			{
-				Directory.CreateDirectory(Path.Combine(folder, "old"));
+				foreach (string name in folders)
+					Directory.CreateDirectory(Path.Combine(folder, name));
 				MyDocsTabForm tab;
 				using (GalleryFramework window = Window(out tab))
 				{
-					DirectoryTreeView tree = Field<DirectoryTreeView>(tab, "_directoryTree");
-					TreeNode node = tree.ExpandPath(Path.Combine(folder, "old"), true);
-					node.BeginEdit();
-					tree.Controls.OfType<TextBox>().Single().Text = "new";
-					node.EndEdit(false);
-					Assert.Equal(new string[] { "new" }, Directory.GetDirectories(folder).Select(Path.GetFileName).ToArray());
+					test(Field<DirectoryTreeView>(tab, "_directoryTree"), folder);
 				}
 			}
 			finally
@@ -834,31 +823,37 @@ namespace Gallery.Tests
 			}
 		}
 
+		// Renames a folder through the tree's label edit, as a user types its new name.
+		private static void Rename(DirectoryTreeView tree, TreeNode node, string name)
+		{
+			node.BeginEdit();
+			tree.Controls.OfType<TextBox>().Single().Text = name;
+			node.EndEdit(false);
+		}
+
+		// A folder renamed through the tree's label edit keeps its place, under its new name.
+		[Fact]
+		public void AFolderRenamedInTheTreeStaysInItsFolder()
+		{
+			WithTree((tree, folder) =>
+			{
+				Rename(tree, tree.ExpandPath(Path.Combine(folder, "old"), true), "new");
+				Assert.Equal(new string[] { "new" }, Directory.GetDirectories(folder).Select(Path.GetFileName).ToArray());
+			}, "old");
+		}
+
 		// A checked (managed) folder renamed through the tree's label edit stays managed under its new name.
 		[Fact]
 		public void AManagedFolderRenamedInTheTreeStaysManaged()
 		{
-			string folder = NewDocsFolder();
-			try
+			WithTree((tree, folder) =>
 			{
-				Directory.CreateDirectory(Path.Combine(folder, "old"));
-				MyDocsTabForm tab;
-				using (GalleryFramework window = Window(out tab))
-				{
-					DirectoryTreeView tree = Field<DirectoryTreeView>(tab, "_directoryTree");
-					tree.CheckBoxes = true;
-					TreeNode node = tree.ExpandPath(Path.Combine(folder, "old"), true);
-					node.Checked = true;
-					node.BeginEdit();
-					tree.Controls.OfType<TextBox>().Single().Text = "new";
-					node.EndEdit(false);
-					Assert.Equal(new object[] { Path.Combine(folder, "new").ToUpperInvariant() }, tree.GetManangedFolderTrees().ToArray());
-				}
-			}
-			finally
-			{
-				Directory.Delete(folder, true);
-			}
+				tree.CheckBoxes = true;
+				TreeNode node = tree.ExpandPath(Path.Combine(folder, "old"), true);
+				node.Checked = true;
+				Rename(tree, node, "new");
+				Assert.Equal(new object[] { Path.Combine(folder, "new").ToUpperInvariant() }, tree.GetManangedFolderTrees().ToArray());
+			}, "old");
 		}
 
 		// In the checkbox tree, a checked folder whose name begins with a checked sibling's name is managed on
@@ -866,58 +861,31 @@ namespace Gallery.Tests
 		[Fact]
 		public void UncheckingAFolderKeepsASiblingWithALongerNameManaged()
 		{
-			string folder = NewDocsFolder();
-			try
+			WithTree((tree, folder) =>
 			{
-				Directory.CreateDirectory(Path.Combine(folder, "A"));
-				Directory.CreateDirectory(Path.Combine(folder, "AB"));
-				MyDocsTabForm tab;
-				using (GalleryFramework window = Window(out tab))
-				{
-					DirectoryTreeView tree = Field<DirectoryTreeView>(tab, "_directoryTree");
-					tree.CheckBoxes = true;
-					TreeNode ab = tree.ExpandPath(Path.Combine(folder, "AB"), true);
-					TreeNode a = ab.Parent.Nodes.Cast<TreeNode>().Single(n => n.Text == "A");
-					a.Checked = true;
-					ab.Checked = true;
-					Assert.Equal(2, tree.GetManangedFolderTrees().Count);
-					a.Checked = false;
-					Assert.Equal(new object[] { Path.Combine(folder, "AB").ToUpperInvariant() }, tree.GetManangedFolderTrees().ToArray());
-				}
-			}
-			finally
-			{
-				Directory.Delete(folder, true);
-			}
+				tree.CheckBoxes = true;
+				TreeNode ab = tree.ExpandPath(Path.Combine(folder, "AB"), true);
+				TreeNode a = ab.Parent.Nodes.Cast<TreeNode>().Single(n => n.Text == "A");
+				a.Checked = true;
+				ab.Checked = true;
+				Assert.Equal(2, tree.GetManangedFolderTrees().Count);
+				a.Checked = false;
+				Assert.Equal(new object[] { Path.Combine(folder, "AB").ToUpperInvariant() }, tree.GetManangedFolderTrees().ToArray());
+			}, "A", "AB");
 		}
 
 		// Renaming a folder in the tree leaves the managed entry of a sibling whose name begins with the same text.
 		[Fact]
 		public void RenamingAFolderKeepsASiblingWithALongerNameManaged()
 		{
-			string folder = NewDocsFolder();
-			try
+			WithTree((tree, folder) =>
 			{
-				Directory.CreateDirectory(Path.Combine(folder, "A"));
-				Directory.CreateDirectory(Path.Combine(folder, "AB"));
-				MyDocsTabForm tab;
-				using (GalleryFramework window = Window(out tab))
-				{
-					DirectoryTreeView tree = Field<DirectoryTreeView>(tab, "_directoryTree");
-					tree.CheckBoxes = true;
-					TreeNode ab = tree.ExpandPath(Path.Combine(folder, "AB"), true);
-					ab.Checked = true;
-					TreeNode a = ab.Parent.Nodes.Cast<TreeNode>().Single(n => n.Text == "A");
-					a.BeginEdit();
-					tree.Controls.OfType<TextBox>().Single().Text = "C";
-					a.EndEdit(false);
-					Assert.Equal(new object[] { Path.Combine(folder, "AB").ToUpperInvariant() }, tree.GetManangedFolderTrees().ToArray());
-				}
-			}
-			finally
-			{
-				Directory.Delete(folder, true);
-			}
+				tree.CheckBoxes = true;
+				TreeNode ab = tree.ExpandPath(Path.Combine(folder, "AB"), true);
+				ab.Checked = true;
+				Rename(tree, ab.Parent.Nodes.Cast<TreeNode>().Single(n => n.Text == "A"), "C");
+				Assert.Equal(new object[] { Path.Combine(folder, "AB").ToUpperInvariant() }, tree.GetManangedFolderTrees().ToArray());
+			}, "A", "AB");
 		}
 	}
 }
