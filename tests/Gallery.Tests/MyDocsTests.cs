@@ -101,32 +101,49 @@ namespace Gallery.Tests
 			Assert.True(WaitFor(() => !Field<bool>(Field<ThumbView>(tab, "thumbView1"), "_GenerateThumbnailRepeat"), 20));
 		}
 
-		// Scrolled down, every tile in view gets its picture, also at a width where 169-pixel columns would count 5 but 4 are laid out.
-		[Fact]
-		public void TilesScrolledIntoViewGetTheirPictures()
+		// The My Documents tab in a window, with its thumbnail view and the view's tiles, for folders made
+		// beforehand; the folders are deleted after.
+		private static void WithMyDocsTab(Action<GalleryFramework, MyDocsTabForm, ThumbView, Panel> test, params string[] folders)
 		{
-			string folder = NewDocsFolder();
 			try
 			{
-				for (int i = 0; i < 40; i++)
-					Picture(Path.Combine(folder, i.ToString("00") + ".jpg"), 60, 120, Color.Red);
 				MyDocsTabForm tab;
 				using (GalleryFramework window = Window(out tab))
 				{
 					ThumbView view = Field<ThumbView>(tab, "thumbView1");
-					Panel panel = Field<Panel>(view, "_thumbnailPanel");
-					window.Width += 870 - view.Parent.Width;
-					ShowFolder(tab, folder);
-					panel.AutoScrollPosition = new Point(0, 1300);
-					panel.Refresh();
-					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
-					Assert.All(panel.Controls.Cast<Control>().Where(t => t.Bounds.IntersectsWith(panel.ClientRectangle)), t => Assert.NotEmpty(t.Controls));
+					test(window, tab, view, Field<Panel>(view, "_thumbnailPanel"));
 				}
 			}
 			finally
 			{
-				Directory.Delete(folder, true);
+				foreach (string folder in folders)
+					Directory.Delete(folder, true);
 			}
+		}
+
+		// A new folder of the given number of 60 x 120 pictures: 00.jpg, 01.jpg, …
+		private static string FolderOfPictures(int count)
+		{
+			string folder = NewDocsFolder();
+			for (int i = 0; i < count; i++)
+				Picture(Path.Combine(folder, i.ToString("00") + ".jpg"), 60, 120, Color.Red);
+			return folder;
+		}
+
+		// Scrolled down, every tile in view gets its picture, also at a width where 169-pixel columns would count 5 but 4 are laid out.
+		[Fact]
+		public void TilesScrolledIntoViewGetTheirPictures()
+		{
+			string folder = FolderOfPictures(40);
+			WithMyDocsTab((window, tab, view, panel) =>
+			{
+				window.Width += 870 - view.Parent.Width;
+				ShowFolder(tab, folder);
+				panel.AutoScrollPosition = new Point(0, 1300);
+				panel.Refresh();
+				Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
+				Assert.All(panel.Controls.Cast<Control>().Where(t => t.Bounds.IntersectsWith(panel.ClientRectangle)), t => Assert.NotEmpty(t.Controls));
+			}, folder);
 		}
 
 		// A repaint (here a scroll) while a picture is made in the background leaves each picture on its own tile.
@@ -162,103 +179,70 @@ namespace Gallery.Tests
 		[Fact]
 		public void ThumbnailsNotPutOnATileAreReleased()
 		{
-			string folder = NewDocsFolder();
-			try
+			string folder = FolderOfPictures(40);
+			WithMyDocsTab((window, tab, view, panel) =>
 			{
-				for (int i = 0; i < 40; i++)
-					Picture(Path.Combine(folder, i.ToString("00") + ".jpg"), 60, 120, Color.Red);
-				MyDocsTabForm tab;
-				using (GalleryFramework window = Window(out tab))
+				ShowFolder(tab, folder);
+				// the last file's tile is out of view and not built
+				Assert.Empty(panel.Controls[39].Controls);
+				Assert.Equal(0, IXVEVO.CUE.Gallery.Thumbnails.GenerateThumbnail.ThumbnailImage.FrameCount);
+				panel.AutoScrollPosition = new Point(0, 10000);
+				for (int pass = 0; pass < 2; pass++)
 				{
-					ThumbView view = Field<ThumbView>(tab, "thumbView1");
-					Panel panel = Field<Panel>(view, "_thumbnailPanel");
-					ShowFolder(tab, folder);
-					// the last file's tile is out of view and not built
-					Assert.Empty(panel.Controls[39].Controls);
-					Assert.Equal(0, IXVEVO.CUE.Gallery.Thumbnails.GenerateThumbnail.ThumbnailImage.FrameCount);
-					panel.AutoScrollPosition = new Point(0, 10000);
-					for (int pass = 0; pass < 2; pass++)
-					{
-						panel.Refresh();
-						Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
-					}
-					// the second pass found the last tile showing its picture
-					Assert.Equal(0, IXVEVO.CUE.Gallery.Thumbnails.GenerateThumbnail.ThumbnailImage.FrameCount);
-					Assert.Equal(1, ((HPPictureBox)panel.Controls[39].Controls[0].Controls[0])._pictureBox.LEADImage.FrameCount);
+					panel.Refresh();
+					Assert.True(WaitFor(() => !Field<bool>(view, "_GenerateThumbnailRepeat"), 20));
 				}
-			}
-			finally
-			{
-				Directory.Delete(folder, true);
-			}
+				// the second pass found the last tile showing its picture
+				Assert.Equal(0, IXVEVO.CUE.Gallery.Thumbnails.GenerateThumbnail.ThumbnailImage.FrameCount);
+				Assert.Equal(1, ((HPPictureBox)panel.Controls[39].Controls[0].Controls[0])._pictureBox.LEADImage.FrameCount);
+			}, folder);
 		}
 
 		// Showing another folder disposes the tiles of the last one and their pictures.
 		[Fact]
 		public void ShowingAnotherFolderReleasesTheTilesOfTheLast()
 		{
-			string first = NewDocsFolder(), second = NewDocsFolder();
-			try
+			string first = FolderOfPictures(3), second = NewDocsFolder();
+			Picture(Path.Combine(second, "a.jpg"), 60, 120, Color.Green);
+			WithMyDocsTab((window, tab, view, panel) =>
 			{
-				for (int i = 0; i < 3; i++)
-					Picture(Path.Combine(first, i + ".jpg"), 60, 120, Color.Red);
-				Picture(Path.Combine(second, "a.jpg"), 60, 120, Color.Green);
-				MyDocsTabForm tab;
-				using (GalleryFramework window = Window(out tab))
-				{
-					ThumbView view = Field<ThumbView>(tab, "thumbView1");
-					Panel panel = Field<Panel>(view, "_thumbnailPanel");
-					ShowFolder(tab, first);
-					Control[] tiles = panel.Controls.Cast<Control>().ToArray();
-					LEAD.Drawing.Image[] pictures = tiles.Select(t => ((HPPictureBox)t.Controls[0].Controls[0])._pictureBox.LEADImage).ToArray();
-					ShowFolder(tab, second);
-					Assert.Single(panel.Controls);
-					Assert.All(tiles, t => Assert.True(t.IsDisposed));
-					Assert.All(pictures, p => Assert.Equal(0, p.FrameCount));
-				}
-			}
-			finally
-			{
-				Directory.Delete(first, true);
-				Directory.Delete(second, true);
-			}
+				ShowFolder(tab, first);
+				Control[] tiles = panel.Controls.Cast<Control>().ToArray();
+				LEAD.Drawing.Image[] pictures = tiles.Select(t => ((HPPictureBox)t.Controls[0].Controls[0])._pictureBox.LEADImage).ToArray();
+				ShowFolder(tab, second);
+				Assert.Single(panel.Controls);
+				Assert.All(tiles, t => Assert.True(t.IsDisposed));
+				Assert.All(pictures, p => Assert.Equal(0, p.FrameCount));
+			}, first, second);
 		}
 
 		// Shift-click in a folder with fewer files than the one where the last tile was clicked selects the clicked file.
 		[Fact]
 		public void ShiftClickAfterShowingASmallerFolderSelectsTheClickedFile()
 		{
-			string first = NewDocsFolder(), second = NewDocsFolder();
+			string first = FolderOfPictures(3), second = NewDocsFolder();
+			Picture(Path.Combine(second, "a.jpg"), 60, 120, Color.Green);
 			// Shift held as the X11 keyboard of Mono's Windows Forms records it
 			object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 			byte[] keys = Field<byte[]>(keyboard, "key_state_table");
-			try
+			WithMyDocsTab((window, tab, view, panel) =>
 			{
-				for (int i = 0; i < 3; i++)
-					Picture(Path.Combine(first, i + ".jpg"), 60, 120, Color.Red);
-				Picture(Path.Combine(second, "a.jpg"), 60, 120, Color.Green);
-				MyDocsTabForm tab;
-				using (GalleryFramework window = Window(out tab))
+				MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+				MethodInfo mouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
+				ShowFolder(tab, first);
+				mouseUp.Invoke(((HPPictureBox)panel.Controls[2].Controls[0].Controls[0])._pictureBox, new object[] { click });
+				ShowFolder(tab, second);
+				keys[0x10] = 0x80;
+				try
 				{
-					ThumbView view = Field<ThumbView>(tab, "thumbView1");
-					Panel panel = Field<Panel>(view, "_thumbnailPanel");
-					MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
-					MethodInfo mouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
-					ShowFolder(tab, first);
-					mouseUp.Invoke(((HPPictureBox)panel.Controls[2].Controls[0].Controls[0])._pictureBox, new object[] { click });
-					ShowFolder(tab, second);
-					keys[0x10] = 0x80;
 					mouseUp.Invoke(((HPPictureBox)panel.Controls[0].Controls[0].Controls[0])._pictureBox, new object[] { click });
-					keys[0x10] = 0;
-					Assert.Equal(Path.Combine(second, "a.jpg"), view.SelectedAssetList.Cast<IXVEVO.CUE.Gallery.Asset.AssetBase>().Single().PathName);
 				}
-			}
-			finally
-			{
-				keys[0x10] = 0;
-				Directory.Delete(first, true);
-				Directory.Delete(second, true);
-			}
+				finally
+				{
+					keys[0x10] = 0;
+				}
+				Assert.Equal(Path.Combine(second, "a.jpg"), view.SelectedAssetList.Cast<IXVEVO.CUE.Gallery.Asset.AssetBase>().Single().PathName);
+			}, first, second);
 		}
 
 		// Renaming a thumbnail renames its file; a name without an extension keeps the old one.
@@ -807,20 +791,9 @@ namespace Gallery.Tests
 		private static void WithTree(Action<DirectoryTreeView, string> test, params string[] folders)
 		{
 			string folder = NewDocsFolder();
-			try
-			{
-				foreach (string name in folders)
-					Directory.CreateDirectory(Path.Combine(folder, name));
-				MyDocsTabForm tab;
-				using (GalleryFramework window = Window(out tab))
-				{
-					test(Field<DirectoryTreeView>(tab, "_directoryTree"), folder);
-				}
-			}
-			finally
-			{
-				Directory.Delete(folder, true);
-			}
+			foreach (string name in folders)
+				Directory.CreateDirectory(Path.Combine(folder, name));
+			WithMyDocsTab((window, tab, view, panel) => test(Field<DirectoryTreeView>(tab, "_directoryTree"), folder), folder);
 		}
 
 		// Renames a folder through the tree's label edit, as a user types its new name.

@@ -87,11 +87,9 @@ namespace Gallery.Tests
 			Directory.Delete(folder, true);
 		}
 
-		// The frame cache keeps the frames extracted, so a grid of more frames extracts only the frames it lacks;
-		// the page cache keeps the page of each grid, so going back to a grid lays out its frames again without
-		// extracting; and once the tray's video is replaced, the pages of every grid show the new video.
-		[Fact]
-		public void FrameAndPageCachesServeTheGridsOfTheTrayVideos()
+		// Video Action Print on the Print tab, with the first of two new videos in the tray and its page of four
+		// frames shown; the test gets the window, the panel, its frames-a-page box and the two videos.
+		static void WithTwoVideos(Action<GalleryFramework, FullPanelUserControl, ComboBox, string, string> test)
 		{
 			string folder = NewTempFolder();
 			string first = WriteAvi(folder, "first.avi");
@@ -103,6 +101,19 @@ namespace Gallery.Tests
 				FullPanelUserControl panel = null;
 				Assert.True(WaitFor(() => (panel = Find<FullPanelUserControl>(window, "FullPanelUserControl")) != null && Frames(panel).Length == 4, 60));
 				ComboBox grids = (ComboBox)Find<Control>(panel, "comboBoxNumberOfFrames");
+				test(window, panel, grids, first, second);
+			}
+			Directory.Delete(folder, true);
+		}
+
+		// The frame cache keeps the frames extracted, so a grid of more frames extracts only the frames it lacks;
+		// the page cache keeps the page of each grid, so going back to a grid lays out its frames again without
+		// extracting; and once the tray's video is replaced, the pages of every grid show the new video.
+		[Fact]
+		public void FrameAndPageCachesServeTheGridsOfTheTrayVideos()
+		{
+			WithTwoVideos((window, panel, grids, first, second) =>
+			{
 				string[] fourFrames = Frames(panel);
 				DateTime[] written = fourFrames.Select(File.GetLastWriteTimeUtc).ToArray();
 
@@ -128,8 +139,7 @@ namespace Gallery.Tests
 				grids.SelectedIndex = 1;
 				Assert.True(WaitFor(() => Frames(panel).Length == 9, 60));
 				Assert.All(Frames(panel), frame => Assert.StartsWith("~_second_avi_", Path.GetFileName(frame)));
-			}
-			Directory.Delete(folder, true);
+			});
 		}
 
 		// A video added to Video Action Print while the pages of two grids are cached comes back laid out for the
@@ -137,16 +147,8 @@ namespace Gallery.Tests
 		[Fact]
 		public void AnAddedVideoIsLaidOutForTheGridShown()
 		{
-			string folder = NewTempFolder();
-			string first = WriteAvi(folder, "first.avi");
-			string second = WriteAvi(folder, "second.avi");
-			using (GalleryFramework window = new GalleryFramework(new string[] { first, "/activate", WellKnownTabNames.Print }))
-			using (new MessageAnswerer(window))
+			WithTwoVideos((window, panel, grids, first, second) =>
 			{
-				window.Show();
-				FullPanelUserControl panel = null;
-				Assert.True(WaitFor(() => (panel = Find<FullPanelUserControl>(window, "FullPanelUserControl")) != null && Frames(panel).Length == 4, 60));
-				ComboBox grids = (ComboBox)Find<Control>(panel, "comboBoxNumberOfFrames");
 				grids.SelectedIndex = 1;
 				Assert.True(WaitFor(() => Frames(panel).Length == 9, 60));
 				grids.SelectedIndex = 0;
@@ -154,8 +156,7 @@ namespace Gallery.Tests
 
 				DesignSurface page = panel.VideoActionPrintObj.ModifyAddAsset(second, panel.RetrieveVideoActionPrintData());
 				Assert.Equal(4, page.DrawingObjects.Cast<object>().OfType<LinkedImageGraphic>().Count());
-			}
-			Directory.Delete(folder, true);
+			});
 		}
 
 		static System.Collections.Generic.IEnumerable<Control> AllControls(Control root)
